@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+
+namespace WeldeVia.Definitions.Controlling
+{
+    /// <summary>
+    /// Unlike the cost-centre and column schema containers, this one hands out IConfigData and not
+    /// its own schema type. GetAt takes a position, and GetZeilenSchema takes a number.
+    /// </summary>
+    public interface IZeilenSchemenContainer : IEnumerable<IConfigData>, IDisposable
+    {
+        /// <summary>
+        /// Erste freie Nummer
+        /// </summary>
+        Int32 FirstFreeNr { get; }
+
+        /// <summary>
+        /// Schema an Position holen
+        /// </summary>
+        /// <param name="position"></param>
+        /// <returns></returns>
+        IConfigData GetAt(Int32 position);
+
+        /// <summary>
+        /// Zeilenschema zum ansteuern holen
+        /// </summary>
+        /// <param name="nummer"></param>
+        /// <param name="zeilenSchema">IConfigData</param>
+        /// <returns></returns>
+        Int32 GetZeilenSchema(Int32 nummer, out IConfigData zeilenSchema);
+
+        /// <summary>
+        /// Zeilenschema erstellen
+        /// </summary>
+        /// <param name="zeilenSchema"></param>
+        /// <param name="nummer"></param>
+        /// <param name="bezeichnung"></param>
+        /// <param name="liste"></param>
+        /// <returns></returns>
+        int Create(out IConfigData zeilenSchema, int nummer, string bezeichnung, string liste);
+    }
+}

@@ -1,0 +1,151 @@
+using System;
+using Dorrinex.Configuration;
+using WeldeVia.Definitions;
+using WeldeVia.Definitions.Enums;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace weldevia
+{
+	#region ChangeLogEntryManager
+
+	/// <summary>
+	/// Verwaltung von Einträgen der Activitätenlisten
+	/// </summary>
+	public unsafe class ChangeLogEntryManager : DorrinexConnectObject, IChangeLogEntryManager
+	{
+		/// <summary>
+		/// Both native pointers are released together in ReleaseResources and set to null.
+		/// </summary>
+		private TChangeLogEntryManager* m_pEntryManager;
+		private TChangeLogEntryContainer* m_pEntryContainer;
+
+
+		private void ReleaseResources()
+		{
+			// Releases the manager first, then the container; each pointer is nulled so repeated
+			// calls do nothing.
+			TChangeLogEntryManager* objDagger = m_pEntryManager;
+			if (objDagger != null)
+			{
+				Module1.clx((TObject*)objDagger);
+			}
+			m_pEntryManager = null;
+			TChangeLogEntryContainer* objDagger1 = m_pEntryContainer;
+			if (objDagger1 != null)
+			{
+				Module1.clx((TObject*)objDagger1);
+			}
+			m_pEntryContainer = null;
+		}
+
+		///<summary>
+		///Frees the underlying unmanaged objects for this instance.
+		///</summary>
+		private void OnFinalize()
+		{
+			ReleaseResources();
+		}
+
+		/// <summary>
+		/// Standardkonstruktor
+		/// </summary>
+		public ChangeLogEntryManager()
+		{
+			this.m_pEntryManager = null;
+			this.m_pEntryContainer = null;
+
+			System.Boolean success = false;
+			try
+			{
+				TChangeLogEntryManager* objDagger;
+				// cli is called once for this comparison and again below for the stored value; the
+				// first result is not released here.
+				TChangeLogEntryManager* pOpened = Module1.cli();
+				if (this.m_pEntryManager != pOpened)
+				{
+					if (m_pEntryManager != null)
+					{
+						Module1.clx((TObject*)m_pEntryManager);
+					}
+					objDagger = Module1.cli();
+					this.m_pEntryManager = objDagger;
+					if (objDagger != null)
+					{
+                        // Takes a reference on the stored manager, balanced by clx in
+                        // ReleaseResources.
+                        Module1.clw((TObject*)objDagger);
+					}
+				}
+					
+				GC.KeepAlive(this);
+				success = true;
+			}
+			finally
+			{
+				if (!success)
+				{
+					// A failure before success was set disposes the partly built object.
+					base.Dispose(true);
+				}
+			}
+
+		}
+
+		private void OnDispose()
+		{
+			ReleaseResources();
+		}
+
+		/// <summary>
+		/// Setzt die letzte Änderung auf der Aktivitätenliste wieder zurück
+		/// </summary>
+		public virtual void CancelAction()
+		{
+			// Undo needs both the manager and the container; if either is null nothing happens.
+			if (this.m_pEntryManager != null)
+			{
+				if (this.m_pEntryContainer != null)
+				{
+					// The constructor never sets m_pEntryContainer, so this call is reached only
+					// once something else has set it.
+					Module1.dof(this.m_pEntryContainer);
+				}
+
+			}
+
+			GC.KeepAlive(this);
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] System.Boolean disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					OnDispose();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					// Unlike ChangeLogEntry, the finalizer path here also releases the native
+					// pointers.
+					OnFinalize();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+    }
+
+    #endregion
+}

@@ -1,0 +1,786 @@
+using System;
+using System.Collections.Generic;
+using WeldeVia.Definitions.Enums;
+using WeldeVia.Helper;
+using Interop.dorrinexfastobjects;
+
+using WeldeVia.Definitions;
+using weldevia;
+
+namespace weldevia
+{
+	public partial class Kontakt : Dorrinex.CLI.BO.DorrinexConnectObject, WeldeVia.Definitions.IKontakt
+	{
+		// Attributes
+		protected unsafe  TGeschaeftspartner* m_pGeschaeftspartner;
+		protected unsafe  TFiliale* m_pTFiliale;
+		protected Kontakt m_kontaktFallback;
+		protected Guid m_ParentId;
+		protected WeldeVia.Definitions.Adresse _hauptAdresse;
+		protected WeldeVia.Definitions.Enums.KontaktType _KontaktType;
+		protected List<WeldeVia.Definitions.Kommunikation> _KommunikationsListe;	
+	
+		// Functions
+		
+		public unsafe Kontakt(TGeschaeftspartner* p, TGeschaeftspartner* pFallback)
+		{
+			try
+			{
+				m_pGeschaeftspartner = p;
+				
+				// The fallback is built even when pFallback is null; that wrapper then holds no
+				// native reference.
+				m_kontaktFallback = new Kontakt(pFallback);
+				
+				m_pTFiliale = null;
+				
+				if (p != null)
+					Module1.clw((TObject*)p);
+
+				System.GC.KeepAlive(this);
+			}
+			catch
+			{
+				// Release resources already allocated
+				base.Dispose(true);
+				throw;
+			}
+		}
+		
+		/// <summary>
+		/// Address-only contact: no partner is held, so IsFirma and IsPerson report false.
+		/// </summary>
+		public unsafe Kontakt(TFiliale* pTFiliale)
+		{
+			try
+			{
+				m_pTFiliale = pTFiliale;
+				m_pGeschaeftspartner = null;
+				m_kontaktFallback = null;
+				
+				if (pTFiliale != null)
+					Module1.clw((TObject*)pTFiliale);
+
+				System.GC.KeepAlive(this);
+			}
+			catch
+			{
+				// Release resources already allocated
+				base.Dispose(true);
+				throw;
+			}
+		}
+		
+		public unsafe Kontakt(TGeschaeftspartner* p)
+		{
+			try
+			{
+				m_pGeschaeftspartner = p;
+				m_kontaktFallback = null;
+				m_pTFiliale = null;
+				
+				if (p != null)
+					Module1.clw((TObject*)p);
+
+				System.GC.KeepAlive(this);
+			}
+			catch
+			{
+				// Release resources already allocated
+				base.Dispose(true);
+				throw;
+			}
+		}
+		
+		/// <summary>
+		/// Releases partner and address with clx, then disposes the fallback wrapper, which does
+		/// its own release.
+		/// </summary>
+		private unsafe void Kontakt_Dispose_Impl(global::System.Boolean bForce)
+		{
+			TGeschaeftspartner* pGeschaeftspartner  =  m_pGeschaeftspartner;
+			if (pGeschaeftspartner != null)
+			{
+				Module1.clx((TObject*)pGeschaeftspartner);
+			}
+			m_pGeschaeftspartner = (TGeschaeftspartner*)0;
+			
+			TFiliale* pTFiliale  =  m_pTFiliale;
+			if (pTFiliale != null)
+			{
+				Module1.clx((TObject*)pTFiliale);
+			}
+			m_pTFiliale = (TFiliale*)0;
+
+			// Cleared after disposing so a repeated dispose does not dispose the fallback twice.
+			Kontakt kontaktFallback = m_kontaktFallback;
+			if (kontaktFallback != null)
+			{
+				kontaktFallback.Dispose();
+				m_kontaktFallback = null;
+			}
+		}
+		
+		private void Kontakt_Dispose_Override(global::System.Boolean A_0)
+		{
+			
+			Kontakt_Dispose_Impl(A_0);
+		}
+		
+		/// <summary>
+		/// Returns the raw pointer without a clw; the caller must not release it and must keep this
+		/// object alive while using it.
+		/// </summary>
+		public unsafe TGeschaeftspartner* GetGeschaeftspartner()
+		{
+			return m_pGeschaeftspartner;
+		}
+
+		public unsafe TFiliale* GetZusatzadresse()
+		{
+			return m_pTFiliale;
+		}
+
+		/// <summary>
+		/// Converts the native GUID through bne and keeps a managed copy; the native value is not
+		/// held.
+		/// </summary>
+		public unsafe void SetParentID(AdGUID* parentID)
+		{
+			var parentGuid = Module1.bne(parentID);
+			m_ParentId = parentGuid;
+			System.GC.KeepAlive(this);
+		}
+		
+		// Property: IsAbstract
+		public virtual global::System.Boolean IsAbstract
+		{
+			get
+			{
+				return true;	
+			}
+			
+		}
+
+		public virtual WeldeVia.Definitions.Enums.KontaktType KontaktType
+		{
+			get
+			{
+				return this._KontaktType;	
+			}
+			set
+			{
+				this._KontaktType = value;
+			}
+			
+		}
+		
+		public virtual global::System.String TypBeschreibung
+		{
+			get
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		public virtual global::System.String Name
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		public virtual global::System.String Name2
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		public virtual global::System.String Name3
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		public virtual global::System.String Name4
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		public virtual global::System.String Kurzname
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		/// <summary>
+		/// False without a partner; otherwise the result of the native cqu check.
+		/// </summary>
+		public virtual unsafe global::System.Boolean IsFirma
+		{
+			get
+			{
+				{
+					TGeschaeftspartner* pGeschaeftspartner  =  this.GetGeschaeftspartner();
+					if (pGeschaeftspartner != null)
+					{
+						bool returnValue= Module1.cqu(pGeschaeftspartner)!=0;
+						System.GC.KeepAlive(this);
+						return returnValue;
+					}
+				}
+				System.GC.KeepAlive(this);
+				return false;
+			}
+		}
+		
+		/// <summary>
+		/// False without a partner; otherwise the result of the native cqt check.
+		/// </summary>
+		public virtual unsafe global::System.Boolean IsPerson
+		{
+			get
+			{
+				{
+					TGeschaeftspartner* pGeschaeftspartner  =  this.GetGeschaeftspartner();
+					if (pGeschaeftspartner != null)
+					{
+						bool returnValue= Module1.cqt(pGeschaeftspartner)!=0;
+						System.GC.KeepAlive(this);
+						return returnValue;
+					}
+				}
+				System.GC.KeepAlive(this);
+				return false;
+			}
+		}
+		
+		public virtual System.Collections.Generic.List<WeldeVia.Definitions.Adresse> Adresse
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		public virtual System.Collections.Generic.List<WeldeVia.Definitions.Kommunikation> Kommunikation
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		/// <summary>
+		/// Each read makes a new wrapper with its own native reference, which the caller must
+		/// dispose.
+		/// </summary>
+		public virtual unsafe WeldeVia.Definitions.IKontaktFirma FirmenDaten
+		{
+			get
+			{
+				WeldeVia.Definitions.IKontaktFirma returnValue = new KontaktFirma(this.m_pGeschaeftspartner);
+				return returnValue;
+			}
+			
+		}
+
+		/// <summary>
+		/// Each read makes a new wrapper that takes its own native reference; the caller must
+		/// dispose it.
+		/// </summary>
+		public virtual unsafe WeldeVia.Definitions.IKontaktPerson PersonDaten
+		{
+			get
+			{
+				WeldeVia.Definitions.IKontaktPerson returnValue = new KontaktPerson(this.m_pGeschaeftspartner);
+				return returnValue;
+			}
+			
+		}
+		
+		/// <summary>
+		/// Returns a new empty list on every read; changes to it are not kept.
+		/// </summary>
+		public virtual System.Collections.Generic.List<WeldeVia.Definitions.SteuernummerFinanzamt> SteuernummerFinanzamtListe
+		{
+			get
+			{
+				return new List<SteuernummerFinanzamt>();	
+			}
+			
+		}
+		
+		/// <summary>
+		/// Returns a new empty list on every read; adding to it has no effect here.
+		/// </summary>
+		public virtual System.Collections.Generic.List<WeldeVia.Definitions.Bankverbindung> Bankverbindungen
+		{
+			get
+			{
+				return new List<Bankverbindung>();	
+			}
+			
+		}
+
+		/// <summary>
+		/// Contact cleanup runs before base cleanup; the finally runs the base even if release
+		/// throws.
+		/// </summary>
+		protected override void Dispose (global::System.Boolean A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					Kontakt_Dispose_Override(true);
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					Kontakt_Dispose_Override(false);
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}
+
+
+
+namespace weldevia
+{
+	public partial class KontaktFirma : Dorrinex.CLI.BO.DorrinexConnectObject, WeldeVia.Definitions.IKontaktFirma
+	{
+		protected unsafe TGeschaeftspartner* m_pGeschaeftspartner;
+
+		protected unsafe TGeschaeftspartner* GetGeschaeftspartner ()
+		{
+			return m_pGeschaeftspartner;
+		}
+
+		/// <summary>
+		/// Takes its own reference on the partner, so it lives independently of the Kontakt that
+		/// built it.
+		/// </summary>
+		public unsafe KontaktFirma(TGeschaeftspartner* p)
+		{
+			try
+			{
+				m_pGeschaeftspartner = p;
+				
+				if (p != null)
+					Module1.clw((TObject*)p);
+
+				System.GC.KeepAlive(this);
+			}
+			catch
+			{
+				// Release resources already allocated
+				base.Dispose(true);
+				throw;
+			}
+		}
+		
+		/// <summary>
+		/// Gives back the constructor's reference and zeroes the field so a second dispose is a
+		/// no-op.
+		/// </summary>
+		private unsafe void KontaktFirma_Dispose_Impl(global::System.Boolean bForce)
+		{
+			TGeschaeftspartner* pGeschaeftspartner  =  m_pGeschaeftspartner;
+			if (pGeschaeftspartner != null)
+			{
+				Module1.clx((TObject*)pGeschaeftspartner);
+			}
+			m_pGeschaeftspartner = (TGeschaeftspartner*)0;
+		}
+		
+		private void KontaktFirma_Dispose_Override(global::System.Boolean A_0)
+		{
+			
+			KontaktFirma_Dispose_Impl(A_0);
+		}
+		
+		// Property: IsAbstract
+		public virtual global::System.Boolean IsAbstract
+		{
+			get
+			{
+				return true;	
+			}
+			
+		}
+		
+		public virtual global::System.String Bezeichnung
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		public virtual global::System.String LangBezeichnung
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+
+		protected override void Dispose (global::System.Boolean A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					KontaktFirma_Dispose_Override(true);
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					KontaktFirma_Dispose_Override(false);
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}
+
+
+
+namespace weldevia
+{
+	public partial class KontaktPerson : Dorrinex.CLI.BO.DorrinexConnectObject, WeldeVia.Definitions.IKontaktPerson
+	{
+		protected unsafe TGeschaeftspartner* m_pGeschaeftspartner;
+
+		protected unsafe TGeschaeftspartner* GetGeschaeftspartner ()
+		{
+			return m_pGeschaeftspartner;
+		}
+
+		/// <summary>
+		/// Takes its own reference on the partner; disposing this releases only that reference.
+		/// </summary>
+		public unsafe KontaktPerson(TGeschaeftspartner* p)
+		{
+			try
+			{
+				m_pGeschaeftspartner = p;
+				
+				if (p != null)
+					Module1.clw((TObject*)p);
+
+				System.GC.KeepAlive(this);
+			}
+			catch
+			{
+				// Release resources already allocated
+				base.Dispose(true);
+				throw;
+			}
+		}
+		
+		/// <summary>
+		/// Gives back the reference taken in the constructor and zeroes the field.
+		/// </summary>
+		private unsafe void KontaktPerson_Dispose_Impl(global::System.Boolean bForce)
+		{
+			TGeschaeftspartner* pGeschaeftspartner  =  m_pGeschaeftspartner;
+			if (pGeschaeftspartner != null)
+			{
+				Module1.clx((TObject*)pGeschaeftspartner);
+			}
+			m_pGeschaeftspartner = (TGeschaeftspartner*)0;
+		}
+		
+		private void KontaktPerson_Dispose_Override(global::System.Boolean A_0)
+		{
+			
+			KontaktPerson_Dispose_Impl(A_0);
+		}
+		
+		// Property: IsAbstract
+		public virtual global::System.Boolean IsAbstract
+		{
+			get
+			{
+				return true;	
+			}
+		}
+		
+		public virtual global::System.String Name
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		public virtual global::System.String Vorname
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		public virtual global::System.String Titel
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		public virtual global::System.String Anrede
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		public virtual global::System.String AkadGrad
+		{
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		
+		public virtual System.Nullable<DateTime> Geburtstag
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		/// <summary>
+		/// Reading always yields an empty string; writing throws.
+		/// </summary>
+		public virtual global::System.String eTIN
+		{
+			get
+			{
+				return "";
+			}
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		public virtual global::System.String SteuerIdentnummer
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+		
+		public virtual global::System.String Beruf
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+
+		protected override void Dispose (global::System.Boolean A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					KontaktPerson_Dispose_Override(true);
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					KontaktPerson_Dispose_Override(false);
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}
+namespace weldevia
+{
+	public partial class Kind : Dorrinex.CLI.BO.DorrinexConnectObject, WeldeVia.Definitions.IKind
+	{
+		protected unsafe TKind* m_pKind;
+		protected Guid m_ParentId;
+		protected unsafe TGeschaeftspartner* m_pGPFallback;
+
+		/// <summary>
+		/// Only the child gets clw; the fallback partner is stored without one, so this object
+		/// never releases it and its owner must keep it alive.
+		/// </summary>
+		public unsafe Kind(TKind* p, TGeschaeftspartner* pGPFallback)
+		{
+			try
+			{
+				m_ParentId= Guid.Empty;
+				m_pKind = p;
+				m_pGPFallback = pGPFallback;
+				if (p != null)
+					Module1.clw((TObject*)p);
+
+				System.GC.KeepAlive(this);
+			}
+			catch
+			{
+				// Release resources already allocated
+				base.Dispose(true);
+				throw;
+			}
+		}
+
+		public unsafe Kind(TKind* p)
+		{
+			try
+			{
+				m_ParentId = Guid.Empty;
+				m_pKind = p;
+				m_pGPFallback = null;
+
+				if (p != null)
+					Module1.clw((TObject*)p);
+
+				System.GC.KeepAlive(this);
+			}
+			catch
+			{
+				// Release resources already allocated
+				base.Dispose(true);
+				throw;
+			}
+		}
+
+		/// <summary>
+		/// Releases only the child; m_pGPFallback is left untouched because no reference was taken
+		/// on it.
+		/// </summary>
+		private unsafe void Kind_Dispose_Impl(global::System.Boolean bForce)
+		{
+			TKind* pKind  =  m_pKind;
+			if (pKind != null)
+			{
+				Module1.clx((TObject*)pKind);
+			}
+			m_pKind = (TKind*)0;
+		}
+		
+		private void Kind_Dispose_Override(global::System.Boolean A_0)
+		{
+			Kind_Dispose_Impl(A_0);
+		}
+
+		public virtual global::System.Boolean IsAbstract
+		{
+			get
+			{
+				return true;	
+			}
+			
+		}
+
+		public virtual WeldeVia.Definitions.IKontakt Kontakt
+		{
+			
+			set
+			{
+				throw new Exception("invalid operation, not (yet?) implemented");
+			}
+		}
+
+		protected override void Dispose (global::System.Boolean A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					Kind_Dispose_Override(true);
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					Kind_Dispose_Override(false);
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}
