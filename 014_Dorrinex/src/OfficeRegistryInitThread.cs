@@ -47,8 +47,9 @@ internal class OfficeRegistryInitThread
 
         foreach (string application in versionKey.GetSubKeyNames())
         {
-            // The comparison is exact and case-sensitive, so only these three spellings match.
-            if (application == "Excel" || application == "Word" || application == "PowerPoint")
+            // Key names are case-insensitive, and Mono's registry reports them lowercased, so the
+            // three names match in any case.
+            if (string.Equals(application, "Excel", System.StringComparison.OrdinalIgnoreCase) || string.Equals(application, "Word", System.StringComparison.OrdinalIgnoreCase) || string.Equals(application, "PowerPoint", System.StringComparison.OrdinalIgnoreCase))
             {
                 SetTrustedLocations(string.Format("{0}\\{1}", sKey, application), ts);
             }

@@ -1,0 +1,47 @@
+using System;
+using System.ComponentModel;
+
+namespace Dorrinex.Framework.Base
+{
+    public class ChangeEventArgs<T> : EventArgs
+    {
+        public ChangeEventArgs(string uri, string topic, T value)
+        {
+            Uri = uri;
+            Topic = topic;
+            Value = value;
+        }
+
+        public string Uri { get; private set; }
+        public string Topic { get; private set; }
+        public T Value { get; private set; }
+    }
+
+    public class UriEventArgs : CancelEventArgs
+    {
+        public UriEventArgs(string uri)
+        {
+            Uri = uri;
+        }
+
+        public string Uri { get; private set; }
+    }
+
+    public class ProgressEventArgs : EventArgs
+    {
+        public ProgressEventArgs(string uri, string topic, string text, int count, int maxCount)
+        {
+            Uri = uri;
+            Topic = topic;
+            Text = text;
+            Count = count;
+            MaxCount = maxCount;
+        }
+
+        public string Uri { get; private set; }
+        public string Topic { get; private set; }
+        public string Text { get; set; }
+        public int Count { get; set; }
+        public int MaxCount { get; set; }
+    }
+}
