@@ -1276,7 +1276,7 @@ namespace Dorrinex.App.Abschluss.Konsolidierung
                     var mandant = library.GetMandant((uint)_mandantNummer);
                     if (mandant != null)
                     {
-                        var project = mandant.GetProject(WeldeVia.Definitions.ProjektSachgebiet.FIBU) as WeldeVia.Definitions.Fibu.IFibuProject;
+                        var project = mandant.GetProject(WeldeVia.Definitions.ProjektSachgebiet.Fibu) as WeldeVia.Definitions.Fibu.IFibuProject;
                         if (project != null)
                         {
                             var wj = project.AktuellesWJ;
@@ -1457,7 +1457,7 @@ namespace Dorrinex.App.Abschluss.Konsolidierung
                     var mandant = library.GetMandant((uint)_mandantNummer);
                     if (mandant != null)
                     {
-                        var project = mandant.GetProject(WeldeVia.Definitions.ProjektSachgebiet.FIBU) as WeldeVia.Definitions.Fibu.IFibuProject;
+                        var project = mandant.GetProject(WeldeVia.Definitions.ProjektSachgebiet.Fibu) as WeldeVia.Definitions.Fibu.IFibuProject;
                         if (project != null)
                         {
                             var wj = project.AktuellesWJ;
@@ -1482,7 +1482,7 @@ namespace Dorrinex.App.Abschluss.Konsolidierung
                     var mandant = library.GetMandant((uint)_mandantNummer);
                     if (mandant != null)
                     {
-                        var project = mandant.GetProject(WeldeVia.Definitions.ProjektSachgebiet.FIBU) as WeldeVia.Definitions.Fibu.IFibuProject;
+                        var project = mandant.GetProject(WeldeVia.Definitions.ProjektSachgebiet.Fibu) as WeldeVia.Definitions.Fibu.IFibuProject;
                         if (project != null)
                         {
                             var wj = project.AktuellesWJ;
@@ -1511,7 +1511,7 @@ namespace Dorrinex.App.Abschluss.Konsolidierung
                     var mandant = library.GetMandant((uint)_mandantNummer);
                     if (mandant != null)
                     {
-                        var project = mandant.GetProject(WeldeVia.Definitions.ProjektSachgebiet.FIBU) as WeldeVia.Definitions.Fibu.IFibuProject;
+                        var project = mandant.GetProject(WeldeVia.Definitions.ProjektSachgebiet.Fibu) as WeldeVia.Definitions.Fibu.IFibuProject;
                         if (project != null)
                         {
                             var wj = project.AktuellesWJ;

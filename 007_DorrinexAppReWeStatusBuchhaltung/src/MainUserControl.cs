@@ -497,7 +497,7 @@ namespace Dorrinex.App.ReWe.StatusBuchhaltung
                         library.ReLock(_context);
 
                         if (_context != null && _mandant != null)
-                            if (_mandant.GetProject(ProjektSachgebiet.ProjSG_Anlagen, 0) != null)
+                            if (_mandant.GetProject(ProjektSachgebiet.Anl, 0) != null)
                                 ret = true;
 
                         library.UnLock();

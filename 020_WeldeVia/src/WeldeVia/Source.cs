@@ -846,7 +846,7 @@ namespace weldevia
                 GC.KeepAlive((object)this);
                 // The fallback here is Unbekannt, which differs from the Kfz fallback in
                 // Wirtschaftsauftrag.
-                return ProjektSachgebiet.Unbekannt;
+                return ProjektSachgebiet.__iUnset;
             }
         }
 

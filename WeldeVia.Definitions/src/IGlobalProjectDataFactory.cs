@@ -1,0 +1,12 @@
+using System;
+
+namespace WeldeVia.Definitions
+{
+    public interface IGlobalProjectDataFactory : IDisposable
+    {
+        bool IsAbstract
+        {
+            get;
+        }
+    }
+}
