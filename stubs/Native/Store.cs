@@ -47,25 +47,39 @@ namespace Native
         }
 
         // ---- Blöcke ----
-        public static void* New(XElement e, int size = 8)
+        /// <summary>Neuer genullter Speicher ohne Element (C++ new).</summary>
+        public static void* Alloc(int size)
         {
-            TObject* p = (TObject*)Marshal.AllocHGlobal(Math.Max(size, 8));
-            for (int i = 0; i < size; i++) ((byte*)p)[i] = 0;
-            p->Handle = ++s_Handle;
-            s_Elemente[p->Handle] = e;
+            byte* p = (byte*)Marshal.AllocHGlobal(Math.Max(size, 8));
+            for (int i = 0; i < Math.Max(size, 8); i++) p[i] = 0;
             return p;
         }
 
-        public static T* New<T>(XElement e) where T : unmanaged => (T*)New(e, sizeof(T));
-
-        /// <summary>Block für das erste Kind namens <paramref name="name"/> von p (oder der Wurzel bei p == null), null wenn keins da ist.</summary>
-        public static T* New<T>(void* p, string name) where T : unmanaged
+        /// <summary>Verbindet einen Block (ab Kopf TObject) mit dem Element e: neuer Handle, RefCount 0.</summary>
+        public static void* Attach(void* p, XElement e)
         {
-            XElement e = Child(p, name);
-            return e == null ? null : New<T>(e);
+            lock (s_Elemente)
+            {
+                ((TObject*)p)->Handle = ++s_Handle;
+                ((TObject*)p)->RefCount = 0;
+                s_Elemente[((TObject*)p)->Handle] = e;
+            }
+            return p;
         }
 
-        public static XElement Element(void* p) => p != null && s_Elemente.TryGetValue(((TObject*)p)->Handle, out XElement e) ? e : null;
+        public static void* New(XElement e, int size = 8) => Attach(Alloc(size), e);
+
+        /// <summary>Block für e; null, wenn e null ist.</summary>
+        public static T* New<T>(XElement e) where T : unmanaged => e == null ? null : (T*)New(e, sizeof(T));
+
+        /// <summary>Block für das erste Kind namens <paramref name="name"/> von p (oder der Wurzel bei p == null), null wenn keins da ist.</summary>
+        public static T* New<T>(void* p, string name) where T : unmanaged => New<T>(Child(p, name));
+
+        public static XElement Element(void* p)
+        {
+            lock (s_Elemente)
+                return p != null && s_Elemente.TryGetValue(((TObject*)p)->Handle, out XElement e) ? e : null;
+        }
 
         public static void AddRef(void* p) => ((TObject*)p)->RefCount++;
 
@@ -75,11 +89,14 @@ namespace Native
                 Free(p);
         }
 
-        /// <summary>Gibt den Block frei (das Element bleibt).</summary>
-        public static void Free(void* p)
+        /// <summary>Gibt den Block frei (das Element bleibt); false, wenn p kein Block des Speichers ist.</summary>
+        public static bool Free(void* p)
         {
-            if (p != null && s_Elemente.Remove(((TObject*)p)->Handle))
-                Marshal.FreeHGlobal((IntPtr)p);
+            lock (s_Elemente)
+                if (p == null || !s_Elemente.Remove(((TObject*)p)->Handle))
+                    return false;
+            Marshal.FreeHGlobal((IntPtr)p);
+            return true;
         }
 
         /// <summary>Löscht das Objekt aus den Daten und gibt den Block frei.</summary>

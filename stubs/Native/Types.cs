@@ -33,11 +33,13 @@ public unsafe struct BOManager
     [FieldOffset(76)] public PtBase* FpBase;
     [FieldOffset(76)] public PtBase* pPtBase;
 }
-public struct TMandant
+public unsafe struct TMandant
 {
     public TObject Obj;
     public void AddRef() => Obj.AddRef();
     public void Release() => Obj.Release();
+    public static bool isKanzlei(TMandant* p) => Store.GetBool(p, "IstKanzlei");
+    public static bool isMglKleinunternehmer(TMandant* p) => Store.GetBool(p, "MglKleinunternehmer");
 }
 public struct TKanzlei
 {
@@ -45,3 +47,4 @@ public struct TKanzlei
     public void AddRef() => Obj.AddRef();
     public void Release() => Obj.Release();
 }
+public struct TPortalExtension { public TObject Obj; }

@@ -15,7 +15,6 @@ using Dorrinex.CLI.Lohn;
 using Dorrinex.CLI.Base;
 using Dorrinex.CLI.Core;
 using Dorrinex.CLI;
-using Dorrinex.CLI.BO;
 using Dorrinex.Configuration;
 
 /// <summary>

@@ -16,7 +16,7 @@ namespace weldevia
     **/
     public class BOContext : WeldeVia.Definitions.IContext
     {
-        protected List<DorrinexConnectObject> m_Liste = null;
+        protected List<DorrinexConnectObject> m_Liste = new List<DorrinexConnectObject>();
 
         private void ReleaseContext()
         {

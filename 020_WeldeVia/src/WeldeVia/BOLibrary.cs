@@ -27,7 +27,7 @@ namespace weldevia
 
         protected static BOContext m_CurrentContext = null;
 
-        private Enums.OpenMode m_OpenMode;
+        private WeldeVia.Definitions.Enums.OpenMode m_OpenMode;
 
         private void DisposeLibrary()
         {
@@ -156,7 +156,7 @@ namespace weldevia
             return this.Open(user, passwort, new DatabaseInformation());
         }
 
-        public virtual Enums.OpenMode OpenMode
+        public virtual WeldeVia.Definitions.Enums.OpenMode OpenMode
         {
             get
             {

@@ -6,7 +6,7 @@ using WeldeVia.Definitions;
 
 namespace weldevia
 {
-	public partial class Cube : Dorrinex.CLI.BO.DorrinexConnectObject, WeldeVia.Definitions.ICube
+	public partial class Cube : DorrinexConnectObject, WeldeVia.Definitions.ICube
 	{
 		private unsafe TWuerfel* m_pTWuerfel;
 		private unsafe TDataInterface* m_pTInterface;

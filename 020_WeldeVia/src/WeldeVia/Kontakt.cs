@@ -9,7 +9,7 @@ using weldevia;
 
 namespace weldevia
 {
-	public partial class Kontakt : Dorrinex.CLI.BO.DorrinexConnectObject, WeldeVia.Definitions.IKontakt
+	public partial class Kontakt : DorrinexConnectObject, WeldeVia.Definitions.IKontakt
 	{
 		// Attributes
 		protected unsafe  TGeschaeftspartner* m_pGeschaeftspartner;
@@ -190,7 +190,11 @@ namespace weldevia
 		
 		public virtual global::System.String Name
 		{
-			
+			get
+			{
+				return this.Text("Name");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -199,7 +203,11 @@ namespace weldevia
 		
 		public virtual global::System.String Name2
 		{
-			
+			get
+			{
+				return this.Text("Name2");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -208,7 +216,11 @@ namespace weldevia
 		
 		public virtual global::System.String Name3
 		{
-			
+			get
+			{
+				return this.Text("Name3");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -217,7 +229,11 @@ namespace weldevia
 		
 		public virtual global::System.String Name4
 		{
-			
+			get
+			{
+				return this.Text("Name4");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -226,7 +242,11 @@ namespace weldevia
 		
 		public virtual global::System.String Kurzname
 		{
-			
+			get
+			{
+				return this.Text("Kurzname");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -277,7 +297,11 @@ namespace weldevia
 		
 		public virtual System.Collections.Generic.List<WeldeVia.Definitions.Adresse> Adresse
 		{
-			
+			get
+			{
+				return this.GetAdressen();
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -286,7 +310,11 @@ namespace weldevia
 		
 		public virtual System.Collections.Generic.List<WeldeVia.Definitions.Kommunikation> Kommunikation
 		{
-			
+			get
+			{
+				return this.GetKommunikation();
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -381,7 +409,7 @@ namespace weldevia
 
 namespace weldevia
 {
-	public partial class KontaktFirma : Dorrinex.CLI.BO.DorrinexConnectObject, WeldeVia.Definitions.IKontaktFirma
+	public partial class KontaktFirma : DorrinexConnectObject, WeldeVia.Definitions.IKontaktFirma
 	{
 		protected unsafe TGeschaeftspartner* m_pGeschaeftspartner;
 
@@ -445,7 +473,11 @@ namespace weldevia
 		
 		public virtual global::System.String Bezeichnung
 		{
-			
+			get
+			{
+				return this.Text("Bezeichnung");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -454,7 +486,11 @@ namespace weldevia
 		
 		public virtual global::System.String LangBezeichnung
 		{
-			
+			get
+			{
+				return this.Text("LangBezeichnung");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -493,7 +529,7 @@ namespace weldevia
 
 namespace weldevia
 {
-	public partial class KontaktPerson : Dorrinex.CLI.BO.DorrinexConnectObject, WeldeVia.Definitions.IKontaktPerson
+	public partial class KontaktPerson : DorrinexConnectObject, WeldeVia.Definitions.IKontaktPerson
 	{
 		protected unsafe TGeschaeftspartner* m_pGeschaeftspartner;
 
@@ -554,7 +590,11 @@ namespace weldevia
 		
 		public virtual global::System.String Name
 		{
-			
+			get
+			{
+				return this.Text("Name");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -563,7 +603,11 @@ namespace weldevia
 		
 		public virtual global::System.String Vorname
 		{
-			
+			get
+			{
+				return this.Text("Vorname");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -572,7 +616,11 @@ namespace weldevia
 		
 		public virtual global::System.String Titel
 		{
-			
+			get
+			{
+				return this.Text("Titel");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -581,7 +629,11 @@ namespace weldevia
 		
 		public virtual global::System.String Anrede
 		{
-			
+			get
+			{
+				return this.Text("Anrede");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -590,6 +642,11 @@ namespace weldevia
 		
 		public virtual global::System.String AkadGrad
 		{
+			get
+			{
+				return this.Text("AkadGrad");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -599,7 +656,11 @@ namespace weldevia
 		
 		public virtual System.Nullable<DateTime> Geburtstag
 		{
-			
+			get
+			{
+				return this.Datum("Geburtstag");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -624,7 +685,11 @@ namespace weldevia
 		
 		public virtual global::System.String SteuerIdentnummer
 		{
-			
+			get
+			{
+				return this.Text("SteuerIdentnummer");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -633,7 +698,11 @@ namespace weldevia
 		
 		public virtual global::System.String Beruf
 		{
-			
+			get
+			{
+				return this.Text("Beruf");
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");
@@ -669,7 +738,7 @@ namespace weldevia
 }
 namespace weldevia
 {
-	public partial class Kind : Dorrinex.CLI.BO.DorrinexConnectObject, WeldeVia.Definitions.IKind
+	public partial class Kind : DorrinexConnectObject, WeldeVia.Definitions.IKind
 	{
 		protected unsafe TKind* m_pKind;
 		protected Guid m_ParentId;
@@ -750,7 +819,11 @@ namespace weldevia
 
 		public virtual WeldeVia.Definitions.IKontakt Kontakt
 		{
-			
+			get
+			{
+				return this.GetKontakt();
+			}
+
 			set
 			{
 				throw new Exception("invalid operation, not (yet?) implemented");

@@ -117,6 +117,10 @@ namespace weldevia
 
         public virtual Rechtsform Rechtsform
         {
+            get
+            {
+                return (Rechtsform)Module1.Zahl(this.m_pMandant, "Rechtsform");
+            }
             set
             {
                 throw new Exception("invalid operation, not (yet?) implemented");
@@ -125,6 +129,10 @@ namespace weldevia
 
         public virtual string UmsatzsteuerIdentnummer
         {
+            get
+            {
+                return Kontakt.Feld(this.m_pMandant, "UStIdNr");
+            }
             set
             {
                 throw new Exception("invalid operation, not (yet?) implemented");
@@ -180,6 +188,10 @@ namespace weldevia
 
         public virtual String GlaeubigerId
         {
+            get
+            {
+                return Kontakt.Feld(this.m_pMandant, "GlaeubigerId");
+            }
             set
             {
                 throw new Exception("invalid operation, not (yet?) implemented");
@@ -188,6 +200,10 @@ namespace weldevia
 
         public virtual DateTime? Gruendungsdatum
         {
+            get
+            {
+                return Kontakt.DatumFeld(this.m_pMandant, "Gruendungsdatum");
+            }
             set
             {
                 throw new Exception("invalid operation, not (yet?) implemented");

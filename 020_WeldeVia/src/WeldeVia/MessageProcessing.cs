@@ -15,7 +15,7 @@ namespace weldevia
 	/// Base for import steps: DoPreVerarbeitung receives a pointer to a client pointer, and
 	/// DoPostVerarbeitung runs afterwards.
 	/// </summary>
-	public abstract class MessageProcessingTool : Dorrinex.CLI.BO.DorrinexConnectObject
+	public abstract class MessageProcessingTool : DorrinexConnectObject
 	{
 		protected string dorrinexfilename;
 

@@ -6,7 +6,7 @@ using WeldeVia.Definitions;
 
 namespace weldevia
 {
-	public partial class Project : Dorrinex.CLI.BO.DorrinexConnectObject, WeldeVia.Definitions.IProject
+	public partial class Project : DorrinexConnectObject, WeldeVia.Definitions.IProject
 	{
 		/// <summary>
 		/// The project area and assessment year are fixed at construction; no getter or setter

@@ -6,7 +6,7 @@ using WeldeVia.Definitions;
 
 namespace weldevia
 {
-	public partial class Wuerfel : Dorrinex.CLI.BO.DorrinexConnectObject, WeldeVia.Definitions.IWuerfel
+	public partial class Wuerfel : DorrinexConnectObject, WeldeVia.Definitions.IWuerfel
 	{
 		private unsafe TMandant* m_pTMandant;
 		private unsafe TWuerfel* m_pTWuerfel;

@@ -6,7 +6,7 @@ using WeldeVia.Definitions;
 
 namespace weldevia
 {
-	public partial class WuerfelAnsicht : Dorrinex.CLI.BO.DorrinexConnectObject, WeldeVia.Definitions.IWuerfelAnsicht
+	public partial class WuerfelAnsicht : DorrinexConnectObject, WeldeVia.Definitions.IWuerfelAnsicht
 	{
 		// Byte offsets into the native view data block
 		private const int WJOffset = 0;
