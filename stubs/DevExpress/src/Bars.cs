@@ -209,7 +209,14 @@ namespace DevExpress.XtraBars
         readonly Bar _bar;
         internal BarItemLinkCollection(Bar bar) { _bar = bar; }
         public int Count => _bar.LinksPersistInfo.Count;
+        public BarItemLink this[int index] => new BarItemLink(_bar.LinksPersistInfo[index].Item);
         public void Add(BarItem item) => _bar.LinksPersistInfo.Add(new LinkPersistInfo(item));
+    }
+
+    public class BarItemLink
+    {
+        internal BarItemLink(BarItem item) { Item = item; }
+        public BarItem Item { get; }
     }
 
     public class Bar : Component
@@ -295,7 +302,8 @@ namespace DevExpress.XtraBars
             }
         }
 
-        public void SelectLink(object link) { }
+        /// <summary>Puts the keyboard on the link's item, as Alt does for a menu.</summary>
+        public void SelectLink(BarItemLink link) => link?.Item.Views.FirstOrDefault()?.Select();
 
         internal Image GetImage(int index)
         {

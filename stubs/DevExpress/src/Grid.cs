@@ -7,7 +7,9 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
+using System.Xml;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
@@ -55,7 +57,7 @@ namespace DevExpress.XtraGrid
         public new string DataMember { get; set; }
         public BaseView MainView { get => _mainView; set { _mainView = value; if (value != null) value.GridControl = this; RefreshDataSource(); } }
         public List<BaseView> ViewCollection { get; } = new List<BaseView>();
-        public bool AllowRestoreSelectionAndFocusedRow { get; set; }
+        public DefaultBoolean AllowRestoreSelectionAndFocusedRow { get; set; }
         public ToolTipController ToolTipController { get => _toolTipController; set { _toolTipController = value; value?.Attach(this); } }
         public object MenuManager { get; set; }
         public EmbeddedNavigator EmbeddedNavigator { get; } = new EmbeddedNavigator();
@@ -218,6 +220,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event MouseEventHandler MouseDown;
         public event EventHandler DoubleClick;
 
+        public bool Focus() => GridControl?.Focus() ?? false;
         internal bool Locked => _lock > 0 || GridControl == null || GridControl.InInit;
         public void BeginInit() => _lock++;
         public void EndInit() => EndUpdate();
@@ -437,6 +440,44 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             foreach (var c in Columns) { c.AutoFilterText = ""; c.FilterInfo = new ColumnFilterInfo(); }
             Refilter();
+        }
+
+        // ---- layout ----
+
+        /// <summary>Writes each column's place, width, sort and auto filter.</summary>
+        public void SaveLayoutToXml(string xmlFile)
+        {
+            var doc = new XmlDocument();
+            var root = doc.AppendChild(doc.CreateElement("XtraSerializer"));
+            foreach (var c in Columns)
+            {
+                var e = (XmlElement)root.AppendChild(doc.CreateElement("Column"));
+                e.SetAttribute("FieldName", c.FieldName);
+                e.SetAttribute("VisibleIndex", c.VisibleIndex.ToString(CultureInfo.InvariantCulture));
+                e.SetAttribute("Width", c.Width.ToString(CultureInfo.InvariantCulture));
+                e.SetAttribute("SortOrder", c.SortOrder.ToString());
+                e.SetAttribute("SortIndex", c.SortIndex.ToString(CultureInfo.InvariantCulture));
+                e.SetAttribute("Filter", c.AutoFilterText);
+            }
+            doc.Save(xmlFile);
+        }
+
+        public void RestoreLayoutFromXml(string xmlFile)
+        {
+            var doc = new XmlDocument();
+            doc.Load(xmlFile);
+            BeginUpdate();
+            foreach (XmlElement e in doc.DocumentElement.GetElementsByTagName("Column"))
+            {
+                var c = Columns[e.GetAttribute("FieldName")];
+                if (c == null) continue;
+                c.VisibleIndex = int.Parse(e.GetAttribute("VisibleIndex"), CultureInfo.InvariantCulture);
+                c.Width = int.Parse(e.GetAttribute("Width"), CultureInfo.InvariantCulture);
+                c.SortOrder = (ColumnSortOrder)Enum.Parse(typeof(ColumnSortOrder), e.GetAttribute("SortOrder"));
+                c.SortIndex = int.Parse(e.GetAttribute("SortIndex"), CultureInfo.InvariantCulture);
+                SetAutoFilter(c, e.GetAttribute("Filter"));
+            }
+            EndUpdate();
         }
 
         // ---- grid columns ----

@@ -197,3 +197,26 @@ namespace DevExpress.Data
 
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 }
+
+namespace DevExpress.Utils.Extensions
+{
+    public static class ControlExtensions
+    {
+        /// <summary>Whether the form of the control is maximised.</summary>
+        public static bool IsMaximized(this Control control) => control.FindForm()?.WindowState == FormWindowState.Maximized;
+    }
+}
+
+namespace DevExpress.Data.Extensions
+{
+    public static class ListExtensions
+    {
+        public static bool IsValidIndex<T>(this IList<T> list, int index) => list != null && index >= 0 && index < list.Count;
+    }
+}
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+    /// <summary>The kind of an editor error (only the namespace is imported by the screens).</summary>
+    public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
+}

@@ -1,0 +1,344 @@
+// Stands in for DevExpress WinForms (DevExpress.XtraPivotGrid, .XtraDiagram, .Diagram.Core): the
+// pivot grid shows its data source as a plain sortable grid of its fields, the diagram draws its
+// shapes and connectors on a panel.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Data.Filtering;
+using DevExpress.Diagram.Core;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraPivotGrid
+{
+    public enum PivotSortMode { Default, Value, DisplayText, Custom, Key, ID, DimensionAttribute, None }
+
+    public class PivotGridFieldAppearances
+    {
+        public AppearanceObject Cell { get; } = new AppearanceObject();
+        public AppearanceObject Value { get; } = new AppearanceObject();
+        public AppearanceObject Header { get; } = new AppearanceObject();
+    }
+
+    public class PivotGridField : Component
+    {
+        public string FieldName { get; set; }
+        public string Caption { get; set; }
+        public new string Name { get; set; }
+        public PivotSortMode SortMode { get; set; }
+        public FormatInfo CellFormat { get; } = new FormatInfo();
+        public FormatInfo ValueFormat { get; } = new FormatInfo();
+        public PivotGridFieldAppearances Appearance { get; } = new PivotGridFieldAppearances();
+        public bool Visible { get; set; } = true;
+        public override string ToString() => string.IsNullOrEmpty(Caption) ? FieldName : Caption;
+    }
+
+    public class PivotGridCustomFieldSortEventArgs : EventArgs
+    {
+        internal PivotGridCustomFieldSortEventArgs(PivotGridField field, object value1, object value2) { Field = field; Value1 = value1; Value2 = value2; }
+        public PivotGridField Field { get; }
+        public object Value1 { get; }
+        public object Value2 { get; }
+        public int Result { get; set; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void PivotGridCustomFieldSortEventHandler(object sender, PivotGridCustomFieldSortEventArgs e);
+
+    public class PivotGridControl : DataGridView, ISupportInitialize
+    {
+        object _dataSource;
+
+        public PivotGridControl()
+        {
+            AllowUserToAddRows = false;
+            AllowUserToDeleteRows = false;
+            ReadOnly = true;
+            AutoGenerateColumns = false;
+            BackgroundColor = SystemColors.Window;
+        }
+
+        public new object DataSource { get => _dataSource; set { _dataSource = value; Fill(); } }
+        public List<PivotGridField> Fields { get; } = new List<PivotGridField>();
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+        public event PivotGridCustomFieldSortEventHandler CustomFieldSort;
+        public void BeginInit() { }
+        public void EndInit() => Fill();
+
+        /// <summary>A field for each column of the data source.</summary>
+        public void RetrieveFields()
+        {
+            Fields.Clear();
+            var list = XtraGrid.Views.Base.ColumnView.ResolveList(_dataSource, null);
+            if (list != null)
+                foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(list))
+                    Fields.Add(new PivotGridField { FieldName = p.Name, Caption = p.DisplayName });
+            Fill();
+        }
+
+        void Fill()
+        {
+            Rows.Clear();
+            Columns.Clear();
+            var list = XtraGrid.Views.Base.ColumnView.ResolveList(_dataSource, null);
+            if (list == null) return;
+            var properties = ListBindingHelper.GetListItemProperties(list);
+            var fields = Fields.Where(f => f.Visible && properties.Find(f.FieldName, true) != null).ToList();
+            foreach (var f in fields) Columns.Add(new DataGridViewTextBoxColumn { Name = f.FieldName, HeaderText = f.ToString(), Tag = f, SortMode = DataGridViewColumnSortMode.Programmatic });
+            if (fields.Count == 0) return;
+            foreach (var item in list) Rows.Add(fields.Select(f => properties.Find(f.FieldName, true).GetValue(item)).ToArray());
+        }
+
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+        {
+            if (Columns[e.ColumnIndex].Tag is PivotGridField f && e.RowIndex >= 0)
+            {
+                e.Value = f.CellFormat.GetDisplayText(e.Value);
+                e.FormattingApplied = true;
+                f.Appearance.Cell.ApplyTo(e.CellStyle);
+            }
+            base.OnCellFormatting(e);
+        }
+
+        protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnColumnHeaderMouseClick(e);
+            var column = Columns[e.ColumnIndex];
+            var field = (PivotGridField)column.Tag;
+            var descending = column.HeaderCell.SortGlyphDirection == SortOrder.Ascending;
+            Sort(new RowComparer(this, field, e.ColumnIndex, descending));
+            foreach (DataGridViewColumn c in Columns) c.HeaderCell.SortGlyphDirection = SortOrder.None;
+            column.HeaderCell.SortGlyphDirection = descending ? SortOrder.Descending : SortOrder.Ascending;
+        }
+
+        class RowComparer : IComparer
+        {
+            readonly PivotGridControl _grid; readonly PivotGridField _field; readonly int _column; readonly bool _descending;
+            public RowComparer(PivotGridControl grid, PivotGridField field, int column, bool descending) { _grid = grid; _field = field; _column = column; _descending = descending; }
+
+            public int Compare(object x, object y)
+            {
+                object a = ((DataGridViewRow)x).Cells[_column].Value, b = ((DataGridViewRow)y).Cells[_column].Value;
+                int result;
+                var e = new PivotGridCustomFieldSortEventArgs(_field, a, b);
+                if (_field.SortMode == PivotSortMode.Custom) _grid.CustomFieldSort?.Invoke(_grid, e);
+                result = e.Handled ? e.Result : CriteriaOperator.Compare(a, b);
+                return _descending ? -result : result;
+            }
+        }
+    }
+}
+
+namespace DevExpress.Diagram.Core
+{
+    public enum CanvasSizeMode { None, AutoSize, Fill, ExactContent }
+    public enum DiagramLayoutKind { None, Tree, Sugiyama, Circular, TipOver, Mind, Fractal }
+    public enum Direction { Down, Up, Right, Left }
+
+    public class ShapeDescription
+    {
+        internal ShapeDescription(string id) { Id = id; }
+        public string Id { get; }
+    }
+
+    public static class BasicShapes
+    {
+        public static ShapeDescription Rectangle { get; } = new ShapeDescription("Rectangle");
+    }
+
+    public class StencilCollection : List<string>
+    {
+        public StencilCollection(params string[] stencils) : base(stencils) { }
+    }
+
+    public class DiagramBinding
+    {
+        public DiagramBinding(string propertyName, string expression) { PropertyName = propertyName; Expression = expression; }
+        public string PropertyName { get; }
+        public string Expression { get; }
+    }
+
+    public interface IDiagramShape
+    {
+        string Content { get; set; }
+        FontFamily FontFamily { get; }
+        double FontSize { get; }
+        bool CanResize { get; set; }
+        bool CanRotate { get; set; }
+        bool CanEdit { get; set; }
+        bool CanMove { get; set; }
+    }
+}
+
+namespace DevExpress.XtraDiagram
+{
+    public class DiagramItem
+    {
+        public float X { get; set; }
+        public float Y { get; set; }
+        public float Width { get; set; } = 100;
+        public float Height { get; set; } = 75;
+        public object DataContext { get; set; }
+        public List<DiagramBinding> Bindings { get; } = new List<DiagramBinding>();
+        internal RectangleF Bounds => new RectangleF(X, Y, Width, Height);
+    }
+
+    public class DiagramShape : DiagramItem, IDiagramShape
+    {
+        public ShapeDescription Shape { get; set; }
+        public string Content { get; set; }
+        public FontFamily FontFamily => Control.DefaultFont.FontFamily;
+        public double FontSize => Control.DefaultFont.Size;
+        public bool CanResize { get; set; } = true;
+        public bool CanRotate { get; set; } = true;
+        public bool CanEdit { get; set; } = true;
+        public bool CanMove { get; set; } = true;
+    }
+
+    public class DiagramConnector : DiagramItem
+    {
+        public DiagramItem BeginItem { get; set; }
+        public DiagramItem EndItem { get; set; }
+    }
+
+    public class DiagramOptionsView
+    {
+        public CanvasSizeMode CanvasSizeMode { get; set; }
+        public PaperKind PaperKind { get; set; }
+        public bool ShowGrid { get; set; } = true;
+        public bool ShowPageBreaks { get; set; } = true;
+        public bool ShowRulers { get; set; } = true;
+    }
+
+    public class DiagramOptionsBehavior
+    {
+        public StencilCollection SelectedStencils { get; set; }
+    }
+
+    public class DiagramItemCollection : List<DiagramItem> { }
+
+    /// <summary>Draws its shapes (with their content) and the connectors between them.</summary>
+    public class DiagramControl : Panel, ISupportInitialize
+    {
+        public DiagramControl() { DoubleBuffered = true; AutoScroll = true; BackColor = Color.White; }
+        public DiagramItemCollection Items { get; } = new DiagramItemCollection();
+        public DiagramOptionsView OptionsView { get; } = new DiagramOptionsView();
+        public DiagramOptionsBehavior OptionsBehavior { get; } = new DiagramOptionsBehavior();
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        public DiagramItem CalcHitItem(Point point)
+        {
+            var p = new PointF(point.X - AutoScrollPosition.X, point.Y - AutoScrollPosition.Y);
+            return Items.OfType<DiagramShape>().LastOrDefault(i => i.Bounds.Contains(p));
+        }
+
+        /// <summary>Places the shapes in levels along the connectors, the roots first, the levels following <paramref name="direction"/>.</summary>
+        public void ApplyTreeLayout(Direction direction)
+        {
+            var shapes = Items.OfType<DiagramShape>().ToList();
+            var connectors = Items.OfType<DiagramConnector>().ToList();
+            var level = shapes.ToDictionary(s => s, s => 0);
+            for (int pass = 0; pass < shapes.Count; pass++)
+                foreach (var c in connectors)
+                    if (c.BeginItem is DiagramShape b && c.EndItem is DiagramShape e && level[e] < level[b] + 1) level[e] = level[b] + 1;
+            float across = shapes.Count == 0 ? 0 : shapes.Max(s => s.Width) + 60, along = shapes.Count == 0 ? 0 : shapes.Max(s => s.Height) + 20;
+            foreach (var group in shapes.GroupBy(s => level[s]))
+            {
+                int i = 0;
+                foreach (var s in group)
+                {
+                    bool horizontal = direction == Direction.Left || direction == Direction.Right;
+                    float depth = group.Key * (horizontal ? across : along) + 20, offset = i++ * (horizontal ? along : across) + 20;
+                    s.X = horizontal ? depth : offset;
+                    s.Y = horizontal ? offset : depth;
+                }
+            }
+            AutoScrollMinSize = shapes.Count == 0 ? Size.Empty : new Size((int)shapes.Max(s => s.X + s.Width) + 20, (int)shapes.Max(s => s.Y + s.Height) + 20);
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            e.Graphics.TranslateTransform(AutoScrollPosition.X, AutoScrollPosition.Y);
+            foreach (var c in Items.OfType<DiagramConnector>().Where(c => c.BeginItem != null && c.EndItem != null))
+            {
+                RectangleF a = c.BeginItem.Bounds, b = c.EndItem.Bounds;
+                e.Graphics.DrawLine(Pens.DimGray, a.X + a.Width / 2, a.Y + a.Height / 2, b.X + b.Width / 2, b.Y + b.Height / 2);
+            }
+            foreach (var s in Items.OfType<DiagramShape>())
+            {
+                var r = Rectangle.Round(s.Bounds);
+                e.Graphics.FillRectangle(Brushes.AliceBlue, r);
+                e.Graphics.DrawRectangle(Pens.SteelBlue, r);
+                TextRenderer.DrawText(e.Graphics, s.Content ?? "", Font, r, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+            }
+        }
+    }
+
+    public class DiagramGenerateItemEventArgs : EventArgs
+    {
+        internal DiagramGenerateItemEventArgs(object dataObject) { DataObject = dataObject; }
+        public object DataObject { get; }
+        public DiagramItem Item { get; set; }
+    }
+
+    public delegate void DiagramGenerateItemEventHandler(object sender, DiagramGenerateItemEventArgs e);
+
+    /// <summary>Makes a shape for each data item (through GenerateItem) and a connector for each connection, in its Diagram.</summary>
+    public class DiagramDataBindingController : Component, ISupportInitialize
+    {
+        object _dataSource, _connectorsSource;
+        string _keyMember, _connectorFromMember, _connectorToMember;
+        DiagramLayoutKind _layoutKind;
+
+        public DiagramDataBindingController() { }
+        public DiagramDataBindingController(IContainer container) { container?.Add(this); }
+
+        public DiagramControl Diagram { get; set; }
+        public DiagramControl TemplateDiagram { get; } = new DiagramControl();
+        public object DataSource { get => _dataSource; set { _dataSource = value; Generate(); } }
+        public string KeyMember { get => _keyMember; set { _keyMember = value; Generate(); } }
+        public object ConnectorsSource { get => _connectorsSource; set { _connectorsSource = value; Generate(); } }
+        public string ConnectorFromMember { get => _connectorFromMember; set { _connectorFromMember = value; Generate(); } }
+        public string ConnectorToMember { get => _connectorToMember; set { _connectorToMember = value; Generate(); } }
+        public DiagramLayoutKind LayoutKind { get => _layoutKind; set { _layoutKind = value; Generate(); } }
+        public event DiagramGenerateItemEventHandler GenerateItem;
+        public void BeginInit() { }
+        public void EndInit() { }
+
+        static object Read(object item, string member) => string.IsNullOrEmpty(member) || item == null ? item : TypeDescriptor.GetProperties(item).Find(member, false)?.GetValue(item);
+
+        void Generate()
+        {
+            if (Diagram == null) return;
+            Diagram.Items.Clear();
+            var byKey = new Dictionary<object, DiagramItem>();
+            foreach (var data in (_dataSource as IEnumerable ?? new object[0]).Cast<object>())
+            {
+                var e = new DiagramGenerateItemEventArgs(data);
+                GenerateItem?.Invoke(this, e);
+                var item = e.Item ?? new DiagramShape { Content = Convert.ToString(data) };
+                item.DataContext = data;
+                foreach (var b in item.Bindings)
+                    item.GetType().GetProperty(b.PropertyName)?.SetValue(item, Convert.ToString(Read(data, b.Expression)));
+                Diagram.Items.Add(item);
+                var key = Read(data, _keyMember);
+                if (key != null) byKey[key] = item;
+            }
+            foreach (var link in (_connectorsSource as IEnumerable ?? new object[0]).Cast<object>())
+            {
+                byKey.TryGetValue(Read(link, _connectorFromMember) ?? "", out var from);
+                byKey.TryGetValue(Read(link, _connectorToMember) ?? "", out var to);
+                if (from != null && to != null) Diagram.Items.Add(new DiagramConnector { BeginItem = from, EndItem = to, DataContext = link });
+            }
+            Diagram.Invalidate();
+        }
+    }
+}
