@@ -46,7 +46,7 @@ public partial class KanzleiImpl
     public virtual unsafe Guid GetStandortGuid(uint standortNr)
     {
         TFiliale* p = GetStandort(standortNr);
-        Guid guid = p == null ? Guid.Empty : new Guid(Kontakt.Feld(p, "Guid"));
+        Guid guid = p == null ? Guid.Empty : Module1.GuidFeld(p, "Guid");
         CLI.CppDelete_t(p);
         GC.KeepAlive(this);
         return guid;

@@ -138,6 +138,8 @@ internal static unsafe partial class Module1
 {
     internal static PtDate DatumFeld(void* p, string feld) => Datum(Store.GetDate(p, feld));
 
+    internal static Guid GuidFeld(void* p, string feld) => Store.GetGuid(p, feld);
+
     /// <summary>Das Kind ist selbst ein Geschäftspartner-Datensatz.</summary>
     internal static TGeschaeftspartner* TKind_GetGeschaeftspartner(TKind* p) => Store.New<TGeschaeftspartner>(Store.Element(p));
 }
