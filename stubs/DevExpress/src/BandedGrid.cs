@@ -1,5 +1,6 @@
 // Stands in for DevExpress WinForms (DevExpress.XtraGrid.Views.BandedGrid): a grid view whose
 // columns stand under bands; the DataGridView shows the bands' visible columns in band order.
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -98,7 +99,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             if (grid == null || Bands.Count == 0) return;
             grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             grid.ColumnHeadersHeight = 2 * (grid.Font.Height + 9);
-            foreach (DataGridViewColumn dc in grid.Columns) dc.HeaderCell.Style.Alignment = DataGridViewContentAlignment.BottomLeft;
         }
 
         internal override bool PaintBandHeader(DataGridViewCellPaintingEventArgs e, GridColumn column)
@@ -106,7 +106,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             var band = (column as BandedGridColumn)?.OwnerBand;
             if (band == null || Bands.Count == 0) return false;
             var grid = GridControl;
-            e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+            e.PaintBackground(e.ClipBounds, false);
             int left = e.CellBounds.Left, right = e.CellBounds.Right;
             for (int i = e.ColumnIndex - 1; i >= 0 && (grid.Columns[i].Tag as BandedGridColumn)?.OwnerBand == band; i--) left -= grid.Columns[i].Width;
             for (int i = e.ColumnIndex + 1; i < grid.ColumnCount && (grid.Columns[i].Tag as BandedGridColumn)?.OwnerBand == band; i++) right += grid.Columns[i].Width;
@@ -119,6 +119,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             TextRenderer.DrawText(e.Graphics, band.Caption ?? "", grid.Font, bounds, grid.ColumnHeadersDefaultCellStyle.ForeColor,
                 TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | (align == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : align == HorzAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left));
             e.Graphics.Restore(state);
+            var lower = new Rectangle(e.CellBounds.X + 2, e.CellBounds.Top + bounds.Height, e.CellBounds.Width - 4, e.CellBounds.Height - bounds.Height);
+            TextRenderer.DrawText(e.Graphics, Convert.ToString(e.Value), grid.Font, lower, grid.ColumnHeadersDefaultCellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.Left);
             e.Handled = true;
             return true;
         }

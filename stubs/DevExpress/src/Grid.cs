@@ -64,6 +64,7 @@ namespace DevExpress.XtraGrid
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public bool IsFocused => ContainsFocus;
         internal bool InInit => _inInit;
+        internal bool UserInput;
         ColumnView View => _mainView as ColumnView;
 
         public void RefreshDataSource() { if (!_inInit) View?.Populate(); }
@@ -81,13 +82,18 @@ namespace DevExpress.XtraGrid
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e) { (View as GridView)?.CellFormatting(e); base.OnCellFormatting(e); }
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e) { (View as GridView)?.CellPainting(e); base.OnCellPainting(e); }
         protected override void OnRowHeightInfoNeeded(DataGridViewRowHeightInfoNeededEventArgs e) { (View as GridView)?.RowHeightNeeded(e); base.OnRowHeightInfoNeeded(e); }
-        protected override void OnCurrentCellChanged(EventArgs e) { base.OnCurrentCellChanged(e); View?.FocusChanged(); }
-        protected override void OnSelectionChanged(EventArgs e) { base.OnSelectionChanged(e); View?.RaiseSelectionChanged(); }
+        protected override void OnCurrentCellChanged(EventArgs e) { base.OnCurrentCellChanged(e); View?.FocusChanged(true); }
+        protected override void OnSelectionChanged(EventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            if (View != null && View.FilterRows == 1 && RowCount > 0 && Rows[0].Selected) { Rows[0].Selected = false; return; }
+            View?.RaiseSelectionChanged();
+        }
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e) { base.OnColumnHeaderMouseClick(e); View?.HeaderClick(e.ColumnIndex, ModifierKeys.HasFlag(Keys.Shift)); }
         protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e) { base.OnColumnWidthChanged(e); if (e.Column.Tag is GridColumn c) c.WidthFromGrid(e.Column.Width); }
         protected override void OnScroll(ScrollEventArgs e) { base.OnScroll(e); if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll) (View as GridView)?.RaiseLeftCoordChanged(); }
-        protected override void OnKeyDown(KeyEventArgs e) { _mainView?.RaiseKeyDown(e); if (!e.Handled) base.OnKeyDown(e); }
-        protected override void OnMouseDown(MouseEventArgs e) { _mainView?.RaiseMouseDown(e); base.OnMouseDown(e); }
+        protected override void OnKeyDown(KeyEventArgs e) { _mainView?.RaiseKeyDown(e); UserInput = true; if (!e.Handled) base.OnKeyDown(e); UserInput = false; }
+        protected override void OnMouseDown(MouseEventArgs e) { _mainView?.RaiseMouseDown(e); UserInput = true; base.OnMouseDown(e); UserInput = false; }
         protected override void OnMouseDoubleClick(MouseEventArgs e) { base.OnMouseDoubleClick(e); _mainView?.RaiseDoubleClick(DXMouseEventArgs.GetMouseArgs(e)); }
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e) { base.OnEditingControlShowing(e); View?.RaiseShownEditor(); }
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; }
@@ -612,7 +618,11 @@ namespace DevExpress.XtraGrid.Views.Base
                 var row = ToGridRow(value);
                 if (grid == null || row < 0 || row >= grid.RowCount || grid.ColumnCount == 0) return;
                 var column = grid.CurrentCell?.ColumnIndex ?? 0;
+                var selected = grid.MultiSelect ? grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToList() : new List<int>();
+                _populating = true;
                 grid.CurrentCell = grid.Rows[row].Cells[Math.Max(0, Math.Min(column, grid.ColumnCount - 1))];
+                if (selected.Count > 0) { grid.ClearSelection(); foreach (var i in selected) grid.Rows[i].Selected = true; }
+                _populating = false;
                 FocusChanged();
             }
         }
@@ -623,11 +633,18 @@ namespace DevExpress.XtraGrid.Views.Base
             set { var grid = GridControl; var i = grid?.Columns.Cast<DataGridViewColumn>().FirstOrDefault(d => d.Tag == value)?.Index ?? -1; if (i >= 0 && grid.CurrentCell != null) grid.CurrentCell = grid.Rows[grid.CurrentCell.RowIndex].Cells[i]; }
         }
 
-        internal void FocusChanged()
+        internal void FocusChanged(bool fromGrid = false)
         {
             if (_populating || GridControl == null) return;
             var now = GridControl.CurrentCell == null ? GridControl.InvalidRowHandle : ToHandle(GridControl.CurrentCell.RowIndex);
             if (now == _focused) return;
+            // The DataGridView alone (rebinding) neither drops the focus nor puts it on the filter row.
+            if ((now == GridControl.AutoFilterRowHandle || now == GridControl.InvalidRowHandle) && fromGrid && !GridControl.UserInput && IsValidRowHandle(_focused))
+            {
+                var keep = _focused;
+                if (GridControl.IsHandleCreated) GridControl.BeginInvoke((Action)(() => FocusedRowHandle = keep));
+                return;
+            }
             var previous = _focused;
             _focused = now;
             FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, now));
@@ -914,7 +931,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             if (CustomDrawCell == null) return;
             var handle = ToHandle(e.RowIndex);
-            e.PaintBackground(e.CellBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+            e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
             var args = new RowCellCustomDrawEventArgs(e, handle, c, GetRowCellValue(handle, c), Convert.ToString(e.FormattedValue));
             CustomDrawCell(this, args);
             if (!args.Handled) e.PaintContent(e.CellBounds);

@@ -131,7 +131,7 @@ namespace DevExpress.XtraTreeList
 
         object _dataSource;
         int _lock, _nextId;
-        bool _busy;
+        bool _busy, _userInput;
         List<TreeListNode> _rows = new List<TreeListNode>();
         CriteriaOperator _customFilter;
         PropertyDescriptorCollection _properties;
@@ -511,6 +511,7 @@ namespace DevExpress.XtraTreeList
                 var column = Math.Max(0, Math.Min(CurrentCell?.ColumnIndex ?? 0, ColumnCount - 1));
                 _busy = true;
                 CurrentCell = base.Rows[row].Cells[column];
+                if (Selection.Count > 0) { ClearSelection(); foreach (var n in Selection) if (RowOf(n) >= 0) base.Rows[RowOf(n)].Selected = true; }
                 _busy = false;
             }
             FocusTo(row >= 0 ? node : null);
@@ -609,7 +610,7 @@ namespace DevExpress.XtraTreeList
             else if (c != null && e.RowIndex >= 0)
             {
                 var node = NodeAt(e.RowIndex);
-                e.PaintBackground(e.CellBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+                e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
                 bool handled = false;
                 if (CustomDrawNodeCell != null)
                 {
@@ -682,9 +683,13 @@ namespace DevExpress.XtraTreeList
             base.OnCellMouseDoubleClick(e);
         }
 
+        protected override void OnMouseDown(MouseEventArgs e) { _userInput = true; base.OnMouseDown(e); _userInput = false; }
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            _userInput = true;
             base.OnKeyDown(e);
+            _userInput = false;
             if (e.Handled || _focused == null || IsCurrentCellInEditMode) return;
             if ((e.KeyCode == Keys.Right || e.KeyCode == Keys.Add) && HasChildren(_focused)) { _focused.Expanded = true; e.Handled = true; }
             else if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Subtract) { if (_focused.Expanded) _focused.Expanded = false; else if (_focused.ParentNode != null) SetFocusedNode(_focused.ParentNode); e.Handled = true; }
@@ -693,13 +698,18 @@ namespace DevExpress.XtraTreeList
         protected override void OnCurrentCellChanged(EventArgs e)
         {
             base.OnCurrentCellChanged(e);
-            if (!_busy) FocusTo(CurrentCell == null ? null : NodeAt(CurrentCell.RowIndex));
+            if (_busy) return;
+            var node = CurrentCell == null ? null : NodeAt(CurrentCell.RowIndex);
+            // The DataGridView alone (rebinding) neither drops the focus nor puts it on the filter row.
+            if ((node == null || node == _autoFilterNode) && !_userInput && _focused != null && _focused != _autoFilterNode && RowOf(_focused) >= 0) { var keep = _focused; if (IsHandleCreated) BeginInvoke((Action)(() => SetFocusedNode(keep))); return; }
+            FocusTo(node);
         }
 
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);
             if (_busy) return;
+            if (FilterRows == 1 && RowCount > 0 && base.Rows[0].Selected) { base.Rows[0].Selected = false; return; }
             Selection.SetSilently(SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => NodeAt(r.Index)).Where(n => n != null && n != _autoFilterNode));
             RaiseSelectionChanged();
         }
