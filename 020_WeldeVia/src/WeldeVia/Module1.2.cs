@@ -347,7 +347,7 @@ namespace weldevia {
   }
 }
 namespace weldevia {
-  public class WirtschaftsauskunftContainer : DorrinexConnectObject, IWirtschaftsauskunftContainer
+  public partial class WirtschaftsauskunftContainer : DorrinexConnectObject, IWirtschaftsauskunftContainer
   {
     unsafe protected WA_AuskuenfteContainer* m_pAuskuenfte;
 

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 
 namespace weldevia
 {
-    public class PortalMessageProcessing : DorrinexConnectObject, IPortalMessageProcessing
+    public partial class PortalMessageProcessing : DorrinexConnectObject, IPortalMessageProcessing
     {
         private unsafe WFKorb* m_pKorb;
         private unsafe TOfficeManagerReference* m_pHelper; 

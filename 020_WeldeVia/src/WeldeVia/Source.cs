@@ -637,7 +637,7 @@ namespace weldevia
     /// Wraps a native container of credit-report orders. The pointer is released through clx on
     /// dispose, like the single order.
     /// </summary>
-    public class WirtschaftsauftragContainer : DorrinexConnectObject, IWirtschaftsauftragContainer
+    public partial class WirtschaftsauftragContainer : DorrinexConnectObject, IWirtschaftsauftragContainer
     {
         protected unsafe WA_AuftraegeContainer* m_pAuftraege;
 
@@ -740,7 +740,7 @@ namespace weldevia
     /// Wraps a native tax-office order. It also keeps managed dictionaries of string and double
     /// values, plus a list of notices.
     /// </summary>
-    public class Auftrag : DorrinexConnectObject, IAuftrag
+    public partial class Auftrag : DorrinexConnectObject, IAuftrag
     {
         private unsafe TAuftrag* m_pAuftrag;
 
@@ -923,7 +923,7 @@ namespace weldevia
     /// <summary>
     /// Tax-office order container. The count comes from a cached field, not from a native query.
     /// </summary>
-    public class AuftragContainer : DorrinexConnectObject, IAuftragContainer, IAuftragValidator
+    public partial class AuftragContainer : DorrinexConnectObject, IAuftragContainer, IAuftragValidator
     {
         protected unsafe TAuftraege* m_pAuftraege;
 

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace weldevia;
 
-public class VastRecht : DorrinexConnectObject, IVastRecht
+public partial class VastRecht : DorrinexConnectObject, IVastRecht
 {
   private unsafe TVastRecht* m_pVastRecht;
   private AntragsStatus _status;

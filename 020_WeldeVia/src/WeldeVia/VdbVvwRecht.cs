@@ -10,7 +10,7 @@ namespace weldevia
     /// <summary>
     /// VdbVvw-Recht
     /// </summary>
-    public unsafe class VdbVvwRecht : VastRecht, IVdbVvwRecht
+    public unsafe partial class VdbVvwRecht : VastRecht, IVdbVvwRecht
     {
         /// <summary>
         /// Held with its own clw reference in addition to whatever the VastRecht base keeps for the

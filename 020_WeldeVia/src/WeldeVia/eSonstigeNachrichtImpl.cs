@@ -9,7 +9,7 @@ namespace weldevia
         /// <summary>
         /// Wird benötigt, damit c++ Code bei auf der eSonstigeNachrichtImpl aufrufen kann
         /// </summary>
-        unsafe public eSonstigeNachrichtImpl(TeSonstigeNachricht* pTNachricht) : base((TeElsterNachricht*)pTNachricht)
+        unsafe public eSonstigeNachrichtImpl(TeSonstigeNachricht* pTNachricht) : this((TeElsterNachricht*)pTNachricht)
         {
            
         }

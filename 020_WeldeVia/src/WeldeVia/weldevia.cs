@@ -71,7 +71,7 @@ namespace weldevia
 			if (currentBOManager != null)
 			{
 				// The pointer at byte offset 76 of the manager is read as a 32-bit value.
-				PtBase* ptBase = (PtBase*)(*(int*)((nint)currentBOManager + (nint)76));
+				PtBase* ptBase = (PtBase*)(*(nint*)((nint)currentBOManager + (nint)76));
 				if (ptBase != null)
 				{
 					switch (typ)
