@@ -221,13 +221,13 @@ namespace DevExpress.XtraGrid.Views.Base
         int _lock;
 
         public string Name { get; set; }
-        public GridControl GridControl { get; internal set; }
+        public GridControl GridControl { get; set; }
         public event KeyEventHandler KeyDown;
         public event MouseEventHandler MouseDown;
         public event EventHandler DoubleClick;
 
         public bool Focus() => GridControl?.Focus() ?? false;
-        internal bool Locked => _lock > 0 || GridControl == null || GridControl.InInit;
+        internal bool Locked => _lock > 0 || GridControl == null || GridControl.InInit || GridControl.MainView != this;
         public void BeginInit() => _lock++;
         public void EndInit() => EndUpdate();
         public virtual void BeginUpdate() => _lock++;
