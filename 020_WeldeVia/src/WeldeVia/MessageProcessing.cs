@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Concurrent;
-using Common.Foundation.SDNFileUpload;
-using WeldeVia.Helper;
 using Interop.dorrinexfastobjects;
 
 using WeldeVia.Definitions;
-using WeldeVia.Definitions.Database;
 using weldevia;
 
 
@@ -52,9 +49,24 @@ namespace weldevia
 			Messa_Dispose_Impl(A_0);
 		}
 		
-		public abstract unsafe int DoPreVerarbeitung(TMandant** pTMandant);
+		protected unsafe TMandant* m_pTMandant;
+
+		public virtual unsafe int DoPreVerarbeitung(TMandant** pTMandant)
+		{
+			m_pTMandant = *pTMandant;
+			if (m_pTMandant == null)
+				return -1;
+			Module1.clw((TObject*)m_pTMandant);
+			return 0;
+		}
 		
-		public abstract int  DoPostVerarbeitung();
+		public virtual unsafe int  DoPostVerarbeitung()
+		{
+			if (m_pTMandant != null)
+				Module1.clx((TObject*)m_pTMandant);
+			m_pTMandant = null;
+			return 0;
+		}
 
 		/// <summary>
 		/// On finalization only the base runs; the empty own cleanup is skipped.

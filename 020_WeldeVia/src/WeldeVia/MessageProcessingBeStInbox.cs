@@ -1,7 +1,6 @@
 using System;
 using WeldeVia.Definitions;
 using WeldeVia.Definitions.Common;
-using WeldeVia.Definitions.StandardReports;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Diagnostics.CodeAnalysis;

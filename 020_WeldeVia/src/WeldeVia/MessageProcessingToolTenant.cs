@@ -10,7 +10,7 @@ namespace weldevia
         protected string dorrinexfilename;
 
         public abstract int DoPreVerarbeitung();
-        public abstract int DoPostVerarbeitung();
+        public virtual int DoPostVerarbeitung() => 0;
 
         public virtual void SetDorrinexFilename(string filename)
         {

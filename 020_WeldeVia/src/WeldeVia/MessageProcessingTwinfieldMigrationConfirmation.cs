@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using Dorrinex.CLI.BO;
 using WeldeVia.Definitions;
 using WeldeVia.Definitions.Common;
-using WeldeVia.Definitions.StandardReports;
 
 namespace weldevia
 {

@@ -29,3 +29,11 @@ internal static unsafe partial class Module1
 public struct TPortalNachricht { public TObject Obj; }
 public struct TOfficeManagerReference { public TObject Obj; }
 internal struct TPortalExtension { public TObject Obj; }
+public struct WFDataEntry { public TObject Obj; }
+
+/// <summary>Meldungen des Protokolls (Info, Trace) gehen an die Ablaufverfolgung.</summary>
+internal static unsafe class Base
+{
+    internal static void MessageInfo(sbyte* text) => NativeMethods.LogMessage("Info", Store.Str(text));
+    internal static void MessageTrace(sbyte* text) => NativeMethods.LogMessage("Trace", Store.Str(text));
+}
