@@ -4,6 +4,7 @@ namespace WeldeVia.Definitions
 {
     public interface IChangeLogEntry
     {
+        int PrjId { get; }
         string PrjName { get; }
         XElement GetExtendedDataXElement();
     }

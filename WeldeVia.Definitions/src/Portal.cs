@@ -26,6 +26,7 @@ namespace WeldeVia.Definitions
         List<IPortalNachrichtRueckBuchungen> GetPortalNachrichtenRueckBuchungen(uint mandantNr, bool isKanzlei, bool isVerarbeitet, List<PortalNachrichtErledigungsart> erledigungsarten);
         List<IPortalNachrichtRueckBuchungen> GetPortalNachrichtenRueckBuchungen(uint mandantNr, bool isKanzlei, bool isVerarbeitet);
         List<IPortalNachrichtDaten> GetPortalNachrichten(uint mandant, bool kanzlei);
+        List<IPortalNachrichtDaten> GetPortalNachrichten(uint mandant, bool kanzlei, string typ);
     }
 
     public interface IPortalNachrichtDaten

@@ -5,6 +5,7 @@ namespace WeldeVia.Definitions
     public interface IWuerfel
     {
         ICube GetCube(string bereich, DateTime date);
+        ICube GetCube(string bereich, DateTime date, Auswertungskreis auswertungskreis, int kst, int kostkreis);
         IWuerfelAnsicht GetWuerfelAnsicht();
     }
 
@@ -37,11 +38,13 @@ namespace WeldeVia.Definitions
         int SerializeData<T>(T data, Common.EnumSerialisationType serialisationType);
         int SerializeData<T>(T data);
         T DeserializeData<T>();
+        T DeserializeData<T>(Common.EnumSerialisationType serialisationType);
     }
 
     public interface IDbDataContainer
     {
         void Loesche(IDbData dbData);
+        void Loesche(string id);
     }
 }
 

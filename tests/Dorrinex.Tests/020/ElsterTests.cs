@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using WeldeVia.Definitions;
+using WeldeVia.Definitions.Enums;
+using weldevia;
+using Xunit;
+
+namespace Dorrinex.Tests
+{
+    public class ElsterTests
+    {
+        static XElement Nachricht(int art, int topf) => new XElement("ElsterNachricht", new XAttribute("Art", art), new XAttribute("TopfId", topf));
+
+        [Fact]
+        public void ElsterNachrichtenDesTopfes()
+        {
+            using (var daten = new OffeneDaten(Nachricht(1, 7), Nachricht(2, 7), Nachricht(3, 8)))
+            {
+                int result = -1;
+                List<eCommunicationBase> liste = new ElsterNachrichtenContainer().GetElsterNachrichten(7, "", ref result).ToList();
+                Assert.Equal(0, result);
+                Assert.Equal(2, liste.Count);
+                Assert.IsAssignableFrom<eSonstigeNachricht>(liste[0]);
+                Assert.IsAssignableFrom<eFristverlaengerung>(liste[1]);
+            }
+        }
+
+        [Fact]
+        public void ElsterNachrichtenAuswahlNachArt()
+        {
+            using (var daten = new OffeneDaten(Nachricht(1, 7), Nachricht(2, 7), Nachricht(3, 7)))
+            {
+                int result = -1;
+                List<eCommunicationBase> liste = new ElsterNachrichtenContainer().GetElsterNachrichten(7, "3-3|", ref result).ToList();
+                Assert.IsAssignableFrom<eAnpassungVorauszahlung>(Assert.Single(liste));
+            }
+        }
+
+        [Fact]
+        public void AuftraegeUndBescheide()
+        {
+            var auftraege = new XElement("Auftraege",
+                new XElement("Auftrag", new XAttribute("auftragForm", 1101), new XAttribute("prjid", 1), new XAttribute("Status", 3),
+                    new XElement("Bescheid", new XAttribute("Status", 6)), new XElement("Bescheid", new XAttribute("Status", 1))),
+                new XElement("Auftrag", new XAttribute("auftragForm", 1200), new XAttribute("prjid", 1)));
+            using (var daten = new OffeneDaten(auftraege))
+            {
+                IAuftragContainer container = daten.Library.GetGlobalDataFactory().GetAuftragContainer();
+                var filter = new Dictionary<string, string> { { "auftragForm", "1101" }, { "vj", "0" }, { "prjid", "0" } };
+                IAuftrag auftrag = Assert.Single(container.GetAuftraege(filter));
+                Assert.Equal(1101u, auftrag.AuftragForm);
+                Assert.Equal(ProjektSachgebiet.Fibu, auftrag.Projekt);
+                Assert.Equal(AuftragStatus.Processing, auftrag.Status);
+                Assert.Equal(new[] { "übernommen", "" }, auftrag.Bescheide.Select(b => b.Status));
+                auftrag.Status = AuftragStatus.ProcessingSuccessful;
+                Assert.Equal(AuftragStatus.ProcessingSuccessful, auftrag.Status);
+            }
+        }
+    }
+}
