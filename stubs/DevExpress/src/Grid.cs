@@ -274,7 +274,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public event CellValueChangedEventHandler CellValueChanged;
 
         public virtual List<GridColumn> VisibleColumns => Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
-        internal int FilterRows => this is GridView g && g.OptionsView.ShowAutoFilterRow ? 1 : 0;
+        /// <summary>1 while the grid's rows start with the auto-filter row (as last built).</summary>
+        internal int FilterRows;
+        int WantedFilterRows => this is GridView g && g.OptionsView.ShowAutoFilterRow ? 1 : 0;
         internal int ToHandle(int gridRow) => gridRow < FilterRows ? GridControl.AutoFilterRowHandle : gridRow - FilterRows;
         internal int ToGridRow(int handle) => handle == GridControl.AutoFilterRowHandle ? (FilterRows == 1 ? 0 : -1) : IsValidRowHandle(handle) ? handle + FilterRows : -1;
         public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < _rows.Count;
@@ -359,6 +361,7 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.CancelEdit();
             _populating = true;
             grid.Rows.Clear();
+            FilterRows = WantedFilterRows;
             if (grid.ColumnCount > 0) grid.RowCount = _rows.Count + FilterRows;
             _populating = false;
             if (FilterRows == 1 && grid.ColumnCount > 0) SetUpFilterRow();
@@ -513,6 +516,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 grid.Columns.Add(dc);
             }
             view?.ApplyOptions();
+            FilterRows = WantedFilterRows;
             if (grid.ColumnCount > 0 && _list != null) grid.RowCount = _rows.Count + FilterRows;
             _populating = false;
             if (FilterRows == 1 && grid.ColumnCount > 0) SetUpFilterRow();
@@ -807,26 +811,36 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableGroupPanelMenu { get; set; } = true;
     }
 
-    public class GridOptionsSelection
+    /// <summary>Options whose change the view shows at once.</summary>
+    public abstract class ViewOptions
     {
+        internal Action Changed;
+        protected void Set<T>(ref T field, T value) { field = value; Changed?.Invoke(); }
+    }
+
+    public class GridOptionsSelection : ViewOptions
+    {
+        bool _multiSelect;
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool EnableAppearanceFocusedRow { get; set; } = true;
-        public bool MultiSelect { get; set; }
+        public bool MultiSelect { get => _multiSelect; set => Set(ref _multiSelect, value); }
         public bool UseIndicatorForSelection { get; set; } = true;
     }
 
-    public class GridOptionsView
+    public class GridOptionsView : ViewOptions
     {
-        public bool ColumnAutoWidth { get; set; } = true;
+        bool _columnAutoWidth = true, _showAutoFilterRow, _showIndicator = true;
+        DefaultBoolean _showHorizontalLines, _showVerticalLines;
+        public bool ColumnAutoWidth { get => _columnAutoWidth; set => Set(ref _columnAutoWidth, value); }
         public bool RowAutoHeight { get; set; }
-        public bool ShowAutoFilterRow { get; set; }
+        public bool ShowAutoFilterRow { get => _showAutoFilterRow; set => Set(ref _showAutoFilterRow, value); }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public bool ShowFooter { get; set; }
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowGroupedColumns { get; set; }
-        public DefaultBoolean ShowHorizontalLines { get; set; }
-        public DefaultBoolean ShowVerticalLines { get; set; }
-        public bool ShowIndicator { get; set; } = true;
+        public DefaultBoolean ShowHorizontalLines { get => _showHorizontalLines; set => Set(ref _showHorizontalLines, value); }
+        public DefaultBoolean ShowVerticalLines { get => _showVerticalLines; set => Set(ref _showVerticalLines, value); }
+        public bool ShowIndicator { get => _showIndicator; set => Set(ref _showIndicator, value); }
         public bool ShowColumnHeaders { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
@@ -848,8 +862,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>The grid view: options, appearance and the styling and drawing events over the DataGridView.</summary>
     public class GridView : ColumnView
     {
-        public GridView() { }
-        public GridView(GridControl grid) { GridControl = grid; }
+        public GridView() { OptionsView.Changed = OptionsSelection.Changed = () => ColumnChanged(); }
+        public GridView(GridControl grid) : this() { GridControl = grid; }
 
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
