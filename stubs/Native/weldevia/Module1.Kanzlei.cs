@@ -47,8 +47,6 @@ internal static unsafe partial class Module1
 
     internal static TKanzlei* GetKanzleiAt(int index) => Kind<TKanzlei>(null, "Kanzlei", index);
 
-    internal static XElement Standort(TKanzlei* p, uint nr) => Store.Find(p, "Standort", "Nr", nr);
-
     // ---- Mandant ----
     internal static TMandant* GetMandant(uint nr) => Store.New<TMandant>(Store.Find(null, "Mandant", "Nr", nr));
 
