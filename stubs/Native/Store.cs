@@ -16,6 +16,7 @@ namespace Native
         public static XDocument Doc;
         public static string Datei;
         static int s_Handle;
+        static bool s_Geaendert;
         static readonly Dictionary<int, XElement> s_Elemente = new Dictionary<int, XElement>();
         static readonly Dictionary<string, IntPtr> s_Ansi = new Dictionary<string, IntPtr>(), s_Uni = new Dictionary<string, IntPtr>(), s_Pt = new Dictionary<string, IntPtr>();
 
@@ -28,11 +29,20 @@ namespace Native
         {
             Doc = XDocument.Load(datei);
             Datei = datei;
+            s_Geaendert = false;
+            Doc.Changed += (s, e) => s_Geaendert = true;
             Manager = New<BOManager>(Root);
             Manager->FpBase = New<PtBase>(Root);
         }
 
-        public static void Save(string datei = null) => Doc.Save(Datei = datei ?? Datei);
+        /// <summary>Schreibt die Daten in datei; ohne datei in die geladene Datei, wenn sich etwas geändert hat.</summary>
+        public static void Save(string datei = null)
+        {
+            if (datei == null && !s_Geaendert)
+                return;
+            Doc.Save(Datei = datei ?? Datei);
+            s_Geaendert = false;
+        }
 
         public static void Close()
         {
