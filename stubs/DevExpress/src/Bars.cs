@@ -173,7 +173,6 @@ namespace DevExpress.XtraBars
                 _host = combo;
             }
             Show();
-            Views.Add(_host);
             return _host;
         }
     }
@@ -246,7 +245,7 @@ namespace DevExpress.XtraBars
             foreach (var link in LinksPersistInfo)
             {
                 if (link.BeginGroup && View.Items.Count > 0) View.Items.Add(new ToolStripSeparator());
-                if (link.Item is BarEditItem edit && !string.IsNullOrEmpty(edit.Caption)) View.Items.Add(new ToolStripLabel(edit.Caption));
+                if (link.Item is BarEditItem edit) View.Items.Add(edit.Dress(new ToolStripLabel(), BarItemPaintStyle.Caption));
                 var item = link.Item.CreateView(isMenu, link.PaintStyle);
                 if (link.UserDefines.HasFlag(BarLinkUserDefines.Width) && link.Width > 0) { item.AutoSize = false; item.Width = link.Width; }
                 View.Items.Add(item);

@@ -74,7 +74,8 @@ namespace DevExpress.XtraEditors
 
         protected override void OnClick(EventArgs e)
         {
-            if (GroupIndex >= 0 && Checked) { base.OnClick(EventArgs.Empty); Checked = true; return; }
+            // A checked button of a group stays checked when clicked again.
+            if (GroupIndex >= 0 && Checked) { AutoCheck = false; base.OnClick(e); AutoCheck = true; return; }
             base.OnClick(e);
         }
 

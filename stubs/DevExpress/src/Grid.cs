@@ -416,11 +416,10 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 var c = GridColumnAt(i);
                 var edit = (this as GridView)?.RaiseCustomRowCellEdit(GridControl.AutoFilterRowHandle, c) ?? c.ColumnEdit;
-                if (edit is RepositoryItemComboBox combo && !(edit is RepositoryItemImageComboBox))
+                if (edit is RepositoryItemComboBox combo)
                 {
                     var cell = new DataGridViewComboBoxCell { FlatStyle = FlatStyle.Flat, DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing };
-                    cell.Items.AddRange(combo.Items.Select(o => Convert.ToString(o)).Distinct().ToArray());
-                    if (!cell.Items.Contains(c.AutoFilterText)) cell.Items.Add(c.AutoFilterText);
+                    cell.Items.AddRange(new[] { "", c.AutoFilterText }.Concat(combo.Items.Select(o => Convert.ToString(o))).Distinct().ToArray());
                     row.Cells[i] = cell;
                 }
             }

@@ -206,13 +206,20 @@ namespace DevExpress.XtraTab
 
     public class XtraTabControl : TabControl, ISupportInitialize
     {
-        XtraTabPage _selected;
+        XtraTabPage _selected, _pending;
 
-        public XtraTabPage SelectedTabPage { get => SelectedTab as XtraTabPage; set => SelectedTab = value; }
+        /// <summary>A page chosen before it is added is selected when it is added.</summary>
+        public XtraTabPage SelectedTabPage { get => SelectedTab as XtraTabPage; set { if (value == null || TabPages.Contains(value)) SelectedTab = value; else _pending = value; } }
         public int SelectedTabPageIndex { get => SelectedIndex; set => SelectedIndex = value; }
         public event TabPageChangedEventHandler SelectedPageChanged;
         public void BeginInit() { }
         public void EndInit() { }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control == _pending) { _pending = null; SelectedTab = (TabPage)e.Control; }
+        }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {

@@ -210,6 +210,7 @@ namespace DevExpress.XtraTreeList
             if (_dataSource == null) { LayoutChanged(); return; }
             var expanded = new HashSet<object>(All(Nodes).Where(n => n.Expanded && n.Data != null).Select(n => n.Data));
             Nodes.ClearSilently();
+            _nextId = 0;
             if (_dataSource is IVirtualTreeListData)
             {
                 var info = new VirtualTreeGetChildNodesInfo(_dataSource);
