@@ -5,6 +5,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Dorrinex.Configuration;
 using Dorrinex.Framework.Base;
+using WeldeVia.Definitions;
+using weldevia;
 
 [assembly: InternalsVisibleTo("Dorrinex.Tests")]
 
@@ -24,9 +26,35 @@ internal static class Program
         var mainFrame = new MainFrame();
         DorrinexVersionStatusInfo.CreateInstance(mainFrame.Handle);
         ApplicationFactory.Application = mainFrame;
-        Application.Run(mainFrame);
+        using (var connector = new BOLibraryConnector())
+        {
+            IContext context = OeffneDaten(connector, mainFrame);
+            if (context == null)
+            {
+                MessageBox.Show("Die Daten " + ConfigValues.GetConfigValue(KnownConfigElement.Datenbank) + " lassen sich nicht öffnen.", "Dorrinex");
+                return;
+            }
+            Application.Run(mainFrame);
+            context.Dispose();
+        }
         if (ApplicationFactory.IsInitialized)
             ApplicationFactory.Application.DebugConsoleVisible = false;
+    }
+
+    /// <summary>
+    /// Opens the data file of the settings (relative to the program) as the set user, locks the
+    /// library and lists its clients in the main window; null when it does not open.
+    /// </summary>
+    internal static IContext OeffneDaten(BOLibraryConnector connector, MainFrame mainFrame)
+    {
+        string datei = System.IO.Path.Combine(ConfigValues.GetConfigValue(KnownConfigElement.LaunchPath), ConfigValues.GetConfigValue(KnownConfigElement.Datenbank));
+        BOLibrary library = connector.GetLibrary(ConfigValues.GetConfigValue(KnownConfigElement.Benutzer), ConfigValues.GetConfigValue(KnownConfigElement.Passwort), new DatabaseInformation { Datenbank = datei });
+        if (library == null || !library.IsOpen())
+            return null;
+        IContext context = library.Lock();
+        foreach (IMandant mandant in library.GetMandantenListe())
+            mainFrame.Mandant.Items.Add(mandant.MandantNr + " " + mandant.Name);
+        return context;
     }
 
     private static string Ziel(string destination)

@@ -10,7 +10,10 @@ namespace Dorrinex.Configuration
         LaunchPath,
         DataPath,
         DocumentFolder,
-        CommonApplicationData
+        CommonApplicationData,
+        Datenbank,
+        Benutzer,
+        Passwort
     }
 
     /// <summary>

@@ -18,6 +18,18 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
+        public void ProgramOpensItsDataAndListsTheClients()
+        {
+            var connector = new weldevia.BOLibraryConnector();
+            using (var frame = new MainFrame())
+            {
+                Program.OeffneDaten(connector, frame).Dispose();
+                connector.CloseLibrary();
+                Assert.Equal(new object[] { "10001 Müller Bau GmbH", "10002 Schmidt, Peter" }, frame.Mandant.Items.Cast<object>());
+            }
+        }
+
+        [Fact]
         public void PreloadTracesEachMissingAssemblyAndGoesOn()
         {
             Aufzeichnung.Zeilen.Clear();
