@@ -67,7 +67,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         readonly BandedGridView _view;
         internal GridBandCollection(BandedGridView view) { _view = view; }
         public GridBand this[string name] => this.FirstOrDefault(b => b.Name == name);
-        public GridBand AddBand(string caption) { var b = new GridBand { Caption = caption }; Add(b); return b; }
         public void AddRange(GridBand[] bands) { foreach (var b in bands) Add(b); }
         protected override void InsertItem(int index, GridBand item) { item.View = _view; base.InsertItem(index, item); _view.ColumnChanged(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); _view.ColumnChanged(); }

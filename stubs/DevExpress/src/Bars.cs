@@ -17,7 +17,6 @@ namespace DevExpress.XtraBars
     [Flags] public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, PaintStyle = 4, Width = 8, KeyTip = 16 }
     public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
     public enum BarAutoPopupMode { Default, All, OnlyMenu, None }
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
 
     public class ItemClickEventArgs : EventArgs
     {
@@ -38,7 +37,6 @@ namespace DevExpress.XtraBars
     {
         string _caption;
         bool _enabled = true;
-        BarItemVisibility _visibility;
         internal readonly List<ToolStripItem> Views = new List<ToolStripItem>();
 
         public BarManager Manager { get; set; }
@@ -46,11 +44,9 @@ namespace DevExpress.XtraBars
         public int Id { get; set; }
         public new string Name { get; set; }
         public bool Enabled { get => _enabled; set { _enabled = value; Update(); } }
-        public BarItemVisibility Visibility { get => _visibility; set { _visibility = value; Update(); } }
         public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
         public int ImageIndex { get => ImageOptions.ImageIndex; set => ImageOptions.ImageIndex = value; }
         public SuperToolTip SuperTip { get; set; }
-        public string Hint { get; set; }
         public object Tag { get; set; }
         public event ItemClickEventHandler ItemClick;
 
@@ -62,7 +58,6 @@ namespace DevExpress.XtraBars
             {
                 view.Text = _caption;
                 view.Enabled = _enabled;
-                view.Visible = _visibility == BarItemVisibility.Always || _visibility == BarItemVisibility.OnlyInRuntime;
             }
         }
 
@@ -79,7 +74,7 @@ namespace DevExpress.XtraBars
             view.Name = Name;
             view.Image = ImageOptions.Image ?? Manager?.GetImage(ImageIndex);
             view.DisplayStyle = view.Image == null || paintStyle == BarItemPaintStyle.CaptionGlyph || view is ToolStripMenuItem ? ToolStripItemDisplayStyle.ImageAndText : paintStyle == BarItemPaintStyle.Caption ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.Image;
-            view.ToolTipText = SuperTip?.ToString() ?? Hint ?? _caption;
+            view.ToolTipText = SuperTip?.ToString() ?? _caption;
             Views.Add(view);
             Update();
             return view;
@@ -88,8 +83,6 @@ namespace DevExpress.XtraBars
 
     public class BarButtonItem : BarItem
     {
-        public BarButtonItem() { }
-        public BarButtonItem(BarManager manager, string caption) { Manager = manager; Caption = caption; manager?.Items.Add(this); }
     }
 
     public class BarLargeButtonItem : BarButtonItem
@@ -200,7 +193,6 @@ namespace DevExpress.XtraBars
         public bool DrawBorder { get; set; } = true;
         public bool DrawDragBorder { get; set; } = true;
         public bool UseWholeRow { get; set; }
-        public bool MultiLine { get; set; }
     }
 
     public class BarItemLinkCollection

@@ -100,10 +100,7 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
-    public class GroupControl : GroupBox
-    {
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-    }
+    public class GroupControl : GroupBox { }
 
     public class PanelControl : Panel, ISupportInitialize
     {
@@ -286,7 +283,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum ButtonPredefines { Glyph, Combo, Close, Right, Left, Up, Down, OK, Plus, Minus, Redo, Undo, Delete, Ellipsis, DropDown, Clear, Search }
     public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
     public enum TextEditStyles { Standard, HideTextEditor, DisableTextEditor }
-    public enum PopupCloseMode { Normal, Cancel, Immediate, ButtonClick, CloseUpKey }
 
     public class EditorButton
     {
@@ -347,11 +343,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class RadioGroupItemCollection : ItemCollection<RadioGroupItem> { }
 
-    public class ClosedEventArgs : EventArgs
-    {
-        public ClosedEventArgs(PopupCloseMode closeMode) { CloseMode = closeMode; }
-        public PopupCloseMode CloseMode { get; }
-    }
+    public class ClosedEventArgs : EventArgs { }
 
     public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
 }
@@ -364,7 +356,6 @@ namespace DevExpress.XtraEditors.Mask
     {
         public MaskType MaskType { get; set; }
         public string EditMask { get; set; }
-        public bool UseMaskAsDisplayFormat { get; set; }
     }
 
     public class TextBoxMaskBox : TextBox { }
@@ -415,7 +406,6 @@ namespace DevExpress.XtraEditors.Repository
         public object SmallImages { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
         public event ClosedEventHandler Closed;
-        internal void RaiseClosed(object sender, PopupCloseMode mode) => Closed?.Invoke(sender, new ClosedEventArgs(mode));
 
         /// <summary>The description of the item with this value (or the value's text).</summary>
         internal string GetDisplayText(object value) => Items.OfType<ImageComboBoxItem>().FirstOrDefault(i => Equals(i.Value, value))?.Description ?? Convert.ToString(value);

@@ -130,7 +130,6 @@ namespace DevExpress.Export.Xl
         public XlHorizontalAlignment HorizontalAlignment { get; set; }
         public XlVerticalAlignment VerticalAlignment { get; set; } = XlVerticalAlignment.Bottom;
         public int RelativeIndent { get; set; }
-        public bool WrapText { get; set; }
     }
 
     public class XlCellPosition
@@ -162,7 +161,6 @@ namespace DevExpress.XtraPrinting
     public class XlsxExportOptions
     {
         public string SheetName { get; set; }
-        public bool ShowGridLines { get; set; } = true;
     }
 
     public class XlsxExportOptionsEx : XlsxExportOptions

@@ -33,7 +33,6 @@ namespace DevExpress.XtraGrid
     public class GridControl : DataGridView, ISupportInitialize
     {
         public const int InvalidRowHandle = -2147483648;
-        public const int NewItemRowHandle = -2147483647;
         public const int AutoFilterRowHandle = -2147483646;
 
         object _dataSource;
@@ -93,7 +92,7 @@ namespace DevExpress.XtraGrid
         protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e) { base.OnColumnWidthChanged(e); if (e.Column.Tag is GridColumn c) c.WidthFromGrid(e.Column.Width); }
         protected override void OnScroll(ScrollEventArgs e) { base.OnScroll(e); if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll) (View as GridView)?.RaiseLeftCoordChanged(); }
         protected override void OnKeyDown(KeyEventArgs e) { _mainView?.RaiseKeyDown(e); UserInput = true; if (!e.Handled) base.OnKeyDown(e); UserInput = false; }
-        protected override void OnMouseDown(MouseEventArgs e) { _mainView?.RaiseMouseDown(e); UserInput = true; base.OnMouseDown(e); UserInput = false; }
+        protected override void OnMouseDown(MouseEventArgs e) { UserInput = true; base.OnMouseDown(e); UserInput = false; }
         protected override void OnMouseDoubleClick(MouseEventArgs e) { base.OnMouseDoubleClick(e); _mainView?.RaiseDoubleClick(DXMouseEventArgs.GetMouseArgs(e)); }
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e) { base.OnEditingControlShowing(e); View?.RaiseShownEditor(); }
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; }
@@ -168,7 +167,6 @@ namespace DevExpress.XtraGrid.Columns
         public int MaxWidth { get; set; }
         public int VisibleIndex { get => _visibleIndex; set { _visibleIndex = value; Changed(); } }
         public bool Visible { get => _visibleIndex >= 0; set { if (value == Visible) return; VisibleIndex = value ? (View?.VisibleColumns.Count ?? 10000) : -1; } }
-        public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
         public Type ColumnType => View?.GetPropertyType(FieldName) ?? typeof(object);
         public RepositoryItem ColumnEdit { get; set; }
         public string ToolTip { get; set; }
@@ -199,10 +197,8 @@ namespace DevExpress.XtraGrid.Columns
 
         public GridColumn this[string fieldName] => ColumnByFieldName(fieldName);
         public GridColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
-        public GridColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
         public GridColumn Add() { var c = new GridColumn(); Add(c); return c; }
         public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName }; Add(c); return c; }
-        public GridColumn AddVisible(string fieldName) { var c = new GridColumn { FieldName = fieldName, Visible = true }; Add(c); return c; }
         public void AddRange(GridColumn[] columns) { _view.BeginUpdate(); foreach (var c in columns) Add(c); _view.EndUpdate(); }
 
         protected override void InsertItem(int index, GridColumn item) { item.View = _view; base.InsertItem(index, item); _view.ColumnChanged(); }
@@ -223,7 +219,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public string Name { get; set; }
         public GridControl GridControl { get; set; }
         public event KeyEventHandler KeyDown;
-        public event MouseEventHandler MouseDown;
         public event EventHandler DoubleClick;
 
         public bool Focus() => GridControl?.Focus() ?? false;
@@ -237,7 +232,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void LayoutChanged() { }
 
         internal void RaiseKeyDown(KeyEventArgs e) => KeyDown?.Invoke(this, e);
-        internal void RaiseMouseDown(MouseEventArgs e) => MouseDown?.Invoke(this, e);
         internal void RaiseDoubleClick(EventArgs e) => DoubleClick?.Invoke(this, e);
     }
 
@@ -271,7 +265,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event SelectionChangedEventHandler SelectionChanged;
         public event RowDeletedEventHandler RowDeleted;
         public event EventHandler ShownEditor;
-        public event CellValueChangedEventHandler CellValueChanged;
 
         public virtual List<GridColumn> VisibleColumns => Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
         /// <summary>1 while the grid's rows start with the auto-filter row (as last built).</summary>
@@ -559,11 +552,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? _list[_rows[rowHandle]] : null;
         public DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as DataRowView)?.Row;
-        public object GetFocusedRow() => GetRow(FocusedRowHandle);
-        public DataRow GetFocusedDataRow() => GetDataRow(FocusedRowHandle);
         public object GetRowCellValue(int rowHandle, GridColumn column) => column == null ? null : GetRowCellValue(rowHandle, column.FieldName);
         public object GetRowCellValue(int rowHandle, string fieldName) => IsValidRowHandle(rowHandle) ? GetValue(_rows[rowHandle], fieldName) : null;
-        public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(FocusedRowHandle, fieldName);
         public string GetRowCellDisplayText(int rowHandle, GridColumn column) => column != null && IsValidRowHandle(rowHandle) ? GetDisplayText(_rows[rowHandle], column) : "";
         public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns[fieldName]);
         public int GetDataSourceRowIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? _rows[rowHandle] : GridControl.InvalidRowHandle;
@@ -578,8 +568,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return GridControl.InvalidRowHandle;
         }
 
-        public int LocateByValue(string fieldName, object value) => LocateByValue(0, Columns[fieldName] ?? new GridColumn { FieldName = fieldName }, value);
-
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
             if (!IsValidRowHandle(rowHandle) || column == null) return;
@@ -590,11 +578,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (value is string s && type != typeof(string)) value = s.Length == 0 ? (p.PropertyType.IsValueType && type == p.PropertyType ? Activator.CreateInstance(type) : (object)DBNull.Value) : TypeDescriptor.GetConverter(type).ConvertFromString(s);
             if (value is DBNull && !(row is DataRowView)) value = null;
             p.SetValue(row, value);
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
             GridControl?.InvalidateRow(ToGridRow(rowHandle));
         }
-
-        public void SetRowCellValue(int rowHandle, string fieldName, object value) => SetRowCellValue(rowHandle, Columns[fieldName], value);
 
         public void DeleteRow(int rowHandle)
         {
@@ -607,7 +592,6 @@ namespace DevExpress.XtraGrid.Views.Base
             Refilter();
         }
 
-        public void RefreshData() => GridControl?.RefreshDataSource();
         public void RefreshRow(int rowHandle) { var r = ToGridRow(rowHandle); if (r >= 0) GridControl?.InvalidateRow(r); }
 
         // ---- focus and selection ----
@@ -669,11 +653,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public int SelectedRowsCount => GetSelectedRows().Length;
         public void SelectRow(int rowHandle) { var r = ToGridRow(rowHandle); if (r >= 0) GridControl.Rows[r].Selected = true; }
-        public void UnselectRow(int rowHandle) { var r = ToGridRow(rowHandle); if (r >= 0) GridControl.Rows[r].Selected = false; }
         public void SelectRows(int startRowHandle, int endRowHandle) { for (int h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++) SelectRow(h); }
         public void SelectAll() { for (int h = 0; h < _rows.Count; h++) SelectRow(h); }
         public void ClearSelection() => GridControl?.ClearSelection();
-        public bool IsRowSelected(int rowHandle) { var r = ToGridRow(rowHandle); return r >= 0 && GridControl.Rows[r].Selected; }
         internal void RaiseSelectionChanged() { if (!_populating) SelectionChanged?.Invoke(this, new SelectionChangedEventArgs()); }
     }
 
@@ -682,7 +664,6 @@ namespace DevExpress.XtraGrid.Views.Base
         readonly ColumnView _view;
         internal ViewFilter(ColumnView view) { _view = view; }
         public void Clear() => _view.ClearColumnsFilter();
-        public bool IsEmpty => _view.Columns.All(c => c.FilterInfo.FilterCriteria is null);
     }
 
     public class CustomColumnDisplayTextEventArgs : EventArgs
@@ -692,8 +673,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Value { get; }
         public string DisplayText { get; set; }
         public int ListSourceRowIndex { get; }
-        public int GroupRowHandle => 0;
-        public bool IsForGroupRow => false;
     }
 
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
@@ -731,16 +710,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public delegate void FocusedRowObjectChangedEventHandler(object sender, FocusedRowObjectChangedEventArgs e);
 
-    public class CellValueChangedEventArgs : EventArgs
-    {
-        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) { RowHandle = rowHandle; Column = column; Value = value; }
-        public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public object Value { get; }
-    }
-
-    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
-
     public class RowCellCustomDrawEventArgs : EventArgs
     {
         readonly DataGridViewCellPaintingEventArgs _paint;
@@ -774,7 +743,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ReadOnly { get; set; }
         public bool AutoSelectAllInEditor { get; set; } = true;
         public bool FocusLeaveOnTab { get; set; }
-        public bool AllowIncrementalSearch { get; set; }
     }
 
     public class GridOptionsCustomization
@@ -784,8 +752,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowGroup { get; set; } = true;
         public bool AllowSort { get; set; } = true;
         public bool AllowBandMoving { get; set; } = true;
-        public bool AllowColumnResizing { get; set; } = true;
-        public bool AllowQuickHideColumns { get; set; } = true;
     }
 
     public class GridOptionsFilter
@@ -821,7 +787,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         bool _multiSelect;
         public bool EnableAppearanceFocusedCell { get; set; } = true;
-        public bool EnableAppearanceFocusedRow { get; set; } = true;
         public bool MultiSelect { get => _multiSelect; set => Set(ref _multiSelect, value); }
         public bool UseIndicatorForSelection { get; set; } = true;
     }
@@ -840,7 +805,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DefaultBoolean ShowHorizontalLines { get => _showHorizontalLines; set => Set(ref _showHorizontalLines, value); }
         public DefaultBoolean ShowVerticalLines { get => _showVerticalLines; set => Set(ref _showVerticalLines, value); }
         public bool ShowIndicator { get => _showIndicator; set => Set(ref _showIndicator, value); }
-        public bool ShowColumnHeaders { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
     }
@@ -849,13 +813,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public AppearanceObject Row { get; } = new AppearanceObject();
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
-        public AppearanceObject VertLine { get; } = new AppearanceObject();
         public AppearanceObject EvenRow { get; } = new AppearanceObject();
-        public AppearanceObject OddRow { get; } = new AppearanceObject();
-        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
-        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
-        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
-        public AppearanceObject FooterPanel { get; } = new AppearanceObject();
     }
 
     /// <summary>The grid view: options, appearance and the styling and drawing events over the DataGridView.</summary>
@@ -875,7 +833,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
         public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
         public int LeftCoord { get => GridControl?.HorizontalScrollingOffset ?? 0; set { if (GridControl != null) GridControl.HorizontalScrollingOffset = Math.Max(0, value); } }
-        public int TopRowIndex { get => ToHandle(Math.Max(0, GridControl?.FirstDisplayedScrollingRowIndex ?? 0)); set { var r = ToGridRow(value); if (r >= 0) GridControl.FirstDisplayedScrollingRowIndex = r; } }
 
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
@@ -892,7 +849,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             var grid = GridControl;
             grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             grid.RowHeadersVisible = OptionsView.ShowIndicator;
-            grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             grid.MultiSelect = OptionsSelection.MultiSelect;
             grid.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             grid.CellBorderStyle = OptionsView.ShowHorizontalLines == DefaultBoolean.False ? (OptionsView.ShowVerticalLines == DefaultBoolean.False ? DataGridViewCellBorderStyle.None : DataGridViewCellBorderStyle.SingleVertical)
@@ -986,9 +942,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public void ShowEditor() => GridControl?.BeginEdit(true);
-        public void CloseEditor() => GridControl?.EndEdit();
-        public void HideEditor() => GridControl?.CancelEdit();
-        public bool PostEditor() => GridControl?.EndEdit() ?? false;
     }
 
     public class RowCellStyleEventArgs : EventArgs
@@ -1056,8 +1009,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridHitTest HitTest { get; set; }
         public bool InRow => RowHandle != GridControl.InvalidRowHandle && (HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator);
         public bool InRowCell => HitTest == GridHitTest.RowCell;
-        public bool InColumn => HitTest == GridHitTest.Column;
-        public bool InColumnPanel => HitTest == GridHitTest.Column;
     }
 
     public class GridCellInfo
@@ -1069,9 +1020,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
 namespace DevExpress.XtraGrid.Registrator
 {
-    /// <summary>Names a kind of view (only its namespace is imported by the screens).</summary>
-    public class ViewInfoRegistrator
-    {
-        public virtual string ViewName => "GridView";
-    }
+    /// <summary>Registers a kind of view (only its namespace is imported by the screens).</summary>
+    public class ViewInfoRegistrator { }
 }

@@ -72,7 +72,6 @@ namespace DevExpress.XtraLayout
         public Padding Padding { get; set; }
         public Padding Spacing { get; set; }
         public OptionsTableLayoutItem OptionsTableLayoutItem { get; } = new OptionsTableLayoutItem();
-        public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -81,7 +81,6 @@ namespace DevExpress.XtraTreeList
         public bool ShowVertLines { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
         public bool ShowRoot { get; set; } = true;
-        public bool ShowColumns { get; set; } = true;
     }
 
     public class VirtualTreeGetChildNodesInfo
@@ -101,12 +100,10 @@ namespace DevExpress.XtraTreeList
 
     public class VirtualTreeSetCellValueInfo
     {
-        internal VirtualTreeSetCellValueInfo(object node, TreeListColumn column, object oldCellData, object newCellData) { Node = node; Column = column; OldCellData = oldCellData; NewCellData = newCellData; }
+        internal VirtualTreeSetCellValueInfo(object node, TreeListColumn column, object newCellData) { Node = node; Column = column; NewCellData = newCellData; }
         public object Node { get; }
         public TreeListColumn Column { get; }
-        public object OldCellData { get; }
         public object NewCellData { get; }
-        public bool Cancel { get; set; }
     }
 
     public class TreeListHitInfo
@@ -160,10 +157,7 @@ namespace DevExpress.XtraTreeList
         public TreeListMultiSelection Selection { get; }
         public object DataSource { get => _dataSource; set { _dataSource = value; RefreshDataSource(); } }
         public new string DataMember { get; set; }
-        public string KeyFieldName { get; set; } = "ID";
-        public string ParentFieldName { get; set; } = "ParentID";
         public object SelectImageList { get; set; }
-        public object StateImageList { get; set; }
         public ToolTipController ToolTipController { get => _toolTipController; set { _toolTipController = value; value?.Attach(this); } }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
@@ -219,29 +213,13 @@ namespace DevExpress.XtraTreeList
             }
             else
             {
+                // A plain list gives a flat tree, one node per row.
                 var list = XtraGrid.Views.Base.ColumnView.ResolveList(_dataSource, DataMember) ?? new object[0];
                 _properties = ListBindingHelper.GetListItemProperties(list);
-                var key = _properties.Find(KeyFieldName, true);
-                var parent = _properties.Find(ParentFieldName, true);
-                var byKey = new Dictionary<object, TreeListNode>();
-                var pending = new List<TreeListNode>();
-                foreach (var item in list)
-                {
-                    var node = new TreeListNode(this, null, item) { Id = _nextId++ };
-                    if (key != null) byKey[key.GetValue(item) ?? DBNull.Value] = node;
-                    pending.Add(node);
-                }
-                foreach (var node in pending)
-                {
-                    var parentNode = key != null && parent != null && parent.GetValue(node.Data) is object p && byKey.TryGetValue(p, out var pn) && pn != node ? pn : null;
-                    node.ParentNode = parentNode;
-                    (parentNode?.Nodes ?? Nodes).AddSilently(node);
-                    node.ExpandedFlag = expanded.Contains(node.Data);
-                }
+                foreach (var item in list) NewNode(item, null, expanded);
             }
             if (Columns.Count == 0 && _properties != null)
-                foreach (PropertyDescriptor p in _properties)
-                    if (p.Name != KeyFieldName && p.Name != ParentFieldName) Columns.Add(new TreeListColumn { FieldName = p.Name, Caption = p.DisplayName, VisibleIndex = Columns.Count });
+                foreach (PropertyDescriptor p in _properties) Columns.Add(new TreeListColumn { FieldName = p.Name, Caption = p.DisplayName, VisibleIndex = Columns.Count });
             LayoutChanged();
         }
 
@@ -271,11 +249,9 @@ namespace DevExpress.XtraTreeList
             foreach (var item in (VirtualChildren(node.Data) ?? new object[0]).Cast<object>()) NewNode(item, node, expanded);
         }
 
-        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) => AppendNode(nodeData, parentNode, null);
-
-        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, object tag)
+        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
         {
-            var node = new TreeListNode(this, parentNode, null) { Id = _nextId++, Values = nodeData as object[], Tag = tag };
+            var node = new TreeListNode(this, parentNode, null) { Id = _nextId++, Values = nodeData as object[] };
             (parentNode?.Nodes ?? Nodes).Add(node);
             return node;
         }
@@ -299,7 +275,7 @@ namespace DevExpress.XtraTreeList
         internal void SetValue(TreeListNode node, TreeListColumn column, object value)
         {
             if (node.Values != null) { var i = Columns.IndexOf(column); if (i >= 0 && i < node.Values.Length) node.Values[i] = value; }
-            else if (_dataSource is IVirtualTreeListData) Virtual(node.Data).VirtualTreeSetCellValue(new VirtualTreeSetCellValueInfo(node.Data, column, GetValue(node, column), value));
+            else if (_dataSource is IVirtualTreeListData) Virtual(node.Data).VirtualTreeSetCellValue(new VirtualTreeSetCellValueInfo(node.Data, column, value));
             else (_properties?.Find(column.FieldName, true))?.SetValue(node.Data, value);
             InvalidateRow(RowOf(node));
         }
@@ -317,10 +293,8 @@ namespace DevExpress.XtraTreeList
         public object GetDataRecordByNode(TreeListNode node) => node?.Data ?? node?.Values;
         public TreeListNode FindNodeByID(int nodeId) => nodeId == AutoFilterNodeId ? _autoFilterNode : All(Nodes).FirstOrDefault(n => n.Id == nodeId);
         public TreeListNode FindNodeByFieldValue(string fieldName, object value) { var c = Columns[fieldName] ?? new TreeListColumn { FieldName = fieldName }; return All(Nodes).FirstOrDefault(n => CriteriaOperator.Compare(GetValue(n, c), value) == 0); }
-        public TreeListNode FindNodeByKeyID(object keyId) => FindNodeByFieldValue(KeyFieldName, keyId);
         public int GetNodeIndex(TreeListNode node) => node?.ParentNode != null ? node.ParentNode.Nodes.IndexOf(node) : Nodes.IndexOf(node);
         public TreeListNode GetNodeByVisibleIndex(int visibleIndex) => visibleIndex == AutoFilterNodeId ? (FilterRows == 1 ? _autoFilterNode : null) : visibleIndex >= 0 && visibleIndex < _rows.Count ? _rows[visibleIndex] : null;
-        public int GetVisibleIndexByNode(TreeListNode node) => _rows.IndexOf(node);
 
         // ---- filter ----
 
@@ -464,7 +438,6 @@ namespace DevExpress.XtraTreeList
             }
             AutoSizeColumnsMode = OptionsView.AutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             RowHeadersVisible = OptionsView.ShowIndicator;
-            ColumnHeadersVisible = OptionsView.ShowColumns;
             MultiSelect = OptionsSelection.MultiSelect;
             AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             CellBorderStyle = OptionsView.ShowHorzLines ? (OptionsView.ShowVertLines ? DataGridViewCellBorderStyle.Single : DataGridViewCellBorderStyle.SingleHorizontal) : OptionsView.ShowVertLines ? DataGridViewCellBorderStyle.SingleVertical : DataGridViewCellBorderStyle.None;
@@ -521,9 +494,8 @@ namespace DevExpress.XtraTreeList
         void FocusTo(TreeListNode node)
         {
             if (node == _focused) return;
-            var old = _focused;
             _focused = node;
-            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
+            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(node));
         }
 
         public TreeListColumn FocusedColumn
@@ -533,15 +505,12 @@ namespace DevExpress.XtraTreeList
         }
 
         public void SelectNode(TreeListNode node) { if (node != null && !Selection.Contains(node)) Selection.Add(node); }
-        public void UnselectNode(TreeListNode node) => Selection.Remove(node);
         public new void SelectAll() => Selection.Set(_rows);
         internal void SelectionSync(TreeListNode node, bool selected) { var row = RowOf(node); if (row >= 0 && !_busy) { _busy = true; base.Rows[row].Selected = selected; _busy = false; } }
         internal void SelectionCleared() { if (!_busy) { _busy = true; ClearSelection(); _busy = false; } }
         internal void RaiseSelectionChanged() => SelectionChanged?.Invoke(this, EventArgs.Empty);
 
         public void ShowEditor() => BeginEdit(true);
-        public void CloseEditor() => EndEdit();
-        public void HideEditor() => CancelEdit();
 
         public TreeListHitInfo CalcHitInfo(Point point)
         {
@@ -615,7 +584,7 @@ namespace DevExpress.XtraTreeList
                 bool handled = false;
                 if (CustomDrawNodeCell != null)
                 {
-                    var args = new CustomDrawNodeCellEventArgs(e, node, c, node == _autoFilterNode ? null : GetValue(node, c), Convert.ToString(e.FormattedValue));
+                    var args = new CustomDrawNodeCellEventArgs(e, node, c, node == _autoFilterNode ? null : GetValue(node, c));
                     CustomDrawNodeCell(this, args);
                     handled = args.Handled;
                 }
@@ -722,8 +691,7 @@ namespace DevExpress.XtraTreeList
 
     public class FocusedNodeChangedEventArgs : EventArgs
     {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) { OldNode = oldNode; Node = node; }
-        public TreeListNode OldNode { get; }
+        public FocusedNodeChangedEventArgs(TreeListNode node) { Node = node; }
         public TreeListNode Node { get; }
     }
 
@@ -760,11 +728,10 @@ namespace DevExpress.XtraTreeList
     public class CustomDrawNodeCellEventArgs : EventArgs
     {
         readonly DataGridViewCellPaintingEventArgs _paint;
-        internal CustomDrawNodeCellEventArgs(DataGridViewCellPaintingEventArgs paint, TreeListNode node, TreeListColumn column, object cellValue, string cellText) { _paint = paint; Node = node; Column = column; CellValue = cellValue; CellText = cellText; }
+        internal CustomDrawNodeCellEventArgs(DataGridViewCellPaintingEventArgs paint, TreeListNode node, TreeListColumn column, object cellValue) { _paint = paint; Node = node; Column = column; CellValue = cellValue; }
         public TreeListNode Node { get; }
         public TreeListColumn Column { get; }
         public object CellValue { get; }
-        public string CellText { get; set; }
         public Graphics Graphics => _paint.Graphics;
         public Rectangle Bounds => _paint.CellBounds;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -851,7 +818,6 @@ namespace DevExpress.XtraTreeList.Columns
         public int MinWidth { get; set; } = 20;
         public int VisibleIndex { get => _visibleIndex; set { _visibleIndex = value; Changed(); } }
         public bool Visible { get => _visibleIndex >= 0; set { if (value != Visible) VisibleIndex = value ? (TreeList?.VisibleColumns.Count ?? 10000) : -1; } }
-        public int AbsoluteIndex => TreeList?.Columns.IndexOf(this) ?? -1;
         public RepositoryItem ColumnEdit { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
         public int SortIndex { get; set; } = -1;
@@ -876,7 +842,6 @@ namespace DevExpress.XtraTreeList.Columns
         internal TreeListColumnCollection(TreeList treeList) { _treeList = treeList; }
         public TreeListColumn this[string fieldName] => ColumnByFieldName(fieldName);
         public TreeListColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
-        public TreeListColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
         public TreeListColumn Add() { var c = new TreeListColumn(); Add(c); return c; }
         public TreeListColumn AddField(string fieldName) { var c = new TreeListColumn { FieldName = fieldName }; Add(c); return c; }
         public void AddRange(TreeListColumn[] columns) { _treeList.BeginUpdate(); foreach (var c in columns) Add(c); _treeList.EndUpdate(); }
@@ -900,16 +865,9 @@ namespace DevExpress.XtraTreeList.Nodes
         public int Id { get; internal set; }
         public TreeListNode ParentNode { get; internal set; }
         public TreeListNodes Nodes { get; }
-        public object Tag { get; set; }
         public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
-        public bool HasChildren => TreeList.HasChildren(this);
         public bool Expanded { get => ExpandedFlag; set => TreeList.SetExpanded(this, value); }
         public bool Visible { get => VisibleFlag; set => VisibleFlag = value; }
-        public bool Selected => TreeList.Selection.Contains(this);
-        public object GetValue(object column) => TreeList.GetValue(this, column as TreeListColumn ?? TreeList.Columns[Convert.ToString(column)]);
-        public string GetDisplayText(object column) => TreeList.GetDisplayText(this, column as TreeListColumn ?? TreeList.Columns[Convert.ToString(column)]);
-        public void SetValue(object column, object value) => TreeList.SetValue(this, column as TreeListColumn ?? TreeList.Columns[Convert.ToString(column)], value);
-        public object this[object column] { get => GetValue(column); set => SetValue(column, value); }
     }
 
     public class TreeListNodes : Collection<TreeListNode>
@@ -917,8 +875,6 @@ namespace DevExpress.XtraTreeList.Nodes
         readonly TreeList _treeList;
         internal TreeListNodes(TreeList treeList, TreeListNode owner) { _treeList = treeList; ParentNode = owner; }
         public TreeListNode ParentNode { get; }
-        public TreeListNode FirstNode => Count > 0 ? this[0] : null;
-        public TreeListNode LastNode => Count > 0 ? this[Count - 1] : null;
         internal void AddSilently(TreeListNode node) => base.InsertItem(Count, node);
         internal void ClearSilently() => base.ClearItems();
         protected override void InsertItem(int index, TreeListNode item) { item.ParentNode = ParentNode; base.InsertItem(index, item); _treeList.Rebuild(); }

@@ -42,11 +42,7 @@ namespace DevExpress.Utils
     public class AppearanceOptions
     {
         public bool UseBackColor { get; set; }
-        public bool UseForeColor { get; set; }
-        public bool UseFont { get; set; }
         public bool UseTextOptions { get; set; }
-        public bool UseBorderColor { get; set; }
-        public bool UseImage { get; set; }
     }
 
     public class AppearanceObject
@@ -54,7 +50,6 @@ namespace DevExpress.Utils
         public Color BackColor { get; set; }
         public Color BackColor2 { get; set; }
         public Color ForeColor { get; set; }
-        public Color BorderColor { get; set; }
         public Font Font { get; set; }
         public FontStyle FontStyleDelta { get; set; }
         public TextOptions TextOptions { get; } = new TextOptions();
@@ -162,17 +157,8 @@ namespace DevExpress.Utils
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, WindowsXP, Skin }
-
-    public class UserLookAndFeel
-    {
-        public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
-        public bool UseDefaultLookAndFeel { get; set; } = true;
-        public bool UseWindowsXPTheme { get; set; }
-        public LookAndFeelStyle Style { get; set; }
-        public string SkinName { get; set; }
-        public void SetSkinStyle(string skinName) => SkinName = skinName;
-    }
+    /// <summary>The look of a control (the screens only pass it on to the print preview).</summary>
+    public class UserLookAndFeel { }
 }
 
 namespace DevExpress.Data
@@ -192,7 +178,6 @@ namespace DevExpress.Data
     public class SelectionChangedEventArgs : EventArgs
     {
         public CollectionChangeAction Action { get; set; } = CollectionChangeAction.Refresh;
-        public int ControllerRow { get; set; }
     }
 
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
