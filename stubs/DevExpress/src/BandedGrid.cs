@@ -53,7 +53,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     {
         public GridBand() { Columns = new GridBandColumnCollection(this); }
         public string Caption { get; set; }
-        public new string Name { get; set; }
+        public string Name { get; set; }
         public int VisibleIndex { get; set; }
         public bool Visible { get; set; } = true;
         public int Width { get; set; }

@@ -42,7 +42,7 @@ namespace DevExpress.XtraBars
         public BarManager Manager { get; set; }
         public string Caption { get => _caption; set { _caption = value; Update(); } }
         public int Id { get; set; }
-        public new string Name { get; set; }
+        public string Name { get; set; }
         public bool Enabled { get => _enabled; set { _enabled = value; Update(); } }
         public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
         public int ImageIndex { get => ImageOptions.ImageIndex; set => ImageOptions.ImageIndex = value; }
@@ -81,9 +81,7 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarButtonItem : BarItem
-    {
-    }
+    public class BarButtonItem : BarItem { }
 
     public class BarLargeButtonItem : BarButtonItem
     {

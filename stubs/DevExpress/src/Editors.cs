@@ -193,6 +193,7 @@ namespace DevExpress.XtraEditors
         public ImageComboBoxEdit() : base(new RepositoryItemImageComboBox()) { DropDownStyle = ComboBoxStyle.DropDownList; }
         public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)base.Properties;
         public override object EditValue { get => (SelectedItem as ImageComboBoxItem)?.Value; set => SelectedItem = Properties.Items.OfType<ImageComboBoxItem>().FirstOrDefault(i => Equals(i.Value, value)); }
+        protected override void OnDropDownClosed(EventArgs e) { base.OnDropDownClosed(e); Properties.RaiseClosed(this); }
     }
 
     public class CheckEdit : CheckBox
@@ -406,6 +407,7 @@ namespace DevExpress.XtraEditors.Repository
         public object SmallImages { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
         public event ClosedEventHandler Closed;
+        internal void RaiseClosed(object sender) => Closed?.Invoke(sender, new ClosedEventArgs());
 
         /// <summary>The description of the item with this value (or the value's text).</summary>
         internal string GetDisplayText(object value) => Items.OfType<ImageComboBoxItem>().FirstOrDefault(i => Equals(i.Value, value))?.Description ?? Convert.ToString(value);

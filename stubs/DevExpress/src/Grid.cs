@@ -69,7 +69,6 @@ namespace DevExpress.XtraGrid
         public void RefreshDataSource() { if (!_inInit) View?.Populate(); }
         public void ForceInitialize() => RefreshDataSource();
         public BaseView GetViewAt(Point point) => _mainView;
-        public void ExportToXlsx(string filePath) => ExportToXlsx(filePath, new XlsxExportOptionsEx());
         public void ExportToXlsx(string filePath, XlsxExportOptionsEx options) => (_mainView as GridView)?.ExportToXlsx(filePath, options);
 
         public void BeginInit() => _inInit = true;
@@ -161,7 +160,7 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnView View { get; internal set; }
         public string Caption { get => _caption; set { _caption = value; Changed(); } }
         public string FieldName { get => _fieldName; set { _fieldName = value ?? ""; Changed(); } }
-        public new string Name { get; set; }
+        public string Name { get; set; }
         public int Width { get => _width; set { _width = value; Changed(); } }
         public int MinWidth { get; set; } = 20;
         public int MaxWidth { get; set; }

@@ -59,7 +59,7 @@ namespace DevExpress.XtraLayout
 
     public abstract class BaseLayoutItem : Component, ISupportInitialize
     {
-        public new string Name { get; set; }
+        public string Name { get; set; }
         public string Text { get; set; }
         public bool TextVisible { get; set; } = true;
         public Size TextSize { get; set; }

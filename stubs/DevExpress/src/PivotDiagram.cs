@@ -29,7 +29,7 @@ namespace DevExpress.XtraPivotGrid
     {
         public string FieldName { get; set; }
         public string Caption { get; set; }
-        public new string Name { get; set; }
+        public string Name { get; set; }
         public PivotSortMode SortMode { get; set; }
         public FormatInfo CellFormat { get; } = new FormatInfo();
         public FormatInfo ValueFormat { get; } = new FormatInfo();

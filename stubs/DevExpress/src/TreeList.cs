@@ -813,7 +813,7 @@ namespace DevExpress.XtraTreeList.Columns
         public TreeList TreeList { get; internal set; }
         public string Caption { get => _caption; set { _caption = value; Changed(); } }
         public string FieldName { get => _fieldName; set { _fieldName = value ?? ""; Changed(); } }
-        public new string Name { get; set; }
+        public string Name { get; set; }
         public int Width { get => _width; set { _width = value; Changed(); } }
         public int MinWidth { get; set; } = 20;
         public int VisibleIndex { get => _visibleIndex; set { _visibleIndex = value; Changed(); } }
