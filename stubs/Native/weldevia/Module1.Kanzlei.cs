@@ -9,14 +9,22 @@ using Native;
 internal static unsafe partial class Module1
 {
     // ---- BOManager ----
+    /// <summary>Öffnet die Datendatei; eine fehlende oder unlesbare Datei gibt, wie beim Engine, keinen Manager.</summary>
     internal static BOManager* BOManager_Open(string datei)
     {
-        Store.Load(datei);
+        try
+        {
+            Store.Load(datei);
+        }
+        catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is System.Xml.XmlException)
+        {
+            return null;
+        }
         return Store.Manager;
     }
 
     internal static bool BOManager_Login(BOManager* p, string user, string passwort) =>
-        user == "" || Store.Children(p, "User").Any(u => (string)u.Attribute("Anmeldename") == user && ((string)u.Attribute("Passwort") ?? "") == (passwort ?? ""));
+        p != null && (user == "" || Store.Children(p, "User").Any(u => (string)u.Attribute("Anmeldename") == user && ((string)u.Attribute("Passwort") ?? "") == (passwort ?? "")));
 
     internal static void BOManager_Commit(BOManager* p)
     {

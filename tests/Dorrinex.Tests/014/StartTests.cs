@@ -30,6 +30,14 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
+        public void MissingDataFileGivesNoLibrary()
+        {
+            var connector = new weldevia.BOLibraryConnector();
+            Assert.Null(connector.GetLibrary("berger", "", new WeldeVia.Definitions.DatabaseInformation { Datenbank = "/tmp/keine-daten.xml" }));
+            connector.CloseLibrary();
+        }
+
+        [Fact]
         public void PreloadTracesEachMissingAssemblyAndGoesOn()
         {
             Aufzeichnung.Zeilen.Clear();
