@@ -7,9 +7,9 @@ namespace weldeviakanzlei
 	using WeldeVia.Definitions.Kanzlei;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.ExceptionServices;
-	using static WeldeVia.Definitions.Enums;
+	using WeldeVia.Definitions.Enums;
 	
-	public class eEinspruchContainer : DorrinexConnectObject, IeEinspruchContainer, IDisposable
+	public partial class eEinspruchContainer : DorrinexConnectObject, IeEinspruchContainer, IDisposable
 	{
 		protected unsafe TKanzlei* m_pTKanzlei;
 

@@ -1,0 +1,21 @@
+namespace weldeviakanzlei
+{
+    public partial class eEinspruch
+    {
+        /// <summary>
+        /// Gibt die nativen Objekte frei, solange ein BOManager da ist (danach gehören sie niemandem mehr).
+        /// </summary>
+        unsafe void bpk()
+        {
+            if (Module1.GetCurrentBOManager() != null)
+            {
+                if (m_pTAuftrag != null)
+                    Module1.bgn((TObject*)m_pTAuftrag);
+                if (m_pTeEinspruch != null)
+                    Module1.bgn((TObject*)m_pTeEinspruch);
+            }
+            m_pTAuftrag = null;
+            m_pTeEinspruch = null;
+        }
+    }
+}

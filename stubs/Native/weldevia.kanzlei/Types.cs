@@ -1,0 +1,50 @@
+// Stand-ins for the native engine types only weldevia.kanzlei (023) uses by pointer (the engine is
+// not in the commit). Objects start with the TObject header; their data lives in the store
+// (stubs/Native). TAuftrag is weldevia's (020).
+using Native;
+
+/// <summary>ELSTER-Nachricht; die Einsprüche sind welche.</summary>
+public struct TeElsterNachricht
+{
+    public TObject Obj;
+
+    public enum NachrichtenStatus { Erfasst, InBearbeitung, Versendet, Uebermittelt, Fehlerhaft }
+
+    public enum Bearbeitungsstaende { Offen, Gesendet }
+}
+
+/// <summary>Einspruch: &lt;Einspruch&gt; der Daten.</summary>
+public struct TeEinspruch { public TeElsterNachricht Basis; }
+
+/// <summary>Standort einer Kanzlei; A_0 ist seine Nummer.</summary>
+public struct KanzleiStandort { public TObject Obj; public uint A_0; }
+
+/// <summary>Kanzleiverwaltung (Honorarabrechnung) einer Kanzlei.</summary>
+public struct TKanzleiVerwaltung { public TObject Obj; }
+
+/// <summary>Honorarrechnung der Kanzlei an einen Mandanten: &lt;Rechnung&gt; der Kanzlei.</summary>
+public struct Rechnung { public TObject Obj; }
+
+/// <summary>Eindeutige Kennung einer Rechnung als E-Rechnung: &lt;ERechnung&gt; der Rechnung.</summary>
+public struct RechnungUnique { public TObject Obj; }
+
+/// <summary>Verweis auf die Dokumentenablage (Office Manager) eines Mandanten.</summary>
+public struct TOfficeManagerReference
+{
+    public TObject Obj;
+
+    /// <summary>Gibt die Ablage frei.</summary>
+    public void Mu() { }
+
+    public void Destroy() => Obj.Destroy();
+}
+
+internal static unsafe class TObjectDestroy
+{
+    /// <summary>Zerstört das native Objekt (das Element bleibt in den Daten).</summary>
+    public static void Destroy(ref this TObject obj)
+    {
+        fixed (TObject* p = &obj)
+            Store.Free(p);
+    }
+}
