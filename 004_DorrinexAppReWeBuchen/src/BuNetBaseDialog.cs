@@ -219,8 +219,21 @@ namespace Dorrinex.App.ReWe.Buchen
 
         #region Helper Methods ========================================================================
 
-        [DllImport("user32.dll")]
-        private static extern bool PostMessage(IntPtr hWnd, uint msg, int wParam, int lParam);
+        [DllImport("user32.dll", EntryPoint = "PostMessage")]
+        private static extern bool PostMessageWin32(IntPtr hWnd, uint msg, int wParam, int lParam);
+
+        /// <summary>
+        /// Mono has no user32: there the message goes into the queue of the WinForms window hWnd.
+        /// </summary>
+        private static bool PostMessage(IntPtr hWnd, uint msg, int wParam, int lParam)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+                return PostMessageWin32(hWnd, msg, wParam, lParam);
+            var winForms = typeof(Control).Assembly;
+            var msgType  = winForms.GetType("System.Windows.Forms.Msg");
+            var post     = winForms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public, null, new[] { typeof(IntPtr), msgType, typeof(IntPtr), typeof(IntPtr) }, null);
+            return (bool)post.Invoke(null, new object[] { hWnd, Enum.ToObject(msgType, msg), (IntPtr)wParam, (IntPtr)lParam });
+        }
 
         #endregion
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Common.Foundation.Global.Companion.Dorrinex;
 using Dorrinex.Framework.Base;
 
 /// <summary>
@@ -17,7 +18,10 @@ internal class MainFrame : Form, IApplication
     private const string TopicTitle = "name://Dorrinex.Framework.Base/controltitle";
 
     /// <summary>The hosted entries: a caption and the link it opens ({0} is the client number).</summary>
-    internal static readonly List<KeyValuePair<string, string>> Entries = new List<KeyValuePair<string, string>>();
+    internal static readonly List<KeyValuePair<string, string>> Entries = new List<KeyValuePair<string, string>>
+    {
+        new KeyValuePair<string, string>("Einstellungen", Einstellungen.Root),
+    };
 
     internal readonly ComboBox Mandant = new ComboBox { Dock = DockStyle.Left, Width = 260 };
     internal readonly NumericUpDown Wirtschaftsjahr = new NumericUpDown { Dock = DockStyle.Left, Minimum = 1990, Maximum = 2100, Value = DateTime.Today.Year };
@@ -49,6 +53,7 @@ internal class MainFrame : Form, IApplication
         var statusBar = new StatusStrip();
         statusBar.Items.AddRange(new ToolStripItem[] { _status, _progress });
         Controls.AddRange(new Control[] { Tabs, _entries, top, statusBar });
+        RegisterNamedObject(DorrinexCompanion.Id, new DorrinexCompanion(this));
         foreach (var entry in Entries)
             _entries.Items.Add(entry.Key);
         _entries.DoubleClick += (s, e) =>
@@ -130,7 +135,10 @@ internal class MainFrame : Form, IApplication
         _screens[root] = screen;
         var form = screen as Form;
         if (form != null)
+        {
+            form.FormClosed += (s, e) => _screens.Remove(root);
             form.Show(this);
+        }
         else
         {
             string title;

@@ -99,6 +99,53 @@ namespace Dorrinex.Configuration
             }
             return defaultValue;
         }
+
+        /// <summary>The keys of a [section] of an INI file, in file order; none when it is missing.</summary>
+        public static List<string> GetIniSchluessel(string section, string path)
+        {
+            var keys = new List<string>();
+            bool inSection = false;
+            foreach (string raw in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
+            {
+                string line = raw.Trim();
+                if (line.StartsWith("[") && line.EndsWith("]"))
+                    inSection = string.Equals(line.Substring(1, line.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase);
+                else if (inSection && line.IndexOf('=') > 0)
+                    keys.Add(line.Substring(0, line.IndexOf('=')).Trim());
+            }
+            return keys;
+        }
+
+        /// <summary>
+        /// Writes key=value into a [section] of an INI file: replaces the key's line, else adds it at
+        /// the end of the section, else adds the section; creates the file and its folder.
+        /// </summary>
+        public static void SetIniEinstellung(string section, string key, string value, string path)
+        {
+            var lines = new List<string>(File.Exists(path) ? File.ReadAllLines(path) : new string[0]);
+            int sectionEnd = -1;
+            bool inSection = false;
+            for (int i = 0; i < lines.Count; i++)
+            {
+                string line = lines[i].Trim();
+                if (line.StartsWith("[") && line.EndsWith("]"))
+                    inSection = string.Equals(line.Substring(1, line.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase);
+                else if (inSection && line.IndexOf('=') > 0 && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                {
+                    lines[i] = key + "=" + value;
+                    sectionEnd = -2;
+                    break;
+                }
+                if (inSection && line.Length > 0)
+                    sectionEnd = i + 1;
+            }
+            if (sectionEnd >= 0)
+                lines.Insert(sectionEnd, key + "=" + value);
+            else if (sectionEnd == -1)
+                lines.AddRange(new[] { "[" + section + "]", key + "=" + value });
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
+            File.WriteAllLines(path, lines);
+        }
     }
 }
 
