@@ -94,7 +94,7 @@ namespace WeldeVia.Definitions
 
     public interface IAnsprechpartner { }
 
-    public class Auswertungskreis
+    public partial class Auswertungskreis
     {
         public int Nummer { get; set; }
         public string Bezeichnung { get; set; }
