@@ -57,3 +57,10 @@ public unsafe struct TActionJournalManager
         return 0;
     }
 }
+
+/// <summary>Eintrag des Aktionsjournals (Element Eintrag); Datenfelder als Attribute mit dem Namen des Feldtyps.</summary>
+public unsafe struct TActionJournalEntry
+{
+    public TObject Obj;
+    public static string GetDataField(TActionJournalEntry* p, WeldeVia.Definitions.ActionJournalEntryDataFieldType feld) => Store.Get(p, feld.ToString()) ?? "";
+}
