@@ -9,13 +9,13 @@ namespace talrolio
 {
     /// <summary> Die Details einer Buchung (Konten, Beträge, Belege, Kostenstellen, Steuerschlüssel).</summary>
     ///
-    public class BuchungsDetail : DorrinexConnectObject, WeldeVia.Definitions.Fibu.IBuchungsDetail
+    public partial class BuchungsDetail : DorrinexConnectObject, WeldeVia.Definitions.Fibu.IBuchungsDetail
     {
         /// <summary>
         /// Wraps a pointer it does not own; the BuchungsDetail that created it must stay alive and
         /// undisposed while this is used.
         /// </summary>
-        protected class KostaufteilungenEnumerable : System.Collections.IEnumerable, System.IDisposable
+        protected partial class KostaufteilungenEnumerable : System.Collections.IEnumerable, System.IDisposable
         {
             protected unsafe TBuchungsAccess.BuchungsInfo* m_pBuchungsInfo;
             protected int m_nKreisNr;

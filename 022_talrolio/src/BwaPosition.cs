@@ -9,7 +9,7 @@ namespace talrolio
 /// <summary>
 /// Immutable report line; every field keeps its initialiser because nothing shown assigns it.
 /// </summary>
-class BwaPosition : IBwaPosition
+partial class BwaPosition : IBwaPosition
 {
 	private uint _nummer;
 	private string _kurzbezeichnung = "";

@@ -12,7 +12,7 @@ namespace talrolio
   /// Difin order that returns fixed values from most getters. Its native definition tree is
   /// released on disposal.
   /// </summary>
-  public class Difin : weldevia.DorrinexConnectObject, IDifin
+  public partial class Difin : weldevia.DorrinexConnectObject, IDifin
   {
 
     protected string _definitionFile;

@@ -11,7 +11,7 @@ namespace talrolio
   /// Container for Difin orders. It holds one native pointer, which is released when the object is
   /// disposed.
   /// </summary>
-  public class DifinContainer : weldevia.DorrinexConnectObject, IDifinContainer
+  public partial class DifinContainer : weldevia.DorrinexConnectObject, IDifinContainer
   {
 
     #region Protected Variables

@@ -15,7 +15,7 @@ namespace talrolio
   /// <summary>
   /// E-Bilanz order object. It owns one native definition tree, which is released on disposal.
   /// </summary>
-  public class EBilanz : weldevia.DorrinexConnectObject, IEBilanz
+  public partial class EBilanz : weldevia.DorrinexConnectObject, IEBilanz
   {
 #pragma warning disable 0169
     protected string _definitionFile;

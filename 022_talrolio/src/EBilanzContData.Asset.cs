@@ -16,7 +16,7 @@ namespace talrolio
   /// Container for E-Bilanz orders. It holds no native resources, so disposal only passes through
   /// to the base.
   /// </summary>
-  public class EBilanzContainer : weldevia.DorrinexConnectObject, IEBilanzContainer
+  public partial class EBilanzContainer : weldevia.DorrinexConnectObject, IEBilanzContainer
   {
     #region Construction / Destruction
     public EBilanzContainer()

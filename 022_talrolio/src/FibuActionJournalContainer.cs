@@ -8,13 +8,13 @@ using System.Runtime.InteropServices;
 
 namespace talrolio;
 
-public class FibuActionJournalContainer : DorrinexConnectObject, IFibuActionJournalContainer
+public partial class FibuActionJournalContainer : DorrinexConnectObject, IFibuActionJournalContainer
 {
 	/// <summary>
 	/// Each enumerator takes its own reference on the container, so it stays usable even if the
 	/// owning container wrapper is disposed first.
 	/// </summary>
-	protected class FibuActionJournalEnumerator : IEnumerator<IFibuActionJournalEntry>, IEnumerator, IDisposable
+	protected partial class FibuActionJournalEnumerator : IEnumerator<IFibuActionJournalEntry>, IEnumerator, IDisposable
 	{
 		protected unsafe TFibuActionJournalContainer* m_pTFibuActionJournalContainer;
 

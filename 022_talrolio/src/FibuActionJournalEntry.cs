@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 
 namespace talrolio;
 
-public class FibuActionJournalEntry : ActionJournalEntry, IFibuActionJournalEntry
+public partial class FibuActionJournalEntry : ActionJournalEntry, IFibuActionJournalEntry
 {
 	/// <summary>
 	/// The extension text field is translated from the native origin code to the managed origin

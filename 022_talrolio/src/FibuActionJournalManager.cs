@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace talrolio;
 
-public class FibuActionJournalManager : ActionJournalManager, IFibuActionJournalManager
+public partial class FibuActionJournalManager : ActionJournalManager, IFibuActionJournalManager
 {
 	/// <summary>
 	/// Reinterprets the base class's manager pointer as the accounting-specific type; valid only if

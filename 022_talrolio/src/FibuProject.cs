@@ -120,7 +120,7 @@ namespace talrolio
 
         virtual public unsafe IOPs GetOPs()
         {
-            return new OPs(this.m_pProject);
+            return new OPs(this.AnzahlWJ == 0 ? null : this.GetCurrent().GetTFibuWJ());
         }
 
         virtual public IOPRinge GetOPRinge()

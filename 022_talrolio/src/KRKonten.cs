@@ -8,13 +8,13 @@ namespace talrolio
     /// <summary> Eine Konten-Liste.
     /// <para>(Wird normalerweise von GetSachKonten, GetDebitorKonten oder GetKreditorKonten in Klasse KontenRahmen zurückgegeben.)</para>
     /// <para>Über diese Liste kann mit GetEnumerator() iteriert werden.</para></summary>
-    public class KRKonten : DorrinexConnectObject, WeldeVia.Definitions.Fibu.IKRKonten
+    public partial class KRKonten : DorrinexConnectObject, WeldeVia.Definitions.Fibu.IKRKonten
     {
         /// <summary>
         /// Enumerator over a native account list; it holds its own counted reference so it stays
         /// usable after the owning KRKonten is disposed.
         /// </summary>
-        protected class KRKontenEnumerator : System.Collections.IEnumerator, System.IDisposable
+        protected partial class KRKontenEnumerator : System.Collections.IEnumerator, System.IDisposable
         {
             protected unsafe TKRKonten* m_pTKRKonten;
             protected WeldeVia.Definitions.Fibu.KontoArt m_eKontoArt;

@@ -11,13 +11,13 @@ namespace talrolio
     /// Klasse zum Iterieren über eine Teilmenge der Konten eines Kontenrahmens (entspricht letztendlich einem Benutzer-Filter auf die
     /// Masterkonten des jeweiligen Kontenrahmens).
     /// </summary>
-    public class KRKontoSuche : DorrinexConnectObject, WeldeVia.Definitions.Fibu.IKRKontoSuche
+    public partial class KRKontoSuche : DorrinexConnectObject, WeldeVia.Definitions.Fibu.IKRKontoSuche
     {
         /// <summary>
         /// Enumerator over the search result; it holds counted references to the chart and to the
         /// search object, independent of the KRKontoSuche that created it.
         /// </summary>
-        protected class KRKontoSucheEnumerator : System.Collections.IEnumerator, System.IDisposable
+        protected partial class KRKontoSucheEnumerator : System.Collections.IEnumerator, System.IDisposable
         {
             protected unsafe TKontenRahmen* m_pTKontenRahmen;
             protected unsafe TMultiKontoSuche* m_pTMultiKontoSuche;

@@ -840,7 +840,7 @@ namespace talrolio
 	/// Not derived from DorrinexConnectObject and has no finalizer. The account reference taken in
 	/// the constructor is released only when Dispose is called.
 	/// </summary>
-	public class PersKontoAnsprechpartner : IKontakt	{
+	public partial class PersKontoAnsprechpartner : IKontakt	{
 		protected unsafe TPersonenKonto * m_pTPersKonto;
 
 		public unsafe PersKontoAnsprechpartner(TPersonenKonto * pTPersKonto)
@@ -876,7 +876,7 @@ namespace talrolio
 		/// </summary>
 		public virtual string Kurzname { get { return ""; }
                     set { throw new Exception("invalid operation, not (yet?) implemented"); } }
-		public virtual string Name { 
+		public virtual string Name { get { return GetAnsprechpartnerName(); }
                     set { throw new Exception("invalid operation, not (yet?) implemented"); } }
 		public virtual string Name2 { get { return ""; }
                     set { throw new Exception("invalid operation, not (yet?) implemented"); } }
@@ -926,7 +926,7 @@ namespace talrolio
 	/// Holds only the name passed in. All other fields read as empty or null, and every setter
 	/// ignores the value.
 	/// </summary>
-	public class PersKontoAnsprechpartnerKontakt : IKontaktPerson	{
+	public partial class PersKontoAnsprechpartnerKontakt : IKontaktPerson	{
 		protected string _ansprechpartnerName;
 
 		public PersKontoAnsprechpartnerKontakt(string ansprechpartnerName)
