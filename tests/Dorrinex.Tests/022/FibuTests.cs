@@ -289,7 +289,7 @@ namespace Dorrinex.Tests
                 Directory.Delete(ordner, true);
             }
 
-            var global = new FibuGlobal();
+            var global = (FibuGlobal)_daten.Library.GetGlobalProjectData(ProjektSachgebiet.Fibu, 0);
             Assert.Equal(MandantenanalyseStatus.Abgeschlossen, global.GetStatusMandantenanalyse(10001, false, Module.Offenlegung, 2024, 12));
             Assert.Equal(MandantenanalyseStatus.Nicht_implementiert, global.GetStatusMandantenanalyse(10001, false, Module.Offenlegung, 2023, 12));
             Assert.Equal(MandantenanalyseStatus.Nicht_implementiert, global.GetStatusMandantenanalyse(10001, false, Module.DiFin, 2024, 12));
