@@ -269,13 +269,14 @@ internal static unsafe partial class Module1
     // ---- Buchungsimport ----
     /// <summary>
     /// Liest die Importdatei (je Zeile Konto;Gegenkonto;Betrag;Beleg;Text) in einen neuen Stapel des
-    /// ersten Wirtschaftsjahres des Mandanten. Fehlerhafte Zeilen kommen in meldungen; bei abbrechen
+    /// Wirtschaftsjahres des Mandanten, in dem das Buchungsdatum liegt (sonst des ersten). Fehlerhafte Zeilen kommen in meldungen; bei abbrechen
     /// endet der Import an der ersten (abbruch = ihre Zeile). Gibt die Zahl der Fehler zurück, -1 ohne Fibu.
     /// </summary>
     internal static int TBuchungsImport_Start(uint mandantNr, string datei, string stapelname, DateTime datum, bool abbrechen, List<string> meldungen, out int abbruch)
     {
         abbruch = 0;
-        XElement wj = Store.Find(null, "Mandant", "Nr", mandantNr)?.Element("Fibu")?.Element("FibuWJ");
+        IEnumerable<XElement> jahre = Store.Find(null, "Mandant", "Nr", mandantNr)?.Element("Fibu")?.Elements("FibuWJ") ?? Enumerable.Empty<XElement>();
+        XElement wj = jahre.FirstOrDefault(j => (DateTime?)j.Attribute("Beginn") <= datum && datum <= (DateTime?)j.Attribute("Ende")) ?? jahre.FirstOrDefault();
         if (wj == null || !System.IO.File.Exists(datei))
         {
             meldungen.Add(wj == null ? "Mandant " + mandantNr + " hat keine Fibu." : "Datei " + datei + " nicht gefunden.");

@@ -151,21 +151,24 @@ namespace Dorrinex.Tests
                 File.WriteAllLines(datei, new[] { "1000;8400;119.00;BAR-1;Barverkauf", "kaputt", "1200;1000;500;;Einzahlung" });
                 IBuchungsImport import = _fibu.GetBuchungsImport();
                 import.DefaultStapelname = "Import";
+                import.DefaultBuchungsdatum = new DateTime(2025, 3, 1);
                 Assert.True(import.SofortAktualisieren);
                 Assert.Equal(1, import.StartImport(10001, false, datei));
                 Assert.Equal("Zeile 2: ungültiger Buchungssatz", import.Fehlermeldungen.Single());
-                List<IBuchung> buchungen = Liste<IBuchung>(_fibu.AktuellesWJ.GetBuchungen());
-                Assert.Equal(5, buchungen.Count);
-                IBuchungsDetail neu = Liste<IBuchungsDetail>(buchungen[3]).Single();
+                // in das Jahr des Buchungsdatums
+                Assert.Equal(3, Liste<IBuchung>(_fibu.AktuellesWJ.GetBuchungen()).Count);
+                List<IBuchung> buchungen = Liste<IBuchung>(Liste<IWirtschaftsjahr>(_fibu)[1].GetBuchungen());
+                Assert.Equal(2, buchungen.Count);
+                IBuchungsDetail neu = Liste<IBuchungsDetail>(buchungen[0]).Single();
                 Assert.Equal(119m, neu.Betrag);
                 Assert.Equal("BAR-1", neu.BelegNr1);
-                Assert.Equal(Buchungsherkunft.FIBU_NEU, buchungen[3].Herkunft);
+                Assert.Equal(Buchungsherkunft.FIBU_NEU, buchungen[0].Herkunft);
 
                 // bei Fehlern abbrechen: nichts übernommen, Abbruch in Zeile 2
                 import.BeiFehlernAbbrechenDefault = true;
                 Assert.Equal(1, import.StartImport(10001, false, datei));
                 Assert.Equal(2, import.AbbruchPosition);
-                Assert.Equal(5, Liste<IBuchung>(_fibu.AktuellesWJ.GetBuchungen()).Count);
+                Assert.Equal(2, Liste<IBuchung>(Liste<IWirtschaftsjahr>(_fibu)[1].GetBuchungen()).Count);
                 Assert.Equal(-1, import.StartImport(10002, false, datei));
             }
             finally
