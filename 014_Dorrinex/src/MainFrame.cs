@@ -27,9 +27,9 @@ internal class MainFrame : Form, IApplication
     internal readonly NumericUpDown Wirtschaftsjahr = new NumericUpDown { Dock = DockStyle.Left, Minimum = 1990, Maximum = 2100, Value = DateTime.Today.Year };
     internal readonly TabControl Tabs = new TabControl { Dock = DockStyle.Fill };
     private readonly ListBox _entries = new ListBox { Dock = DockStyle.Left, Width = 220 };
-    private readonly ToolStripStatusLabel _status = new ToolStripStatusLabel();
+    private readonly ToolStripStatusLabel _status = new ToolStripStatusLabel { Name = "1501" };
     private readonly ToolStripProgressBar _progress = new ToolStripProgressBar();
-    private readonly Dictionary<string, Control> _screens = new Dictionary<string, Control>();
+    internal readonly Dictionary<string, Control> _screens = new Dictionary<string, Control>();
     private readonly Dictionary<string, string> _titles = new Dictionary<string, string>();
     private readonly Dictionary<Guid, object> _namedObjects = new Dictionary<Guid, object>();
     private int _mandantNr;

@@ -1,7 +1,6 @@
 using DORRINEX.BSTOOL;
 using Dorrinex.CLI.Base;
-using Dorrinex.CLI.TsenitIntegration;
-using Dorrinex.TsenitIntegration;
+using Dorrinex.DorrinexIntegration;
 using ke;
 using std;
 using System;

@@ -1,10 +1,13 @@
 using System;
+using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Dorrinex.Configuration;
+using Dorrinex.DorrinexIntegration;
 using Dorrinex.Framework.Base;
+using Microsoft.Win32;
 using WeldeVia.Definitions;
 using weldevia;
 
@@ -14,7 +17,7 @@ using weldevia;
 /// The start of Dorrinex.exe: what the native start did with this part's classes, then the main
 /// window.
 /// </summary>
-internal static class Program
+internal static unsafe class Program
 {
     [STAThread]
     private static void Main()
@@ -34,11 +37,81 @@ internal static class Program
                 MessageBox.Show("Die Daten " + ConfigValues.GetConfigValue(KnownConfigElement.Datenbank) + " lassen sich nicht öffnen.", "Dorrinex");
                 return;
             }
+            StarteRahmen(mainFrame);
             Application.Run(mainFrame);
             context.Dispose();
         }
-        if (ApplicationFactory.IsInitialized)
-            ApplicationFactory.Application.DebugConsoleVisible = false;
+        Module1.ShutDownCLRObjects();
+    }
+
+    /// <summary>
+    /// What the native main frame did: the native frame over the main window, its window messages,
+    /// the placement of the last run, the keyboard hook, the frame's window menu (panes, layout
+    /// lock, exit), progress text and client changes to the frame's handlers, the portal and
+    /// notification status; closing saves the placement and removes the hooks.
+    /// </summary>
+    internal static TMainFrame* StarteRahmen(MainFrame mainFrame)
+    {
+        TMainFrame* frame = Module1.TMainFrame_Create(mainFrame);
+        IntPtr rahmen = (IntPtr)frame;
+        int hWnd = frame->Wnd.Wnd.m_hWnd;
+        Module1.RegisterAppWindowMessage();
+        Module1.dcj();
+        byte[] platz = Registry.CurrentUser.OpenSubKey("Software\\DORRINEX\\MFCApp")?.GetValue("WindowPlacement") as byte[];
+        if (platz != null && platz.Length == sizeof(tagWINDOWPLACEMENT))
+            fixed (byte* p = platz)
+                Module1.SetWindowPlacement(hWnd, (tagWINDOWPLACEMENT*)p);
+        Module1.aby = Module1.SetWindowsHookExA(2, &Module1.KeyboardProc, null, 0);
+        mainFrame.FormClosed += (s, e) =>
+        {
+            tagWINDOWPLACEMENT placement;
+            if (Module1.GetWindowPlacement(hWnd, &placement) != 0)
+                Module1.SaveWindowPlacement(&placement);
+            Module1.ReleaseHook();
+        };
+
+        var fenster = new ToolStripMenuItem("Fenster");
+        string[] panes = { "Links", "Oben", "Rechts", "Unten" };
+        TZMISApplication.DockingPaneDirection[] seiten = { TZMISApplication.DockingPaneDirection.Left, TZMISApplication.DockingPaneDirection.Top, TZMISApplication.DockingPaneDirection.Right, TZMISApplication.DockingPaneDirection.Bottom };
+        for (int i = 0; i < panes.Length; i++)
+        {
+            var pane = (TZMISApplication.DockingPane)i;
+            var seite = seiten[i];
+            fenster.DropDownItems.Add(panes[i] + " andocken", null, (s, e) => Module1.dhg((TMainFrame*)rahmen, pane, seite, (TZMISApplication.DockingPane)(-1)));
+        }
+        var sperren = new ToolStripMenuItem("Layout sperren") { CheckOnClick = true };
+        sperren.CheckedChanged += (s, e) =>
+        {
+            if (sperren.Checked)
+                Module1.dhy((TMainFrame*)rahmen);
+            else
+                Module1.dhz((TMainFrame*)rahmen);
+        };
+        fenster.DropDownItems.Add(sperren);
+        fenster.DropDownItems.Add("Beenden", null, (s, e) => Module1.dec((TMainFrame*)rahmen));
+        var menu = new MenuStrip();
+        menu.Items.Add(fenster);
+        mainFrame.Controls.Add(menu);
+        mainFrame.MainMenuStrip = menu;
+
+        IntegrationEvents.Progress += (s, e) => Module1.dgz((TMainFrame*)rahmen, Native.Store.PtStr(e.Text));
+        mainFrame.NumberChanged += (s, e) =>
+        {
+            TMandant* mandant = Native.Store.New<TMandant>(Native.Store.Find(null, "Mandant", "Nr", e.Value));
+            Module1.dhl((TMainFrame*)rahmen, mandant);
+            Native.Store.Free(mandant);
+        };
+
+        string datei = Native.Store.Datei ?? "";
+        std.cv* id1 = Module1.NeuerString(Path.GetFileNameWithoutExtension(datei)), pfad = Module1.NeuerString(Path.GetDirectoryName(datei)), name = Module1.NeuerString(Path.GetFileName(datei));
+        PortalInfoUpdate.CreateInstance((HWND__*)hWnd, id1, pfad, name);
+        Module1.LoescheString(id1);
+        Module1.LoescheString(pfad);
+        Module1.LoescheString(name);
+        Module1.OnStartPortalInfo();
+        NotificationInfo.CreateInstance((HWND__*)hWnd);
+        Module1.OnGetNotificationInfo();
+        return frame;
     }
 
     /// <summary>

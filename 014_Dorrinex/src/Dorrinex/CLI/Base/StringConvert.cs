@@ -29,7 +29,7 @@ namespace Dorrinex.CLI.Base
     }
 
     [System.Diagnostics.DebuggerStepThrough]
-    internal class StringConvert : StringConvertBase
+    internal partial class StringConvert : StringConvertBase
     {
         protected string m_String;
 
