@@ -38,6 +38,7 @@ internal static unsafe class Program
                 return;
             }
             StarteRahmen(mainFrame);
+            StartePortalInfo((HWND__*)mainFrame.Handle);
             Application.Run(mainFrame);
             context.Dispose();
         }
@@ -47,8 +48,8 @@ internal static unsafe class Program
     /// <summary>
     /// What the native main frame did: the native frame over the main window, its window messages,
     /// the placement of the last run, the keyboard hook, the frame's window menu (panes, layout
-    /// lock, exit), progress text and client changes to the frame's handlers, the portal and
-    /// notification status; closing saves the placement and removes the hooks.
+    /// lock, exit), progress text and client changes to the frame's handlers; closing saves the
+    /// placement and removes the hooks.
     /// </summary>
     internal static TMainFrame* StarteRahmen(MainFrame mainFrame)
     {
@@ -102,16 +103,21 @@ internal static unsafe class Program
             Native.Store.Free(mandant);
         };
 
+        return frame;
+    }
+
+    /// <summary>The portal status checks and the notifications of the opened data, shown in the main window.</summary>
+    internal static void StartePortalInfo(HWND__* hWnd)
+    {
         string datei = Native.Store.Datei ?? "";
         std.cv* id1 = Module1.NeuerString(Path.GetFileNameWithoutExtension(datei)), pfad = Module1.NeuerString(Path.GetDirectoryName(datei)), name = Module1.NeuerString(Path.GetFileName(datei));
-        PortalInfoUpdate.CreateInstance((HWND__*)hWnd, id1, pfad, name);
+        PortalInfoUpdate.CreateInstance(hWnd, id1, pfad, name);
         Module1.LoescheString(id1);
         Module1.LoescheString(pfad);
         Module1.LoescheString(name);
         Module1.OnStartPortalInfo();
-        NotificationInfo.CreateInstance((HWND__*)hWnd);
+        NotificationInfo.CreateInstance(hWnd);
         Module1.OnGetNotificationInfo();
-        return frame;
     }
 
     /// <summary>
