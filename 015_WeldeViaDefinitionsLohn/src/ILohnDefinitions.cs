@@ -100,7 +100,10 @@ namespace WeldeVia.Definitions.Lohn
       ELStAM = 14,
       Baumeldungen = 15,
       DSAS = 16,
-      DSLN = 17
+      DSLN = 17,
+      // Verfahren der älteren Fassung (weldevialohn): Meldearten nach Datensatz
+      STERSTA, BGBEZA, STERAA, ZVSTAMM, SVSTMM, SVBEIT, SVABGM, EDSTAMM, EDLOHN,
+      EDAAB, EDABGM, EDABT, MSTERSTA, MSTERAA, DSTAMM, FINKZ, KZBLOHN, KZGLOHN
     }
 
     /// <summary>

@@ -632,7 +632,10 @@ namespace WeldeVia.Definitions.Lohn
         KeineEinsparungVonSVBeitraegen,
         AGPflichtzuschussMitSeparatemVertrag,
         FuenfzehnProzentVonHundert,
-        FuenfzehnProzentImHundert
+        FuenfzehnProzentImHundert,
+        // Ergebnisse der älteren Fassung (weldevialohn) für ungeprüfte Verträge
+        bAV_LAGE_NICHT_GEEIGNET,
+        bAV_LAGE_NICHT_GEEIGNET_WEITERLEITEN_REMA
     }
 
     /// <summary>

@@ -61,7 +61,7 @@ namespace WeldeVia.Definitions
     {
         public string MimeType { get; set; }
         public string Zeitstempel { get; set; }
-        public string OriginalMeldungsId { get; set; }
+        public Guid OriginalMeldungsId { get; set; }
     }
 
     public class PortalCPMSyncMetadaten

@@ -480,7 +480,7 @@ namespace Common.Business.Lohn.Data.Provider.WeldeVia
 
                     if (lohnFirma != null)
                     {
-                        ILohnArtTexte lat = lohnFirma.GetLohnartTexte(datum, abwTextTyp);
+                        ILohnartTexte lat = lohnFirma.GetLohnartTexte(datum, abwTextTyp);
 
                         // The second argument is true. If the text type gives no name for this
                         // wage type, the standard name is read from the firm's wage type plan for

@@ -17,7 +17,7 @@ using Dorrinex.CLI;
 /// Wraps a native contribution statement and its company object; both are released only while a BO
 /// manager exists.
 /// </summary>
-public class BeitragsnachweisImpl : DorrinexConnectObject, IBeitragsnachweis
+public partial class BeitragsnachweisImpl : DorrinexConnectObject, IBeitragsnachweis
 {
     private unsafe void ReleaseUnmanaged()
     {

@@ -247,14 +247,14 @@ namespace weldevialohn
 		/// Passes 0 to the shared overload here, while GetFirstPersonalVersionen passes 1. Only
 		/// that argument differs between the two methods.
 		/// </summary>
-		public virtual List<IPersonalVersion> GetLastPersonalVersionen(DateTime monat, ref bool nichtabgerechnete, ref string text)
+		public virtual List<IPersonalVersion> GetLastPersonalVersionen(DateTime monat, out bool nichtabgerechnete, out string text)
 		{
-			return GetPersonalVersionen(monat, 0, ref nichtabgerechnete, ref text);
+			return GetPersonalVersionen(monat, 0, out nichtabgerechnete, out text);
 		}
 
-		public virtual List<IPersonalVersion> GetFirstPersonalVersionen(DateTime monat, ref bool nichtabgerechnete, ref string text)
+		public virtual List<IPersonalVersion> GetFirstPersonalVersionen(DateTime monat, out bool nichtabgerechnete, out string text)
 		{
-			return GetPersonalVersionen(monat, 1, ref nichtabgerechnete, ref text);
+			return GetPersonalVersionen(monat, 1, out nichtabgerechnete, out text);
 		}
 
 		public virtual IPersonalVersion GetPersonalVersion(IntPtr pointer)

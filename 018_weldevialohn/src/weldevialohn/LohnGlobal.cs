@@ -21,7 +21,7 @@ using Dorrinex.Configuration;
 /// Connector facade over the native payroll module; every member forwards to Module1 and returns
 /// its result, without caching.
 /// </summary>
-public class LohnGlobal : DorrinexConnectObject, ILohnGlobal
+public partial class LohnGlobal : DorrinexConnectObject, ILohnGlobal
 {
     private void ReleaseUnmanaged()
     {
@@ -288,7 +288,7 @@ public virtual unsafe bool HasKanzleiLizenz()
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-public virtual unsafe bool IsTsenitOrCsplusLmgOwner()
+public virtual unsafe bool IsQuarinexOrLorbezoLmgOwner()
     {
         bool result = Module1.ibw(true);
         GC.KeepAlive(this);

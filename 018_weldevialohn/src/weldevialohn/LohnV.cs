@@ -471,7 +471,7 @@ namespace weldevialohn
 
     #region LohnBewegung
 
-    public class LohnBewegungImpl : DorrinexConnectObject, ILohnBewegung
+    public partial class LohnBewegungImpl : DorrinexConnectObject, ILohnBewegung
     {
         protected unsafe LohnBewegung* m_pBewegung;
 
@@ -617,7 +617,7 @@ namespace weldevialohn
 
     #region PersonalAbrechnung
 
-    public class PersonalAbrechnungImpl : DorrinexConnectObject, IPersonalAbrechnung
+    public partial class PersonalAbrechnungImpl : DorrinexConnectObject, IPersonalAbrechnung
     {
         // Attribute
         protected unsafe PersonalAbrechnung* m_pAbr;
@@ -675,7 +675,7 @@ namespace weldevialohn
 
     #region PersonalDauerauftrag
 
-    public class PersonalDauerauftragCLR : DorrinexConnectObject, IPersonalDauerauftrag
+    public partial class PersonalDauerauftragCLR : DorrinexConnectObject, IPersonalDauerauftrag
     {
         // Attribute
         private unsafe PersonalDauerauftrag* m_pPersonalDauerauftrag;
@@ -762,7 +762,7 @@ namespace weldevialohn
             // BU100_VORSORGE maps to NICHT_GEEIGNET and BU100_REMA maps to
             // NICHT_GEEIGNET_WEITERLEITEN_REMA. Any other calculation mode, and every status that
             // was already checked, is returned unchanged.
-            if (enum_bAVVetragGeprueft.bAV_LAGE_NICHT_GEPRUEFT == geprueft && this.m_pPersonalDauerauftrag->bAv_BRSGSVAG())
+            if (enum_bAVVetragGeprueft.NichtGeprueft == geprueft && this.m_pPersonalDauerauftrag->bAv_BRSGSVAG())
             {
                 if (PersonalDauerauftrag.enum_BerechnungUmHundert.BU100_VORSORGE == this.m_pPersonalDauerauftrag->GetBerechnungUm100())
                 {
@@ -822,7 +822,7 @@ namespace weldevialohn
 
     #region Lohnart
 
-    public class LohnartImpl : DorrinexConnectObject, ILohnart
+    public partial class LohnartImpl : DorrinexConnectObject, ILohnart
     {
         // Attribute
         protected int m_Version;
@@ -976,7 +976,7 @@ namespace weldevialohn
 
     #region LohnartTexte
 
-    public class LohnartTexteImpl : DorrinexConnectObject, ILohnartTexte
+    public partial class LohnartTexteImpl : DorrinexConnectObject, ILohnartTexte
     {
         // Attribute
         private unsafe LohnartTextEnum* m_pEnum;
@@ -1258,7 +1258,7 @@ namespace weldevialohn
 
     #region AllgDaten
 
-    public class AllgemeineDatenImpl : DorrinexConnectObject, IAllgemeineDaten
+    public partial class AllgemeineDatenImpl : DorrinexConnectObject, IAllgemeineDaten
     {
         // Attribute
         protected unsafe LohnAllgDaten* m_pAllg;

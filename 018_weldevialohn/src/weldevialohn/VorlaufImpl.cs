@@ -7,7 +7,7 @@ using WeldeVia.Definitions.Lohn;
 
 namespace weldevialohn
 {
-	public unsafe class VorlaufImpl : DorrinexConnectObject, IVorlauf
+	public unsafe partial class VorlaufImpl : DorrinexConnectObject, IVorlauf
 	{
 		protected LohnVorlauf* m_pVorlauf;
 

@@ -16,7 +16,7 @@ namespace weldevia
         {
             { ProjektSachgebiet.Fibu, new[] { "weldevia.fibu", "talrolio.FibuGlobal", "talrolio.FibuProject" } },
             { ProjektSachgebiet.Anl, new[] { "weldevia.anl", null, "weldeviaanl.AnlProject" } },
-            { ProjektSachgebiet.Lohn, new[] { "weldevialohn", "weldevialohn.LohnGlobal", null } },
+            { ProjektSachgebiet.Lohn, new[] { "weldevialohn", "weldevialohn.LohnGlobal", "weldevialohn.LohnProjekt" } },
             { ProjektSachgebiet.Controlling, new[] { "weldevia.controlling", "weldeviacontrolling.ControllingGlobal", "weldeviacontrolling.ControllingProject" } },
         };
 

@@ -52,7 +52,7 @@ namespace Dorrinex.Configuration
         {
             string value;
             if (Values.TryGetValue(element.ToString(), out value))
-                return value;
+                return element == KnownConfigElement.CommonApplicationData ? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, value) : value;
             switch (element)
             {
                 case KnownConfigElement.LaunchPath:
