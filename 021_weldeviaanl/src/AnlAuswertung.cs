@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Diagnostics.CodeAnalysis;
 using WeldeVia.Definitions.Anl;
+using weldevia;
 using WeldeVia.Definitions;
 
 namespace weldeviaanl

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using WeldeVia.Definitions.Anl;
+using weldevia;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Collections;

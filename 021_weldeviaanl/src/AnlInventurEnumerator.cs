@@ -12,7 +12,7 @@ namespace weldeviaanl
 	/// Walks the entries of a session; it holds its own reference to the session but none to the
 	/// current entry.
 	/// </summary>
-	public unsafe class AnlInventurEnumerator : IEnumerator<IAnlInventurEintrag>
+	public unsafe partial class AnlInventurEnumerator : IEnumerator<IAnlInventurEintrag>
 	{
 		private ANL.TAnlInventur* m_pTAnlInventur;
 		private Int32 m_lCurrentPos;

@@ -1,5 +1,6 @@
 using System;
 using WeldeVia.Definitions.Anl;
+using weldevia;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using WeldeVia.Definitions.Anl;
+using weldevia;
 using System.Collections;
 using System.Runtime.ExceptionServices;
 
@@ -9,7 +10,7 @@ namespace weldeviaanl
 	/// Holds references to the fiscal year and the session manager; both are released on dispose,
 	/// the manager first.
 	/// </summary>
-	internal unsafe class AnlInventurverwaltung : DorrinexConnectObject,
+	internal unsafe partial class AnlInventurverwaltung : DorrinexConnectObject,
 	                                              IAnlInventurVerwaltung
 	{
 		private ANL.TAnlWj* m_pTAnlWj;

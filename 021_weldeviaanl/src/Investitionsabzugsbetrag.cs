@@ -8,7 +8,7 @@ namespace weldeviaanl
     /// <summary>
     /// The Inverstitionsabzugsbetrag entity.
     /// </summary>
-    public unsafe class Investitionsabzugsbetrag : weldevia.DorrinexConnectObject, IInvestitionsabzugsbetrag
+    public unsafe partial class Investitionsabzugsbetrag : weldevia.DorrinexConnectObject, IInvestitionsabzugsbetrag
     {
         // C++ pointer on ANL.TAnlInvestitionsabzugsbetrag
         protected TAnlInvestitionsabzugsbetrag* m_pTIAB;

@@ -8,7 +8,7 @@ namespace weldeviaanl
     /// <summary>
     /// Value holder for one shift usage period; it owns no native object.
     /// </summary>
-    public class SchichtItem : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Anl.ISchichtItem
+    public partial class SchichtItem : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Anl.ISchichtItem
     {
         private System.DateTime _von;
         /// <summary>

@@ -8,7 +8,7 @@ namespace weldeviaanl
     /// <summary>
     /// Summary description for IabAnschaffung.
     /// </summary>
-    public unsafe class IabAnschaffung : weldevia.DorrinexConnectObject, IIabAnschaffung
+    public unsafe partial class IabAnschaffung : weldevia.DorrinexConnectObject, IIabAnschaffung
     {
         private uint       m_ulIABId;
         // C++ pointer on ANL.TAnlIabAnschaffung

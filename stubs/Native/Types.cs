@@ -14,6 +14,8 @@ public unsafe struct TObject
     public void Release() { fixed (TObject* p = &this) Store.Release(p); }
     public void AddIndirectRef() => AddRef();
     public static void op_delete_ToIdb8(void* p) => Store.Free(p);
+    public static void TObject_Update(TObject* p) => Store.AddRef(p);
+    public static void TObject_Destroy(TObject* p) => Store.Release(p);
 }
 
 /// <summary>FastObjects-Zeichenkette: ein nullterminierter 8-Bit-Puffer.</summary>
