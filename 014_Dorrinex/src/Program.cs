@@ -79,6 +79,8 @@ internal static unsafe class Program
             var pane = (TZMISApplication.DockingPane)i;
             var seite = seiten[i];
             fenster.DropDownItems.Add(panes[i] + " andocken", null, (s, e) => Module1.dhg((TMainFrame*)rahmen, pane, seite, (TZMISApplication.DockingPane)(-1)));
+            if (i > 0)
+                fenster.DropDownItems.Add(panes[i] + " an Links anhängen", null, (s, e) => Module1.dhh((TMainFrame*)rahmen, pane, TZMISApplication.DockingPane.Left));
         }
         var sperren = new ToolStripMenuItem("Layout sperren") { CheckOnClick = true };
         sperren.CheckedChanged += (s, e) =>

@@ -125,6 +125,7 @@ internal static unsafe partial class Module1
         return fenster._screens.TryGetValue(link.Split('#', '?')[0], out ansicht) ? (CObject*)Id(ansicht) : null;
     }
 
+    /// <summary>Der Exit-Handler, den RegisterExitHandler einträgt: er zerstört native Globale, von denen der Stand-in keine hält.</summary>
     internal static void cut() { }
 
     // ---- nicht erreicht ----
