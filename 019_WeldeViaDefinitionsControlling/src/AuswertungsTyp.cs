@@ -1,10 +1,11 @@
 namespace WeldeVia.Definitions.Controlling
 {
     /// <summary>
-    /// Single value; it is passed to IKostkreis.GetAuswertung.
+    /// Passed to IKostkreis.GetAuswertung.
     /// </summary>
     public enum AuswertungsTyp
     {
-        Liquiditaetsvorschau = 0
+        Liquiditaetsvorschau = 0,
+        Kostkreis = 1
     }
 }

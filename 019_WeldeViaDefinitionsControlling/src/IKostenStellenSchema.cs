@@ -129,6 +129,6 @@ namespace WeldeVia.Definitions.Controlling
         /// Kostenstellenschema speichern
         /// </summary>
         /// <returns></returns>
-        Int32 Save();
+        Int32 Save(IKostkreis kostkreis);
     }
 }

@@ -4,10 +4,10 @@ using System.Collections.Generic;
 namespace WeldeVia.Definitions.Controlling
 {
     /// <summary>
-    /// Unlike the cost-centre and column schema containers, this one hands out IConfigData and not
-    /// its own schema type. GetAt takes a position, and GetZeilenSchema takes a number.
+    /// Like the cost-centre and column schema containers, this one hands out
+    /// its own schema type (IZeilenSchema). GetAt takes a position, and GetZeilenSchema takes a number.
     /// </summary>
-    public interface IZeilenSchemenContainer : IEnumerable<IConfigData>, IDisposable
+    public interface IZeilenSchemenContainer : IEnumerable<IZeilenSchema>, IDisposable
     {
         /// <summary>
         /// Erste freie Nummer
@@ -19,15 +19,15 @@ namespace WeldeVia.Definitions.Controlling
         /// </summary>
         /// <param name="position"></param>
         /// <returns></returns>
-        IConfigData GetAt(Int32 position);
+        IZeilenSchema GetAt(Int32 position);
 
         /// <summary>
         /// Zeilenschema zum ansteuern holen
         /// </summary>
         /// <param name="nummer"></param>
-        /// <param name="zeilenSchema">IConfigData</param>
+        /// <param name="zeilenSchema">IZeilenSchema</param>
         /// <returns></returns>
-        Int32 GetZeilenSchema(Int32 nummer, out IConfigData zeilenSchema);
+        Int32 GetZeilenSchema(Int32 nummer, out IZeilenSchema zeilenSchema);
 
         /// <summary>
         /// Zeilenschema erstellen
@@ -37,6 +37,6 @@ namespace WeldeVia.Definitions.Controlling
         /// <param name="bezeichnung"></param>
         /// <param name="liste"></param>
         /// <returns></returns>
-        int Create(out IConfigData zeilenSchema, int nummer, string bezeichnung, string liste);
+        int Create(out IZeilenSchema zeilenSchema, int nummer, string bezeichnung, string liste);
     }
 }
