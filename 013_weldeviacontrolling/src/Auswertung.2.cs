@@ -6,7 +6,7 @@ namespace weldeviacontrolling
     /// <summary>
     /// Evaluation holding managed rows only; it has no native pointer, so DestroyObjects is empty.
     /// </summary>
-    public class Auswertung : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IAuswertung
+    public partial class Auswertung : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IAuswertung
     {
         /// <summary>
         /// This field is never assigned here, so Zeilen and enumeration depend on it being set

@@ -14,7 +14,7 @@ namespace weldeviacontrolling
     /// Wraps one reference-counted native cost-centre scheme list and holds one native reference
     /// from construction until dispose.
     /// </summary>
-    public class KostenStellenSchemenContainer : DorrinexConnectObject, IKostenStellenSchemenContainer 
+    public partial class KostenStellenSchemenContainer : DorrinexConnectObject, IKostenStellenSchemenContainer 
     {
         unsafe private TKostLayoutSchemen* m_pTKostLayoutSchemen;
 

@@ -11,7 +11,7 @@ namespace weldeviacontrolling
     /// Cost-type view of a native row. Members that cast to TKostArt require the row to really be a
     /// cost type.
     /// </summary>
-    public class Kostenart : DorrinexConnectObject, IKostenart
+    public partial class Kostenart : DorrinexConnectObject, IKostenart
     {
         unsafe private TKostZeile* m_pTZeile;
         private bool _lock;
@@ -58,6 +58,7 @@ namespace weldeviacontrolling
 
         unsafe public virtual bool VorzeichenUmkehr
         {
+            get { return ((TKostArt*)m_pTZeile)->TKostArt_get_VorzeichenUmkehr(); }
             [param: MarshalAsAttribute(UnmanagedType.U1)]
             set
             {

@@ -7,7 +7,7 @@ namespace weldeviacontrolling
     /// Wraps one native cost center and holds one usage count on it for as long as this object
     /// lives.
     /// </summary>
-    public class Kostenstelle : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IKostenstelle
+    public partial class Kostenstelle : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IKostenstelle
     {
         internal unsafe TKostStelle* m_pTKSt;
 
@@ -48,6 +48,7 @@ namespace weldeviacontrolling
         
         public unsafe bool Bereich
         {
+            get { return VBConversions.TKostStelle_get_Bereich(m_pTKSt); }
             [param:MarshalAs(UnmanagedType.U1)]
             set { VBConversions.TKostStelle_set_Bereich(m_pTKSt, value); }
         }

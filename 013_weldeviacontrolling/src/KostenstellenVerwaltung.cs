@@ -7,7 +7,7 @@ namespace weldeviacontrolling
     /// <summary>
     /// Wraps the native cost center collection and enumerates it as IKostenstelle items.
     /// </summary>
-    public class KostenstellenVerwaltung : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IKostenstellenVerwaltung
+    public partial class KostenstellenVerwaltung : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IKostenstellenVerwaltung
     {
         internal unsafe TKostStellen* m_pTStellen;
 

@@ -14,7 +14,7 @@ namespace weldeviacontrolling
     /// Wraps the native column scheme list and holds one native reference from construction until
     /// dispose.
     /// </summary>
-    public class SpaltenSchemenContainer : DorrinexConnectObject, ISpaltenSchemenContainer
+    public partial class SpaltenSchemenContainer : DorrinexConnectObject, ISpaltenSchemenContainer
     {
         unsafe private TKostSpaltenSchemen* m_pTKostSpaltenSchemen;
         private IList<KeyValueItem<short>> _planIdx;

@@ -9,6 +9,7 @@ using System.Security;
 using WeldeVia.Definitions.Controlling;
 using WeldeVia.Definitions.Controlling.DataContainer;
 using Dorrinex.CLI.Base;
+using weldevia;
 using BCTypes;
 using GlobTypes;
 
@@ -19,7 +20,7 @@ namespace weldeviacontrolling
     /// Wraps one native bank connection. The wrapper holds the registered native pointer until it
     /// is disposed.
     /// </summary>
-    public class Bankverbindung : DorrinexConnectObject, ICashBankverbindung
+    public partial class Bankverbindung : DorrinexConnectObject, ICashBankverbindung
     {
         // Das Datenobjekt
         unsafe TKostBankverbindung* m_pTKostBankverbindung=null;
@@ -174,7 +175,7 @@ namespace weldeviacontrolling
     /// <summary>
     /// Lists bank connections through the enumerator and saves single connections.
     /// </summary>
-    public class KontenVerwaltung : DorrinexConnectObject, ICashKontenVerwaltung
+    public partial class KontenVerwaltung : DorrinexConnectObject, ICashKontenVerwaltung
     {
         // Das Datenobjekt
         unsafe TKostCashKontenVerwaltung* m_pTKontenverwaltung=null;
@@ -332,7 +333,7 @@ namespace weldeviacontrolling
     /// <summary>
     /// Wraps a native layout schema that holds included and excluded cost-centre lists.
     /// </summary>
-    public class KostenStellenSchema : DorrinexConnectObject, IKostenStellenSchema
+    public partial class KostenStellenSchema : DorrinexConnectObject, IKostenStellenSchema
     {
         private uint _originalCreatedNumber=(uint)0;
         unsafe TKostLayoutSchema* m_pTKostLayoutSchema=null;
@@ -507,6 +508,7 @@ namespace weldeviacontrolling
                 GC.KeepAlive(this);
                 return null;
             }
+            set { if(m_pTKostLayoutSchema!=null) RWrapperControling.KostenStellenschema_Set_pIncludedList(m_pTKostLayoutSchema, SetList(value)); }
         }
       
         /// <summary>
@@ -526,6 +528,7 @@ namespace weldeviacontrolling
                 GC.KeepAlive(this);
                 return null;
             }
+            set { if(m_pTKostLayoutSchema!=null) RWrapperControling.KostenStellenschema_Set_pExcludedList(m_pTKostLayoutSchema, SetList(value)); }
 
         }
 
@@ -558,7 +561,7 @@ namespace weldeviacontrolling
         /// Returns -1 when no native object is attached. Otherwise it returns the native save
         /// result.
         /// </summary>
-        public virtual unsafe int Save()
+        public virtual unsafe int Save(IKostkreis kostkreis)
         {
             int result=-1;
             TKostLayoutSchema* pTKostLayoutSchema = m_pTKostLayoutSchema;
@@ -606,7 +609,7 @@ namespace weldeviacontrolling
     /// Row schema on the same native layout schema type as the cost-centre schema. It uses the same
     /// native accessors.
     /// </summary>
-    public class ZeilenSchema : DorrinexConnectObject, IConfigData
+    public partial class ZeilenSchema : DorrinexConnectObject, IConfigData
     {
         // interner Wert, kann sich bei Schema-Zusammenlegung ändern
         private uint _originalCreatedNumber=(uint)0;
@@ -903,7 +906,7 @@ namespace weldeviacontrolling
     /// <summary>
     /// Wraps a native column schema. Its number is created in the constructor.
     /// </summary>
-    public class SpaltenSchema : DorrinexConnectObject, ISpaltenSchema
+    public partial class SpaltenSchema : DorrinexConnectObject, ISpaltenSchema
     {
         // interner Wert, kann sich bei Schema-Zusammenlegung ändern
         private uint _originalCreatedNumber=(uint)0;
@@ -1288,6 +1291,7 @@ namespace weldeviacontrolling
                 GC.KeepAlive(this);
                 return null;
             }
+            set { if(m_pTKostSpaltenSchema!=null) RWrapperControling.SpaltenSchema_Set_Spalten(m_pTKostSpaltenSchema, SetList(value)); }
         }
 
         /// <summary>

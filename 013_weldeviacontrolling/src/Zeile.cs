@@ -11,7 +11,7 @@ namespace weldeviacontrolling
     /// Wraps one native report row. It uses the same native type as Kostenart but maps more row
     /// type codes.
     /// </summary>
-    public class Zeile : DorrinexConnectObject, IZeile
+    public partial class Zeile : DorrinexConnectObject, IZeile
     {
         unsafe private TKostZeile* m_pTZeile;
         private bool _lock;
@@ -58,6 +58,7 @@ namespace weldeviacontrolling
 
         unsafe public virtual bool VorzeichenUmkehr
         {
+            get { return ((TKostArt*)m_pTZeile)->TKostArt_get_VorzeichenUmkehr(); }
             [param: MarshalAsAttribute(UnmanagedType.U1)]
             set
             {

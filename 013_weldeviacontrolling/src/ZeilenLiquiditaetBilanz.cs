@@ -8,7 +8,7 @@ namespace weldeviacontrolling
     /// Row container for balance-sheet liquidity rows, built from the cost circle together with the
     /// cube.
     /// </summary>
-    public class ZeilenLiquiditaetBilanz : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IZeilenVerwaltung
+    public partial class ZeilenLiquiditaetBilanz : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IZeilenVerwaltung
     {
         internal unsafe TKostLiqBilBewCont* m_pTZeilen;
 

@@ -8,7 +8,7 @@ namespace weldeviacontrolling
     /// Row container for the "other" liquidity position type; only saving is supported, never
     /// creating or deleting.
     /// </summary>
-    public class ZeilenLiquiditaetSonstige : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IZeilenVerwaltung
+    public partial class ZeilenLiquiditaetSonstige : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IZeilenVerwaltung
     {
         internal unsafe TKostLiqZeilen* m_pTZeilen;
 

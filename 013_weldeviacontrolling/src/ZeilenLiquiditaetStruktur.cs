@@ -8,7 +8,7 @@ namespace weldeviacontrolling
     /// Row container for structural liquidity rows; only saving works, creating and deleting always
     /// fail.
     /// </summary>
-    public class ZeilenLiquiditaetStruktur : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IZeilenVerwaltung
+    public partial class ZeilenLiquiditaetStruktur : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IZeilenVerwaltung
     {
         internal unsafe TKostLiqStruktur* m_pTZeilen;
 

@@ -8,7 +8,7 @@ namespace weldeviacontrolling
     /// Wraps native layout schemes for rows; it has the same structure and null handling as the
     /// cost center scheme container.
     /// </summary>
-    public class ZeilenSchemenContainer : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IZeilenSchemenContainer
+    public partial class ZeilenSchemenContainer : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IZeilenSchemenContainer
     {
         internal unsafe TKostLayoutSchemen* m_pTKostLayoutSchemen;
 

@@ -8,7 +8,7 @@ namespace weldeviacontrolling
     /// Unlike the other wrappers, this one creates its native row table itself instead of receiving
     /// one.
     /// </summary>
-    public class ZeilenVerwaltung : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IZeilenVerwaltung
+    public partial class ZeilenVerwaltung : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IZeilenVerwaltung
     {
         internal unsafe TKostTabelle* m_pTZeilen;
 

@@ -13,7 +13,7 @@ using WeldeVia.Definitions.Controlling;
 
 namespace weldeviacontrolling;
 
-public class ControllingProject : DorrinexConnectObject, IControllingProject
+public partial class ControllingProject : DorrinexConnectObject, IControllingProject
 {
 	/// <summary>
 	/// This wrapper never takes a reference itself: the pointer starts null and no code shown here
@@ -378,7 +378,7 @@ public class Wirtschaftsjahr : DorrinexConnectObject, IWirtschaftsjahr
 
 /// <summary>Implementation of <see cref="T:WeldeVia.Definitions.Controlling.ICashManagement" />.
 /// </summary>
-public class ControllingCashManagement : DorrinexConnectObject, ICashManagement
+public partial class ControllingCashManagement : DorrinexConnectObject, ICashManagement
 {
 	private unsafe TKostProjectImp* m_pTProject;
 

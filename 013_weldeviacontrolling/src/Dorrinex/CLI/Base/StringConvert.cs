@@ -270,9 +270,9 @@ internal class StringConvert : StringConvertBase
 	/// <summary>Deliver the result of the conversion implicitly.</summary>
 	[SpecialName]
 	[DebuggerStepThrough]
-	public string op_Implicit()
+	public static implicit operator string(StringConvert s)
 	{
-		return m_String;
+		return s.m_String;
 	}
 
 	/// <summary>
