@@ -57,7 +57,8 @@ namespace ANL
             return l;
         }
 
-        public static TAnlSonderAfA* GetSonderAfA(TAnlKonto* p) => Store.New<TAnlSonderAfA>(Store.Child(p, "SonderAfA", true));
+        /// <summary>Die Sonder-AfA des Wirtschaftsguts; ohne &lt;SonderAfA&gt; null (lesen gibt 0, ändern ANL_OBJEKT_GELOESCHT).</summary>
+        public static TAnlSonderAfA* GetSonderAfA(TAnlKonto* p) => Store.New<TAnlSonderAfA>(p, "SonderAfA");
         public static TAnlAfA* GetAfA(TAnlKonto* p) => Store.New<TAnlAfA>(Store.Element(p));
 
         // native Nummer der AfA-Art -> AfAArt (wie AuswPositionWirtschaftsgut.AbschreibungsArt)
