@@ -20,7 +20,7 @@ namespace weldevialohn
         public virtual DateTime GetGueltigAb() => Module1.Wert<DateTime>(m_pBetrieb, "GueltigAb");
         public virtual DateTime GetGueltigBis() => Module1.Wert<DateTime>(m_pBetrieb, "GueltigBis");
         public virtual string GetGuid(bool forceNewId) => Module1.Wert<string>(m_pBetrieb, "Guid");
-        public virtual string GetHausnummer(bool mitZusatz) => Module1.Wert<string>(m_pBetrieb, "Hausnummer") + (mitZusatz ? Module1.Wert<string>(m_pBetrieb, "Hausnummerzusatz") : "");
+        public virtual string GetHausnummer(bool mitZusatz) => Module1.Hausnummer(Module1.Element(m_pBetrieb), "", mitZusatz);
         public virtual string GetInterneNr() => Module1.Wert<string>(m_pBetrieb, "InterneNr");
         public virtual Dictionary<String, String> GetKassendaten(String betrNr) => Module1.Eintrag(m_pBetrieb, "Kasse", "BetriebsNr", betrNr)?.Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value) ?? new Dictionary<string, string>();
         public virtual string GetLaenderkennzeichen() => Module1.Wert<string>(m_pBetrieb, "Laenderkennzeichen");
@@ -30,6 +30,6 @@ namespace weldevialohn
         public virtual List<String> GetNamen(bool nameFiliale) => new[] { GetName(), GetName2(), GetName3() }.Where(n => n != "").ToList();
         public virtual string GetOrt() => Module1.Wert<string>(m_pBetrieb, "Ort");
         public virtual string GetPlz() => Module1.Wert<string>(m_pBetrieb, "Plz");
-        public virtual string GetStrasse(bool mitHausnummer) => mitHausnummer && GetHausnummer(false) != "" ? Module1.Wert<string>(m_pBetrieb, "Strasse") + " " + GetHausnummer(true) : Module1.Wert<string>(m_pBetrieb, "Strasse");
+        public virtual string GetStrasse(bool mitHausnummer) => Module1.Strasse(Module1.Element(m_pBetrieb), "", mitHausnummer);
     }
 }

@@ -14,15 +14,15 @@ namespace weldevialohn
     public unsafe partial class FirmaImpl
     {
         public virtual void CopyTo(int iFirmNrNeu) => Module1.FirmaKopieren(m_pFirma, (uint)iFirmNrNeu);
+        /// <summary>Legt das Formular beim Arbeitnehmer als unverschickt ab (siehe IPersonal.GetUnverschickteBEAFormulare).</summary>
         public virtual void CreateBEAMeldung(string formularID, ulong persNr, ushort lfdNr, DateTime meldemonat, out int numMeldungen)
         {
-            XElement e = Module1.Eintrag(m_pFirma, "CreateBEAMeldung", "formularID", formularID, "persNr", persNr, "lfdNr", lfdNr, "meldemonat", meldemonat);
-            numMeldungen = Module1.Wert<int>(e, "numMeldungen");
+            numMeldungen = Module1.FormularAblegen(m_pFirma, "UnverschickteBEAFormulare", formularID, persNr, lfdNr, meldemonat);
         }
+        /// <summary>Legt das Formular beim Arbeitnehmer als unverschickt ab (siehe IPersonal.GetUnverschickteEELFormulare).</summary>
         public virtual void CreateEELMeldung(string formularID, ulong persNr, ushort lfdNr, DateTime meldemonat, out int numMeldungen)
         {
-            XElement e = Module1.Eintrag(m_pFirma, "CreateEELMeldung", "formularID", formularID, "persNr", persNr, "lfdNr", lfdNr, "meldemonat", meldemonat);
-            numMeldungen = Module1.Wert<int>(e, "numMeldungen");
+            numMeldungen = Module1.FormularAblegen(m_pFirma, "UnverschickteEELFormulare", formularID, persNr, lfdNr, meldemonat);
         }
         public virtual bool CreateNewPersonal(ulong nPersonalNr) => CreateNewPersonal(nPersonalNr, 0);
         public virtual bool CreateNewPersonal(ulong nPersonalNr, ushort nLfdNr) => Module1.NeuesPersonal(m_pFirma, nPersonalNr, nLfdNr);
@@ -38,7 +38,7 @@ namespace weldevialohn
         public virtual int GetAbwArt() => Module1.Wert<int>(m_pFirma, "AbwArt");
         public virtual int GetAbwFibuMandant() => Module1.Wert<int>(m_pFirma, "AbwFibuMandant");
         public virtual string GetAbwFibuMandantName() => Module1.Wert<string>(m_pFirma, "AbwFibuMandantName");
-        public virtual string GetAbwHausnummer(bool mitZusatz) => Module1.Wert<string>(m_pFirma, "AbwHausnummer");
+        public virtual string GetAbwHausnummer(bool mitZusatz) => Module1.Hausnummer(Module1.Element(m_pFirma), "Abw", mitZusatz);
         public virtual string GetAbwLaenderkennz() => Module1.Wert<string>(m_pFirma, "AbwLaenderkennz");
         public virtual string GetAbwLand() => Module1.Wert<string>(m_pFirma, "AbwLand");
         public virtual string GetAbwName1() => Module1.Wert<string>(m_pFirma, "AbwName1");
@@ -47,36 +47,36 @@ namespace weldevialohn
         public virtual string GetAbwOrt() => Module1.Wert<string>(m_pFirma, "AbwOrt");
         public virtual string GetAbwPLZ() => Module1.Wert<string>(m_pFirma, "AbwPLZ");
         public virtual string GetAbwPostfach() => Module1.Wert<string>(m_pFirma, "AbwPostfach");
-        public virtual string GetAbwStrasse(bool mitHausnummer) => Module1.Wert<string>(m_pFirma, "AbwStrasse");
+        public virtual string GetAbwStrasse(bool mitHausnummer) => Module1.Strasse(Module1.Element(m_pFirma), "Abw", mitHausnummer);
         public virtual string GetAdresszusatz() => Module1.Wert<string>(m_pFirma, "Adresszusatz");
-        public virtual string GetAnredeAnsprechpartner(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnredeAnsprechpartner", "art", art), "Wert");
-        public virtual string GetAnredeAnsprechpartnerStelle(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnredeAnsprechpartnerStelle", "art", art), "Wert");
-        public virtual string GetAnsprechpartner(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerFax(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerFax", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerHausnummer(ArtAnsprechpartner art, bool mitZusatz) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerHausnummer", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerMail(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerMail", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerNachname(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerNachname", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerOrt(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerOrt", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerPlz(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerPlz", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerStelleHausnummer(ArtAnsprechpartner art, bool mitZusatz) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelleHausnummer", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerStelleMail(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelleMail", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerStelleNachname(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelleNachname", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerStelleOrt(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelleOrt", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerStellePlz(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStellePlz", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerStelleStrasse(ArtAnsprechpartner artx, bool mitZusatz) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelleStrasse", "artx", artx), "Wert");
-        public virtual string GetAnsprechpartnerStelleTelefon(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelleTelefon", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerStelleVorname(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelleVorname", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerStrasse(ArtAnsprechpartner artx, bool mitZusatz) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStrasse", "artx", artx), "Wert");
-        public virtual string GetAnsprechpartnerTelefon(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerTelefon", "art", art), "Wert");
-        public virtual string GetAnsprechpartnerVorname(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerVorname", "art", art), "Wert");
+        public virtual string GetAnredeAnsprechpartner(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Anrede");
+        public virtual string GetAnredeAnsprechpartnerStelle(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Anrede");
+        public virtual string GetAnsprechpartner(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Name");
+        public virtual string GetAnsprechpartnerFax(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Fax");
+        public virtual string GetAnsprechpartnerHausnummer(ArtAnsprechpartner art, bool mitZusatz) => Module1.Hausnummer(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "", mitZusatz);
+        public virtual string GetAnsprechpartnerMail(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Email");
+        public virtual string GetAnsprechpartnerNachname(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Nachname");
+        public virtual string GetAnsprechpartnerOrt(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Ort");
+        public virtual string GetAnsprechpartnerPlz(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Plz");
+        public virtual string GetAnsprechpartnerStelleHausnummer(ArtAnsprechpartner art, bool mitZusatz) => Module1.Hausnummer(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "", mitZusatz);
+        public virtual string GetAnsprechpartnerStelleMail(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Email");
+        public virtual string GetAnsprechpartnerStelleNachname(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Nachname");
+        public virtual string GetAnsprechpartnerStelleOrt(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Ort");
+        public virtual string GetAnsprechpartnerStellePlz(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Plz");
+        public virtual string GetAnsprechpartnerStelleStrasse(ArtAnsprechpartner artx, bool mitZusatz) => Module1.Strasse(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", artx), "", mitZusatz);
+        public virtual string GetAnsprechpartnerStelleTelefon(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Telefon");
+        public virtual string GetAnsprechpartnerStelleVorname(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Vorname");
+        public virtual string GetAnsprechpartnerStrasse(ArtAnsprechpartner artx, bool mitZusatz) => Module1.Strasse(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", artx), "", mitZusatz);
+        public virtual string GetAnsprechpartnerTelefon(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Telefon");
+        public virtual string GetAnsprechpartnerVorname(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Vorname");
         public virtual int GetAnzahlArbeitnehmer(DateTime monat, bool abgerechnet, bool vortrag) => Versionen(v => v.AbrechnungsMonat == monat && (!abgerechnet || v.Abgerechnet) && (vortrag || !v.Vortrag), true).Count;
         public virtual int GetAnzahlArbeitnehmerADS(DateTime monat) => GetAnzahlArbeitnehmer(monat, false, false);
         public virtual string GetArbeitsausfallnummer(UInt32 nr, DateTime monat) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Arbeitsausfallnummer", "nr", nr, "monat", monat), "Wert");
+        /// <summary>Die Berufsgenossenschaften des Monats (Kinder BGListe Monat=); alle auf einmal, weitere gibt es nicht.</summary>
         public virtual DataTable GetBGListe(DateTime monat, out bool weitere)
         {
-            XElement e = Module1.Eintrag(m_pFirma, "BGListe", "monat", monat);
-            weitere = Module1.Wert<bool>(e, "weitere");
-            return Module1.Wert<DataTable>(e, "Wert");
+            weitere = false;
+            return Module1.Tabelle(m_pFirma, "BGListe", "Monat", monat);
         }
         public virtual string GetBauArbeitsausfallnummer() => Module1.Wert<string>(m_pFirma, "BauArbeitsausfallnummer");
         public virtual string GetBauKugNr() => Module1.Wert<string>(m_pFirma, "BauKugNr");
@@ -106,8 +106,8 @@ namespace weldevialohn
         public virtual ILohnBetrieb GetFiliale(UInt32 filialNr, String betrNr) => GetFilialen().FirstOrDefault(b => b.GetFilialNr() == filialNr && (string.IsNullOrEmpty(betrNr) || b.GetBetriebsNr() == betrNr));
         public virtual List<ILohnBetrieb> GetFilialen() => Module1.Kinder(m_pFirma, "Betrieb").Select(e => (ILohnBetrieb)new BetriebImpl(Module1.Neu<LohnBetrieb>(e))).ToList();
         public virtual int GetFinanzamtNr() => Module1.Wert<int>(m_pFirma, "FinanzamtNr");
-        public virtual string GetGeschlechtAnsprechpartner(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "GeschlechtAnsprechpartner", "art", art), "Wert");
-        public virtual string GetHausnummer(bool mitZusatz) => Module1.Wert<string>(m_pFirma, "Hausnummer");
+        public virtual string GetGeschlechtAnsprechpartner(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Geschlecht");
+        public virtual string GetHausnummer(bool mitZusatz) => Module1.Hausnummer(Module1.Element(m_pFirma), "", mitZusatz);
         public virtual void GetInsolvenzdaten(out DateTime aInsolvenztag, out bool bWeiterDorrinex, out string sBnrNachInsolvenz, out int iMandantAlt, out int iMandantWeiter, out int iMandantFrei, out int iMandantWeiterFrei)
         {
             XElement e = Module1.Eintrag(m_pFirma, "Insolvenzdaten");
@@ -208,7 +208,7 @@ namespace weldevialohn
         public virtual DateTime GetRueckrechnungIn() => Module1.Wert<DateTime>(m_pFirma, "RueckrechnungIn");
         public virtual HashSet<DateTime> GetRueckrechnungsMonate(DateTime abrMonat, String betriebsnummer) => new HashSet<DateTime>(Versionen(v => v.VerrechnungsMonat == abrMonat && v.AbrechnungsMonat != abrMonat, false).Select(v => v.AbrechnungsMonat));
         public virtual string GetSteuerNr() => Module1.Wert<string>(m_pFirma, "SteuerNr");
-        public virtual string GetStrasse(bool mitHausnummer) => Module1.Wert<string>(m_pFirma, "Strasse");
+        public virtual string GetStrasse(bool mitHausnummer) => Module1.Strasse(Module1.Element(m_pFirma), "", mitHausnummer);
         public virtual string GetStrasse(String betrNr, bool mitHausnummer) => Betrieb(betrNr)?.GetStrasse(mitHausnummer) ?? GetStrasse(mitHausnummer);
         public virtual string GetStrasseAbrechnungsstelle() => Module1.Wert<string>(m_pFirma, "StrasseAbrechnungsstelle");
         public virtual string GetTarifbindung() => Module1.Wert<string>(m_pFirma, "Tarifbindung");
@@ -228,8 +228,8 @@ namespace weldevialohn
         public virtual bool IsTransferKug(UInt32 nr, DateTime monat) => Module1.Wert<bool>(Module1.Eintrag(m_pFirma, "IsTransferKug", "nr", nr, "monat", monat), "Wert");
         public virtual void SetDaten(String feld, String Wert) => Module1.Setze(m_pFirma, feld, Wert);
         public virtual void SetDatumLetzterUpload(DateTime monat) => Module1.Setze(m_pFirma, "DatumLetzterUpload", monat);
-        public virtual void SetInsolvenzdaten(DateTime aInsolvenztag, bool bWeiterDorrinex, string sBnrNachInsolvenz, int iMandantAlt, int iMandantWeiter, int iMandantFrei, int iMandantWeiterFrei) => Module1.EintragSetzen(m_pFirma, "Insolvenzdaten", "aInsolvenztag", aInsolvenztag, "bWeiterDorrinex", bWeiterDorrinex, "sBnrNachInsolvenz", sBnrNachInsolvenz, "iMandantAlt", iMandantAlt, "iMandantWeiter", iMandantWeiter, "iMandantFrei", iMandantFrei, "iMandantWeiterFrei", iMandantWeiterFrei);
-        public virtual void SetStatus(DateTime monat, ArtStatus art, Status s) => (Module1.Eintrag(m_pFirma, "Status", "Monat", monat, "Art", art) ?? Native.Store.Add(m_pFirma, "Status", "Monat", monat, "Art", art)).SetAttributeValue("Wert", Native.Store.Text(s));
+        public virtual void SetInsolvenzdaten(DateTime aInsolvenztag, bool bWeiterDorrinex, string sBnrNachInsolvenz, int iMandantAlt, int iMandantWeiter, int iMandantFrei, int iMandantWeiterFrei) => Module1.Werte(Module1.EintragAnlegen(m_pFirma, "Insolvenzdaten"), "aInsolvenztag", aInsolvenztag, "bWeiterDorrinex", bWeiterDorrinex, "sBnrNachInsolvenz", sBnrNachInsolvenz, "iMandantAlt", iMandantAlt, "iMandantWeiter", iMandantWeiter, "iMandantFrei", iMandantFrei, "iMandantWeiterFrei", iMandantWeiterFrei);
+        public virtual void SetStatus(DateTime monat, ArtStatus art, Status s) => Module1.Werte(Module1.EintragAnlegen(m_pFirma, "Status", "Monat", monat, "Art", art), "Wert", s);
         public virtual bool gueltZRvorhanden(string betriebsnummer, DateTime monat, bool isBetriebsstaette) => Module1.Wert<bool>(Module1.Eintrag(m_pFirma, "gueltZRvorhanden", "betriebsnummer", betriebsnummer, "monat", monat), "Wert");
 
         public FirmaImpl(LohnFirma* pFirma)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Numerics;
 using System.Xml.Linq;
@@ -130,7 +131,7 @@ namespace weldevialohn
             {
                 DataSet ds = kasse?.GetBeitragssaetze() ?? new DataSet();
                 foreach (DataTable t in ds.Tables)
-                    foreach (DataRow r in t.Select().Where(r => t.Columns.Contains("GueltigAb") && Module1.Wert<DateTime>(new XElement("w", new XAttribute("v", r["GueltigAb"])), "v") > aGueltigBis))
+                    foreach (DataRow r in t.Select().Where(r => t.Columns.Contains("GueltigAb") && DateTime.Parse((string)r["GueltigAb"], CultureInfo.InvariantCulture) > aGueltigBis))
                         t.Rows.Remove(r);
                 return ds;
             }

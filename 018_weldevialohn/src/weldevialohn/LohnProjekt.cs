@@ -132,7 +132,7 @@ namespace weldevialohn
                 return firma.GetLAPlaene();
         }
 
-        public virtual void SetLAPlan(DateTime dt, int nr) => Module1.EintragSetzen(m_pFirma, "LAPlan", "Monat", dt, "Nr", nr);
+        public virtual void SetLAPlan(DateTime dt, int nr) => Module1.Werte(Module1.EintragAnlegen(m_pFirma, "LAPlan", "Monat", dt), "Nr", nr);
 
         public virtual string GetKanzleistempel() => Module1.Wert<string>(m_pFirma, "Kanzleistempel");
 

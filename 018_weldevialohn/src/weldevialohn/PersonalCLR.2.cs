@@ -43,9 +43,9 @@ namespace weldevialohn
         public virtual List<IPersonalVersion> GetVersionen(DateTime abrechnungsmonat) => Versionen(e => Module1.Wert<DateTime>(e, "Monat") == abrechnungsmonat);
         public virtual bool HasNextPersonal() => Module1.Eintrag(Module1.GetMandant(m_pPersonal), "Personal", "NrAlt", Nummer) != null;
         public virtual bool IsKalenderErfAusgeschlossen() => Module1.Wert<bool>(m_pPersonal, "IsKalenderErfAusgeschlossen");
-        public virtual void SetDaten(string feld, int position, DateTime gueltigAb, DateTime abrMonat, string wert) => Module1.EintragSetzen(m_pPersonal, "Daten", "Feld", feld, "Position", position, "GueltigAb", gueltigAb, "AbrMonat", abrMonat).SetAttributeValue("Wert", wert);
+        public virtual void SetDaten(string feld, int position, DateTime gueltigAb, DateTime abrMonat, string wert) => Module1.Werte(Module1.EintragAnlegen(m_pPersonal, "Daten", "Feld", feld, "Position", position, "GueltigAb", gueltigAb, "AbrMonat", abrMonat), "Wert", wert);
         public virtual void SetEintrittPersonal(DateTime value) => Module1.Setze(m_pPersonal, "EintrittPersonal", value);
-        public virtual void SetSchnittFeld(string feld, int position, DateTime schnittMonat, double wert) => Module1.EintragSetzen(m_pPersonal, "SchnittFeld", "Feld", feld, "Position", position, "Monat", schnittMonat).SetAttributeValue("Wert", Native.Store.Text(wert));
+        public virtual void SetSchnittFeld(string feld, int position, DateTime schnittMonat, double wert) => Module1.Werte(Module1.EintragAnlegen(m_pPersonal, "SchnittFeld", "Feld", feld, "Position", position, "Monat", schnittMonat), "Wert", wert);
         public virtual void Store() { } // die Daten stehen schon im Speicher
 
         public PersonalCLR(Personal* pPersonal)

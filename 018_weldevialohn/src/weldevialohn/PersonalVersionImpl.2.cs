@@ -107,7 +107,7 @@ namespace weldevialohn
         public virtual string GetGeburtsort() => Module1.Wert<string>(m_pPersonalVersion, "Geburtsort");
         public virtual bool GetGleitzone(bool abgerechnet, bool nurRV) => Module1.Wert<bool>(m_pPersonalVersion, "Gleitzone");
         public virtual string GetHauptbetriebsnummer() => Module1.Wert<string>(m_pPersonalVersion, "Hauptbetriebsnummer");
-        public virtual string GetHausnummer(bool mitZusatz) => Module1.Wert<string>(m_pPersonalVersion, "Hausnummer");
+        public virtual string GetHausnummer(bool mitZusatz) => Module1.Hausnummer(Module1.Element(m_pPersonalVersion), "", mitZusatz);
         public virtual double GetHinzurechnungsbetrag() => Module1.Wert<double>(m_pPersonalVersion, "Hinzurechnungsbetrag");
         public virtual double GetHinzurechnungsbetragMonat() => Module1.Wert<double>(m_pPersonalVersion, "HinzurechnungsbetragMonat");
         public virtual string GetIBAN() => Module1.Wert<string>(m_pPersonalVersion, "IBAN");
@@ -197,7 +197,7 @@ namespace weldevialohn
         public virtual double GetSteuerfreibetragMonat() => Module1.Wert<double>(m_pPersonalVersion, "SteuerfreibetragMonat");
         public virtual string GetSteuerklasse() => Module1.Wert<string>(m_pPersonalVersion, "Steuerklasse");
         public virtual int GetSteuerklasseAusLeistungsgruppe() => Module1.Wert<int>(m_pPersonalVersion, "SteuerklasseAusLeistungsgruppe");
-        public virtual string GetStrasse(bool mitHausnummer) => Module1.Wert<string>(m_pPersonalVersion, "Strasse");
+        public virtual string GetStrasse(bool mitHausnummer) => Module1.Strasse(Module1.Element(m_pPersonalVersion), "", mitHausnummer);
         public virtual string GetTaetigkeit() => Module1.Wert<string>(m_pPersonalVersion, "Taetigkeit");
         public virtual string GetTaetigkeitsschluessel() => Module1.Wert<string>(m_pPersonalVersion, "Taetigkeitsschluessel");
         public virtual string GetTaetigkeitsschluesselAusbildung() => Module1.Wert<string>(m_pPersonalVersion, "TaetigkeitsschluesselAusbildung");

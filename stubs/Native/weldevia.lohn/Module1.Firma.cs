@@ -171,14 +171,22 @@ internal static unsafe partial class Module1
     /// <summary>Der Betrieb der Firma, den das Element (Nachweis, Version) mit FilialNr nennt.</summary>
     internal static LohnBetrieb* BetriebZu(LohnFirma* p, XElement e) => Neu<LohnBetrieb>(Eintrag(p, "Betrieb", "FilialNr", Zahl(e, "FilialNr")));
 
-    /// <summary>Setzt die Schlüssel und Werte am Kind name von p (angelegt, wenn es fehlt); der Schlüssel ist das erste Paar.</summary>
-    internal static XElement EintragSetzen(void* p, string name, params object[] werte)
+    /// <summary>Das Kind name von p mit den Schlüsseln (angelegt, wenn es fehlt).</summary>
+    internal static XElement EintragAnlegen(void* p, string name, params object[] schluessel) => Eintrag(p, name, schluessel) ?? Store.Add(p, name, schluessel);
+
+    /// <summary>Setzt die Attribute (Name, Wert, ...) am Element.</summary>
+    internal static void Werte(XElement e, params object[] werte)
     {
-        XElement e = Eintrag(p, name, werte.Take(2).ToArray()) ?? Store.Add(p, name);
         for (int i = 0; i + 1 < werte.Length; i += 2)
             e.SetAttributeValue((string)werte[i], Store.Text(werte[i + 1]));
-        return e;
     }
+
+    /// <summary>Hausnummer des Elements (mit Zusatz: und Hausnummerzusatz); praefix z. B. "Abw".</summary>
+    internal static string Hausnummer(XElement e, string praefix, bool mitZusatz) => Wert<string>(e, praefix + "Hausnummer") + (mitZusatz ? Wert<string>(e, praefix + "Hausnummerzusatz") : "");
+
+    /// <summary>Straße des Elements, mit Hausnummer durch ein Leerzeichen getrennt.</summary>
+    internal static string Strasse(XElement e, string praefix, bool mitHausnummer) =>
+        mitHausnummer && Hausnummer(e, praefix, true) != "" ? Wert<string>(e, praefix + "Strasse") + " " + Hausnummer(e, praefix, true) : Wert<string>(e, praefix + "Strasse");
 
     internal static void FirmaKopieren(LohnFirma* p, uint nr)
     {
@@ -217,5 +225,18 @@ internal static unsafe partial class Module1
         var weg = Store.Children(p, "Personal").SelectMany(e => e.Elements("Version")).Where(e => Wert<DateTime>(e, "Monat").Year == jahr).ToList();
         weg.ForEach(e => e.Remove());
         return weg.Count;
+    }
+}
+
+internal static unsafe partial class Module1
+{
+    /// <summary>Legt ein Formular beim Arbeitnehmer der Firma ab (Kind art, Wert = Formular); 1, ohne den Arbeitnehmer 0.</summary>
+    internal static int FormularAblegen(LohnFirma* p, string art, string formularID, ulong persNr, ushort lfdNr, DateTime meldemonat)
+    {
+        XElement personal = Store.Children(p, "Personal").FirstOrDefault(e => Zahl(e, "Nr") == persNr && Zahl(e, "LfdNr") == lfdNr);
+        if (personal == null)
+            return 0;
+        personal.Add(new XElement(art, new XAttribute("Wert", formularID ?? ""), new XAttribute("Meldemonat", Store.Text(meldemonat))));
+        return 1;
     }
 }

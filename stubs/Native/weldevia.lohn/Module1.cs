@@ -125,23 +125,24 @@ internal static unsafe partial class Module1
     /// <summary>Attribut feld von p umgewandelt (fehlt es: "" bzw. der Vorgabewert).</summary>
     internal static T Wert<T>(void* p, string feld) => Wert<T>(Store.Element(p), feld);
 
-    internal static T Wert<T>(XElement e, string feld)
+    internal static T Wert<T>(XElement e, string feld) => (T)Wandeln(typeof(T), (string)e?.Attribute(feld));
+
+    /// <summary>Der Text eines Attributs als Wert des Typs t (fehlt er: "" bzw. der Vorgabewert).</summary>
+    static object Wandeln(Type t, string s)
     {
-        string s = (string)e?.Attribute(feld);
-        Type t = typeof(T);
         if (t == typeof(string))
-            return (T)(object)(s ?? "");
+            return s ?? "";
         if (string.IsNullOrEmpty(s))
-            return default(T);
+            return t.IsValueType ? Activator.CreateInstance(t) : null;
         if (t == typeof(bool))
-            return (T)(object)(s == "1" || s == "true");
+            return s == "1" || s == "true";
         if (t.IsEnum)
-            return (T)Enum.ToObject(t, int.Parse(s));
+            return Enum.ToObject(t, int.Parse(s));
         if (t == typeof(DateTime))
-            return (T)(object)DateTime.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+            return DateTime.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
         if (t == typeof(Guid))
-            return (T)(object)Guid.Parse(s);
-        return (T)Convert.ChangeType(s, t, System.Globalization.CultureInfo.InvariantCulture);
+            return Guid.Parse(s);
+        return Convert.ChangeType(s, t, System.Globalization.CultureInfo.InvariantCulture);
     }
 
     internal static void Setze(void* p, string feld, object wert) => Store.Set(p, feld, wert);
@@ -187,9 +188,6 @@ internal static unsafe partial class Module1
             fi.SetValue(o, Wandeln(fi.FieldType, (string)e.Attribute(fi.Name)));
         return o;
     }
-
-    static object Wandeln(Type t, string s) =>
-        typeof(Module1).GetMethod("Wert", new[] { typeof(XElement), typeof(string) }).MakeGenericMethod(t).Invoke(null, new object[] { new XElement("w", new XAttribute("v", s)), "v" });
 
     internal static T* Kopie<T>(T* p) where T : unmanaged => Neu<T>(Store.Element(p));
     internal static XElement Element(void* p) => Store.Element(p);
