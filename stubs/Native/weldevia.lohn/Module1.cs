@@ -12,14 +12,14 @@ using Native;
 
 internal static unsafe partial class Module1
 {
-    /// <summary>Produktnummer des Lohnteils in +68 jedes Objekts aus den Daten.</summary>
+    /// <summary>Produktnummer des Lohnteils in +68 jedes Lohn-Objekts aus den Daten.</summary>
     internal const int ProdNrLohn = 18;
 
     // ---- Objekte ----
     internal static T* Neu<T>(XElement e) where T : unmanaged
     {
         T* p = Store.New<T>(e);
-        if (p != null)
+        if (p != null && sizeof(T) >= sizeof(TBaseObject))
             ((TBaseObject*)p)->ProdNr = ProdNrLohn;
         return p;
     }
