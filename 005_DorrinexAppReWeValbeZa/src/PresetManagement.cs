@@ -23,6 +23,8 @@ namespace Dorrinex.App.ReWe.ValbeZa {
         public PresetManagement() {
             InitializeComponent();
             ReadPresets();
+            // Mono rebinds the grid when its handle is made, dropping the headers set below: make it first.
+            IntPtr gridHandle = dataGridView1.Handle;
             dataGridView1.DataSource = _presetDataItems;
             dataGridView1.Columns[0].HeaderText = "Name";
             dataGridView1.Columns[0].Width = 200;
@@ -58,7 +60,12 @@ namespace Dorrinex.App.ReWe.ValbeZa {
         }
 
         private void openDirectory_Click(object sender, EventArgs e) {
-            System.Diagnostics.Process.Start("explorer.exe",Path.Combine(Static.GetConfigDir(),_selectedPresetPath.Split('\\')[0], "Dorrinex.App.ReWe.ValbeZa", _selectedPresetPath.Split('\\')[1]));
+            try {
+                System.Diagnostics.Process.Start("explorer.exe",Path.Combine(Static.GetConfigDir(),_selectedPresetPath.Split('\\')[0], "Dorrinex.App.ReWe.ValbeZa", _selectedPresetPath.Split('\\')[1]));
+            } catch (System.ComponentModel.Win32Exception) {
+                // Without explorer.exe (Mono) the folder is named instead.
+                MessageBox.Show(Path.Combine(Static.GetConfigDir(), _selectedPresetPath.Split('\\')[0], "Dorrinex.App.ReWe.ValbeZa", _selectedPresetPath.Split('\\')[1]), "Ordner öffnen");
+            }
         }
 
         private void removeButton_Click(object sender, EventArgs e) {

@@ -21,6 +21,7 @@ internal class MainFrame : Form, IApplication
     internal static readonly List<KeyValuePair<string, string>> Entries = new List<KeyValuePair<string, string>>
     {
         new KeyValuePair<string, string>("Einstellungen", Einstellungen.Root),
+        new KeyValuePair<string, string>("ValbeZa Voreinstellungen", ValbeZaVoreinstellungen.Root),
     };
 
     internal readonly ComboBox Mandant = new ComboBox { Dock = DockStyle.Left, Width = 260 };

@@ -8,13 +8,13 @@ namespace Dorrinex.Tests
     /// <summary>Answers the next modal dialog (a message box or a form shown with ShowDialog).</summary>
     internal static class Dialoge
     {
-        /// <summary>Once a modal form opens, calls antwort with it (which must close it).</summary>
-        public static void Beantworte(Action<Form> antwort)
+        /// <summary>Once a modal T opens, calls antwort with the newest (which must close it).</summary>
+        public static void Beantworte<T>(Action<T> antwort) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal);
                 if (dialog == null)
                     return;
                 timer.Dispose();
@@ -27,12 +27,24 @@ namespace Dorrinex.Tests
         public static Func<string> Meldung(DialogResult antwort = DialogResult.OK)
         {
             string text = null;
-            Beantworte(f =>
+            Beantworte<Form>(f =>
             {
                 text = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
                 f.DialogResult = antwort;
             });
             return () => text;
+        }
+
+        /// <summary>Clicks the button of that name on the form and lets the form react.</summary>
+        public static void Klick(Form form, string knopf)
+        {
+            ((Button)form.Controls.Find(knopf, true)[0]).PerformClick();
+            Application.DoEvents();
+        }
+
+        public static void Eingabe(Form form, string feld, string text)
+        {
+            form.Controls.Find(feld, true)[0].Text = text;
         }
     }
 }

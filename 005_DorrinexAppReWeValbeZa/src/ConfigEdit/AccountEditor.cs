@@ -20,6 +20,8 @@ namespace Dorrinex.App.ReWe.ValbeZa.ConfigEdit {
         public AccountEditor(MarkeDataItem setMarke) {
             InitializeComponent();
             Marke = setMarke;
+            // Mono rebinds the grid when its handle is made, dropping the headers set below: make it first.
+            IntPtr gridHandle = dataGridView1.Handle;
             dataGridView1.DataSource = Marke.Splittings;
             dataGridView1.Columns[0].HeaderText = "Kostenstelle";
             dataGridView1.Columns[1].HeaderText = "Absatzkanal";

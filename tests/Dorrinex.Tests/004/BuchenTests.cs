@@ -39,12 +39,6 @@ namespace Dorrinex.Tests
                 .HideCancelButton(abbrechenVerbergen).StoreWindowPos(true).Build();
         }
 
-        private static void Klick(Form dialog, string knopf)
-        {
-            ((Button)dialog.Controls.Find(knopf, true)[0]).PerformClick();
-            Application.DoEvents();
-        }
-
         [Fact]
         public void ModelessDialogVetoEventsMessageAndStoredPosition()
         {
@@ -68,14 +62,14 @@ namespace Dorrinex.Tests
                 Assert.Equal(new Rectangle(50, 50, 800, 400), dialog.Bounds);
 
                 Func<string> meldung = Dialoge.Meldung();
-                Klick(dialog, "btnOk");
+                Dialoge.Klick(dialog, "btnOk");
                 Assert.Equal("Bitte erst buchen.", meldung());
                 Assert.True(dialog.Visible);
                 Assert.Empty(ereignisse);
 
                 dialog.Bounds = new Rectangle(120, 80, 700, 350);
                 veto = null;
-                Klick(dialog, "btnOk");
+                Dialoge.Klick(dialog, "btnOk");
                 Application.DoEvents();
                 Assert.Equal(new[] { "OK OK" }, ereignisse);
                 Assert.False(dialog.Visible);
@@ -88,7 +82,7 @@ namespace Dorrinex.Tests
             wieder.ShowModeless("1", "4711", true);
             Application.DoEvents();
             Assert.Equal(new Rectangle(120, 80, 700, 350), wieder.Bounds);
-            Klick(wieder, "btnCancel");
+            Dialoge.Klick(wieder, "btnCancel");
             Assert.True(abgebrochen);
             File.Delete(Einstellungen(4711));
         }
@@ -102,7 +96,7 @@ namespace Dorrinex.Tests
                 BuNetBaseDialog dialog = Dialog(new TextBox(), false);
                 dialog.ShowModeless(handle, "keine Zahl", false);
                 Application.DoEvents();
-                Klick(dialog, "btnOk");
+                Dialoge.Klick(dialog, "btnOk");
                 Assert.True(File.Exists(Einstellungen(0)));
             }
             File.Delete(Einstellungen(0));
