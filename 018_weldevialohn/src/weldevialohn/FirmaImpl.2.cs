@@ -120,9 +120,10 @@ namespace weldevialohn
             iMandantWeiterFrei = Module1.Wert<int>(e, "iMandantWeiterFrei");
         }
         public virtual bool GetIsKonsolidiert(DateTime aMonat) => GetKonsolidierteMandanten(aMonat, 0).Count > 0;
-        public virtual List<String> GetKonfessionen(DateTime Monat) => Module1.Liste<string>(m_pFirma, "Konfessionen", "Monat", Monat);
+        /// <summary>Die Konfessionen (Kinder Konfession Wert= GueltigAb=), die im Monat gelten.</summary>
+        public virtual List<String> GetKonfessionen(DateTime Monat) => Module1.Kinder(m_pFirma, "Konfession").Where(e => Module1.Wert<DateTime>(e, "GueltigAb") <= Monat).Select(e => Module1.Wert<string>(e, "Wert")).ToList();
         public virtual List<UInt32> GetKonsolidierteMandanten(DateTime aMonat, Int32 iWOID) => Module1.Liste<uint>(m_pFirma, "KonsolidierteMandanten", "aMonat", aMonat, "iWOID", iWOID);
-        public virtual Dictionary<int, String> GetKostenstellen() => Module1.Nummern(m_pFirma, "Kostenstellen");
+        public virtual Dictionary<int, String> GetKostenstellen() => Module1.Nummern(m_pFirma, "Kostenstelle");
         public virtual Dictionary<int, String> GetKostentraeger() => Module1.Nummern(m_pFirma, "Kostentraeger");
         public virtual string GetKugIBAN() => Module1.Wert<string>(m_pFirma, "KugIBAN");
         public virtual bool GetKugKea(UInt32 nr, DateTime monat) => Module1.Wert<bool>(Module1.Eintrag(m_pFirma, "KugKea", "nr", nr, "monat", monat), "Wert");
@@ -254,7 +255,7 @@ namespace weldevialohn
         private List<IPersonalVersion> Versionen(Func<PersonalVersionImpl, bool> auswahl, bool letzte)
         {
             List<PersonalVersionImpl> alle = Module1.Kinder(m_pFirma, "Personal").SelectMany(p => p.Elements("Version"))
-                .Select(e => new PersonalVersionImpl(Module1.Neu<PersonalVersion>(e), 0)).ToList();
+                .Select(PersonalVersionImpl.Aus).ToList();
             List<PersonalVersionImpl> treffer = alle.Where(auswahl).ToList();
             if (letzte)
                 treffer = treffer.GroupBy(v => Tuple.Create(v.GetPersNr(), v.GetLfdNr(), v.AbrechnungsMonat)).Select(g => g.OrderBy(v => v.Version).Last()).ToList();

@@ -46,7 +46,7 @@ namespace weldevialohn
         /// <summary>Nimmt die Kasse aus den Daten.</summary>
         public virtual void Delete()
         {
-            Native.Store.Delete(m_pKasse);
+            Module1.Loeschen(m_pKasse);
             m_pKasse = null;
         }
 

@@ -182,7 +182,7 @@ namespace weldevialohn
         /// <summary>Übernimmt eine ADS-Datei (XML) in die Daten: Kind ADSDatei mit der Nachricht.</summary>
         public virtual int ReadADSDatei(XDocument doc, string messageId)
         {
-            Module1.LohnElement(true).Add(new XElement("ADSDatei", new XAttribute("MessageId", messageId ?? ""), new XAttribute("Nr", GetNextADSDateiNr()), new XElement(doc.Root)));
+            Module1.Hinzu(Module1.LohnDaten(), "ADSDatei", "MessageId", messageId ?? "", "Nr", GetNextADSDateiNr()).Add(new XElement(doc.Root));
             GC.KeepAlive(this);
             return 0;
         }
@@ -190,10 +190,7 @@ namespace weldevialohn
         /// <summary>Übernimmt eine ADS-Datei (PDF) in die Daten: Kind ADSDatei mit Pfad, Meldung und Zeitstempel.</summary>
         public virtual int ReadADSDateiPDF(string file, string messageId, Guid meldungsGuid, DateTime zeitstempel)
         {
-            XElement e = new XElement("ADSDatei", new XAttribute("MessageId", messageId ?? ""), new XAttribute("Nr", GetNextADSDateiNr()), new XAttribute("Datei", file ?? ""));
-            e.SetAttributeValue("Meldung", meldungsGuid);
-            e.SetAttributeValue("Zeitstempel", Native.Store.Text(zeitstempel));
-            Module1.LohnElement(true).Add(e);
+            Module1.Hinzu(Module1.LohnDaten(), "ADSDatei", "MessageId", messageId ?? "", "Nr", GetNextADSDateiNr(), "Datei", file ?? "", "Meldung", meldungsGuid, "Zeitstempel", zeitstempel);
             GC.KeepAlive(this);
             return 0;
         }
@@ -202,7 +199,7 @@ namespace weldevialohn
         public virtual string SendADSMessage(string file, string bundle, string mimeType, string queue)
         {
             string id = Guid.NewGuid().ToString();
-            Module1.LohnElement(true).Add(new XElement("ADSNachricht", new XAttribute("Id", id), new XAttribute("Datei", file ?? ""), new XAttribute("Bundle", bundle ?? ""), new XAttribute("MimeType", mimeType ?? ""), new XAttribute("Queue", queue ?? "")));
+            Module1.Hinzu(Module1.LohnDaten(), "ADSNachricht", "Id", id, "Datei", file ?? "", "Bundle", bundle ?? "", "MimeType", mimeType ?? "", "Queue", queue ?? "");
             return id;
         }
 
@@ -227,7 +224,7 @@ namespace weldevialohn
         public virtual void GetCurDb(out string logic, out string name)
         {
             logic = Module1.Wert<string>(Module1.LohnDaten(), "Datenbank");
-            name = Native.Store.Datei ?? "";
+            name = Module1.Datei();
         }
 
         public virtual void GetEStatistikUser(out string user, out string passwort)

@@ -105,7 +105,7 @@ namespace weldevialohn
         {
             foreach (XDocument doc in Aenderungen)
             {
-                Module1.Element(m_pFirma).Add(new XElement("PersonalImport", new XAttribute("Erledigt", doMarkAsDone ? "1" : "0"), new XElement(doc.Root)));
+                Module1.Hinzu(m_pFirma, "PersonalImport", "Erledigt", doMarkAsDone).Add(new XElement(doc.Root));
             }
             return Aenderungen.Count;
         }
@@ -115,7 +115,7 @@ namespace weldevialohn
         {
             foreach (XDocument doc in Aenderungen)
             {
-                Module1.Element(m_pFirma).Add(new XElement("KinderImport", new XAttribute("Fix", fix ? "1" : "0"), new XElement(doc.Root)));
+                Module1.Hinzu(m_pFirma, "KinderImport", "Fix", fix).Add(new XElement(doc.Root));
             }
             return Aenderungen.Count;
         }
@@ -137,6 +137,6 @@ namespace weldevialohn
         public virtual string GetKanzleistempel() => Module1.Wert<string>(m_pFirma, "Kanzleistempel");
 
         public virtual void ErzeugeThemenmanagerEintrag(DateTime datum, string infotext, string verweis) =>
-            Module1.Element(m_pFirma).Add(new XElement("Themenmanager", new XAttribute("Datum", Native.Store.Text(datum)), new XAttribute("Text", infotext ?? ""), new XAttribute("Verweis", verweis ?? "")));
+            Module1.Hinzu(m_pFirma, "Themenmanager", "Datum", datum, "Text", infotext ?? "", "Verweis", verweis ?? "");
     }
 }

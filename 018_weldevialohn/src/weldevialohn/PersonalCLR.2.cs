@@ -17,9 +17,9 @@ namespace weldevialohn
         /// <summary>Legt die Version versionsnr des Abrechnungsmonats an; 0, -1 wenn es sie schon gibt.</summary>
         public virtual int CreateVersion(DateTime abrechnungsmonat, int versionsnr, out IPersonalVersion version)
         {
-            PersonalVersion* p = Module1.NeueVersion(m_pPersonal, abrechnungsmonat, versionsnr);
-            version = p != null ? new PersonalVersionImpl(p, versionsnr) : null;
-            return p != null ? 0 : -1;
+            XElement e = Module1.NeueVersion(m_pPersonal, abrechnungsmonat, versionsnr);
+            version = e != null ? PersonalVersionImpl.Aus(e) : null;
+            return e != null ? 0 : -1;
         }
         public virtual void DeleteBEAFormular(string formularID) => Module1.Eintrag(m_pPersonal, "UnverschickteBEAFormulare", "Wert", formularID)?.Remove();
         public virtual void DeleteEELFormular(string formularID) => Module1.Eintrag(m_pPersonal, "UnverschickteEELFormulare", "Wert", formularID)?.Remove();
@@ -67,7 +67,7 @@ namespace weldevialohn
 
         private List<IPersonalVersion> Versionen(Func<XElement, bool> auswahl)
         {
-            List<IPersonalVersion> list = Module1.Kinder(m_pPersonal, "Version").Where(auswahl).Select(e => (IPersonalVersion)new PersonalVersionImpl(Module1.Neu<PersonalVersion>(e), 0)).ToList();
+            List<IPersonalVersion> list = Module1.Kinder(m_pPersonal, "Version").Where(auswahl).Select(e => (IPersonalVersion)PersonalVersionImpl.Aus(e)).ToList();
             GC.KeepAlive(this);
             return list;
         }

@@ -260,5 +260,14 @@ namespace weldevialohn
             m_Storniert = Module1.Wert<bool>(m_pPersonalVersion, "Storniert");
             m_Zeitstempel = Module1.Wert<DateTime>(m_pPersonalVersion, "Zeitstempel");
         }
+
+        /// <summary>Wrapper für die Version des Elements; er kopiert sich den Block, der gleich wieder frei wird.</summary>
+        internal static PersonalVersionImpl Aus(XElement e)
+        {
+            PersonalVersion* p = Module1.Neu<PersonalVersion>(e);
+            PersonalVersionImpl version = new PersonalVersionImpl(p, 0);
+            Module1.free(p);
+            return version;
+        }
     }
 }

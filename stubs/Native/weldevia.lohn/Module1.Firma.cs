@@ -53,7 +53,9 @@ internal static unsafe partial class Module1
     /// <summary>Recht des angemeldeten Benutzers an der Firma: Attribut BbsRecht der LohnFirma.</summary>
     internal static int BbsGetMandantRight(TBaseObject* p, uint firmNr, int a, int b) => (int)Zahl(Store.Find(null, "LohnFirma", "Nr", firmNr), "BbsRecht");
 
-    internal static XElement LohnElement(bool anlegen) => Lohn(anlegen);
+    internal static XElement Hinzu(void* p, string name, params object[] werte) => Store.Add(p, name, werte);
+    internal static void Loeschen(void* p) => Store.Delete(p);
+    internal static string Datei() => Store.Datei ?? "";
     internal static System.Collections.Generic.IEnumerable<XElement> Kinder(void* p, string name) => Store.Children(p, name);
 
     /// <summary>Lohnartenplan Nr (Kind LaPlan der Lohndaten); +216 aus Basis.</summary>
@@ -216,8 +218,9 @@ internal static unsafe partial class Module1
         return Neu<Personal>(e);
     }
 
-    internal static PersonalVersion* NeueVersion(Personal* p, DateTime monat, int nr) =>
-        Eintrag(p, "Version", "Monat", monat, "Nr", nr) != null ? null : Neu<PersonalVersion>(Store.Add(p, "Version", "Monat", monat, "Nr", nr));
+    /// <summary>Neue Version nr des Monats beim Arbeitnehmer; null, wenn es sie schon gibt.</summary>
+    internal static XElement NeueVersion(Personal* p, DateTime monat, int nr) =>
+        Eintrag(p, "Version", "Monat", monat, "Nr", nr) != null ? null : Store.Add(p, "Version", "Monat", monat, "Nr", nr);
 
     /// <summary>Löscht die Versionen des Jahres aller Arbeitnehmer der Firma; ihre Anzahl.</summary>
     internal static int VersionenLoeschen(LohnFirma* p, int jahr)
