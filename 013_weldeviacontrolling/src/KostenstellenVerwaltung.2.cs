@@ -52,14 +52,18 @@ namespace weldeviacontrolling
 
         public virtual unsafe int ExtendBereich(long bereich, long kostenstelle)
         {
-            int result = Module1.TKostStelle_ExtendBereich(Module1.Suche<TKostStelle>(m_pTStellen, "Kostenstelle", bereich), kostenstelle);
+            TKostStelle* p = Module1.Suche<TKostStelle>(m_pTStellen, "Kostenstelle", bereich);
+            int result = Module1.TKostStelle_ExtendBereich(p, kostenstelle);
+            Module1.delete(p);
             GC.KeepAlive(this);
             return result;
         }
 
         public virtual unsafe int KontractBereich(long bereich, long kostenstelle)
         {
-            int result = Module1.TKostStelle_KontractBereich(Module1.Suche<TKostStelle>(m_pTStellen, "Kostenstelle", bereich), kostenstelle);
+            TKostStelle* p = Module1.Suche<TKostStelle>(m_pTStellen, "Kostenstelle", bereich);
+            int result = Module1.TKostStelle_KontractBereich(p, kostenstelle);
+            Module1.delete(p);
             GC.KeepAlive(this);
             return result;
         }
