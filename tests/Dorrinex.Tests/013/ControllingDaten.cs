@@ -42,6 +42,13 @@ namespace Dorrinex.Tests
             return new ControllingDaten(gespeichert.Root.Elements().ToArray(), true);
         }
 
-        public void Dispose() => Daten.Dispose();
+        bool m_Geschlossen;
+
+        public void Dispose()
+        {
+            if (!m_Geschlossen)
+                Daten.Dispose();
+            m_Geschlossen = true;
+        }
     }
 }
