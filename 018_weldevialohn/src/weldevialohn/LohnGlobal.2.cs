@@ -131,7 +131,7 @@ namespace weldevialohn
             {
                 DataSet ds = kasse?.GetBeitragssaetze() ?? new DataSet();
                 foreach (DataTable t in ds.Tables)
-                    foreach (DataRow r in t.Select().Where(r => t.Columns.Contains("GueltigAb") && DateTime.Parse((string)r["GueltigAb"], CultureInfo.InvariantCulture) > aGueltigBis))
+                    foreach (DataRow r in t.Select().Where(r => t.Columns.Contains("GueltigAb") && r["GueltigAb"] is string ab && DateTime.Parse(ab, CultureInfo.InvariantCulture) > aGueltigBis))
                         t.Rows.Remove(r);
                 return ds;
             }
