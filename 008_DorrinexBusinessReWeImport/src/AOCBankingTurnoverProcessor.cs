@@ -87,9 +87,9 @@ namespace Dorrinex.Business.ReWe.Import
 
             }
             //fals der Ordnerpfad zum Kontoauszug nicht mit einem Backslash endet, diesen hinzufügen
-            if (!_kontoauszugRootPath.EndsWith("\\"))
+            if (!_kontoauszugRootPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                this._kontoauszugRootPath += "\\";
+                this._kontoauszugRootPath += Path.DirectorySeparatorChar;
             }
         }
 
@@ -168,7 +168,7 @@ namespace Dorrinex.Business.ReWe.Import
                     // Removes the folder so only the bare file name stays for the prefix and key
                     // checks. This depends on importPath ending without a backslash, as
                     // Path.Combine gives it.
-                    fileName = fileName.Replace(importPath+"\\", "");
+                    fileName = fileName.Replace(importPath+Path.DirectorySeparatorChar, "");
                     _tracer.TraceInfo("Datei gefunden: " + fileName);
                     // Only files named like "<IBAN>_<MMyyyy>.txt" are candidates. The DE/AT prefix
                     // checks ignore case.
@@ -522,10 +522,10 @@ namespace Dorrinex.Business.ReWe.Import
             //Die Liste nach den Kontoauszugsnummern sortieren
             SortUmsaetze();
             //Prüfen, ob der Ordner existiert
-            if (!Directory.Exists(_kontoauszugRootPath + "Import\\"))
+            if (!Directory.Exists(_kontoauszugRootPath + "Import" + Path.DirectorySeparatorChar))
             {
                 _tracer.TraceInfo("Der Ordner " + _kontoauszugRootPath + "Import\\ existiert noch nicht und wird angelegt.");
-                Directory.CreateDirectory(_kontoauszugRootPath + "Import\\");
+                Directory.CreateDirectory(_kontoauszugRootPath + "Import" + Path.DirectorySeparatorChar);
 
             }
             //Für jedes Konto eine Datei schreiben
@@ -538,7 +538,7 @@ namespace Dorrinex.Business.ReWe.Import
                 if (values != null)
                 {
                     _tracer.TraceInfo("Schreibe Datei " + _kontoauszugRootPath + "Import\\" + e.Key + ".txt");
-                    String outputFile = _kontoauszugRootPath + "Import\\" + e.Key + ".txt";
+                    String outputFile = _kontoauszugRootPath + "Import" + Path.DirectorySeparatorChar + e.Key + ".txt";
                     // Writing goes on for all keys even after one fails. The result is true only
                     // if every file was written.
                     retVal=WriteDORRINEXUmsaetze(values, outputFile) && retVal;
@@ -559,7 +559,7 @@ namespace Dorrinex.Business.ReWe.Import
         private void CreateBackup()
         {
             _tracer.TraceInfo("Verschieben der Originalabrufe in das Verzeichnis " + _kontoauszugRootPath + "Sicherung V2\\");
-            String backUpPath = _kontoauszugRootPath + "Sicherung V2\\";
+            String backUpPath = _kontoauszugRootPath + "Sicherung V2" + Path.DirectorySeparatorChar;
             //prüfen, ob das Backup-Verzeichnis existiert, falls nicht, anlegen.
             if (!Directory.Exists(backUpPath))
             {
@@ -576,7 +576,7 @@ namespace Dorrinex.Business.ReWe.Import
                 // V2\\a.xdc" give "C:\\KA\\Sicherung V2\\a.xdc".
                 String target = backUpPath + file;
                 String source = _kontoauszugRootPath;
-                source += "Orgabrufe V2\\";
+                source += "Orgabrufe V2" + Path.DirectorySeparatorChar;
                 target = target.Replace(source, "");
                 try
                 {

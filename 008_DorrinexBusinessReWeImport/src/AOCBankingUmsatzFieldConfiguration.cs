@@ -54,7 +54,7 @@ namespace Dorrinex.Business.ReWe.Import
 
             StringBuilder dir = new StringBuilder(1024);
             ConfigValues.DestinationManagerGetValue(ZMISDATA, dir, 1024);
-            _configPath = Path.Combine(dir.ToString(), CONFIGFILEPATH);
+            _configPath = Path.Combine(dir.ToString(), CONFIGFILEPATH.Replace('\\', Path.DirectorySeparatorChar));
 
             // A missing or unparsable Tracing value leaves tracing off.
             bool.TryParse(IniAccess.GetIniEinstellung(SECTIONDEBUG, "Tracing", "", _configPath), out _enableTracing);

@@ -89,12 +89,12 @@ namespace Dorrinex.Business.ReWe.Import
 
                         // Prüfen, ob der RootPath ein Backslash besitzt, ist dies nicht der Fall, 
                         // einen anhängen
-                        if (!_kontoauszugRootPath.EndsWith("\\"))
+                        if (!_kontoauszugRootPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                         {
                                 // Without this, "C:\K" + "Import\\" would become "C:\KImport\".
                                 // The backup path replacement in CreateBackup also depends on the
                                 // trailing backslash.
-                                _kontoauszugRootPath += "\\";
+                                _kontoauszugRootPath += Path.DirectorySeparatorChar;
                         }
                 }
 
@@ -188,7 +188,7 @@ namespace Dorrinex.Business.ReWe.Import
                                         // This leaves only the bare name, for example
                                         // "DEXX_032024.txt", which is used for the prefix checks
                                         // and the key.
-                                        fileName = fileName.Replace(importPath + "\\", "");
+                                        fileName = fileName.Replace(importPath + Path.DirectorySeparatorChar, "");
                                         _tracer.TraceInfo("Datei gefunden: " + fileName);
 
                                         // Prüfen, ob die gefundene Datei per Definition eine Import - Datei ist
@@ -659,14 +659,14 @@ namespace Dorrinex.Business.ReWe.Import
 
                         // Werden Dateien geschrieben, liegt die Vermutung nahe, dass neue Dateien zusammen geführt werden. Es wird der 
                         // Import - Ordner angelegt, falls dieser noch nicht existiert
-                        if (!Directory.Exists(_kontoauszugRootPath + "Import\\"))
+                        if (!Directory.Exists(_kontoauszugRootPath + "Import" + Path.DirectorySeparatorChar))
                         {
                                 // The folder is created on the first run. Until then
                                 // AnalyzeExistingFiles found no existing files.
                                 _tracer.TraceInfo("Der Ordner " + _kontoauszugRootPath + "Import\\ existiert noch nicht und wird angelegt.");
                                 // CreateDirectory also succeeds if the folder was created in the
                                 // meantime.
-                                Directory.CreateDirectory(_kontoauszugRootPath + "Import\\");
+                                Directory.CreateDirectory(_kontoauszugRootPath + "Import" + Path.DirectorySeparatorChar);
                         }
 
                         // Liste durchlaufen, Datei je Liste erstellen
@@ -685,7 +685,7 @@ namespace Dorrinex.Business.ReWe.Import
                                         // The file name is the key plus ".txt", so the next run
                                         // finds this file again through the DE/AT prefix and
                                         // GenerateKey.
-                                        string outputFileName = _kontoauszugRootPath + "Import\\" + item.Key + ".txt";
+                                        string outputFileName = _kontoauszugRootPath + "Import" + Path.DirectorySeparatorChar + item.Key + ".txt";
 
                                         // Datei schreiben
                                         res = WriteDORRINEXUmsaetze(list, outputFileName) && res;
@@ -712,7 +712,7 @@ namespace Dorrinex.Business.ReWe.Import
                         _tracer.TraceInfo("Verschieben der Originalabrufe in das Verzeichnis " + _kontoauszugRootPath + "Sicherung\\");
 
                         // Ziel...
-                        String  backupPath = _kontoauszugRootPath + "Sicherung\\";
+                        String  backupPath = _kontoauszugRootPath + "Sicherung" + Path.DirectorySeparatorChar;
 
                         // Prüfen, ob der Sicherungspfad existiert
                         if (!Directory.Exists(backupPath))
@@ -730,7 +730,7 @@ namespace Dorrinex.Business.ReWe.Import
                                 // The prefix removed below must match the form returned by
                                 // EnumerateFiles, i.e. root + "Orgabrufe" + "\".
                                 String origRootPath = _kontoauszugRootPath;
-                                origRootPath += "Orgabrufe\\";
+                                origRootPath += "Orgabrufe" + Path.DirectorySeparatorChar;
                                                 // For example, with root "C:\K\" and original
                                                 // "C:\K\Orgabrufe\a.bin", the path becomes
                                                 // "C:\K\Sicherung\C:\K\Orgabrufe\a.bin". Removing

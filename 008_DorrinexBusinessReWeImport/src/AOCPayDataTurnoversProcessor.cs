@@ -43,9 +43,9 @@ namespace Dorrinex.Business.ReWe.Import
 			_payDataTurnoversRootPath = payDataTurnoversRootPath;
 			// The root path must end with a backslash because later paths are built by plain
 			// string concatenation.
-			if (!_payDataTurnoversRootPath.EndsWith(@"\"))
+			if (!_payDataTurnoversRootPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
 			{
-				_payDataTurnoversRootPath += @"\";
+				_payDataTurnoversRootPath += Path.DirectorySeparatorChar;
 			}
 			// Only "1" turns on tracing of warnings and information; every other value logs errors
 			// only.
@@ -122,7 +122,7 @@ namespace Dorrinex.Business.ReWe.Import
 				foreach (string file in Directory.EnumerateFiles(fileOutputPath))
 				{
 					string shortFileName = file;
-					shortFileName = shortFileName.Replace(fileOutputPath + @"\", "");
+					shortFileName = shortFileName.Replace(fileOutputPath + Path.DirectorySeparatorChar, "");
 
 					//Jede Datei zu einem Key hintuen
 					_tracer.TraceInfo("Datei gefunden: " + shortFileName);
@@ -447,11 +447,11 @@ namespace Dorrinex.Business.ReWe.Import
 			SortUmsaetze();
 
 			//output-Verzeichnis muss vorher existieren
-			if (!Directory.Exists(_payDataTurnoversRootPath + @"Import\"))
+			if (!Directory.Exists(_payDataTurnoversRootPath + "Import" + Path.DirectorySeparatorChar))
 			{
 				_tracer.TraceInfo("Der Ordner " + _payDataTurnoversRootPath + @"Import\ existiert noch nicht und wird angelegt.");
 				// The Import folder must exist before StreamWriter creates files in it.
-				Directory.CreateDirectory(_payDataTurnoversRootPath + @"Import\");
+				Directory.CreateDirectory(_payDataTurnoversRootPath + "Import" + Path.DirectorySeparatorChar);
 			}
 			//Listen in Datei serialisieren
 			foreach (KeyValuePair<string, List<PayPalTurnovers>> listInListe in _payPalTurnovers)
@@ -461,7 +461,7 @@ namespace Dorrinex.Business.ReWe.Import
 				{
 
 					_tracer.TraceInfo("Schreibe Datei " + _payDataTurnoversRootPath + @"Import\" + listInListe.Key + ".txt");
-					string outputPath = _payDataTurnoversRootPath + @"Import\" + listInListe.Key + ".txt";
+					string outputPath = _payDataTurnoversRootPath + "Import" + Path.DirectorySeparatorChar + listInListe.Key + ".txt";
 					isOkay = WriteDORRINEXUmsaetze(listUmsaetze, outputPath);
 				}
 			}
@@ -484,7 +484,7 @@ namespace Dorrinex.Business.ReWe.Import
 		{
 			_tracer.TraceInfo("Verschieben der Originalabrufe in das Verzeichnis " + _payDataTurnoversRootPath + @"Sicherung\");
 
-			string backupPath = _payDataTurnoversRootPath + @"Sicherung\";
+			string backupPath = _payDataTurnoversRootPath + "Sicherung" + Path.DirectorySeparatorChar;
 			if (!Directory.Exists(backupPath))
 			{
 				Directory.CreateDirectory(backupPath);
@@ -495,7 +495,7 @@ namespace Dorrinex.Business.ReWe.Import
 				string backupFile = backupPath + file;
 				string replacingPattern = _payDataTurnoversRootPath;
 
-				replacingPattern += @"Orgabrufe PayData\";
+				replacingPattern += "Orgabrufe PayData" + Path.DirectorySeparatorChar;
 				backupFile = backupFile.Replace(replacingPattern, "");
 				try
 				{

@@ -35,9 +35,9 @@ namespace Dorrinex.Business.ReWe.Import
         {
             this._srcFile = srcFile;
             this._dstFolder = dstFolder;
-            if (!_dstFolder.EndsWith(@"\"))
+            if (!_dstFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                _dstFolder += @"\";
+                _dstFolder += Path.DirectorySeparatorChar;
             }
             this._fieldConfiguration = new AOCBankingUmsatzFieldConfiguration(false);
             if (_fieldConfiguration.isTracingEnabled())
@@ -330,7 +330,7 @@ namespace Dorrinex.Business.ReWe.Import
                 // _dstFolder already ends with a backslash, so the XML path contains a doubled
                 // separator, which Windows accepts.
                 FileStream fs = new FileStream(
-                    _dstFolder + @"\" + umsaetze.bankkonto.iban + "_" + $"{buchDat.Month:D2}" +
+                    _dstFolder + Path.DirectorySeparatorChar + umsaetze.bankkonto.iban + "_" + $"{buchDat.Month:D2}" +
                     buchDat.Year.ToString() + "_" + auszugNr.ToString() + ".xml",
                     FileMode.Create);
 

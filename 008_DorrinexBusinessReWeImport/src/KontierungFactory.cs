@@ -15,7 +15,7 @@ namespace Dorrinex.Business.ReWe.Import
         /// GetKontierung returns -1 without trying to load anything.
         /// </summary>
         private static string _typeToCreate = "Dorrinex.CLI.ReWe.Import.KontierungCli";
-        private static string _assemblyOfType = "Dorrinex.CLI.Rewe";
+        private static string _assemblyOfType = "Dorrinex.CLI.ReWe";
 
         /// <summary>
         /// Returns 0 only when an instance was created. It returns -1 when the type cannot be

@@ -146,7 +146,7 @@ namespace Dorrinex.Business.ReWe.Import
                     ConfigValues.DestinationManagerGetValue("SRZIMPORT", sbPath, 1024);
                     // The folder name is appended directly, so the configured SRZIMPORT path must
                     // end with a separator.
-                    sbPath.Append("backuprz" + '\\');
+                    sbPath.Append("backuprz" + Path.DirectorySeparatorChar);
                     DirectoryInfo di = new DirectoryInfo(sbPath.ToString());
                     if (di.Exists)
                     {
