@@ -13,7 +13,20 @@ namespace weldevialohn
     /// <summary>Die Glieder von AllgemeineDatenImpl, die der Commit nicht enthält: über das native Objekt (die Felder des Elements in den Daten).</summary>
     public unsafe partial class AllgemeineDatenImpl
     {
-        public virtual DateTime GueltigAb { get => Module1.Wert<DateTime>(m_pAllg, "GueltigAb"); set => Module1.Setze(m_pAllg, "GueltigAb", value); }
+        /// <summary>Beginn der geltenden Daten; setzen wählt die Daten, die an dem Tag gelten.</summary>
+        public virtual DateTime GueltigAb
+        {
+            get => Module1.Wert<DateTime>(m_pAllg, "GueltigAb");
+            set
+            {
+                ReleaseAllgDaten();
+                m_pAllg = Module1.GetAllgDaten(value);
+                if (m_pAllg != null)
+                {
+                    m_pAllg->BaseObject.IncUse();
+                }
+            }
+        }
 
         /// <summary>Die allgemeinen Daten, die am Stichtag gelten.</summary>
         public AllgemeineDatenImpl(DateTime gueltigAb)

@@ -138,7 +138,7 @@ namespace weldevialohn
             List<IPersonalVersion> list = GetPersonalVersionen(monat, 0, out nichtabgerechnete, out text).Where(v => v.VerrechnungsMonat <= maxVerrechnung).ToList();
             return list;
         }
-        public virtual List<IPersonalVersion> GetLastPersonalVersionen(DateTime monat, bool mitgepruefte, bool mitNichtGeprueft, bool mitStorniert) => Versionen(v => v.AbrechnungsMonat == monat && (mitStorniert || !v.Storniert), true);
+        public virtual List<IPersonalVersion> GetLastPersonalVersionen(DateTime monat, bool mitgepruefte, bool mitNichtGeprueft, bool mitStorniert) => Versionen(v => v.AbrechnungsMonat == monat && Geprueft(v, mitgepruefte, mitNichtGeprueft) && (mitStorniert || !v.Storniert), true);
         public virtual List<IPersonalVersion> GetLastVersionen(DateTime ab, DateTime bis, bool nurAbgerechnete, bool mitProgressBar) => Versionen(v => v.AbrechnungsMonat >= ab && v.AbrechnungsMonat <= bis && (!nurAbgerechnete || v.Abgerechnet), true);
         public virtual DateTime GetLetzterMonatBNW() => Module1.Wert<DateTime>(m_pFirma, "LetzterMonatBNW");
         public virtual ILohnartTexte GetLohnartTexte(DateTime gueltigAb, uint lohnartenTextTyp) => Module1.Wrap(Module1.GetLohnartTexte(m_pFirma, gueltigAb, lohnartenTextTyp), p => new LohnartTexteImpl((LohnartTextEnum*)p));
@@ -173,7 +173,7 @@ namespace weldevialohn
         public virtual IPersonal GetPersonalByNummer(uint iPersNr, int iLfdNr) => Personal(Module1.Eintrag(m_pFirma, "Personal", "Nr", iPersNr, "LfdNr", iLfdNr) ?? (iLfdNr == 0 ? Module1.Kinder(m_pFirma, "Personal").FirstOrDefault(e => Module1.Zahl(e, "Nr") == iPersNr && e.Attribute("LfdNr") == null) : null));
         public virtual IPersonalListe GetPersonalListe() => new PersonalListe(Module1.GetPersonalEnum(m_pFirma, default(DateTime), false));
         public virtual List<IPersonalVersion> GetPersonalVersionen(DateTime ab, DateTime bis, bool mitProgressBar = false) => Versionen(v => v.AbrechnungsMonat >= ab && v.AbrechnungsMonat <= bis, false);
-        public virtual List<IPersonalVersion> GetPersonalVersionen(DateTime monat, bool mitgepruefte, bool mitNichtGeprueft, bool mitStorniert, bool uniquePerMonth) => Versionen(v => v.AbrechnungsMonat == monat && (mitStorniert || !v.Storniert), uniquePerMonth);
+        public virtual List<IPersonalVersion> GetPersonalVersionen(DateTime monat, bool mitgepruefte, bool mitNichtGeprueft, bool mitStorniert, bool uniquePerMonth) => Versionen(v => v.AbrechnungsMonat == monat && Geprueft(v, mitgepruefte, mitNichtGeprueft) && (mitStorniert || !v.Storniert), uniquePerMonth);
         /// <summary>
         /// Je Arbeitnehmer die letzte (nVersion 0) oder erste (1) Version des Monats; nichtabgerechnete
         /// sagt, ob eine davon nicht abgerechnet ist, text nennt deren Personalnummern.
@@ -245,6 +245,9 @@ namespace weldevialohn
         }
 
         private ILohnBetrieb Betrieb(string betrNr) => GetFilialen().FirstOrDefault(b => b.GetBetriebsNr() == betrNr);
+
+        /// <summary>Geprüfte Versionen (Feld Geprueft) nur mit mitgepruefte, die übrigen nur mit mitNichtGeprueft.</summary>
+        private static bool Geprueft(PersonalVersionImpl v, bool mitgepruefte, bool mitNichtGeprueft) => v.Daten("Geprueft") == "1" ? mitgepruefte : mitNichtGeprueft;
 
         private IPersonal Personal(XElement e) => e != null ? new PersonalCLR(Module1.Neu<Personal>(e)) : null;
 

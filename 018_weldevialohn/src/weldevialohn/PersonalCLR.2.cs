@@ -28,7 +28,7 @@ namespace weldevialohn
         public virtual DateTime GetEintritt() => Module1.Wert<DateTime>(m_pPersonal, "Eintritt");
         public virtual DateTime GetEintrittPersonal() => Module1.Wert<DateTime>(m_pPersonal, "EintrittPersonal");
         public virtual Guid GetEmploymentPeriod() => Module1.Wert<Guid>(m_pPersonal, "EmploymentPeriod");
-        public virtual IPersonalVersion GetLetzteAbgerechneteVersion() => Versionen(e => Module1.Wert<bool>(e, "Abgerechnet")).LastOrDefault();
+        public virtual IPersonalVersion GetLetzteAbgerechneteVersion() => Versionen(e => Module1.Wert<bool>(e, "Abgerechnet")).OrderBy(v => v.AbrechnungsMonat).ThenBy(v => v.Version).LastOrDefault();
         public virtual List<Tuple<DateTime, DateTime>> GetMeldegrund61Zeitraeume() => Module1.Kinder(m_pPersonal, "Meldegrund61").Select(e => Tuple.Create(Module1.Wert<DateTime>(e, "Von"), Module1.Wert<DateTime>(e, "Bis"))).ToList();
         public virtual IPersonal GetNextPersonal() => Module1.Eintrag(Module1.GetMandant(m_pPersonal), "Personal", "NrAlt", Nummer) is XElement e ? new PersonalCLR(Module1.Neu<Personal>(e)) : null;
         public virtual string GetPortalId() => Module1.Wert<string>(m_pPersonal, "PortalId");
