@@ -562,14 +562,14 @@ namespace Dorrinex.Business.ReWe.Import
 			{
 				DateTime bookingDate = DateTime.ParseExact(umsatz.bookingDateUtc, TIMESTAMPFORMAT, _cultureInfo);
 				line.Append(bookingDate.ToString(GERMANDATEFORMAT));
-				line.Append(FIELDSEPARATOR);
 			}
+			line.Append(FIELDSEPARATOR);
 			if (!string.IsNullOrEmpty(umsatz.valueDateUtc))
 			{
 				DateTime valuteDate = DateTime.ParseExact(umsatz.valueDateUtc, TIMESTAMPFORMAT, _cultureInfo);
 				line.Append(valuteDate.ToString(GERMANDATEFORMAT));
-				line.Append(FIELDSEPARATOR);				
 			}
+			line.Append(FIELDSEPARATOR);
 			line.Append(umsaetze.fetch.fetchNumber);
 			line.Append(FIELDSEPARATOR);
 			string name = umsatz.name;

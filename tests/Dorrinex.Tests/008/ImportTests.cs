@@ -151,7 +151,8 @@ namespace Dorrinex.Tests
             string fehler = null;
             var abruf = new PayPalTurnovers();
             abruf.bankaccount = new BankAccount { accountNumber = "shop@example.org", iban = "PP-1" };
-            abruf.fetch = new Fetch { fetchNumber = 2, source = "AOC", referenceId = "P2", startBalance = 10, endBalance = 104.5, fromDateUtc = Zeit("01.05.2024"), toDateUtc = Zeit("31.05.2024") };
+            // ohne Enddatum: die Zeile ENDSALDO behält ihre leeren Datumsspalten
+            abruf.fetch = new Fetch { fetchNumber = 2, source = "AOC", referenceId = "P2", startBalance = 10, endBalance = 104.5, fromDateUtc = Zeit("01.05.2024") };
             abruf.turnover.Add(new PayPalTurnover { amount = 100, amountFee = -2.5, bookingDateUtc = Zeit("02.05.2024"), valueDateUtc = Zeit("02.05.2024"), name = "Kunde", referenceId = "T1", currency = "EUR", purpose = "art: transfer Bestellung 1", transactionCode = "T0006", transactionCodeText = "Zahlung", otherPartyAccount = "kunde@example.org" });
             abruf.turnover.Add(new PayPalTurnover { amount = -3, amountFee = 0.1, bookingDateUtc = Zeit("03.05.2024"), valueDateUtc = Zeit("03.05.2024"), name = "Kunde", referenceId = "T2", currency = "EUR", purpose = "art: refund Bestellung 1", transactionCode = "T1107", transactionCodeText = "Erstattung", otherPartyAccount = "kunde@example.org" });
             Directory.CreateDirectory(Path.Combine(_root, "Orgabrufe PayData"));
@@ -163,7 +164,7 @@ namespace Dorrinex.Tests
             Assert.Equal(new[] { "ANFANGSSALDO", "art: transfer Bestellung 1", "Paypalgebuehr", "art: refund Bestellung 1", "ENDSALDO" }, zeilen.Select(z => z[7]));
             Assert.Equal(new[] { "", "100", "-2,5", "-3", "" }, zeilen.Select(z => z[5]));
             Assert.Equal(new[] { "10", "", "", "", "104,5" }, zeilen.Select(z => z[13]));
-            Assert.Equal("PP-1", zeilen[1][14]);
+            Assert.Equal(new[] { "PP-1", "" }, new[] { zeilen[1][14], zeilen[4][1] });
             Assert.True(File.Exists(Path.Combine(_root, "Sicherung", "paypal.proto")));
         }
 
