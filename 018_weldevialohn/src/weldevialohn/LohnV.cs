@@ -471,7 +471,7 @@ namespace weldevialohn
 
     #region LohnBewegung
 
-    public partial class LohnBewegungImpl : DorrinexConnectObject, ILohnBewegung
+    public class LohnBewegungImpl : DorrinexConnectObject, ILohnBewegung
     {
         protected unsafe LohnBewegung* m_pBewegung;
 
