@@ -16,6 +16,8 @@ public unsafe struct TObject
     public static void op_delete_ToIdb8(void* p) => Store.Free(p);
     public static void TObject_Update(TObject* p) => Store.AddRef(p);
     public static void TObject_Destroy(TObject* p) => Store.Release(p);
+    public static void TFETch_GetINSTANCE(TObject* p) => Store.AddRef(p);
+    public static void TFETch_ReleaseINSTANCE(TObject* p) => Store.Release(p);
 }
 
 /// <summary>FastObjects-Zeichenkette: ein nullterminierter 8-Bit-Puffer.</summary>
