@@ -7,7 +7,7 @@ namespace Dorrinex.Cli.Anl
     /// <summary>
     /// Fiscal year wrapper. The asset and inventory managers are built on its native pointer.
     /// </summary>
-    public class CliAnlWirtschaftsjahr : CliAnlObject, IAnlWirtschaftsjahr
+    public partial class CliAnlWirtschaftsjahr : CliAnlObject, IAnlWirtschaftsjahr
     {
         private unsafe TAnlWj* m_pTAnlWj = null;
         private CliWirtschaftsgutVerwaltung _wirtschaftsgutVerwaltung = null;

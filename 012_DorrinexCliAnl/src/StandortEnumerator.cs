@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Dorrinex.BusinessModel.Anl;
+using AnlConnect = Dorrinex.BusinessModel.Anl.AnlConnect;
 
 namespace Dorrinex.Cli.Anl
 {
