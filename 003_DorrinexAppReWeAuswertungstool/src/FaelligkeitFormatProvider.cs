@@ -1,6 +1,7 @@
 namespace Dorrinex.App.ReWe.Auswertungstool
 {
     using System;
+    using Dorrinex.Business.ReWe.Base;
 
     /// <summary>
     /// Umwandeln der Werte von Fälligkeitsgruppe in sprechende Texte.

@@ -268,7 +268,7 @@ namespace Dorrinex.App.ReWe.Auswertungstool
       if (_initialLoad)  // hack to avoid affecting visible columns in order to keep user's column visibility settings
       {
         // this fake column ensures that BestFitColumns is calculating the width for all columns 
-        DevExpress.XtraGrid.Columns.GridColumn col = this.gridView1.Columns.Add();
+        col = this.gridView1.Columns.Add();
         if (col != null)
         {
           col.Name = "Last";

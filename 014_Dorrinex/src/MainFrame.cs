@@ -22,6 +22,7 @@ internal class MainFrame : Form, IApplication
     {
         new KeyValuePair<string, string>("Einstellungen", Einstellungen.Root),
         new KeyValuePair<string, string>("ValbeZa Voreinstellungen", ValbeZaVoreinstellungen.Root),
+        new KeyValuePair<string, string>("Fibu Datencenter", "dorrinex-net://Dorrinex/App/ReWe/Auswertungstool#ShowVorlaufDialog?mandant={0}"),
     };
 
     internal readonly ComboBox Mandant = new ComboBox { Dock = DockStyle.Left, Width = 260 };

@@ -7,7 +7,9 @@ namespace Dorrinex.Framework.Base
 {
     public enum ProfileType
     {
-        Domain
+        Domain,
+        User,
+        Application
     }
 
     /// <summary>
@@ -17,6 +19,12 @@ namespace Dorrinex.Framework.Base
     {
         public ProfileContext(ProfileType type, ModuleNumber module, Type owner)
             : this(type, module, owner.FullName)
+        {
+        }
+
+        /// <summary>A type's profile; a number other than 0 is added to its folder name.</summary>
+        public ProfileContext(ProfileType type, ModuleNumber module, int number, Type owner)
+            : this(type, module, number == 0 ? owner.FullName : owner.FullName + "_" + number)
         {
         }
 

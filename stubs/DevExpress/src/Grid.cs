@@ -498,7 +498,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 var dc = new DataGridViewTextBoxColumn
                 {
-                    Name = c.FieldName, HeaderText = c.OptionsColumn.ShowCaption ? c.GetCaption() : "", Width = Math.Max(c.Width, 2), MinimumWidth = Math.Max(2, Math.Min(c.MinWidth, c.Width)),
+                    Name = c.FieldName, HeaderText = c.OptionsColumn.ShowCaption ? c.GetCaption() : "", MinimumWidth = Math.Max(2, Math.Min(c.MinWidth, c.Width)), Width = Math.Max(c.Width, 2),
                     Tag = c, SortMode = DataGridViewColumnSortMode.Programmatic, ToolTipText = c.ToolTip ?? "", Resizable = c.OptionsColumn.AllowSize && !c.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False,
                 };
                 if (c.OptionsColumn.FixedWidth) dc.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;

@@ -1,0 +1,11 @@
+// Stand-in for Dorrinex.CLI.ReWe's native calls (the C++ half of the mixed-mode assembly is not in
+// the commit): what the fiscal year holds beyond 022's wrappers, read from the object store
+// (stubs/Native/README.md, Dorrinex.CLI.ReWe).
+using Native;
+
+internal static unsafe class NativeMethods
+{
+    internal static string TFibuWJ_GetText(TFibuWJ* p, string feld) => Store.Get(p, feld) ?? "";
+
+    internal static double TFibuWJ_GetWert(TFibuWJ* p, string feld) => Store.GetDouble(p, feld);
+}
