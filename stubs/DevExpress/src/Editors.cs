@@ -169,6 +169,9 @@ namespace DevExpress.XtraEditors
         public RepositoryItemComboBox Properties { get; }
         public event EventHandler EditValueChanged;
 
+        /// <summary>An index outside the list selects nothing (as the editor does), it does not throw.</summary>
+        public new int SelectedIndex { get => base.SelectedIndex; set => base.SelectedIndex = value >= -1 && value < Items.Count ? value : -1; }
+
         public virtual object EditValue { get => SelectedItem ?? (DropDownStyle == ComboBoxStyle.DropDownList ? null : Text); set { SelectedItem = value; if (SelectedItem == null && DropDownStyle != ComboBoxStyle.DropDownList) Text = Convert.ToString(value); } }
 
         public bool DoValidate()
