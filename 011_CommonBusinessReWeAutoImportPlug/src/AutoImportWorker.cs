@@ -141,7 +141,7 @@ namespace Common.Business.ReWe.AutoImport.Plugin
                     System.IO.Path.Combine(importDir.FullName.Substring(0, importDir.FullName.IndexOf(AutoImport, StringComparison.Ordinal) + AutoImport.Length), Steuerung);
                 if (Directory.Exists(arbeitsverzeichnis))
                 {
-                    isEnabled = IsAutoImportEnabledGlobal(arbeitsverzeichnis, target)
+                    isEnabled = IsAutoImportEnabledGlobal(arbeitsverzeichnis, Target.System)
                                 || IsMandantEnabled(arbeitsverzeichnis, clientNr, target);
                 }
             }

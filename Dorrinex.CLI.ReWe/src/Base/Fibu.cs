@@ -46,6 +46,11 @@ namespace Dorrinex.CLI.ReWe.Base
             return new Datencenter(this);
         }
 
+        public virtual IAutoImport GetAutoImport()
+        {
+            return new AutoImport(this);
+        }
+
         /// <summary>Die Konten des Wirtschaftsjahres, in dem das Datum liegt, zur Auswahl (Stand-in des nativen Dialogs).</summary>
         public virtual int StarteKontensuchdialog(IntPtr hwnd, DateTime datum, KontenBereich bereich, out double wahl, out string kontenbezeichnung, out double monatsSaldo)
         {

@@ -25,6 +25,8 @@ namespace Dorrinex.Business.ReWe.Base
 
         IDatencenter GetDatencenter();
 
+        IAutoImport GetAutoImport();
+
         /// <summary>Kontensuche im Wirtschaftsjahr zum Datum; 0 und das gewählte Konto, sonst -1.</summary>
         int StarteKontensuchdialog(IntPtr hwnd, DateTime datum, KontenBereich bereich, out double wahl, out string kontenbezeichnung, out double monatsSaldo);
 

@@ -8,4 +8,8 @@ internal static unsafe class NativeMethods
     internal static string TFibuWJ_GetText(TFibuWJ* p, string feld) => Store.Get(p, feld) ?? "";
 
     internal static double TFibuWJ_GetWert(TFibuWJ* p, string feld) => Store.GetDouble(p, feld);
+
+    /// <summary>Die Id der Kanzlei des Mandanten (ihr Büroprofil hält die Ordner des automatischen Imports); "" ohne.</summary>
+    internal static string TMandant_GetKanzleiId(int mandant) =>
+        Store.Get(Store.Find(null, "Kanzlei", "Nr", Store.Get(Store.Find(null, "Mandant", "Nr", mandant), "Kanzlei") ?? ""), "Id") ?? "";
 }
