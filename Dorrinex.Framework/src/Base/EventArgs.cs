@@ -44,4 +44,17 @@ namespace Dorrinex.Framework.Base
         public int Count { get; set; }
         public int MaxCount { get; set; }
     }
+
+    /// <summary>An event between a hosted screen and the native host: its name and its data (text).</summary>
+    public class CppEventArgs : EventArgs
+    {
+        public CppEventArgs(string eventName, string eventData)
+        {
+            EventName = eventName;
+            EventData = eventData;
+        }
+
+        public string EventName { get; private set; }
+        public string EventData { get; private set; }
+    }
 }
