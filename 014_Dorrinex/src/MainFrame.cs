@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Common.Foundation.Global.Companion.Dorrinex;
 using Dorrinex.Framework.Base;
+using Microsoft.Practices.CompositeUI.EventBroker;
 
 /// <summary>
 /// Stand-in for the native MFC main frame: the current client and fiscal year, the entries of the
@@ -23,6 +24,8 @@ internal class MainFrame : Form, IApplication
         new KeyValuePair<string, string>("Einstellungen", Einstellungen.Root),
         new KeyValuePair<string, string>("ValbeZa Voreinstellungen", ValbeZaVoreinstellungen.Root),
         new KeyValuePair<string, string>("Fibu Datencenter", "dorrinex-net://Dorrinex/App/ReWe/Auswertungstool#ShowVorlaufDialog?mandant={0}"),
+        new KeyValuePair<string, string>("Personenkonten", KontoBrowser.PersKonten + "?mandant={0}"),
+        new KeyValuePair<string, string>("Sachkonten", KontoBrowser.SachKonten + "?mandant={0}"),
     };
 
     internal readonly ComboBox Mandant = new ComboBox { Dock = DockStyle.Left, Width = 260 };
@@ -34,6 +37,8 @@ internal class MainFrame : Form, IApplication
     internal readonly Dictionary<string, Control> _screens = new Dictionary<string, Control>();
     private readonly Dictionary<string, string> _titles = new Dictionary<string, string>();
     private readonly Dictionary<Guid, object> _namedObjects = new Dictionary<Guid, object>();
+    /// <summary>The event topics (CAB) the open screens and the host publish and subscribe to.</summary>
+    internal readonly EventTopics Topics = new EventTopics();
     private int _mandantNr;
 
     /// <summary>The licence stand-in refuses every feature; only a test may set another answer.</summary>
@@ -54,7 +59,7 @@ internal class MainFrame : Form, IApplication
         top.Controls.AddRange(new Control[] { Wirtschaftsjahr, new Label { Text = "Wirtschaftsjahr", Dock = DockStyle.Left, Width = 100, TextAlign = System.Drawing.ContentAlignment.MiddleRight }, Mandant, new Label { Text = "Mandant", Dock = DockStyle.Left, Width = 70, TextAlign = System.Drawing.ContentAlignment.MiddleRight } });
         var statusBar = new StatusStrip();
         statusBar.Items.AddRange(new ToolStripItem[] { _status, _progress });
-        Controls.AddRange(new Control[] { Tabs, _entries, top, statusBar });
+        Controls.AddRange(new Control[] { Tabs, new KontoBrowser(this), _entries, top, statusBar });
         RegisterNamedObject(DorrinexCompanion.Id, new DorrinexCompanion(this));
         foreach (var entry in Entries)
             _entries.Items.Add(entry.Key);
@@ -135,10 +140,15 @@ internal class MainFrame : Form, IApplication
             throw new ArgumentException("Keine Ansicht für " + root);
         var screen = (Control)constructor.Invoke(null);
         _screens[root] = screen;
+        Topics.Register(screen);
         var form = screen as Form;
         if (form != null)
         {
-            form.FormClosed += (s, e) => _screens.Remove(root);
+            form.FormClosed += (s, e) =>
+            {
+                _screens.Remove(root);
+                Topics.Unregister(screen);
+            };
             form.Show(this);
         }
         else
@@ -185,6 +195,7 @@ internal class MainFrame : Form, IApplication
             notification.TearDown();
         }
         _screens.Remove(uri);
+        Topics.Unregister(screen);
         foreach (TabPage page in Tabs.TabPages)
             if ((string)page.Tag == uri)
                 Tabs.TabPages.Remove(page);
