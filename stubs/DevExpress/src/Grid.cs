@@ -301,6 +301,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal static IList ResolveList(object source, string member)
         {
             if (source is DataSet ds) source = string.IsNullOrEmpty(member) ? (ds.Tables.Count > 0 ? ds.Tables[0] : null) : ds.Tables[member];
+            if (source is BindingSource && !string.IsNullOrEmpty(member)) source = ListBindingHelper.GetList(source, member);
             if (source is DataTable dt) return dt.DefaultView;
             if (source is IListSource ls) return ls.GetList();
             return source as IList ?? (source is IEnumerable e ? e.Cast<object>().ToList() : null);

@@ -66,6 +66,16 @@ namespace Dorrinex.Windows.DX
             return _aktuell.TryGetValue(view, out name) ? name : null;
         }
 
+        /// <summary>The standard view of a grid view: every column shown, in the order of the view's columns.</summary>
+        public void SetzeStandardAnsicht(GridView view)
+        {
+            view.BeginUpdate();
+            for (int i = 0; i < view.Columns.Count; i++)
+                view.Columns[i].VisibleIndex = i;
+            view.EndUpdate();
+            _aktuell[view] = Standard;
+        }
+
         private static string Ordner(GridControl grid, GridView view)
         {
             Control owner = grid.Parent;
