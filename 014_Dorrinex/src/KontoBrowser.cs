@@ -85,19 +85,21 @@ internal class KontoBrowser : ToolStrip
         var konten = new BrowserControlDataSet();
         var sach = new sachKontoDataSet.SachKontoDataTableDataTable();
         konten.Tables.Add(sach);
-        IMandant mandant = BOLibraryConnector.ReadLibrary()?.GetMandant((uint)mandantNr, false);
-        var fibu = mandant?.GetProject(ProjektSachgebiet.Fibu) as IFibuProject;
-        IWirtschaftsjahr wj = fibu == null || fibu.IsAbstract ? null : fibu.Cast<IWirtschaftsjahr>().FirstOrDefault(j => j.Beginn.Year == jahr);
-        if (wj == null)
-            return konten;
-        foreach (IKonto konto in wj.GetDebitorkonten().Cast<IKonto>().Concat(wj.GetKreditorkonten().Cast<IKonto>()))
-            konten.BrowserDataTable.Rows.Add(Zeile(konten.BrowserDataTable.NewRow(), konto, (double)konto.Nummer));
-        foreach (IKonto konto in wj.GetSachkonten())
+        using (IMandant mandant = BOLibraryConnector.ReadLibrary()?.GetMandant((uint)mandantNr, false))
+        using (var fibu = mandant?.GetProject(ProjektSachgebiet.Fibu) as IFibuProject)
         {
-            DataRow zeile = Zeile(sach.NewRow(), konto, (long)konto.Nummer);
-            ISachKonto sachKonto = konto.GetSachKonto();
-            zeile["Kontenart"] = sachKonto.IsKassenkonto() ? "Kassenkonto" : sachKonto.IsFinanzkonto() ? "Finanzkonto" : "Normalkonto";
-            sach.Rows.Add(zeile);
+            IWirtschaftsjahr wj = fibu == null || fibu.IsAbstract ? null : fibu.Cast<IWirtschaftsjahr>().FirstOrDefault(j => j.Beginn.Year == jahr);
+            if (wj == null)
+                return konten;
+            foreach (IKonto konto in wj.GetDebitorkonten().Cast<IKonto>().Concat(wj.GetKreditorkonten().Cast<IKonto>()))
+                konten.BrowserDataTable.Rows.Add(Zeile(konten.BrowserDataTable.NewRow(), konto, (double)konto.Nummer));
+            foreach (IKonto konto in wj.GetSachkonten())
+            {
+                DataRow zeile = Zeile(sach.NewRow(), konto, (long)konto.Nummer);
+                ISachKonto sachKonto = konto.GetSachKonto();
+                zeile["Kontenart"] = sachKonto.IsKassenkonto() ? "Kassenkonto" : sachKonto.IsFinanzkonto() ? "Finanzkonto" : "Normalkonto";
+                sach.Rows.Add(zeile);
+            }
         }
         return konten;
     }
