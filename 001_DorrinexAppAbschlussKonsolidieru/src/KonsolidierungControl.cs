@@ -543,11 +543,11 @@ namespace Dorrinex.App.Abschluss.Konsolidierung
                     return;
                 }
 
-                bilInfo.GetFehlbetrag(ref _fehlbetragKonzern);
-                bilInfo.GetSummeEigenkapitalFromToechter(ref _summeEigenkapitalToechter);
-                bilInfo.GetSummeEigenkapital(ref _summeEigenkapital);
-                bilInfo.GetSummeAktiva(ref _summeAktiva);
-                bilInfo.GetBilanzGewinn(ref _bilanzGewinn);
+                bilInfo.GetFehlbetrag(out _fehlbetragKonzern);
+                bilInfo.GetSummeEigenkapitalFromToechter(out _summeEigenkapitalToechter);
+                bilInfo.GetSummeEigenkapital(out _summeEigenkapital);
+                bilInfo.GetSummeAktiva(out _summeAktiva);
+                bilInfo.GetBilanzGewinn(out _bilanzGewinn);
                 // The subsidiary lists (indices 2 to Count-2) and the descriptions are backed up
                 // only on the first normal load, and later refreshes do not update them. A Refresh
                 // link swaps the backup back in, which needs at least Count-3 backed-up lists.
@@ -593,9 +593,9 @@ namespace Dorrinex.App.Abschluss.Konsolidierung
                     layoutControlGuV.UseLocalBindingContext = true;
 
                     System.Data.DataTable tableBilanz = new System.Data.DataTable();
-                    FillTable(ref tableBilanz, Bereich.BilanzPosition);
+                    FillTable(ref tableBilanz, Bereich.AktivaPassiva);
                     System.Data.DataTable tableGuV = new System.Data.DataTable();
-                    FillTable(ref tableGuV, Bereich.GuVPosition);
+                    FillTable(ref tableGuV, Bereich.GuV);
                     bandedGridViewBilanz.BeginInit();
                     bandedGridViewGuV.BeginInit();
                     // InitGridViewColumns runs last because it needs the columns and bands that
@@ -650,8 +650,8 @@ namespace Dorrinex.App.Abschluss.Konsolidierung
                 diagramDataBindingController1.DataSource = viewModel.Items;
                 diagramDataBindingController1.KeyMember = nameof(MandantChart.MandantItem.MandantNummer);
                 diagramDataBindingController1.ConnectorsSource = viewModel.Connections;
-                diagramDataBindingController1.ConnectorFromMember = nameof(MandantChart.MandantConnection.From);
-                diagramDataBindingController1.ConnectorToMember = nameof(MandantChart.MandantConnection.To);
+                diagramDataBindingController1.ConnectorFromMember = nameof(MandantChart.Link.From);
+                diagramDataBindingController1.ConnectorToMember = nameof(MandantChart.Link.To);
                 diagramDataBindingController1.LayoutKind = DevExpress.Diagram.Core.DiagramLayoutKind.None;
             }
             foreach (var item in diagramControl1.Items)
@@ -1684,23 +1684,23 @@ namespace Dorrinex.App.Abschluss.Konsolidierung
                                 }
                             }
                         }
-                        if (wb1 != null)
+                        if (wb1 != null && Marshal.IsComObject(wb1))
                         {
                             Marshal.ReleaseComObject(wb1);
                         }
-                        if (wb2 != null)
+                        if (wb2 != null && Marshal.IsComObject(wb2))
                         {
                             Marshal.ReleaseComObject(wb2);
                         }
-                        if (wb3 != null)
+                        if (wb3 != null && Marshal.IsComObject(wb3))
                         {
                             Marshal.ReleaseComObject(wb3);
                         }
-                        if (workbooks != null)
+                        if (workbooks != null && Marshal.IsComObject(workbooks))
                         {
                             Marshal.ReleaseComObject(workbooks);
                         }
-                        if (app != null)
+                        if (app != null && Marshal.IsComObject(app))
                         {
                             Marshal.ReleaseComObject(app);
                         }

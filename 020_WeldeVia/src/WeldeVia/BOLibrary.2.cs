@@ -105,6 +105,11 @@ namespace weldevia
             return list;
         }
 
+        public virtual IMandant GetMandant(uint Nr)
+        {
+            return this.GetMandant(Nr, false);
+        }
+
         public virtual unsafe IMandant GetMandant(uint Nr, bool copy)
         {
             TMandant* p = Module1.GetMandant(Nr);
