@@ -497,6 +497,7 @@ namespace Dorrinex.App.Abschluss.Konsolidierung
         protected void GetBilanzInfo(out IBilanzInfo bilInfo)
         {
             var config = new BilanzConfiguration();
+            config.Mandantennummer = (long)_mandantNummer;
             config.AnzahlJahre = 1;
             config.WJBeginn = getWirtschaftsjahrEndeDate();
             config.Periode = repositoryItemComboPeriode.Items.IndexOf(barEditPeriode.EditValue) + 1;

@@ -26,6 +26,7 @@ internal class MainFrame : Form, IApplication
         new KeyValuePair<string, string>("Fibu Datencenter", "dorrinex-net://Dorrinex/App/ReWe/Auswertungstool#ShowVorlaufDialog?mandant={0}"),
         new KeyValuePair<string, string>("Personenkonten", KontoBrowser.PersKonten + "?mandant={0}"),
         new KeyValuePair<string, string>("Sachkonten", KontoBrowser.SachKonten + "?mandant={0}"),
+        new KeyValuePair<string, string>("Konsolidierung", "dorrinex-net://App/Abschluss/Konsolidierung/KonsolidierungControl#StartView?mandantNr={0}"),
     };
 
     internal readonly ComboBox Mandant = new ComboBox { Dock = DockStyle.Left, Width = 260 };
