@@ -25,7 +25,7 @@ namespace Dorrinex.Tests
             {
                 Program.OeffneDaten(connector, frame).Dispose();
                 connector.CloseLibrary();
-                Assert.Equal(new object[] { "10001 Müller Bau GmbH", "10002 Schmidt, Peter" }, frame.Mandant.Items.Cast<object>());
+                Assert.Equal(new object[] { "10001 Müller Bau GmbH", "10002 Schmidt, Peter", "10003 Müller Hochbau GmbH", "10004 Müller Tiefbau GmbH" }, frame.Mandant.Items.Cast<object>());
             }
         }
 

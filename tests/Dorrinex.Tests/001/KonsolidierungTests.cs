@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using ClosedXML.Excel;
+using DevExpress.XtraBars;
+using DevExpress.XtraDiagram;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.BandedGrid;
+using DevExpress.XtraTreeList;
+using Dorrinex.App.Abschluss.Konsolidierung;
+using Dorrinex.Framework.Base;
+using Xunit;
+
+namespace Dorrinex.Tests
+{
+    public class KonsolidierungTests
+    {
+        private const string Root = "dorrinex-net://App/Abschluss/Konsolidierung/KonsolidierungControl";
+
+        private static XElement Position(int nr, string taxonomie, int bereich, int? parent, params int[] konten)
+        {
+            var e = new XElement("Bilanzposition", new XAttribute("Nr", nr), new XAttribute("Bezeichnung", "Position " + nr), new XAttribute("Taxonomie", taxonomie), new XAttribute("Bereich", bereich));
+            if (parent != null)
+                e.Add(new XAttribute("Parent", parent));
+            if (konten.Length == 0)
+                e.Add(new XAttribute("Summe", 1));
+            for (int i = 0; i < konten.Length; i += 2)
+                e.Add(new XElement("Konten", new XAttribute("Von", konten[i]), new XAttribute("Bis", konten[i + 1])));
+            return e;
+        }
+
+        private static XElement Buchung(int periode, int konto, int gegenkonto, int betrag, int herkunft = 1) =>
+            new XElement("Buchung", new XAttribute("Herkunft", herkunft), new XAttribute("Periode", periode),
+                new XElement("Detail", new XAttribute("Konto", konto), new XAttribute("GKonto", gegenkonto), new XAttribute("Betrag", betrag)));
+
+        /// <summary>Ein Mandant mit einem Jahr 2025, dem Bilanzschema, den Konten und den Buchungen (Stapel mit Buchungskreis 9: Konsolidierung).</summary>
+        private static XElement Mandant(int nr, string name, XElement konsolidierung, XElement[] buchungen, params XElement[] kons)
+        {
+            var wj = new XElement("FibuWJ", new XAttribute("Beginn", "2025-01-01"), new XAttribute("Ende", "2025-12-31"), new XAttribute("Periode", 12),
+                new[] { 440, 500, 800, 1600, 1800, 4200, 8400, 9000 }.Select(k => new XElement("Konto", new XAttribute("Art", 0), new XAttribute("Nr", k), new XAttribute("Kurz", "Konto " + k))),
+                Position(110, "bs.ass.fixAss", 0, 190, 0, 699), Position(120, "bs.ass.currAss", 0, 190, 1800, 1899), Position(190, "bs.ass", 0, null),
+                Position(200, "bs.eqLiab.equity", 1, 290), Position(210, "bs.eqLiab.equity.subscribed", 1, 200, 800, 899), Position(220, "bs.eqLiab.equity.profitLoss", 1, 200, 3000, 8999),
+                Position(230, "bs.eqLiab.liab", 1, 290, 1600, 1699), Position(290, "bs.eqLiab", 1, null),
+                Position(310, "is.netSales", 2, 390, 8000, 8999), Position(320, "is.otherCost", 2, 390, 4000, 4999), Position(390, "incomeUse.gainLoss", 2, null),
+                konsolidierung, new XElement("Stapel", buchungen), new XElement("Stapel", new XAttribute("Buchungskreis", 9), kons));
+            return new XElement("Mandant", new XAttribute("Nr", nr), new XAttribute("Name", name), new XElement("Fibu", wj));
+        }
+
+        /// <summary>10001 mit den Töchtern 10003 (100 %) und 10004 (60 %; ohne Auswertungskreis, wenn verlangt).</summary>
+        private static OffeneDaten Konzern(bool tochterOhneKreis = false) => new OffeneDaten(
+            Mandant(10001, "Müller Bau GmbH", new XElement("Konsolidierung", new XAttribute("Auswertungskreis", 1), new XAttribute("Buchungskreis", 9),
+                    new XElement("Tochter", new XAttribute("Mandant", 10003), new XAttribute("Anteil", 100)), new XElement("Tochter", new XAttribute("Mandant", 10004), new XAttribute("Anteil", 60))),
+                new[] { Buchung(0, 440, 9000, 80000, 3), Buchung(0, 500, 9000, 50000, 3), Buchung(0, 1800, 9000, 30000, 3), Buchung(0, 9000, 800, 100000, 3), Buchung(0, 9000, 1600, 60000, 3), Buchung(3, 1800, 8400, 2000) },
+                Buchung(12, 800, 500, 50000)),
+            Mandant(10003, "Müller Hochbau GmbH", new XElement("Konsolidierung", new XAttribute("Auswertungskreis", 1)),
+                new[] { Buchung(0, 440, 9000, 40000, 3), Buchung(0, 9000, 800, 30000, 3), Buchung(0, 9000, 1600, 10000, 3), Buchung(4, 1800, 8400, 5000) }),
+            Mandant(10004, "Müller Tiefbau GmbH", tochterOhneKreis ? null : new XElement("Konsolidierung", new XAttribute("Auswertungskreis", 1)),
+                new[] { Buchung(0, 1800, 9000, 20000, 3), Buchung(0, 9000, 800, 20000, 3), Buchung(6, 4200, 1800, 1000) }));
+
+        private static T Feld<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+
+        private static DataTable Tabelle(KonsolidierungControl c, string grid) => Feld<GridControl>(c, grid).DataSource as DataTable;
+
+        private static DataRow Zeile(DataTable t, long nr) => t.Rows.Cast<DataRow>().Single(r => (long)r["Nummer"] == nr);
+
+        private static double[] Werte(DataRow r, params string[] spalten) => spalten.Select(s => (double)r[s]).ToArray();
+
+        /// <summary>Öffnet die Ansicht, wie das Hauptfenster sie öffnet, für den Mandanten.</summary>
+        private static KonsolidierungControl Oeffne(MainFrame frame, int mandant)
+        {
+            ApplicationFactory.Application = frame;
+            frame.Show();
+            frame.HandleLink(Root + "#StartView?mandantNr=" + mandant);
+            Application.DoEvents();
+            return (KonsolidierungControl)frame._screens[Root];
+        }
+
+        [Fact]
+        public void ConsolidationShowsClientsConsolidationSumsAccountsAndStructure()
+        {
+            using (Konzern())
+            using (var frame = new MainFrame())
+            {
+                KonsolidierungControl c = Oeffne(frame, 10001);
+                DataTable bilanz = Tabelle(c, "gridControlBilanz");
+                Assert.Equal(new long[] { 110, 120, 190, 200, 210, 220, 230, 290 }, bilanz.Rows.Cast<DataRow>().Select(r => (long)r["Nummer"]));
+                string[] spalten = { "Zwischensumme JE", "AB Konzern", "Verkehrszahlen", "Tochter 1", "Tochter 2", "Zwischensumme Konsolidiert", "Konsolidierung", "Summe" };
+                Assert.Equal(new double[] { 80000, 130000, 0, 40000, 0, 170000, -50000, 120000 }, Werte(Zeile(bilanz, 110), spalten));
+                Assert.Equal(new double[] { 32000, 30000, 2000, 5000, 19000, 56000, 0, 56000 }, Werte(Zeile(bilanz, 120), spalten));
+                // Summen aus den Konzernzahlen: Aktiva 112000 + 45000 + 19000, Eigenkapital 52000 + 35000 + 19000
+                Assert.Equal(new double[] { 176000, 106000, 6000 }, new[] { 190, 200, 220 }.Select(nr => (double)Zeile(bilanz, nr)["Summe"]));
+                Assert.Equal(new double[] { 2000, 5000, 0, 2000 + 5000 }, Werte(Zeile(Tabelle(c, "gridControlGuV"), 310), "Zwischensumme JE", "Tochter 1", "Tochter 2", "Summe"));
+                Assert.Equal(6000.0, (double)Zeile(Tabelle(c, "gridControlGuV"), 390)["Summe"]);
+
+                var view = Feld<BandedGridView>(c, "bandedGridViewBilanz");
+                Assert.Equal(new[] { "Müller Hochbau GmbH", "Müller Tiefbau GmbH" }, new[] { "Tochter 1", "Tochter 2" }.Select(f => view.Columns[f].Caption));
+                Assert.Equal("Müller Bau GmbH", view.Bands[1].Caption);
+
+                view.FocusedRowHandle = 1;
+                Application.DoEvents();
+                DataRow konto = Tabelle(c, "gridBilanzKonten").Rows.Cast<DataRow>().Single();
+                Assert.Equal(1800, (int)konto["Nummer"]);
+                Assert.Equal(new double[] { 32000, 30000, 19000 }, Werte(konto, "Zwischensumme JE", "AB Konzern", "Tochter 2"));
+                var baum = Feld<TreeList>(c, "treeBilanzkonten");
+                Assert.Equal(new[] { "Müller Bau GmbH", "Müller Hochbau GmbH", "Müller Tiefbau GmbH", "Konsolidierung" }, baum.Nodes.Select(n => ((object[])baum.GetDataRecordByNode(n))[0]));
+                Assert.Equal(new[] { "1800", "Konto 1800", "32000" }, (object[])baum.GetDataRecordByNode(baum.Nodes[0].Nodes.Single()));
+
+                List<DiagramItem> diagramm = Feld<DiagramControl>(c, "diagramControl1").Items;
+                Assert.Equal(new[] { "Müller Bau GmbH", "Müller Hochbau GmbH", "Müller Tiefbau GmbH" }, diagramm.OfType<DiagramShape>().Select(s => s.Content));
+                Assert.Equal(2, diagramm.OfType<DiagramConnector>().Count());
+            }
+        }
+    }
+}
