@@ -84,7 +84,8 @@ namespace weldevialohn
         public virtual string GetBetriebsnummer() => Module1.Wert<string>(m_pFirma, "Betriebsnummer");
         public virtual string GetBetriebsnummerAbrechnungsstelle() => Module1.Wert<string>(m_pFirma, "BetriebsnummerAbrechnungsstelle");
         public virtual string GetBundesland() => Module1.Wert<string>(m_pFirma, "Bundesland");
-        public virtual string GetDaten(String Feldname) => Module1.Wert<string>(m_pFirma, Feldname);
+        /// <summary>Ein Feld der Firma; Schlüssel/Wert-Daten (Name#n) aus den Kindern Daten Feld Wert, fehlt der Eintrag: null.</summary>
+        public virtual string GetDaten(String Feldname) => Feldname.Contains("#") ? (string)Module1.Eintrag(m_pFirma, "Daten", "Feld", Feldname)?.Attribute("Wert") : Module1.Wert<string>(m_pFirma, Feldname);
         public virtual void GetEStatistikDaten(DateTime monat, string betriebsnummer, out String berichtseinheitId, out int empfaenger, out int tarifbindung, out int fusion, out int kurzarbeit, out int saisonkurzarbeit, out int streik, out int sonstiges, out string bemerkungen, bool isBetriebsstaette)
         {
             XElement e = Module1.Eintrag(m_pFirma, "EStatistikDaten", "monat", monat, "betriebsnummer", betriebsnummer);

@@ -37,9 +37,9 @@ namespace weldevialohn
         public virtual MitarbeiterStatus GetStatus() => Module1.Wert<MitarbeiterStatus>(m_pPersonal, "Status");
         public virtual List<String> GetUnverschickteBEAFormulare() => Module1.Liste<string>(m_pPersonal, "UnverschickteBEAFormulare");
         public virtual List<String> GetUnverschickteEELFormulare() => Module1.Liste<string>(m_pPersonal, "UnverschickteEELFormulare");
-        /// <summary>Die Version version des Monats; mit bNichtAbgerechnet auch eine nicht abgerechnete, sonst nur abgerechnete.</summary>
+        /// <summary>Die Version version des Monats (Jahr 0: die Stammversion, ohne Monat); mit bNichtAbgerechnet auch eine nicht abgerechnete, sonst nur abgerechnete.</summary>
         public virtual IPersonalVersion GetVersion(int version, int monat, int jahr, bool bNichtAbgerechnet, bool bNichtGeprueft) =>
-            Versionen(e => Module1.Wert<DateTime>(e, "Monat") == new DateTime(jahr, monat, 1) && Module1.Zahl(e, "Nr") == version && (bNichtAbgerechnet || Module1.Wert<bool>(e, "Abgerechnet"))).FirstOrDefault();
+            Versionen(e => Module1.Wert<DateTime>(e, "Monat") == (jahr == 0 ? default(DateTime) : new DateTime(jahr, monat, 1)) && Module1.Zahl(e, "Nr") == version && (bNichtAbgerechnet || Module1.Wert<bool>(e, "Abgerechnet"))).FirstOrDefault();
         public virtual List<IPersonalVersion> GetVersionen(DateTime abrechnungsmonat) => Versionen(e => Module1.Wert<DateTime>(e, "Monat") == abrechnungsmonat);
         public virtual bool HasNextPersonal() => Module1.Eintrag(Module1.GetMandant(m_pPersonal), "Personal", "NrAlt", Nummer) != null;
         public virtual bool IsKalenderErfAusgeschlossen() => Module1.Wert<bool>(m_pPersonal, "IsKalenderErfAusgeschlossen");
