@@ -1,0 +1,8 @@
+namespace Common.Business.Lohn.Data.Provider.Contract
+{
+    using System;
+
+    public interface IPortalMessageWeldeViaDataProvider : IDisposable
+    {
+    }
+}
