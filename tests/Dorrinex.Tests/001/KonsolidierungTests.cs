@@ -13,6 +13,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraTreeList;
 using Dorrinex.App.Abschluss.Konsolidierung;
+using Dorrinex.Configuration;
 using Dorrinex.Framework.Base;
 using Xunit;
 
@@ -113,6 +114,123 @@ namespace Dorrinex.Tests
                 List<DiagramItem> diagramm = Feld<DiagramControl>(c, "diagramControl1").Items;
                 Assert.Equal(new[] { "Müller Bau GmbH", "Müller Hochbau GmbH", "Müller Tiefbau GmbH" }, diagramm.OfType<DiagramShape>().Select(s => s.Content));
                 Assert.Equal(2, diagramm.OfType<DiagramConnector>().Count());
+            }
+        }
+
+        /// <summary>Bucht beim Mandanten im ersten Stapel seines Jahres.</summary>
+        private static void Buche(int mandant, int periode, int konto, int gegenkonto, int betrag) =>
+            Native.Store.Root.Elements("Mandant").Single(m => (int)m.Attribute("Nr") == mandant).Descendants("Stapel").First().Add(Buchung(periode, konto, gegenkonto, betrag));
+
+        [Fact]
+        public void ToolbarRefreshesChoosesViewAndPeriodAndZoomsColumns()
+        {
+            using (Konzern())
+            using (var frame = new MainFrame())
+            {
+                KonsolidierungControl c = Oeffne(frame, 10001);
+                Buche(10001, 5, 1800, 8400, 100);
+                Feld<BarButtonItem>(c, "barButtonItem2").PerformClick();
+                Assert.Equal(32100.0, (double)Zeile(Tabelle(c, "gridControlBilanz"), 120)["Zwischensumme JE"]);
+
+                Feld<BarEditItem>(c, "barEditPeriode").EditValue = "Periode 11";
+                Assert.Equal(new double[] { 130000, 0 }, Werte(Zeile(Tabelle(c, "gridControlBilanz"), 110), "Zwischensumme JE", "Konsolidierung"));
+                Feld<BarEditItem>(c, "barEditPeriode").EditValue = "Periode 3";
+                Assert.Equal(new double[] { 32000, 0 }, Werte(Zeile(Tabelle(c, "gridControlBilanz"), 120), "Zwischensumme JE", "Tochter 1"));
+                Assert.Equal(new long[] { 310, 320, 390 }, Tabelle(c, "gridControlGuV").Rows.Cast<DataRow>().Select(r => (long)r["Nummer"]));
+                Feld<BarEditItem>(c, "barEditAnsicht").EditValue = "Werteanzeige Konzern";
+                Assert.Equal(new long[] { 310, 390 }, Tabelle(c, "gridControlGuV").Rows.Cast<DataRow>().Select(r => (long)r["Nummer"]));
+
+                // Faktor 1 - (1 - 0,97) * 8, in double knapp unter 0,76
+                Feld<BarEditItem>(c, "barEditZoom").EditValue = 97;
+                Assert.Equal(94, Feld<BandedGridView>(c, "bandedGridViewBilanz").Columns["Summe"].Width);
+                Assert.Equal(208, Feld<DevExpress.XtraGrid.Views.Grid.GridView>(c, "gridViewBilanzKonten").Columns["Bezeichnung"].Width);
+            }
+        }
+
+        [Fact]
+        public void ExcelExportWritesOneSheetPerGridUnderTheDocumentFolder()
+        {
+            string dokumente = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            var werte = (Dictionary<string, string>)typeof(ConfigValues).GetProperty("Values", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            werte["DocumentFolder"] = dokumente;
+            try
+            {
+                using (Konzern())
+                using (var frame = new MainFrame())
+                {
+                    KonsolidierungControl c = Oeffne(frame, 10001);
+                    Dialoge.Meldung();
+                    Feld<BarButtonItem>(c, "barButtonItem3").PerformClick();
+                }
+                string ordner = Path.Combine(dokumente, "bilanz", "10001", "1-2025");
+                using (var wb = new XLWorkbook(Path.Combine(ordner, "Konsolidierung.xlsx")))
+                {
+                    Assert.Equal(new[] { "Bilanz", "GuV" }, wb.Worksheets.Select(w => w.Name));
+                    Assert.StartsWith("Konsolidierung zum ", wb.Worksheet("Bilanz").Cell(1, 1).GetString());
+                    Assert.Contains("Position 310", wb.Worksheet("GuV").CellsUsed().Select(z => z.GetString()));
+                }
+                Assert.Equal(new[] { "Konsolidierung.xlsx" }, Directory.GetFiles(ordner).Select(Path.GetFileName));
+            }
+            finally
+            {
+                werte.Remove("DocumentFolder");
+                Directory.Delete(dokumente, true);
+            }
+        }
+
+        [Fact]
+        public void RefreshLinkKeepsSubsidiariesDiagramSwitchesClientAndChangesClose()
+        {
+            using (Konzern())
+            using (var frame = new MainFrame())
+            {
+                KonsolidierungControl c = Oeffne(frame, 10001);
+                Buche(10001, 5, 1800, 8400, 100);
+                Buche(10003, 5, 1800, 8400, 100);
+                frame.HandleLink(Root + "#Refresh");
+                Assert.Equal(new double[] { 32100, 5000 }, Werte(Zeile(Tabelle(c, "gridControlBilanz"), 120), "Zwischensumme JE", "Tochter 1"));
+                Feld<BarButtonItem>(c, "barButtonItem2").PerformClick();
+                Assert.Equal(5100.0, (double)Zeile(Tabelle(c, "gridControlBilanz"), 120)["Tochter 1"]);
+
+                var diagramm = Feld<DiagramControl>(c, "diagramControl1");
+                MethodInfo doppelklick = c.GetType().GetMethod("diagramControl1_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                Action<string> klicke = name =>
+                {
+                    DiagramShape s = diagramm.Items.OfType<DiagramShape>().Single(x => x.Content == name);
+                    doppelklick.Invoke(c, new object[] { diagramm, new MouseEventArgs(MouseButtons.Left, 2, (int)s.X + 2, (int)s.Y + 2, 0) });
+                };
+                klicke("Müller Bau GmbH");
+                Assert.Same(c, frame._screens[Root]);
+                klicke("Müller Hochbau GmbH");
+                Assert.Equal("10003", frame.Mandant.Text);
+                Assert.False(frame._screens.ContainsKey(Root));
+                Assert.True(c.IsDisposed);
+
+                c = Oeffne(frame, 10001);
+                frame.Wirtschaftsjahr.Value = frame.Wirtschaftsjahr.Value - 1;
+                Assert.False(frame._screens.ContainsKey(Root));
+            }
+        }
+
+        [Fact]
+        public void UndefinedCircleIsReportedAndAClientWithoutSubsidiariesStaysEmpty()
+        {
+            using (Konzern(tochterOhneKreis: true))
+            {
+                using (var frame = new MainFrame())
+                {
+                    Func<string> meldung = Dialoge.Meldung();
+                    KonsolidierungControl c = Oeffne(frame, 10001);
+                    Assert.Equal("Bei folgenden Mandanten ist der Konsolidierungsauswertungskreis nicht definiert:\n10004 Müller Tiefbau GmbH\n", meldung());
+                    Assert.Equal(8, Tabelle(c, "gridControlBilanz").Rows.Count);
+                }
+                using (var frame = new MainFrame())
+                {
+                    KonsolidierungControl c = Oeffne(frame, 10003);
+                    Assert.Null(Tabelle(c, "gridControlBilanz"));
+                    Assert.Null(Tabelle(c, "gridControlGuV"));
+                    Assert.Empty(Feld<DiagramControl>(c, "diagramControl1").Items);
+                }
             }
         }
     }
