@@ -5,8 +5,8 @@ using Native;
 
 internal static unsafe partial class NativeMethods
 {
-    /// <summary>__FILE__ der nativen Quelle, die Fehler meldet.</summary>
-    internal static readonly char[] SourceFileName = "weldeviakanzlei.cpp".ToCharArray();
+    /// <summary>Die Quelldatei, deren Zeilen DdlFaktura.SetError meldet (__FILE__).</summary>
+    internal static readonly char[] SourceFileName = "weldeviakanzlei/DdlFaktura.2.cs".ToCharArray();
 
     internal static void AddReference(TObject* p) => Store.AddRef(p);
 
