@@ -376,7 +376,8 @@ internal static unsafe class NativeApi
     internal static void AddRef<T>(T* p) where T : unmanaged => Store.AddRef(p);
     internal static void Release<T>(T* p) where T : unmanaged => Store.Release(p);
     internal static void delete(void* p, uint size) => Module1.delete(p, size);
-    internal static void DestroyKontoNummer(KontoNummer* p) { }
+    /// <summary>Leert die Nummer, damit delete ihren Wert nicht als Handle eines Blocks des Speichers liest.</summary>
+    internal static void DestroyKontoNummer(KontoNummer* p) { p->Wert = 0; p->Text = null; }
 
     internal static KontoNummer* NewKontoNummer(ulong wert)
     {
