@@ -15,16 +15,20 @@ namespace Dorrinex.CLI.ReWe.Base
     /// </summary>
     public class Fibu : IFibu
     {
-        private readonly List<IProject> _projekte = new List<IProject>();
+        private readonly Dictionary<int, IProject> _projekte = new Dictionary<int, IProject>();
         private Wirtschaftsjahr _wj;
 
-        /// <summary>Das Fibu-Projekt des Mandanten; null, wenn er keine Fibu hat.</summary>
+        /// <summary>Das Fibu-Projekt des Mandanten (einmal geöffnet, dann behalten); null, wenn er keine Fibu hat.</summary>
         internal IFibuProject GetProjekt(int mandant)
         {
-            IMandant m = BOLibraryConnector.ReadLibrary()?.GetMandant((uint)mandant, false);
-            IProject projekt = m?.GetProject(ProjektSachgebiet.Fibu);
-            if (projekt != null)
-                _projekte.Add(projekt);
+            IProject projekt;
+            if (!_projekte.TryGetValue(mandant, out projekt))
+            {
+                IMandant m = BOLibraryConnector.ReadLibrary()?.GetMandant((uint)mandant, false);
+                projekt = m?.GetProject(ProjektSachgebiet.Fibu);
+                if (projekt != null)
+                    _projekte[mandant] = projekt;
+            }
             return projekt as IFibuProject;
         }
 
@@ -92,7 +96,7 @@ namespace Dorrinex.CLI.ReWe.Base
 
         public void Dispose()
         {
-            foreach (IProject projekt in _projekte)
+            foreach (IProject projekt in _projekte.Values)
                 projekt.Dispose();
             _projekte.Clear();
             _wj = null;

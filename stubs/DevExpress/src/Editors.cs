@@ -97,6 +97,8 @@ namespace DevExpress.XtraEditors
 
     public class LabelControl : Label
     {
+        /// <summary>The label fits its text, as the editor's label does by default.</summary>
+        public LabelControl() { AutoSize = true; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 

@@ -17,9 +17,9 @@ namespace Dorrinex.Tests
       <Konto Art='1' Nr='10000' Kurz='Huber' Lang='Huber KG' />
       <Konto Art='2' Nr='70000' Kurz='Meier' Lang='Baustoff Meier' />
       <Stapel Name='Buchungen'>
-        <Buchung Periode='1'><Detail Konto='10000' GKonto='8400' Betrag='1190' Beleg1='RE-1' Text='Rechnung Huber' /></Buchung>
+        <Buchung Periode='1'><Detail Konto='10000' GKonto='8400' Betrag='1190' Beleg1='RE-1' AbwSortSchl='3' Text='Rechnung Huber' /></Buchung>
         <Buchung Periode='2'><Detail Konto='1800' GKonto='10000' Betrag='1190' Beleg1='KA-1' Text='Zahlung &quot;Huber&quot;; Rest' /></Buchung>
-        <Buchung Periode='3'><Detail Konto='1000' GKonto='8400' Betrag='238' Beleg1='KB-1' Text='Barverkauf' /></Buchung>
+        <Buchung Periode='3'><Detail Konto='1000' GKonto='8400' Betrag='238' Beleg1='KB-1' AbwSortSchl='7' Text='Barverkauf' /></Buchung>
         <Buchung Periode='3'><Detail Konto='1010' GKonto='1000' Betrag='50' Beleg1='KB-2' Text='Nebenkasse' /></Buchung>
         <Buchung Periode='4'><Detail Konto='1000' GKonto='1800' Betrag='100' Beleg1='KB-3' Text='Abhebung' /></Buchung>
       </Stapel>

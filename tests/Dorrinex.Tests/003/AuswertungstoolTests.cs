@@ -69,6 +69,20 @@ namespace Dorrinex.Tests
 
         static void Tab(Form f, int index) => Feld<XtraTabControl>(f, "tabControl").SelectedTabPageIndex = index;
 
+        /// <summary>Klickt den Suchknopf, merkt sich Titel und Zeilen der Auswahl und wählt die Zeile wahl.</summary>
+        static void Suche(Form f, string knopf, string wahl, List<string> listen)
+        {
+            Dialoge.Beantworte<Form>(d =>
+            {
+                var liste = d.Controls.OfType<ListView>().Single();
+                listen.Add(d.Text + " " + string.Join(" ", liste.Items.Cast<ListViewItem>().Select(i => i.Text)));
+                foreach (ListViewItem i in liste.Items)
+                    i.Selected = i.Text == wahl;
+                ((Button)d.AcceptButton).PerformClick();
+            });
+            Feld<Button>(f, knopf).PerformClick();
+        }
+
         static GridControl Grid(MainUserControl m) => Feld<GridControl>(m, "gridControl");
 
         static string[] Zeilen(MainUserControl m, params string[] spalten)
@@ -112,7 +126,14 @@ namespace Dorrinex.Tests
                 Feld<MemoEdit>(f, "memoEditKZ_KB_Auswahl").Text = "1000;1800-1999";
                 Feld<RadioGroup>(f, "radioOP_Auswahl").SelectedIndex = 1;
                 Bereich(f, "OP", 1, "10000", "69999");
-                Bereich(f, "SK", 1, "1000", "1999");
+                Bereich(f, "SK", 1, "0", "1999");
+                // die Suchdialoge listen die Konten und die Sortierschlüssel des Jahres
+                var listen = new List<string>();
+                Tab(f, 2);
+                Suche(f, "btnSK_KB_Von", "1800", listen);
+                Tab(f, 1);
+                Suche(f, "btnOP_KB_Von", "7", listen);
+                Assert.Equal(new[] { "Kontensuche 1000 1010 1800 8400 10000 70000", "Sortierschlüssel 3 7" }, listen);
                 Bereich(f, "PK", 1, "70000", "70000");
                 Bereich(f, "KS", 1, "1000", "1010");
                 Tab(f, 3);
@@ -132,7 +153,7 @@ namespace Dorrinex.Tests
                 // die Perioden kommen als ganzes Jahr wieder
                 werte.Add(Feld<ComboBoxEdit>(f, "comboKZ_Von").SelectedItem + "-" + Feld<ComboBoxEdit>(f, "comboKZ_Bis").SelectedItem);
             }, "btnCancel");
-            Assert.Equal(new object[] { 3, true, true, "1000;1800-1999", 1, "KZ 2 0-0", "OP 1 10000-69999", "SK 1 1000-1999", "PK 1 70000-70000", "KS 1 1000-1010", "01.2025-12.2025" }, werte);
+            Assert.Equal(new object[] { 3, true, true, "1000;1800-1999", 1, "KZ 2 0-0", "OP 1 7-69999", "SK 1 1800-1999", "PK 1 70000-70000", "KS 1 1000-1010", "01.2025-12.2025" }, werte);
         }
 
         [Fact]
