@@ -29,8 +29,7 @@ namespace WeldeVia.Definitions
         List<IKanzlei> GetKanzleiListe();
         IKanzlei GetKanzlei(uint Nr, bool copy);
         List<IKanzlei> GetKanzleiListe(bool copy);
-        IMandant GetMandant(uint Nr);
-        IMandant GetMandant(uint Nr, bool copy);
+        IMandant GetMandant(uint Nr, bool copy = false);
         List<IMandant> GetMandantenListe();
         IGlobalProjectDataFactory GetGlobalProjectData(ProjektSachgebiet prj, int vj);
         IMitarbeiter GetMitarbeiter(uint KanzleiNr, uint MitarbeiterNr);

@@ -9,8 +9,7 @@ namespace WeldeVia.Definitions
         string Name { get; }
         bool IsKanzlei { get; }
         IMandantenDaten GetMandantenDaten(DateTime? datum);
-        IProject GetProject(ProjektSachgebiet prj);
-        IProject GetProject(ProjektSachgebiet prj, int vj);
+        IProject GetProject(ProjektSachgebiet prj, int vj = 0);
         List<Auswertungskreis> LoadAuswertungskreise();
     }
 

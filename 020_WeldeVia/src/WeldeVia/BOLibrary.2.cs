@@ -105,12 +105,7 @@ namespace weldevia
             return list;
         }
 
-        public virtual IMandant GetMandant(uint Nr)
-        {
-            return this.GetMandant(Nr, false);
-        }
-
-        public virtual unsafe IMandant GetMandant(uint Nr, bool copy)
+        public virtual unsafe IMandant GetMandant(uint Nr, bool copy = false)
         {
             TMandant* p = Module1.GetMandant(Nr);
             return p == null ? null : new Mandant(p);

@@ -67,16 +67,11 @@ namespace weldevia
             return daten;
         }
 
-        public virtual IProject GetProject(ProjektSachgebiet prj)
-        {
-            return this.GetProject(prj, 0);
-        }
-
         /// <summary>
         /// Das Projekt aus dem Teil des Sachgebiets, geladen für diesen Mandanten; fehlt der Teil
         /// oder lädt er den Mandanten nicht, das abstrakte Projekt.
         /// </summary>
-        public virtual IProject GetProject(ProjektSachgebiet prj, int vj)
+        public virtual IProject GetProject(ProjektSachgebiet prj, int vj = 0)
         {
             Type type = BOLibrary.GetProjektTyp(prj, 2);
             if (type != null)
