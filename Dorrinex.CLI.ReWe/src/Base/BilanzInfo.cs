@@ -24,6 +24,10 @@ namespace Dorrinex.CLI.ReWe.Base
         private BilanzConfiguration _config;
         private IMandant _mandant;
         private talrolio.Wirtschaftsjahr _wj;
+
+        internal IMandant Mandant => _mandant;
+        internal talrolio.Wirtschaftsjahr WJ => _wj;
+        internal List<IBilanzPosition> Jahresende => _listen[0];
         private List<KeyValuePair<uint, double>> _toechter;
         private List<KeyValuePair<IMandant, talrolio.Wirtschaftsjahr>> _toechterWJ;
         private List<List<IBilanzPosition>> _listen;

@@ -44,4 +44,8 @@ internal static unsafe class NativeBilanz
     internal static List<KeyValuePair<uint, double>> TFibuWJ_GetToechter(TFibuWJ* p) =>
         (Store.Child(p, "Konsolidierung")?.Elements("Tochter") ?? Enumerable.Empty<XElement>())
             .Select(t => new KeyValuePair<uint, double>((uint?)t.Attribute("Mandant") ?? 0, (double?)t.Attribute("Anteil") ?? 100)).ToList();
+
+    /// <summary>Die Kontenrahmen der Datenbasis (Nr, Name).</summary>
+    internal static Dictionary<long, string> GetKontenrahmen() =>
+        Store.Children(null, "Kontenrahmen").ToDictionary(k => (long?)k.Attribute("Nr") ?? 0, k => (string)k.Attribute("Name") ?? "");
 }

@@ -13,6 +13,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraTreeList;
 using Dorrinex.App.Abschluss.Konsolidierung;
+using Dorrinex.Business.Abschluss.Base;
 using Dorrinex.Configuration;
 using Dorrinex.Framework.Base;
 using Xunit;
@@ -43,6 +44,7 @@ namespace Dorrinex.Tests
         private static XElement Mandant(int nr, string name, XElement konsolidierung, XElement[] buchungen, params XElement[] kons)
         {
             var wj = new XElement("FibuWJ", new XAttribute("Beginn", "2025-01-01"), new XAttribute("Ende", "2025-12-31"), new XAttribute("Periode", 12),
+                new XAttribute("Bilanzschema", nr == 10001 ? 7 : 1), new XAttribute("MandantSpezifisch", nr == 10001 ? 1 : 0),
                 new[] { 440, 500, 800, 1600, 1800, 4200, 8400, 9000 }.Select(k => new XElement("Konto", new XAttribute("Art", 0), new XAttribute("Nr", k), new XAttribute("Kurz", "Konto " + k))),
                 Position(110, "bs.ass.fixAss", 0, 190, 0, 699), Position(120, "bs.ass.currAss", 0, 190, 1800, 1899), Position(190, "bs.ass", 0, null),
                 Position(200, "bs.eqLiab.equity", 1, 290), Position(210, "bs.eqLiab.equity.subscribed", 1, 200, 800, 899), Position(220, "bs.eqLiab.equity.profitLoss", 1, 200, 3000, 8999),
@@ -61,7 +63,8 @@ namespace Dorrinex.Tests
             Mandant(10003, "Müller Hochbau GmbH", new XElement("Konsolidierung", new XAttribute("Auswertungskreis", 1)),
                 new[] { Buchung(0, 440, 9000, 40000, 3), Buchung(0, 9000, 800, 30000, 3), Buchung(0, 9000, 1600, 10000, 3), Buchung(4, 1800, 8400, 5000) }),
             Mandant(10004, "Müller Tiefbau GmbH", tochterOhneKreis ? null : new XElement("Konsolidierung", new XAttribute("Auswertungskreis", 1)),
-                new[] { Buchung(0, 1800, 9000, 20000, 3), Buchung(0, 9000, 800, 20000, 3), Buchung(6, 4200, 1800, 1000) }));
+                new[] { Buchung(0, 1800, 9000, 20000, 3), Buchung(0, 9000, 800, 20000, 3), Buchung(6, 4200, 1800, 1000) }),
+            new XElement("Kontenrahmen", new XAttribute("Nr", 4), new XAttribute("Name", "SKR 03")));
 
         private static T Feld<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
@@ -231,6 +234,33 @@ namespace Dorrinex.Tests
                     Assert.Null(Tabelle(c, "gridControlGuV"));
                     Assert.Empty(Feld<DiagramControl>(c, "diagramControl1").Items);
                 }
+            }
+        }
+
+        [Fact]
+        public void SchemesOfAClientYearAndChartsThroughTheFactory()
+        {
+            using (Konzern())
+            {
+                IBilanzSchemen schemen;
+                Assert.True(BilanzFactory.CreateBilanzSchemen(new BaseConfiguration { Mandantennummer = 10001, WJBeginn = new DateTime(2025, 6, 30) }, out schemen));
+                var liste = new List<IBilanzSchema>();
+                schemen.GetBilanzSchemen(BilanzschemaConfiguration.SchemenFilter.Mandantenspezifisch, ref liste);
+                IBilanzSchema schema = liste.Single();
+                Assert.Equal(7, schema.Nummer);
+                var positionen = new List<IBilanzPosition>();
+                schema.GetBilanzPositionen("bs.eqLiab", ref positionen);
+                Assert.Equal(new long[] { 200, 210, 220, 230, 290 }, positionen.Select(p => p.Nummer));
+                schemen.GetBilanzSchemen(BilanzschemaConfiguration.SchemenFilter.Standard, ref liste);
+                Assert.Empty(liste);
+                schemen.GetMandantenSchemen(10003, new DateTime(2025, 12, 31), ref liste);
+                Assert.Empty(liste);
+
+                IKontenrahmen kontenrahmen;
+                Assert.True(BilanzFactory.CreateKontenrahmen(out kontenrahmen));
+                var rahmen = new Dictionary<long, string>();
+                kontenrahmen.GetKontenrahmen(ref rahmen);
+                Assert.Equal("SKR 03", rahmen[4]);
             }
         }
     }
