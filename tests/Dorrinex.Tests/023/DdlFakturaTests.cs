@@ -1,8 +1,9 @@
+extern alias kanzlei;
 using System;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using weldeviakanzlei;
+using kanzlei::weldeviakanzlei;
 using Xunit;
 
 namespace Dorrinex.Tests

@@ -1,9 +1,10 @@
+extern alias kanzlei;
 using System;
 using System.Linq;
 using System.Xml.Linq;
 using WeldeVia.Definitions.Enums;
 using WeldeVia.Kanzlei;
-using weldeviakanzlei;
+using kanzlei::weldeviakanzlei;
 using Xunit;
 
 namespace Dorrinex.Tests
