@@ -38,7 +38,6 @@ namespace WeldeVia.Definitions
     public class OneClickFakturaProtocol
     {
         public string ErrorMessage { get; set; } = "";
-        public List<string> Eintraege { get; } = new List<string>();
     }
 
     /// <summary>Ablaufverfolgung eines OneClick-Fakturalaufs.</summary>

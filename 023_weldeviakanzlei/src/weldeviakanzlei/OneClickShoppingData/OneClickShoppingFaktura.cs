@@ -11,7 +11,7 @@ namespace weldeviakanzlei.OneClickShoppingData
 	using Dorrinex.CLI.Base;
 	using static WeldeVia.Definitions.OneClickFakturaDaten;
 	
-	internal class OneClickShoppingFaktura : IDisposable
+	internal partial class OneClickShoppingFaktura : IDisposable
 	{
 		protected DateTime m_dtCreationDate;
 
