@@ -7,6 +7,7 @@ using Dorrinex.Windows.DX;
 using DevExpress.XtraBars;
 using talrolio;
 using WeldeVia.Definitions;
+using ResourceConnection = WeldeVia.Definitions.ResourceConnector;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -406,7 +407,7 @@ namespace Dorrinex.App.ReWe.StatusBuchhaltung
             else
             {
                 // Example: for the path "D:\Daten" the files go to "D:\Daten\StatusBuchhaltung".
-                path = _pfadFibuVerarbeitungsstatusXML + "\\" + RootDir;
+                path = Path.Combine(_pfadFibuVerarbeitungsstatusXML, RootDir);
             }
 
             if (path != String.Empty && !Directory.Exists(path))

@@ -27,6 +27,8 @@ internal class MainFrame : Form, IApplication
         new KeyValuePair<string, string>("Personenkonten", KontoBrowser.PersKonten + "?mandant={0}"),
         new KeyValuePair<string, string>("Sachkonten", KontoBrowser.SachKonten + "?mandant={0}"),
         new KeyValuePair<string, string>("Konsolidierung", "dorrinex-net://App/Abschluss/Konsolidierung/KonsolidierungControl#StartView?mandantNr={0}"),
+        new KeyValuePair<string, string>("Fibu Verarbeitungsstatus", "dorrinex-net://Dorrinex/App/ReWe/StatusBuchhaltung#PrueffaelleAusfuehrenView?mandant={0}"),
+        new KeyValuePair<string, string>("Fibu Verarbeitungsstatus (geplanter Lauf)", "dorrinex-net://Dorrinex/App/ReWe/StatusBuchhaltung#PrueffaelleAusfuehrenScheduled?mandant={0}&pfad=."),
     };
 
     internal readonly ComboBox Mandant = new ComboBox { Dock = DockStyle.Left, Width = 260 };

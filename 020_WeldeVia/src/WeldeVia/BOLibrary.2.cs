@@ -78,6 +78,9 @@ namespace weldevia
             Module1.BOManager_Commit(this.m_pManager);
         }
 
+        /// <summary>Die geöffneten Daten, auf denen eine eingebettete Library arbeitet.</summary>
+        internal unsafe BOManager* Manager => this.m_pManager;
+
         protected unsafe string GetPfad(string art)
         {
             if (this.m_pManager == null)

@@ -94,6 +94,11 @@ namespace Dorrinex.CLI.ReWe.Base
             return 0;
         }
 
+        /// <summary>Die Fibu-Leisten gehören dem nativen Hauptfenster; das Hauptfenster des Programms hat keine.</summary>
+        public virtual void RefreshBars()
+        {
+        }
+
         public void Dispose()
         {
             foreach (IProject projekt in _projekte.Values)
@@ -143,6 +148,8 @@ namespace Dorrinex.CLI.ReWe.Base
 
         public virtual IList<string> QueryFreieFelderBezBuchung() => Liste("FreieFelderBuchung");
         public virtual IList<string> QueryFreieFelderBezDebitor() => Liste("FreieFelderDebitor");
+
+        public virtual unsafe bool ExistDauerbuchungsstapel() => NativeMethods.TFibuWJ_GetAnzahl(WJ.GetTFibuWJ(), "Dauerstapel") > 0;
 
         private IList<string> Liste(string feld)
         {

@@ -32,6 +32,9 @@ namespace Dorrinex.Business.ReWe.Base
 
         /// <summary>Suche eines Sortierschlüssels; 0 und der gewählte Schlüssel, sonst -1.</summary>
         int StarteSortSlDialog(IntPtr hwnd, out int wahl, out string bezeichnung);
+
+        /// <summary>Lässt die Fibu-Leisten des Hauptfensters ihren Stand neu lesen.</summary>
+        void RefreshBars();
     }
 
     public interface IWirtschaftsjahr : IDisposable
@@ -50,6 +53,9 @@ namespace Dorrinex.Business.ReWe.Base
         double QueryKreditorenBereichBis();
         IList<string> QueryFreieFelderBezBuchung();
         IList<string> QueryFreieFelderBezDebitor();
+
+        /// <summary>Das Jahr hat Dauerbuchungsstapel.</summary>
+        bool ExistDauerbuchungsstapel();
     }
 
     /// <summary>

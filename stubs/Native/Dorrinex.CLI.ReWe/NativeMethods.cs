@@ -12,4 +12,6 @@ internal static unsafe class NativeMethods
     /// <summary>Die Id der Kanzlei des Mandanten (ihr Büroprofil hält die Ordner des automatischen Imports); "" ohne.</summary>
     internal static string TMandant_GetKanzleiId(int mandant) =>
         Store.Get(Store.Find(null, "Kanzlei", "Nr", Store.Get(Store.Find(null, "Mandant", "Nr", mandant), "Kanzlei") ?? ""), "Id") ?? "";
+
+    internal static int TFibuWJ_GetAnzahl(TFibuWJ* p, string name) => System.Linq.Enumerable.Count(Store.Children(p, name));
 }

@@ -49,9 +49,9 @@ namespace Dorrinex.Tests
     </FibuWJ>
     <FibuWJ Beginn='2025-01-01' Ende='2025-12-31' Periode='2' KRNummer='4' EUER='1' />
     <Abstimmung>
-      <Ergebnis Prueffall='0' KNr='1200' KontoKurzBezeichnung='Bank' ReportText='Stapel nicht aktualisiert' BuStapelBezeichnung='Lohn' Betrag='50.5' />
-      <Ergebnis Prueffall='1' ReportText='UStVA Dezember nicht gesendet' />
-      <Ergebnis Prueffall='2' ReportText='3 Kontoauszüge offen' />
+      <Ergebnis Prueffall='22' KNr='1200' KontoKurzBezeichnung='Bank' ReportText='Stapel nicht aktualisiert' BuStapelBezeichnung='Lohn' Betrag='50.5' />
+      <Ergebnis Prueffall='41' ReportText='UStVA Dezember nicht gesendet' />
+      <Ergebnis Prueffall='40' ReportText='3 Kontoauszüge offen' />
     </Abstimmung>
   </Fibu>
 </Mandant>"),

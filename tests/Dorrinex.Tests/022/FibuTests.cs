@@ -251,7 +251,7 @@ namespace Dorrinex.Tests
                 helper.AddPruefFall((int)ePruefIDTyp.ptBankkontoauszuegeVerarbeitet, true, "");
                 helper.AuswertungStarten();
                 List<ReweAbstimmInfoErgebnisZeile> zeilen = helper.GetErgebnisZeilen();
-                Assert.Equal(new[] { 0, 2 }, zeilen.Select(z => z.PrueffallID));
+                Assert.Equal(new[] { 22, 40 }, zeilen.Select(z => z.PrueffallID));
                 Assert.Equal(1200, zeilen[0].KNr);
                 Assert.Equal("Lohn", zeilen[0].BuStapelBezeichnung);
                 Assert.Equal(50.5, zeilen[0].Betrag);

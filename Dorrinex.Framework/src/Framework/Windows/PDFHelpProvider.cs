@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -37,13 +38,26 @@ namespace Dorrinex.Framework.Windows.MFCUIBase
             e.Handled = true;
         }
 
-        /// <summary>False when the help file is not installed.</summary>
+        /// <summary>
+        /// False when the help file is not installed or no viewer opens it (on Linux the desktop's
+        /// viewer through xdg-open: Mono's shell execute only runs executables).
+        /// </summary>
         public bool ShowHelpManually(Control control, string topic)
         {
             string datei = Path.Combine(ConfigValues.GetConfigValue(KnownConfigElement.LaunchPath), "Hilfe", Path.ChangeExtension(HelpNamespaceXml ?? "", ".pdf"));
             if (!File.Exists(datei))
                 return false;
-            Process.Start(new ProcessStartInfo { UseShellExecute = true, FileName = datei });
+            try
+            {
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start(new ProcessStartInfo { UseShellExecute = false, FileName = "xdg-open", Arguments = "\"" + datei + "\"" });
+                else
+                    Process.Start(new ProcessStartInfo { UseShellExecute = true, FileName = datei });
+            }
+            catch (Win32Exception)
+            {
+                return false;
+            }
             return true;
         }
     }
