@@ -149,9 +149,10 @@ namespace Dorrinex.Tests
         [Fact]
         public void ScheduledRunWritesTheSameResultsAndShowsNothing()
         {
+            Form[] vorher = Application.OpenForms.Cast<Form>().ToArray();
             StatusAnsicht ansicht = Oeffne("Fibu Verarbeitungsstatus (geplanter Lauf)");
             Assert.Empty(ansicht.Controls);
-            Assert.Single(Application.OpenForms.Cast<Form>());
+            Assert.Equal(vorher, Application.OpenForms.Cast<Form>());
             DataTable tabelle = Lies(Path.Combine(_ordner, "StatusBuchhaltung", "StatusBuchhaltungDaten.xml"));
             Assert.Equal("1", tabelle.ExtendedProperties["Scheduled"]);
             Assert.Equal("1", tabelle.ExtendedProperties["StatusSum"]);
