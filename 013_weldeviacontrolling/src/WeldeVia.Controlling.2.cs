@@ -332,16 +332,19 @@ namespace weldeviacontrolling
             }
         }
 
+        // The lists 002 edits in place (it binds them and moves their items); Save writes them.
+        IList<ZeilenItem> _listIncluded, _listExcluded;
+
         unsafe IList<ZeilenItem> IZeilenSchema.ListIncluded
         {
-            get { return m_pTKostLayoutSchema==null ? null : GetZeilenItems(RWrapperControling.KostenStellenschema_Get_pIncludedList(m_pTKostLayoutSchema)); }
-            set { if(m_pTKostLayoutSchema!=null) RWrapperControling.KostenStellenschema_Set_pIncludedList(m_pTKostLayoutSchema, SetZeilenItems(value)); }
+            get { return m_pTKostLayoutSchema==null ? null : _listIncluded ?? (_listIncluded=GetZeilenItems(RWrapperControling.KostenStellenschema_Get_pIncludedList(m_pTKostLayoutSchema))); }
+            set { _listIncluded=value; }
         }
 
         unsafe IList<ZeilenItem> IZeilenSchema.ListExcluded
         {
-            get { return m_pTKostLayoutSchema==null ? null : GetZeilenItems(RWrapperControling.KostenStellenschema_Get_pExcludedList(m_pTKostLayoutSchema)); }
-            set { if(m_pTKostLayoutSchema!=null) RWrapperControling.KostenStellenschema_Set_pExcludedList(m_pTKostLayoutSchema, SetZeilenItems(value)); }
+            get { return m_pTKostLayoutSchema==null ? null : _listExcluded ?? (_listExcluded=GetZeilenItems(RWrapperControling.KostenStellenschema_Get_pExcludedList(m_pTKostLayoutSchema))); }
+            set { _listExcluded=value; }
         }
 
         public virtual unsafe string ChangeDate
@@ -371,8 +374,12 @@ namespace weldeviacontrolling
             get { return ChangeDate.Length==0; }
         }
 
-        public virtual int Save(IKostkreis kostkreis)
+        public virtual unsafe int Save(IKostkreis kostkreis)
         {
+            if(m_pTKostLayoutSchema!=null && _listIncluded!=null)
+                RWrapperControling.KostenStellenschema_Set_pIncludedList(m_pTKostLayoutSchema, SetZeilenItems(_listIncluded));
+            if(m_pTKostLayoutSchema!=null && _listExcluded!=null)
+                RWrapperControling.KostenStellenschema_Set_pExcludedList(m_pTKostLayoutSchema, SetZeilenItems(_listExcluded));
             return SaveLegacyObject();
         }
     }

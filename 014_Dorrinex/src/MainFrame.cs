@@ -29,6 +29,8 @@ internal class MainFrame : Form, IApplication
         new KeyValuePair<string, string>("Konsolidierung", "dorrinex-net://App/Abschluss/Konsolidierung/KonsolidierungControl#StartView?mandantNr={0}"),
         new KeyValuePair<string, string>("Fibu Verarbeitungsstatus", "dorrinex-net://Dorrinex/App/ReWe/StatusBuchhaltung#PrueffaelleAusfuehrenView?mandant={0}"),
         new KeyValuePair<string, string>("Fibu Verarbeitungsstatus (geplanter Lauf)", "dorrinex-net://Dorrinex/App/ReWe/StatusBuchhaltung#PrueffaelleAusfuehrenScheduled?mandant={0}&pfad=."),
+        new KeyValuePair<string, string>("Controlling Zeilenschema", ControllingSchemen.Root + "#Oeffne?mandant={0}&typ=0"),
+        new KeyValuePair<string, string>("Controlling Kostenstellenschema", ControllingSchemen.Root + "#Oeffne?mandant={0}&typ=1"),
     };
 
     internal readonly ComboBox Mandant = new ComboBox { Dock = DockStyle.Left, Width = 260 };

@@ -66,7 +66,7 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
       /// mode. Controls are not created here, so Initialize must be called before the form is
       /// shown.
       /// </summary>
-      public ZeilenSchema(ResourceConnection.ConnectionType connectionType, string user, string password, string mandantNr, string kostKreisNr, string schemenNr, string selectedNr, string newMode, string helpNamespaceXml, string settingsPath)
+      public ZeilenSchema(WeldeVia.Definitions.ResourceConnection.ConnectionType connectionType, string user, string password, string mandantNr, string kostKreisNr, string schemenNr, string selectedNr, string newMode, string helpNamespaceXml, string settingsPath)
       {
          _ = int.TryParse(schemenNr, out _schemenNr);
          _ = int.TryParse(selectedNr, out _selectedNr);

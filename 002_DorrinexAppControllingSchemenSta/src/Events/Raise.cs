@@ -1,6 +1,6 @@
 using System;
 
-namespace Dorrinex.App.Controlling.SchemenStamm.Events
+namespace Dorrinex.App.Controlling.SchemenStamm.Classes
 {
     public static class Raise
     {

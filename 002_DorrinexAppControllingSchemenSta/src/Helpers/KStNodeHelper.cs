@@ -166,8 +166,8 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Helpers
             {
                 Nummer = kStNode.Nummer,
                 Bezeichnung = kStNode.Bezeichnung,
-                Bereich = (kStNode.KStType == (int) KStNode.KStTypeEnum.Bereich) || (kStNode.KStType == (int) KStNode.KStTypeEnum.BereichObject),
-                Abgerechnet = kStNode.KStType == (int) KStNode.KStTypeEnum.Nummer,
+                Bereich = (kStNode.KStType == (int) KStNode.KStTypeEnum.Range) || (kStNode.KStType == (int) KStNode.KStTypeEnum.AutomaticRange),
+                Abgerechnet = kStNode.KStType == (int) KStNode.KStTypeEnum.CostCenterBilled,
                 IsDetailed = kStNode.IsDetailed,
                 IsExpanded = kStNode.IsExpanded,
                 IsWithoutRange = kStNode.IsWithoutRange,

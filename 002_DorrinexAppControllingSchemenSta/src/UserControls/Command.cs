@@ -28,6 +28,9 @@ namespace Dorrinex.App.Controlling.SchemenStamm.UserControls
         public const int Down = 7;
         public const int EmptyRow = 8;
 
+        /// <summary>The codes above under the letters of the dialog's arrow glyphs.</summary>
+        public enum ButtonID { w = LeftToRight, x = RightToLeft2, W = AllLeftToRight, X = AllRightToLeft, S = Sort, Up = Command.Up, TenUp = Command.TenUp, Down = Command.Down, E = EmptyRow }
+
         private IContainer components;
         private SimpleButton _simpleButtonEmptyRow;
         private SimpleButton _simpleButtonDown;

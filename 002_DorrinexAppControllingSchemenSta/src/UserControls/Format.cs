@@ -30,6 +30,9 @@ namespace Dorrinex.App.Controlling.SchemenStamm.UserControls
         public const int Decimal = 0x07;
         public const int QuantityAsAmount = 0x08;
         public const int Collapsed = 0x09;
+
+        /// <summary>The codes above as the dialog names them.</summary>
+        public enum ButtonID { Bold = UserControls.Format.Bold, Italic = UserControls.Format.Italic, Spacing = UserControls.Format.Spacing, BackColor = BackColor2, PageBreak = UserControls.Format.PageBreak, Chart = UserControls.Format.Chart, NullValue = UserControls.Format.NullValue, Decimal = UserControls.Format.Decimal, QuantityAsAmount = UserControls.Format.QuantityAsAmount, Collapsed = UserControls.Format.Collapsed }
         private bool _initializing;
         private bool _disabled;
         private bool _isBasicLicense;

@@ -77,7 +77,7 @@ namespace Dorrinex.App.Controlling.SchemenStamm.UserControls
         {
             var z = -1;
 
-            if (kStNode == null || kStNode.KStType < (int)Classes.KStNode.KStTypeEnum.Bereich)
+            if (kStNode == null || kStNode.KStType < (int)Classes.KStNode.KStTypeEnum.Range)
             {
                 // Already cleared by an earlier call, so the buttons are left alone and 0 is
                 // returned.

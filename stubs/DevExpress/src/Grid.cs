@@ -874,8 +874,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (c == null || !IsValidRowHandle(handle)) return;
             if (RowStyle != null)
             {
+                // As in DevExpress the row's appearance starts with the grid's font.
                 var args = new RowStyleEventArgs(handle);
+                var font = e.CellStyle.Font ?? GridControl.Font;
+                args.Appearance.Font = font;
                 RowStyle(this, args);
+                if (args.Appearance.Font == font) args.Appearance.Font = null;
                 args.Appearance.ApplyTo(e.CellStyle);
             }
             if (RowCellStyle != null)

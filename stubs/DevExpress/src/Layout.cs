@@ -46,7 +46,7 @@ namespace DevExpress.XtraLayout
     {
         public List<ColumnDefinition> ColumnDefinitions { get; } = new List<ColumnDefinition>();
         public List<RowDefinition> RowDefinitions { get; } = new List<RowDefinition>();
-        public bool AutoSizeDefaultDefinitionLength { get; set; }
+        public int AutoSizeDefaultDefinitionLength { get; set; }
     }
 
     public class OptionsTableLayoutItem
@@ -176,6 +176,7 @@ namespace DevExpress.XtraLayout
 
     public class LayoutControl : ContainerControl, ISupportInitialize
     {
+        public LayoutControl() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
         public LayoutControlGroup Root { get; set; }
         public bool UseLocalBindingContext { get; set; }
         public LayoutControlOptionsView OptionsView { get; } = new LayoutControlOptionsView();

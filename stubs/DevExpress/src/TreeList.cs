@@ -203,6 +203,9 @@ namespace DevExpress.XtraTreeList
         {
             if (_dataSource == null) { LayoutChanged(); return; }
             var expanded = new HashSet<object>(All(Nodes).Where(n => n.Expanded && n.Data != null).Select(n => n.Data));
+            // The focused and selected records stay so on the new nodes.
+            object focused = _focused?.Data;
+            var selected = Selection.Where(n => n.Data != null).Select(n => n.Data).ToList();
             Nodes.ClearSilently();
             _nextId = 0;
             if (_dataSource is IVirtualTreeListData)
@@ -220,6 +223,8 @@ namespace DevExpress.XtraTreeList
             }
             if (Columns.Count == 0 && _properties != null)
                 foreach (PropertyDescriptor p in _properties) Columns.Add(new TreeListColumn { FieldName = p.Name, Caption = p.DisplayName, VisibleIndex = Columns.Count });
+            if (focused != null) _focused = All(Nodes).FirstOrDefault(n => n.Data == focused) ?? _focused;
+            Selection.SetSilently(All(Nodes).Where(n => selected.Contains(n.Data)));
             LayoutChanged();
         }
 
@@ -428,7 +433,7 @@ namespace DevExpress.XtraTreeList
             {
                 var dc = new DataGridViewTextBoxColumn
                 {
-                    Name = c.FieldName, HeaderText = c.GetCaption(), Width = Math.Max(2, c.Width), MinimumWidth = Math.Max(2, Math.Min(c.MinWidth, c.Width)), Tag = c,
+                    Name = c.FieldName, HeaderText = c.GetCaption(), MinimumWidth = Math.Max(2, Math.Min(c.MinWidth, c.Width)), Width = Math.Max(2, c.Width), Tag = c,
                     SortMode = DataGridViewColumnSortMode.Programmatic, Resizable = c.OptionsColumn.AllowSize && !c.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False,
                 };
                 if (c.OptionsColumn.FixedWidth || !c.OptionsColumn.AllowSize) dc.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;

@@ -2,6 +2,7 @@
 // RWrapperDrittertechnik, DorrinexServer; their C++ half is not in the commit): each call works on
 // the object store (stubs/Native). The first argument is the native object.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using Native;
@@ -112,7 +113,12 @@ internal static unsafe class RWrapperControling
         XElement schema = Store.Element(p);
         XElement kreis = schema?.Parent;
         bool kst = schema?.Name == "KostenstellenSchema";
-        return Module1.Liste(Store.Children(Store.New(schema?.Element(liste)), "Eintrag").Select(e =>
+        IEnumerable<XElement> eintraege = Store.Children(Store.New(schema?.Element(liste)), "Eintrag");
+        // Nicht zugeordnet sind in einem Kostenstellenschema alle Kostenstellen des Kreises, die es nicht einschließt.
+        if (kst && liste == "Ausgeschlossen")
+            eintraege = kreis.Elements("Kostenstelle").Where(k => schema.Element("Eingeschlossen")?.Elements("Eintrag").Any(e => (string)e.Attribute("Nr") == (string)k.Attribute("Nr")) != true)
+                .Select(k => new XElement("Eintrag", k.Attribute("Nr")));
+        return Module1.Liste(eintraege.Select(e =>
         {
             TKostLayoutSchema.sListInfo* info = (TKostLayoutSchema.sListInfo*)Store.Alloc(sizeof(TKostLayoutSchema.sListInfo));
             info->uiNummer = (uint)(int)e.Attribute("Nr");
