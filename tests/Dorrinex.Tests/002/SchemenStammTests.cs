@@ -70,11 +70,15 @@ namespace Dorrinex.Tests
         int Zeige(string typ, int nr, Action<Form> tun, string neu = "0")
         {
             Exception fehler = null;
-            Dialoge.Beantworte<Form>(f =>
+            Action<Form> antworte = f =>
             {
                 try { tun(f); }
                 catch (Exception e) { fehler = e; f.Close(); }
-            });
+            };
+            if (typ == "0")
+                Dialoge.Beantworte<ZeilenSchema>(antworte);
+            else
+                Dialoge.Beantworte<KostenStellenSchema>(antworte);
             int antwort = new ExternalCall().ShowDialog("1", "0", typ, nr.ToString(), "-1", neu, "", _settings);
             if (fehler != null)
                 ExceptionDispatchInfo.Capture(fehler).Throw();
