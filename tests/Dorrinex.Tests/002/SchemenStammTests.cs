@@ -329,6 +329,24 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
+        public void BasislizenzBlendetDieGrafikspalteAus()
+        {
+            var grafik = new bool[2];
+            using (var frame = new MainFrame())
+            {
+                ApplicationFactory.Application = frame;
+                // Der Lizenz-Stand-in lehnt ab (keine Basislizenz); KOST true0 ist die Basislizenz.
+                for (int i = 0; i < 2; i++)
+                {
+                    frame.License = i == 0 ? LicenseMode.false0 : LicenseMode.true0;
+                    Dialoge.Beantworte<ZeilenSchema>(f => { grafik[i] = Feld<GridView>(f, "_gridViewIncluded").Columns["IsGraphic"].Visible; f.Close(); });
+                    new ExternalCall().ShowDialog(WeldeVia.Definitions.ResourceConnection.ConnectionType.BO, "", "", "1", "0", "0", "1", "-1", "0", "", _settings);
+                }
+            }
+            Assert.Equal(new[] { true, false }, grafik);
+        }
+
+        [Fact]
         public void UnbekannterTypOderFehlendesSchemaGibtZwei()
         {
             Assert.Equal(2, new ExternalCall().ShowDialog("1", "0", "2", "1", "-1", "0", "", _settings));
