@@ -28,7 +28,7 @@ internal class MainFrame : Form, IApplication
         new KeyValuePair<string, string>("Sachkonten", KontoBrowser.SachKonten + "?mandant={0}"),
         new KeyValuePair<string, string>("Konsolidierung", "dorrinex-net://App/Abschluss/Konsolidierung/KonsolidierungControl#StartView?mandantNr={0}"),
         new KeyValuePair<string, string>("Fibu Verarbeitungsstatus", "dorrinex-net://Dorrinex/App/ReWe/StatusBuchhaltung#PrueffaelleAusfuehrenView?mandant={0}"),
-        new KeyValuePair<string, string>("Fibu Verarbeitungsstatus (geplanter Lauf)", "dorrinex-net://Dorrinex/App/ReWe/StatusBuchhaltung#PrueffaelleAusfuehrenScheduled?mandant={0}&pfad=."),
+        new KeyValuePair<string, string>("Fibu Verarbeitungsstatus (geplanter Lauf)", GeplanterLauf.StatusBuchhaltung + "?mandant={0}&pfad=."),
         new KeyValuePair<string, string>("Controlling Zeilenschema", ControllingSchemen.Root + "#Oeffne?mandant={0}&typ=0"),
         new KeyValuePair<string, string>("Controlling Kostenstellenschema", ControllingSchemen.Root + "#Oeffne?mandant={0}&typ=1"),
     };
@@ -66,6 +66,7 @@ internal class MainFrame : Form, IApplication
         statusBar.Items.AddRange(new ToolStripItem[] { _status, _progress });
         Controls.AddRange(new Control[] { Tabs, new KontoBrowser(this), _entries, top, statusBar });
         RegisterNamedObject(DorrinexCompanion.Id, new DorrinexCompanion(this));
+        GeplanterLauf.Anmelden(this);
         foreach (var entry in Entries)
             _entries.Items.Add(entry.Key);
         _entries.DoubleClick += (s, e) =>

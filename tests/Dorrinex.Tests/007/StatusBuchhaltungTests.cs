@@ -63,7 +63,7 @@ namespace Dorrinex.Tests
 
         StatusAnsicht Oeffne(string eintrag)
         {
-            _frame.HandleLink(string.Format(MainFrame.Entries.Single(e => e.Key == eintrag).Value, 10001).Replace("pfad=.", "pfad=" + _ordner));
+            _frame.HandleLink(string.Format(MainFrame.Entries.Single(e => e.Key == eintrag).Value, 10001));
             return (StatusAnsicht)_frame._screens[Root];
         }
 
@@ -150,8 +150,8 @@ namespace Dorrinex.Tests
         public void ScheduledRunWritesTheSameResultsAndShowsNothing()
         {
             Form[] vorher = Application.OpenForms.Cast<Form>().ToArray();
-            StatusAnsicht ansicht = Oeffne("Fibu Verarbeitungsstatus (geplanter Lauf)");
-            Assert.Empty(ansicht.Controls);
+            _frame.HandleLink(string.Format(MainFrame.Entries.Single(e => e.Key == "Fibu Verarbeitungsstatus (geplanter Lauf)").Value, 10001).Replace("pfad=.", "pfad=" + _ordner));
+            Assert.Empty(_frame.Tabs.TabPages);
             Assert.Equal(vorher, Application.OpenForms.Cast<Form>());
             DataTable tabelle = Lies(Path.Combine(_ordner, "StatusBuchhaltung", "StatusBuchhaltungDaten.xml"));
             Assert.Equal("1", tabelle.ExtendedProperties["Scheduled"]);
@@ -160,6 +160,8 @@ namespace Dorrinex.Tests
                 tabelle.Rows.Cast<DataRow>().OrderBy(r => r["Reihenfolge"]).Select(r => Convert.ToString(r["Status"])));
             Assert.Equal((int)ePruefIDTyp.ptBuchungsstapelAktualisiertJournalisiert, tabelle.Rows[0]["ID"]);
             Assert.False(File.Exists(Profil));
+            // danach zeigt die Ansicht die Kacheln
+            Assert.Equal(Erwartet, Kacheln(Oeffne("Fibu Verarbeitungsstatus")));
         }
 
         [Fact]
