@@ -64,7 +64,7 @@ namespace Dorrinex.CLI.ReWe.Base
             WeldeVia.Definitions.Fibu.IWirtschaftsjahr wj = _wj == null ? null : Datencenter.GetWJ(GetProjekt(_wj.Mandant), datum);
             if (wj == null)
                 return -1;
-            List<IKonto> konten = Datencenter.AlleKonten(wj).ToList();
+            List<IKonto> konten = Datencenter.AlleKonten(wj).OrderBy(k => k.Nummer).ToList();
             int pos = Auswahl.Zeige(hwnd, "Kontensuche", new[] { "Konto", "Bezeichnung" },
                 konten.Select(k => new object[] { k.Nummer, k.Langbezeichnung }));
             if (pos < 0)

@@ -124,10 +124,12 @@ namespace Dorrinex.Windows.DX
             {
                 var name = new TextBox { Text = vorgabe, Dock = DockStyle.Top };
                 var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
+                var abbrechen = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
                 var unten = new Panel { Dock = DockStyle.Bottom, Height = 28 };
-                unten.Controls.Add(ok);
+                unten.Controls.AddRange(new Control[] { ok, abbrechen });
                 form.Controls.AddRange(new Control[] { name, new Label { Text = "Name der Ansicht:", Dock = DockStyle.Top }, unten });
                 form.AcceptButton = ok;
+                form.CancelButton = abbrechen;
                 return form.ShowDialog(owner) == DialogResult.OK ? name.Text : null;
             }
         }
