@@ -8,15 +8,18 @@ namespace Dorrinex.Tests
     /// <summary>Answers the next modal dialog (a message box or a form shown with ShowDialog).</summary>
     internal static class Dialoge
     {
-        /// <summary>Once a modal T opens, calls antwort with the newest (which must close it).</summary>
+        /// <summary>Once a modal T is shown, calls antwort with the newest (which must close it); a closed one that was not disposed does not count.</summary>
         public static void Beantworte<T>(Action<T> antwort) where T : Form
         {
             var timer = new Timer { Interval = 50 };
+            bool beantwortet = false;
             timer.Tick += (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal);
+                // a tick already queued may still come after Dispose: answer once only
+                T dialog = beantwortet ? null : Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible);
                 if (dialog == null)
                     return;
+                beantwortet = true;
                 timer.Dispose();
                 antwort(dialog);
             };

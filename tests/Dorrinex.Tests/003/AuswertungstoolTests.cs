@@ -24,8 +24,8 @@ namespace Dorrinex.Tests
     public class AuswertungstoolTests : IDisposable
     {
         const string Root = "dorrinex-net://Dorrinex/App/ReWe/Auswertungstool";
-        static readonly string VorlaufDaten = Path.Combine(ProfileHelper.GetProfileLocation(new ProfileContext(ProfileType.Application, ModuleNumber.ReWe, "Auswertungstool")), "VorlaufDaten.xml");
-        static readonly string Ansichten = Path.Combine(ProfileHelper.GetProfileLocation(new ProfileContext(ProfileType.User, ModuleNumber.None, 0, typeof(MainUserControl))), "gridControl_gridView1");
+        static string VorlaufDaten => Path.Combine(ProfileHelper.GetProfileLocation(new ProfileContext(ProfileType.Application, ModuleNumber.ReWe, "Auswertungstool")), "VorlaufDaten.xml");
+        static string Ansichten => Path.Combine(ProfileHelper.GetProfileLocation(new ProfileContext(ProfileType.User, ModuleNumber.None, 0, typeof(MainUserControl))), "gridControl_gridView1");
 
         readonly OffeneDaten _daten = new OffeneDaten(AuswertungsDaten.Inhalt());
         readonly MainFrame _frame = new MainFrame();
@@ -52,7 +52,7 @@ namespace Dorrinex.Tests
         /// <summary>Öffnet den Vorlauf über den Link des Hauptfensters, stellt ihn ein und klickt knopf.</summary>
         MainUserControl Vorlauf(string mandant, Action<Form> einstellen, string knopf = "btnOK")
         {
-            Dialoge.Beantworte<Form>(f => { einstellen(f); Feld<Button>(f, knopf).PerformClick(); });
+            Dialoge.Beantworte<VorlaufDialog>(f => { einstellen(f); Application.DoEvents(); Feld<Button>(f, knopf).PerformClick(); });
             _frame.HandleLink(string.Format(MainFrame.Entries.Single(e => e.Key == "Fibu Datencenter").Value, mandant));
             return (MainUserControl)_frame.Tabs.SelectedTab.Controls[0];
         }
@@ -81,6 +81,8 @@ namespace Dorrinex.Tests
                 ((Button)d.AcceptButton).PerformClick();
             });
             Feld<Button>(f, knopf).PerformClick();
+            // der Fokus kehrt nachgereicht auf den Knopf zurück
+            Application.DoEvents();
         }
 
         static GridControl Grid(MainUserControl m) => Feld<GridControl>(m, "gridControl");
@@ -159,7 +161,7 @@ namespace Dorrinex.Tests
         [Fact]
         public void EvaluationShowsTheBookingsOfTheRangeAndPeriodsInGridAndPivot()
         {
-            MainUserControl m = Vorlauf("10001", f => { Bereich(f, "KZ", 1, "1000", "1999"); Feld<ComboBoxEdit>(f, "comboKZ_Bis").SelectedIndex = 2; });
+            MainUserControl m = Vorlauf("10001", f => { Tab(f, 0); Bereich(f, "KZ", 1, "1000", "1999"); Feld<ComboBoxEdit>(f, "comboKZ_Bis").SelectedIndex = 2; });
             Assert.Equal("Fibu Datencenter", _frame.Tabs.SelectedTab.Text);
             Assert.Equal(new[] { "03.2025 KB-1 1000 8400 238", "03.2025 KB-2 1000 1010 -50", "03.2025 KB-2 1010 1000 50", "02.2025 KA-1 1800 10000 1190" },
                 Zeilen(m, "Buchungsdatum", "Belegnummer 1", "Konto", "Gegenkonto", "Betrag"));
@@ -191,7 +193,7 @@ namespace Dorrinex.Tests
         [Fact]
         public void CsvExportAndPrintPreview()
         {
-            MainUserControl m = Vorlauf("10001", f => Bereich(f, "KZ", 1, "1800", "1800"));
+            MainUserControl m = Vorlauf("10001", f => { Tab(f, 0); Bereich(f, "KZ", 1, "1800", "1800"); });
             string datei = Path.Combine(Path.GetTempPath(), "auswertung14.csv");
             File.Delete(datei);
             Func<string> frage = null;
@@ -244,7 +246,7 @@ namespace Dorrinex.Tests
         [Fact]
         public void SavedGridLayoutComesBackWithTheVorlauf()
         {
-            MainUserControl m = Vorlauf("10001", f => Bereich(f, "KZ", 0));
+            MainUserControl m = Vorlauf("10001", f => { Tab(f, 0); Bereich(f, "KZ", 0); });
             GridControl grid = Grid(m);
             ((GridView)grid.MainView).Columns["Betrag"].VisibleIndex = 0;
             Dialoge.Beantworte<Form>(f => { f.Controls.OfType<TextBox>().Single().Text = "Monat"; ((Button)f.AcceptButton).PerformClick(); });
@@ -264,7 +266,7 @@ namespace Dorrinex.Tests
         [Fact]
         public void DoubleClickJumpsToAccountSheetAndMasterData()
         {
-            MainUserControl m = Vorlauf("10001", f => Bereich(f, "KZ", 1, "1800", "1800"));
+            MainUserControl m = Vorlauf("10001", f => { Tab(f, 0); Bereich(f, "KZ", 1, "1800", "1800"); });
             Doppelklick(Grid(m), "Konto", 0);
             Form blatt = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Kontenblatt 1800 Bank");
             Assert.Equal(new[] { "KA-1 10000", "KB-3 1000" }, blatt.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[1].Text));
@@ -286,6 +288,7 @@ namespace Dorrinex.Tests
             {
                 Assert.Empty(Feld<ComboBoxEdit>(f, "comboKZ_Von").Properties.Items);
                 Assert.False(Feld<CheckEdit>(f, "cbKonsolidierung").Enabled);
+                Tab(f, 0);
                 Bereich(f, "KZ", 1, "1000", "1999");
                 Func<string> meldung = Dialoge.Meldung();
                 Feld<Button>(f, "btnOK").PerformClick();
@@ -294,10 +297,11 @@ namespace Dorrinex.Tests
             Assert.Null(Grid(m).DataSource);
 
             // ein Bereich ohne Konten gibt eine leere Tabelle, Von nach Bis eine Meldung
-            m = Vorlauf("10001", f => Bereich(f, "KZ", 1, "5000", "5999"));
+            m = Vorlauf("10001", f => { Tab(f, 0); Bereich(f, "KZ", 1, "5000", "5999"); });
             Assert.Empty(Zeilen(m, "Konto"));
             Vorlauf("10001", f =>
             {
+                Tab(f, 0);
                 Bereich(f, "KZ", 1, "1999", "1000");
                 Func<string> meldung = Dialoge.Meldung();
                 Feld<Button>(f, "btnOK").PerformClick();
