@@ -27,16 +27,15 @@ namespace Dorrinex.Tests
         static string VorlaufDaten => Path.Combine(ProfileHelper.GetProfileLocation(new ProfileContext(ProfileType.Application, ModuleNumber.ReWe, "Auswertungstool")), "VorlaufDaten.xml");
         static string Ansichten => Path.Combine(ProfileHelper.GetProfileLocation(new ProfileContext(ProfileType.User, ModuleNumber.None, 0, typeof(MainUserControl))), "gridControl_gridView1");
 
+        readonly string _profile = Path.Combine(Path.GetTempPath(), "auswertung-" + Guid.NewGuid().ToString("N"));
         readonly OffeneDaten _daten = new OffeneDaten(AuswertungsDaten.Inhalt());
         readonly MainFrame _frame = new MainFrame();
 
         public AuswertungstoolTests()
         {
+            // eigene Profilordner (unter DataPath), damit kein anderer Lauf die Vorlaufdaten teilt
+            ImportTests.Einstellung("DataPath", _profile);
             ApplicationFactory.Application = _frame;
-            File.Delete(VorlaufDaten);
-            if (Directory.Exists(Ansichten))
-                foreach (string datei in Directory.GetFiles(Ansichten))
-                    File.Delete(datei);
             _frame.Show();
         }
 
@@ -45,6 +44,9 @@ namespace Dorrinex.Tests
             _frame.CloseLink(Root);
             _frame.Dispose();
             _daten.Dispose();
+            ImportTests.Einstellung("DataPath", null);
+            if (Directory.Exists(_profile))
+                Directory.Delete(_profile, true);
         }
 
         static T Feld<T>(Control c, string name) where T : Control => (T)c.Controls.Find(name, true).Single();
@@ -194,8 +196,7 @@ namespace Dorrinex.Tests
         public void CsvExportAndPrintPreview()
         {
             MainUserControl m = Vorlauf("10001", f => { Tab(f, 0); Bereich(f, "KZ", 1, "1800", "1800"); });
-            string datei = Path.Combine(Path.GetTempPath(), "auswertung14.csv");
-            File.Delete(datei);
+            string datei = Path.Combine(_profile, "auswertung.csv");
             Func<string> frage = null;
             Dialoge.Beantworte<Form>(f =>
             {
@@ -221,7 +222,6 @@ namespace Dorrinex.Tests
             Assert.Equal(3, zeilen.Length);
             Assert.StartsWith("Buchungsdatum;Belegnummer 1;Belegnummer 2;Konto;Gegenkonto;Betrag;Buchungstext;", zeilen[0]);
             Assert.StartsWith("02.2025;KA-1;;1800;10000;" + 1190.0.ToString("F2") + ";\"Zahlung \"\"Huber\"\"; Rest\";", zeilen[1]);
-            File.Delete(datei);
 
             // die Vorschau (ohne Drucker meldet sie das erst)
             var gesehen = new List<string>();
