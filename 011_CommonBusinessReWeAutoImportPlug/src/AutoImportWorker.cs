@@ -127,9 +127,9 @@ namespace Common.Business.ReWe.AutoImport.Plugin
         private bool CheckIsAutoImportEnabledMandant(DirectoryInfo importDir)
         {
             var isEnabled = false;
-            // Removing "ToImport" from the folder name leaves the import kind. The enum names then
-            // have to match SmartConnect or ErfassBuch, or the global check logs an error and
-            // fails.
+            // Removing "ToImport" from the folder name leaves the import kind, which the per-client
+            // check uses. The global check takes the target's system, which has to be SmartConnect
+            // or ErfassBuch, or it logs an error and fails.
             var target = importDir.Name.TrimEnd('\\').Replace(ToImport, "");
             if (importDir.Parent != null)
             {
