@@ -76,7 +76,7 @@ namespace Dorrinex.CLI.ReWe.Base
             _projekte.Add(projekt);
             if (datum == DateTime.MinValue)
                 return projekt.AktuellesWJ as talrolio.Wirtschaftsjahr;
-            return projekt.Cast<WeldeVia.Definitions.Fibu.IWirtschaftsjahr>().FirstOrDefault(wj => wj.Beginn <= datum && datum <= wj.Ende) as talrolio.Wirtschaftsjahr;
+            return Datencenter.GetWJ(projekt, datum) as talrolio.Wirtschaftsjahr;
         }
 
         private static unsafe double Saldo(talrolio.Wirtschaftsjahr wj, ulong konto, int periode, bool nurAnfangsbestand, int buchungskreis) =>
@@ -97,7 +97,7 @@ namespace Dorrinex.CLI.ReWe.Base
         private unsafe List<IBilanzPosition> Positionen(talrolio.Wirtschaftsjahr wj, Func<talrolio.Wirtschaftsjahr, ulong, double> saldo)
         {
             TFibuWJ* p = wj.GetTFibuWJ();
-            List<IKonto> konten = wj.GetSachkonten().Cast<IKonto>().Concat(wj.GetDebitorkonten().Cast<IKonto>()).Concat(wj.GetKreditorkonten().Cast<IKonto>()).ToList();
+            List<IKonto> konten = Datencenter.AlleKonten(wj).ToList();
             var positionen = new List<BilanzPosition>();
             using (var info = new talrolio.BilanzInfo(p, new BilanzInfoParameter { MitNullwert = true, Periode = _config.Periode }))
                 foreach (WeldeVia.Definitions.Fibu.IBilanzPosition position in info.GetBilanzPositionenFiltered(info.GetDefaultAuswertungsart(), new BilanzPositionsFilter { MitNullwert = true }))
