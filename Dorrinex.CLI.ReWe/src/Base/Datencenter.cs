@@ -162,7 +162,7 @@ namespace Dorrinex.CLI.ReWe.Base
         /// <summary>Der Betrag aus Sicht des Kontos: Soll positiv, Haben (Konto ist Gegenkonto) negativ.</summary>
         internal static double Betrag(IKonto konto, IBuchungsDetail k) => (double)(konto.Nummer == k.KontoNr ? k.Betrag : -k.Betrag);
 
-        internal static int AnzahlMonate(IWirtschaftsjahr wj) => (wj.Ende.Year - wj.Beginn.Year) * 12 + wj.Ende.Month - wj.Beginn.Month + 1;
+        internal static int AnzahlMonate(IWirtschaftsjahr wj) => Periode(wj, wj.Ende);
 
         /// <summary>Die Periode des Datums im Jahr (1 = erster Monat).</summary>
         internal static int Periode(IWirtschaftsjahr wj, DateTime datum) => (datum.Year - wj.Beginn.Year) * 12 + datum.Month - wj.Beginn.Month + 1;

@@ -127,17 +127,7 @@ namespace Dorrinex.CLI.ReWe.Base
         public virtual DateTime Beginn => WJ.Beginn;
         public virtual DateTime Ende => WJ.Ende;
 
-        public virtual string BuchungsMonatAsString
-        {
-            get
-            {
-                int periode = WJ.AktuellePeriode;
-                int monate = Datencenter.AnzahlMonate(WJ);
-                if (periode > monate)
-                    return "01." + periode.ToString("00") + "." + WJ.Ende.Year;
-                return Beginn.AddMonths(Math.Max(periode, 1) - 1).ToString("01.MM.yyyy");
-            }
-        }
+        public virtual string BuchungsMonatAsString => "01." + Datencenter.PeriodeAlsText(WJ, WJ.AktuellePeriode);
 
         public virtual double QuerySachKontenBereichVon() => Wert("SachVon");
         public virtual double QuerySachKontenBereichBis() => Wert("SachBis");
