@@ -87,10 +87,11 @@ namespace Dorrinex.CLI.ReWe.Base
                 for (int p = 1; p <= MaxPerioden; p++)
                 {
                     List<double> betraege = Kontierungen(konto, p).Select(k => Betrag(konto, k)).ToList();
-                    row["Soll-Umsatz " + p] = betraege.Where(b => b > 0).Sum();
-                    row["Haben-Umsatz " + p] = -betraege.Where(b => b < 0).Sum();
-                    soll += betraege.Where(b => b > 0).Sum();
-                    haben -= betraege.Where(b => b < 0).Sum();
+                    double sollPeriode = betraege.Where(b => b > 0).Sum(), habenPeriode = -betraege.Where(b => b < 0).Sum();
+                    row["Soll-Umsatz " + p] = sollPeriode;
+                    row["Haben-Umsatz " + p] = habenPeriode;
+                    soll += sollPeriode;
+                    haben += habenPeriode;
                     row["Saldo " + p] = saldo += betraege.Sum();
                 }
                 row["Aktueller Saldo"] = saldo;
