@@ -56,7 +56,6 @@ internal static unsafe partial class Module1
     internal static XElement Hinzu(void* p, string name, params object[] werte) => Store.Add(p, name, werte);
     internal static void Loeschen(void* p) => Store.Delete(p);
     internal static string Datei() => Store.Datei ?? "";
-    internal static System.Collections.Generic.IEnumerable<XElement> Kinder(void* p, string name) => Store.Children(p, name);
 
     /// <summary>Lohnartenplan Nr (Kind LaPlan der Lohndaten); +216 aus Basis.</summary>
     internal static LohnartEnumPure* GetLaPlan(int nr)

@@ -147,19 +147,22 @@ internal static unsafe partial class Module1
 
     internal static void Setze(void* p, string feld, object wert) => Store.Set(p, feld, wert);
 
+    /// <summary>Die Kinder name von p, deren Attribute die Schlüssel (Name, Wert, ...) tragen.</summary>
+    internal static System.Collections.Generic.IEnumerable<XElement> Kinder(void* p, string name, params object[] schluessel) =>
+        Store.Children(p, name).Where(c => Enumerable.Range(0, schluessel.Length / 2).All(i => (string)c.Attribute((string)schluessel[2 * i]) == Store.Text(schluessel[2 * i + 1])));
+
     /// <summary>Das Kind name von p, dessen Attribute die Schlüssel (Name, Wert, ...) tragen; null ohne Treffer.</summary>
-    internal static XElement Eintrag(void* p, string name, params object[] schluessel) =>
-        Store.Children(p, name).FirstOrDefault(c => Enumerable.Range(0, schluessel.Length / 2).All(i => (string)c.Attribute((string)schluessel[2 * i]) == Store.Text(schluessel[2 * i + 1])));
+    internal static XElement Eintrag(void* p, string name, params object[] schluessel) => Kinder(p, name, schluessel).FirstOrDefault();
 
     /// <summary>Die Werte (Attribut Wert) der Kinder name von p, die die Schlüssel tragen.</summary>
     internal static System.Collections.Generic.List<T> Liste<T>(void* p, string name, params object[] schluessel) =>
-        Store.Children(p, name).Where(c => Enumerable.Range(0, schluessel.Length / 2).All(i => (string)c.Attribute((string)schluessel[2 * i]) == Store.Text(schluessel[2 * i + 1]))).Select(c => Wert<T>(c, "Wert")).ToList();
+        Kinder(p, name, schluessel).Select(c => Wert<T>(c, "Wert")).ToList();
 
     /// <summary>Die Kinder name von p als Tabelle: je Kind eine Zeile, je Attribut eine Spalte.</summary>
     internal static System.Data.DataTable Tabelle(void* p, string name, params object[] schluessel)
     {
         System.Data.DataTable t = new System.Data.DataTable(name);
-        foreach (XElement c in Store.Children(p, name).Where(c => Enumerable.Range(0, schluessel.Length / 2).All(i => (string)c.Attribute((string)schluessel[2 * i]) == Store.Text(schluessel[2 * i + 1]))))
+        foreach (XElement c in Kinder(p, name, schluessel))
         {
             System.Data.DataRow r = t.NewRow();
             foreach (XAttribute a in c.Attributes())
