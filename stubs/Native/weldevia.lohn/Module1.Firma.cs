@@ -139,15 +139,18 @@ internal static unsafe partial class Module1
 internal static unsafe partial class Module1
 {
     /// <summary>Die allgemeinen Daten (Kinder AllgemeineDaten der Lohndaten), die am Stichtag gelten.</summary>
-    internal static LohnAllgDaten* GetAllgDaten(DateTime gueltigAb) =>
-        Neu<LohnAllgDaten>(Store.Children(LohnDaten(), "AllgemeineDaten").Where(e => Wert<DateTime>(e, "GueltigAb") <= gueltigAb).OrderBy(e => Wert<DateTime>(e, "GueltigAb")).LastOrDefault());
+    internal static LohnAllgDaten* GetAllgDaten(DateTime gueltigAb) => Neu<LohnAllgDaten>(AmStichtag(Store.Children(LohnDaten(), "AllgemeineDaten"), gueltigAb));
+
+    /// <summary>Das Element, das am Stichtag gilt: das mit dem spätesten GueltigAb bis dahin; null ohne eines.</summary>
+    static XElement AmStichtag(System.Collections.Generic.IEnumerable<XElement> kinder, DateTime stichtag) =>
+        kinder.Where(e => Wert<DateTime>(e, "GueltigAb") <= stichtag).OrderBy(e => Wert<DateTime>(e, "GueltigAb")).LastOrDefault();
 
     internal static System.Collections.Generic.List<uint> Zahlen(void* p, string attr) =>
         (Store.Get(p, attr) ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => uint.Parse(s.Trim())).ToList();
 
     /// <summary>Die Lohnart nr des Plans, die am Stichtag gilt (die mit dem spätesten GueltigAb davor).</summary>
     internal static Lohnart* GetLohnart(LohnartEnumPure* plan, int nr, DateTime gueltigAb) =>
-        Neu<Lohnart>(Store.Children(plan, "Lohnart").Where(e => Zahl(e, "Nr") == nr && Wert<DateTime>(e, "GueltigAb") <= gueltigAb).OrderBy(e => Wert<DateTime>(e, "GueltigAb")).LastOrDefault());
+        Neu<Lohnart>(AmStichtag(Store.Children(plan, "Lohnart").Where(e => Zahl(e, "Nr") == nr), gueltigAb));
 
     internal static Lohnart* NeueLohnart(LohnartEnumPure* plan, int nr, DateTime gueltigAb) => Neu<Lohnart>(Store.Add(plan, "Lohnart", "Nr", nr, "GueltigAb", gueltigAb));
 
@@ -167,7 +170,7 @@ internal static unsafe partial class Module1
 
     /// <summary>Die Lohnartentexte des Typs der Firma (Kind LohnartTexte Typ= GueltigAb=), die am Stichtag gelten.</summary>
     internal static LohnartTextEnum* GetLohnartTexte(LohnFirma* p, DateTime gueltigAb, uint typ) =>
-        Neu<LohnartTextEnum>(Store.Children(p, "LohnartTexte").Where(e => Zahl(e, "Typ") == typ && Wert<DateTime>(e, "GueltigAb") <= gueltigAb).OrderBy(e => Wert<DateTime>(e, "GueltigAb")).LastOrDefault());
+        Neu<LohnartTextEnum>(AmStichtag(Store.Children(p, "LohnartTexte").Where(e => Zahl(e, "Typ") == typ), gueltigAb));
 
     /// <summary>Der Betrieb der Firma, den das Element (Nachweis, Version) mit FilialNr nennt.</summary>
     internal static LohnBetrieb* BetriebZu(LohnFirma* p, XElement e) => Neu<LohnBetrieb>(Eintrag(p, "Betrieb", "FilialNr", Zahl(e, "FilialNr")));
