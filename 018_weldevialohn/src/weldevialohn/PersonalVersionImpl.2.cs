@@ -67,29 +67,11 @@ namespace weldevialohn
         public virtual string GetBetriebsnummer() => Module1.Wert<string>(m_pPersonalVersion, "Betriebsnummer");
         public virtual string GetEUVersNr() => Module1.Wert<string>(m_pPersonalVersion, "EUVersNr");
         public virtual DateTime GetEintritt() => Module1.Wert<DateTime>(m_pPersonalVersion, "Eintritt");
-        public virtual void GetEmail1(out string nummer, out string notiz, out bool privat)
-        {
-            XElement e = Module1.Eintrag(m_pPersonalVersion, "Email1");
-            nummer = Module1.Wert<string>(e, "nummer");
-            notiz = Module1.Wert<string>(e, "notiz");
-            privat = Module1.Wert<bool>(e, "privat");
-        }
-        public virtual void GetEmail2(out string nummer, out string notiz, out bool privat)
-        {
-            XElement e = Module1.Eintrag(m_pPersonalVersion, "Email2");
-            nummer = Module1.Wert<string>(e, "nummer");
-            notiz = Module1.Wert<string>(e, "notiz");
-            privat = Module1.Wert<bool>(e, "privat");
-        }
+        public virtual void GetEmail1(out string nummer, out string notiz, out bool privat) => Kontakt("Email1", out nummer, out notiz, out privat);
+        public virtual void GetEmail2(out string nummer, out string notiz, out bool privat) => Kontakt("Email2", out nummer, out notiz, out privat);
         public virtual DateTime GetEndeWertguthaben() => Module1.Wert<DateTime>(m_pPersonalVersion, "EndeWertguthaben");
         public virtual DateTime GetErsteintritt() => Module1.Wert<DateTime>(m_pPersonalVersion, "Ersteintritt");
-        public virtual void GetFax(out string nummer, out string notiz, out bool privat)
-        {
-            XElement e = Module1.Eintrag(m_pPersonalVersion, "Fax");
-            nummer = Module1.Wert<string>(e, "nummer");
-            notiz = Module1.Wert<string>(e, "notiz");
-            privat = Module1.Wert<bool>(e, "privat");
-        }
+        public virtual void GetFax(out string nummer, out string notiz, out bool privat) => Kontakt("Fax", out nummer, out notiz, out privat);
         public virtual DataTable GetFehlzeiten(bool monatKuerzung = true, bool beginKuerzung = true) => Module1.Tabelle(m_pPersonalVersion, "Fehlzeiten");
         public virtual DataTable GetFehlzeitenKette(string fehlzeitAusKette) => Module1.Tabelle(m_pPersonalVersion, "FehlzeitenKette", "fehlzeitAusKette", fehlzeitAusKette);
         public virtual DataTable GetFehlzeitenMitNullEndungen() => Module1.Tabelle(m_pPersonalVersion, "FehlzeitenMitNullEndungen");
@@ -114,13 +96,7 @@ namespace weldevialohn
         public virtual string GetISO3AbwBetriebsstaetteNation() => Module1.Wert<string>(m_pPersonalVersion, "ISO3AbwBetriebsstaetteNation");
         public virtual DateTime GetImmatrikuiliertBis() => Module1.Wert<DateTime>(m_pPersonalVersion, "ImmatrikuiliertBis");
         public virtual DateTime GetImmatrikuiliertVon() => Module1.Wert<DateTime>(m_pPersonalVersion, "ImmatrikuiliertVon");
-        public virtual void GetInternet(out string nummer, out string notiz, out bool privat)
-        {
-            XElement e = Module1.Eintrag(m_pPersonalVersion, "Internet");
-            nummer = Module1.Wert<string>(e, "nummer");
-            notiz = Module1.Wert<string>(e, "notiz");
-            privat = Module1.Wert<bool>(e, "privat");
-        }
+        public virtual void GetInternet(out string nummer, out string notiz, out bool privat) => Kontakt("Internet", out nummer, out notiz, out privat);
         public virtual double GetKVFrwBeitrag() => Module1.Wert<double>(m_pPersonalVersion, "KVFrwBeitrag");
         public virtual int GetKennzeichenATZ() => Module1.Wert<int>(m_pPersonalVersion, "KennzeichenATZ");
         public virtual bool GetKindergeld() => Module1.Wert<bool>(m_pPersonalVersion, "Kindergeld");
@@ -136,20 +112,8 @@ namespace weldevialohn
         public virtual double GetKugWeiterbildung() => Module1.Wert<double>(m_pPersonalVersion, "KugWeiterbildung");
         public virtual List<ILohnBewegung> GetLohnBewegungen(DateTime aMonat) => Module1.Kinder(m_pPersonalVersion, "LohnBewegung").Where(e => Module1.Wert<DateTime>(e, "Monat") == aMonat).Select(e => (ILohnBewegung)new LohnBewegungImpl(Module1.Neu<LohnBewegung>(e))).ToList();
         public virtual int GetLohnBewegungenCount(DateTime aMonat) => Module1.Kinder(m_pPersonalVersion, "LohnBewegung").Count(e => Module1.Wert<DateTime>(e, "Monat") == aMonat);
-        public virtual void GetMobil1(out string nummer, out string notiz, out bool privat)
-        {
-            XElement e = Module1.Eintrag(m_pPersonalVersion, "Mobil1");
-            nummer = Module1.Wert<string>(e, "nummer");
-            notiz = Module1.Wert<string>(e, "notiz");
-            privat = Module1.Wert<bool>(e, "privat");
-        }
-        public virtual void GetMobil2(out string nummer, out string notiz, out bool privat)
-        {
-            XElement e = Module1.Eintrag(m_pPersonalVersion, "Mobil2");
-            nummer = Module1.Wert<string>(e, "nummer");
-            notiz = Module1.Wert<string>(e, "notiz");
-            privat = Module1.Wert<bool>(e, "privat");
-        }
+        public virtual void GetMobil1(out string nummer, out string notiz, out bool privat) => Kontakt("Mobil1", out nummer, out notiz, out privat);
+        public virtual void GetMobil2(out string nummer, out string notiz, out bool privat) => Kontakt("Mobil2", out nummer, out notiz, out privat);
         public virtual string GetNameZusatzversorgung() => Module1.Wert<string>(m_pPersonalVersion, "NameZusatzversorgung");
         public virtual string GetNamenszusatz() => Module1.Wert<string>(m_pPersonalVersion, "Namenszusatz");
         public virtual double GetPVFrwBeitrag() => Module1.Wert<double>(m_pPersonalVersion, "PVFrwBeitrag");
@@ -206,20 +170,8 @@ namespace weldevialohn
         public virtual string GetTaetigkeitsschluesselTaetigkeit() => Module1.Wert<string>(m_pPersonalVersion, "TaetigkeitsschluesselTaetigkeit");
         public virtual string GetTaetigkeitsschluesselUeberlassung() => Module1.Wert<string>(m_pPersonalVersion, "TaetigkeitsschluesselUeberlassung");
         public virtual string GetTaetigkeitsschluesselVertrag() => Module1.Wert<string>(m_pPersonalVersion, "TaetigkeitsschluesselVertrag");
-        public virtual void GetTelefon1(out string nummer, out string notiz, out bool privat)
-        {
-            XElement e = Module1.Eintrag(m_pPersonalVersion, "Telefon1");
-            nummer = Module1.Wert<string>(e, "nummer");
-            notiz = Module1.Wert<string>(e, "notiz");
-            privat = Module1.Wert<bool>(e, "privat");
-        }
-        public virtual void GetTelefon2(out string nummer, out string notiz, out bool privat)
-        {
-            XElement e = Module1.Eintrag(m_pPersonalVersion, "Telefon2");
-            nummer = Module1.Wert<string>(e, "nummer");
-            notiz = Module1.Wert<string>(e, "notiz");
-            privat = Module1.Wert<bool>(e, "privat");
-        }
+        public virtual void GetTelefon1(out string nummer, out string notiz, out bool privat) => Kontakt("Telefon1", out nummer, out notiz, out privat);
+        public virtual void GetTelefon2(out string nummer, out string notiz, out bool privat) => Kontakt("Telefon2", out nummer, out notiz, out privat);
         public virtual DateTime GetTodesdatum() => Module1.Wert<DateTime>(m_pPersonalVersion, "Todesdatum");
         public virtual string GetUmlagekasse() => Module1.Wert<string>(m_pPersonalVersion, "Umlagekasse");
         public virtual double GetUrlaubGenommen() => Module1.Wert<double>(m_pPersonalVersion, "UrlaubGenommen");
@@ -239,6 +191,15 @@ namespace weldevialohn
         public virtual void SetDatenMitRueckRechnungsModus(string feld, string Wert) => Module1.Setze(m_pPersonalVersion, feld, Wert);
         public virtual void SetDatenUeberRR(string feld, string Wert) => Module1.Setze(m_pPersonalVersion, feld, Wert);
         public virtual void StartRueckrechnungsModus(bool bImport) => Module1.Setze(m_pPersonalVersion, "RueckrechnungsModus", true);
+
+        /// <summary>Nummer (Adresse), Notiz und privat-Kennzeichen des Kontakts art (Kind art der Version).</summary>
+        private void Kontakt(string art, out string nummer, out string notiz, out bool privat)
+        {
+            XElement e = Module1.Eintrag(m_pPersonalVersion, art);
+            nummer = Module1.Wert<string>(e, "nummer");
+            notiz = Module1.Wert<string>(e, "notiz");
+            privat = Module1.Wert<bool>(e, "privat");
+        }
 
         /// <summary>Eigene Kopie der Version (Destroy gibt sie frei) und ihre Kopfdaten aus den Daten.</summary>
         private void Init(PersonalVersion* pVersion)
