@@ -169,9 +169,9 @@ namespace weldevialohn
         public virtual string GetOrtAbrechnungsstelle() => Module1.Wert<string>(m_pFirma, "OrtAbrechnungsstelle");
         public virtual string GetPLZAbrechnungsstelle() => Module1.Wert<string>(m_pFirma, "PLZAbrechnungsstelle");
         public virtual int GetPeriodeLstAnmeld() => Module1.Wert<int>(m_pFirma, "PeriodeLstAnmeld");
-        public virtual IPersonal GetPersonalByNetworkmemberId(String networkmemberId) => Personal(Module1.Eintrag(m_pFirma, "Personal", "NetworkmemberId", networkmemberId));
+        public virtual IPersonal GetPersonalByNetworkmemberId(String networkmemberId) => PersonalCLR.Aus(Module1.Eintrag(m_pFirma, "Personal", "NetworkmemberId", networkmemberId));
         public virtual IPersonal GetPersonalByNetworkmemberId(String networkmemberId, DateTime abrMonat) => GetPersonalByNetworkmemberId(networkmemberId);
-        public virtual IPersonal GetPersonalByNummer(uint iPersNr, int iLfdNr) => Personal(Module1.Eintrag(m_pFirma, "Personal", "Nr", iPersNr, "LfdNr", iLfdNr) ?? (iLfdNr == 0 ? Module1.Kinder(m_pFirma, "Personal").FirstOrDefault(e => Module1.Zahl(e, "Nr") == iPersNr && e.Attribute("LfdNr") == null) : null));
+        public virtual IPersonal GetPersonalByNummer(uint iPersNr, int iLfdNr) => PersonalCLR.Aus(Module1.Eintrag(m_pFirma, "Personal", "Nr", iPersNr, "LfdNr", iLfdNr) ?? (iLfdNr == 0 ? Module1.Kinder(m_pFirma, "Personal").FirstOrDefault(e => Module1.Zahl(e, "Nr") == iPersNr && e.Attribute("LfdNr") == null) : null));
         public virtual IPersonalListe GetPersonalListe() => new PersonalListe(Module1.GetPersonalEnum(m_pFirma, default(DateTime), false));
         public virtual List<IPersonalVersion> GetPersonalVersionen(DateTime ab, DateTime bis, bool mitProgressBar = false) => Versionen(v => v.AbrechnungsMonat >= ab && v.AbrechnungsMonat <= bis, false);
         public virtual List<IPersonalVersion> GetPersonalVersionen(DateTime monat, bool mitgepruefte, bool mitNichtGeprueft, bool mitStorniert, bool uniquePerMonth) => Versionen(v => v.AbrechnungsMonat == monat && Geprueft(v, mitgepruefte, mitNichtGeprueft) && (mitStorniert || !v.Storniert), uniquePerMonth);
@@ -249,8 +249,6 @@ namespace weldevialohn
 
         /// <summary>Geprüfte Versionen (Feld Geprueft) nur mit mitgepruefte, die übrigen nur mit mitNichtGeprueft.</summary>
         private static bool Geprueft(PersonalVersionImpl v, bool mitgepruefte, bool mitNichtGeprueft) => v.Daten("Geprueft") == "1" ? mitgepruefte : mitNichtGeprueft;
-
-        private IPersonal Personal(XElement e) => e != null ? new PersonalCLR(Module1.Neu<Personal>(e)) : null;
 
         /// <summary>
         /// Versionen aller Arbeitnehmer der Firma, die die Auswahl treffen; mit letzte nur die letzte

@@ -67,11 +67,8 @@ namespace weldevialohn
                 return firma.GetPersonalByNetworkmemberId(networkmemberId);
         }
 
-        public virtual IPersonal GetPersonalByNetworkmemberId(string networkmemberId, string employmentPeriodId)
-        {
-            XElement e = Module1.Eintrag(m_pFirma, "Personal", "NetworkmemberId", networkmemberId, "EmploymentPeriod", employmentPeriodId);
-            return e != null ? new PersonalCLR(Module1.Neu<Personal>(e)) : null;
-        }
+        public virtual IPersonal GetPersonalByNetworkmemberId(string networkmemberId, string employmentPeriodId) =>
+            PersonalCLR.Aus(Module1.Eintrag(m_pFirma, "Personal", "NetworkmemberId", networkmemberId, "EmploymentPeriod", employmentPeriodId));
 
         public virtual IPersonalListe GetPersonalListe()
         {

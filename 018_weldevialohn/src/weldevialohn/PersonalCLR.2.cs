@@ -30,9 +30,9 @@ namespace weldevialohn
         public virtual Guid GetEmploymentPeriod() => Module1.Wert<Guid>(m_pPersonal, "EmploymentPeriod");
         public virtual IPersonalVersion GetLetzteAbgerechneteVersion() => Versionen(e => Module1.Wert<bool>(e, "Abgerechnet")).OrderBy(v => v.AbrechnungsMonat).ThenBy(v => v.Version).LastOrDefault();
         public virtual List<Tuple<DateTime, DateTime>> GetMeldegrund61Zeitraeume() => Module1.Kinder(m_pPersonal, "Meldegrund61").Select(e => Tuple.Create(Module1.Wert<DateTime>(e, "Von"), Module1.Wert<DateTime>(e, "Bis"))).ToList();
-        public virtual IPersonal GetNextPersonal() => Module1.Eintrag(Module1.GetMandant(m_pPersonal), "Personal", "NrAlt", Nummer) is XElement e ? new PersonalCLR(Module1.Neu<Personal>(e)) : null;
+        public virtual IPersonal GetNextPersonal() => Aus(Module1.Eintrag(Module1.GetMandant(m_pPersonal), "Personal", "NrAlt", Nummer));
         public virtual string GetPortalId() => Module1.Wert<string>(m_pPersonal, "PortalId");
-        public virtual IPersonal GetPrevPersonal() => HasPrevPersonal() && Module1.Eintrag(Module1.GetMandant(m_pPersonal), "Personal", "Nr", NummerAlt) is XElement e ? new PersonalCLR(Module1.Neu<Personal>(e)) : null;
+        public virtual IPersonal GetPrevPersonal() => HasPrevPersonal() ? Aus(Module1.Eintrag(Module1.GetMandant(m_pPersonal), "Personal", "Nr", NummerAlt)) : null;
         public virtual double GetSchnittFeld(string feld, int position, DateTime schnittMonat) => Module1.Wert<double>(Module1.Eintrag(m_pPersonal, "SchnittFeld", "Feld", feld, "Position", position, "Monat", schnittMonat), "Wert");
         public virtual MitarbeiterStatus GetStatus() => Module1.Wert<MitarbeiterStatus>(m_pPersonal, "Status");
         public virtual List<String> GetUnverschickteBEAFormulare() => Module1.Liste<string>(m_pPersonal, "UnverschickteBEAFormulare");
@@ -60,6 +60,9 @@ namespace weldevialohn
         }
 
         internal Personal* Zeiger => m_pPersonal;
+
+        /// <summary>Wrapper für den Arbeitnehmer des Elements; null ohne Element.</summary>
+        internal static PersonalCLR Aus(XElement e) => e != null ? new PersonalCLR(Module1.Neu<Personal>(e)) : null;
 
         protected string GetName() => Module1.Wert<string>(m_pPersonal, "Name");
 

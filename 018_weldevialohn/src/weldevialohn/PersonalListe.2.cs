@@ -13,7 +13,7 @@ namespace weldevialohn
     /// <summary>Die Glieder von PersonalListe, die der Commit nicht enthält: über das native Objekt (die Felder des Elements in den Daten).</summary>
     public unsafe partial class PersonalListe
     {
-        public virtual IPersonal GetAt(int personalnummer) => Module1.Eintrag(m_pPersonalEnum, "Personal", "Nr", personalnummer) is XElement e ? new PersonalCLR(Module1.Neu<Personal>(e)) : null;
+        public virtual IPersonal GetAt(int personalnummer) => PersonalCLR.Aus(Module1.Eintrag(m_pPersonalEnum, "Personal", "Nr", personalnummer));
         /// <summary>Der nächste Arbeitnehmer der Liste (null hinter dem letzten); er wird der aktuelle.</summary>
         public virtual IPersonal GetNext()
         {
