@@ -49,26 +49,26 @@ namespace weldevialohn
         public virtual string GetAbwPostfach() => Module1.Wert<string>(m_pFirma, "AbwPostfach");
         public virtual string GetAbwStrasse(bool mitHausnummer) => Module1.Strasse(Module1.Element(m_pFirma), "Abw", mitHausnummer);
         public virtual string GetAdresszusatz() => Module1.Wert<string>(m_pFirma, "Adresszusatz");
-        public virtual string GetAnredeAnsprechpartner(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Anrede");
-        public virtual string GetAnredeAnsprechpartnerStelle(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Anrede");
-        public virtual string GetAnsprechpartner(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Name");
-        public virtual string GetAnsprechpartnerFax(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Fax");
-        public virtual string GetAnsprechpartnerHausnummer(ArtAnsprechpartner art, bool mitZusatz) => Module1.Hausnummer(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "", mitZusatz);
-        public virtual string GetAnsprechpartnerMail(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Email");
-        public virtual string GetAnsprechpartnerNachname(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Nachname");
-        public virtual string GetAnsprechpartnerOrt(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Ort");
-        public virtual string GetAnsprechpartnerPlz(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Plz");
-        public virtual string GetAnsprechpartnerStelleHausnummer(ArtAnsprechpartner art, bool mitZusatz) => Module1.Hausnummer(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "", mitZusatz);
-        public virtual string GetAnsprechpartnerStelleMail(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Email");
-        public virtual string GetAnsprechpartnerStelleNachname(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Nachname");
-        public virtual string GetAnsprechpartnerStelleOrt(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Ort");
-        public virtual string GetAnsprechpartnerStellePlz(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Plz");
-        public virtual string GetAnsprechpartnerStelleStrasse(ArtAnsprechpartner artx, bool mitZusatz) => Module1.Strasse(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", artx), "", mitZusatz);
-        public virtual string GetAnsprechpartnerStelleTelefon(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Telefon");
-        public virtual string GetAnsprechpartnerStelleVorname(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art), "Vorname");
-        public virtual string GetAnsprechpartnerStrasse(ArtAnsprechpartner artx, bool mitZusatz) => Module1.Strasse(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", artx), "", mitZusatz);
-        public virtual string GetAnsprechpartnerTelefon(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Telefon");
-        public virtual string GetAnsprechpartnerVorname(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Vorname");
+        public virtual string GetAnredeAnsprechpartner(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartner(art), "Anrede");
+        public virtual string GetAnredeAnsprechpartnerStelle(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartnerStelle(art), "Anrede");
+        public virtual string GetAnsprechpartner(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartner(art), "Name");
+        public virtual string GetAnsprechpartnerFax(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartner(art), "Fax");
+        public virtual string GetAnsprechpartnerHausnummer(ArtAnsprechpartner art, bool mitZusatz) => Module1.Hausnummer(EintragAnsprechpartner(art), "", mitZusatz);
+        public virtual string GetAnsprechpartnerMail(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartner(art), "Email");
+        public virtual string GetAnsprechpartnerNachname(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartner(art), "Nachname");
+        public virtual string GetAnsprechpartnerOrt(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartner(art), "Ort");
+        public virtual string GetAnsprechpartnerPlz(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartner(art), "Plz");
+        public virtual string GetAnsprechpartnerStelleHausnummer(ArtAnsprechpartner art, bool mitZusatz) => Module1.Hausnummer(EintragAnsprechpartnerStelle(art), "", mitZusatz);
+        public virtual string GetAnsprechpartnerStelleMail(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartnerStelle(art), "Email");
+        public virtual string GetAnsprechpartnerStelleNachname(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartnerStelle(art), "Nachname");
+        public virtual string GetAnsprechpartnerStelleOrt(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartnerStelle(art), "Ort");
+        public virtual string GetAnsprechpartnerStellePlz(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartnerStelle(art), "Plz");
+        public virtual string GetAnsprechpartnerStelleStrasse(ArtAnsprechpartner artx, bool mitZusatz) => Module1.Strasse(EintragAnsprechpartnerStelle(artx), "", mitZusatz);
+        public virtual string GetAnsprechpartnerStelleTelefon(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartnerStelle(art), "Telefon");
+        public virtual string GetAnsprechpartnerStelleVorname(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartnerStelle(art), "Vorname");
+        public virtual string GetAnsprechpartnerStrasse(ArtAnsprechpartner artx, bool mitZusatz) => Module1.Strasse(EintragAnsprechpartner(artx), "", mitZusatz);
+        public virtual string GetAnsprechpartnerTelefon(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartner(art), "Telefon");
+        public virtual string GetAnsprechpartnerVorname(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartner(art), "Vorname");
         public virtual int GetAnzahlArbeitnehmer(DateTime monat, bool abgerechnet, bool vortrag) => Versionen(v => v.AbrechnungsMonat == monat && (!abgerechnet || v.Abgerechnet) && (vortrag || !v.Vortrag), true).Count;
         public virtual int GetAnzahlArbeitnehmerADS(DateTime monat) => GetAnzahlArbeitnehmer(monat, false, false);
         public virtual string GetArbeitsausfallnummer(UInt32 nr, DateTime monat) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Arbeitsausfallnummer", "nr", nr, "monat", monat), "Wert");
@@ -107,7 +107,7 @@ namespace weldevialohn
         public virtual ILohnBetrieb GetFiliale(UInt32 filialNr, String betrNr) => GetFilialen().FirstOrDefault(b => b.GetFilialNr() == filialNr && (string.IsNullOrEmpty(betrNr) || b.GetBetriebsNr() == betrNr));
         public virtual List<ILohnBetrieb> GetFilialen() => Module1.Kinder(m_pFirma, "Betrieb").Select(e => (ILohnBetrieb)new BetriebImpl(Module1.Neu<LohnBetrieb>(e))).ToList();
         public virtual int GetFinanzamtNr() => Module1.Wert<int>(m_pFirma, "FinanzamtNr");
-        public virtual string GetGeschlechtAnsprechpartner(ArtAnsprechpartner art) => Module1.Wert<string>(Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art), "Geschlecht");
+        public virtual string GetGeschlechtAnsprechpartner(ArtAnsprechpartner art) => Module1.Wert<string>(EintragAnsprechpartner(art), "Geschlecht");
         public virtual string GetHausnummer(bool mitZusatz) => Module1.Hausnummer(Module1.Element(m_pFirma), "", mitZusatz);
         public virtual void GetInsolvenzdaten(out DateTime aInsolvenztag, out bool bWeiterDorrinex, out string sBnrNachInsolvenz, out int iMandantAlt, out int iMandantWeiter, out int iMandantFrei, out int iMandantWeiterFrei)
         {
@@ -244,6 +244,11 @@ namespace weldevialohn
             m_TeilnahmeInsolvenzgeldumlage = Module1.Wert<bool>(pFirma, "TeilnahmeInsolvenzgeldumlage");
             GC.KeepAlive(this);
         }
+
+        /// <summary>Der Ansprechpartner der Art (Kind Ansprechpartner bzw. AnsprechpartnerStelle Art=).</summary>
+        private XElement EintragAnsprechpartner(ArtAnsprechpartner art) => Module1.Eintrag(m_pFirma, "Ansprechpartner", "Art", art);
+
+        private XElement EintragAnsprechpartnerStelle(ArtAnsprechpartner art) => Module1.Eintrag(m_pFirma, "AnsprechpartnerStelle", "Art", art);
 
         private ILohnBetrieb Betrieb(string betrNr) => GetFilialen().FirstOrDefault(b => b.GetBetriebsNr() == betrNr);
 
