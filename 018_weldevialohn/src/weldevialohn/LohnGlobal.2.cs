@@ -36,10 +36,7 @@ namespace weldevialohn
 
         public virtual List<ILohnFirma> GetLohnFirmen()
         {
-            List<ILohnFirma> list = new List<ILohnFirma>();
-            LohnFirma* ptr;
-            for (int i = 0; (ptr = Module1.Kind<LohnFirma>(null, "LohnFirma", i)) != null; i++)
-                list.Add(new FirmaImpl(ptr));
+            List<ILohnFirma> list = Module1.Kinder(null, "LohnFirma").Select(e => (ILohnFirma)new FirmaImpl(Module1.Neu<LohnFirma>(e))).ToList();
             GC.KeepAlive(this);
             return list;
         }
