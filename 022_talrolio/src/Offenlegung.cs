@@ -245,7 +245,7 @@ namespace talrolio
 		  {
 			// Sibling files are found by replacing "\content.xml" in the definition path; a path
 			// without that exact segment is returned unchanged.
-			string xbrlFilePath = Path.Combine(Path.GetDirectoryName(_definitionFile), "xbrl.xml");
+			string xbrlFilePath = _definitionFile.Replace(Path.DirectorySeparatorChar + "content.xml", Path.DirectorySeparatorChar + "xbrl.xml");
 			GC.KeepAlive(this);
 			return xbrlFilePath;
 		  }		  
@@ -254,7 +254,7 @@ namespace talrolio
 		{
 		  get
 		  {
-			string xbrlFilePath = Path.Combine(Path.GetDirectoryName(_definitionFile), "webservice.xml");
+			string xbrlFilePath = _definitionFile.Replace(Path.DirectorySeparatorChar + "content.xml", Path.DirectorySeparatorChar + "webservice.xml");
 			GC.KeepAlive(this);
 			return xbrlFilePath;
 		  }		  
