@@ -85,6 +85,9 @@ namespace Native
         /// <summary>Block für das erste Kind namens <paramref name="name"/> von p (oder der Wurzel bei p == null), null wenn keins da ist.</summary>
         public static T* New<T>(void* p, string name) where T : unmanaged => New<T>(Child(p, name));
 
+        /// <summary>Block für das index-te Kind namens <paramref name="name"/> von p (oder der Wurzel), null hinter dem Ende.</summary>
+        public static T* Kind<T>(void* p, string name, int index) where T : unmanaged => New<T>(Children(p, name).ElementAtOrDefault(index));
+
         public static XElement Element(void* p)
         {
             lock (s_Elemente)
@@ -145,6 +148,7 @@ namespace Native
         public static string Get(XElement e, string attr) => (string)e?.Attribute(attr);
         public static int GetInt(void* p, string attr) => int.TryParse(Get(p, attr), NumberStyles.Integer, CultureInfo.InvariantCulture, out int v) ? v : 0;
         public static uint GetUInt(void* p, string attr) => (uint)GetInt(p, attr);
+        public static long GetLong(void* p, string attr) => long.TryParse(Get(p, attr), NumberStyles.Integer, CultureInfo.InvariantCulture, out long v) ? v : 0;
         public static bool GetBool(void* p, string attr) => Get(p, attr) is string s && (s == "1" || s == "true");
         public static double GetDouble(void* p, string attr) => double.TryParse(Get(p, attr), NumberStyles.Float, CultureInfo.InvariantCulture, out double v) ? v : 0.0;
         public static DateTime? GetDate(void* p, string attr) => DateTime.TryParse(Get(p, attr), CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime v) ? v : (DateTime?)null;

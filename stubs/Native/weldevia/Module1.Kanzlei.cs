@@ -44,11 +44,7 @@ internal static unsafe partial class Module1
     // ---- allgemeine Felder ----
     internal static PtString* Text(void* p, string feld) => Store.PtStr(Store.Get(p, feld));
 
-    internal static T* Kind<T>(void* p, string name, int index) where T : unmanaged
-    {
-        XElement e = Store.Children(p, name).ElementAtOrDefault(index);
-        return e == null ? null : Store.New<T>(e);
-    }
+    internal static T* Kind<T>(void* p, string name, int index) where T : unmanaged => Store.Kind<T>(p, name, index);
 
     // ---- Kanzlei ----
     internal static TKanzlei* GetKanzlei(uint nr) => Store.New<TKanzlei>(Store.Find(null, "Kanzlei", "Nr", nr));

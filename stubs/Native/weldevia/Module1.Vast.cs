@@ -34,8 +34,8 @@ internal static unsafe partial class Module1
     internal static bool dwq(TVdbVvwRecht* p) => Store.GetBool(p, "IsUnlimitedDataRetrieval");
     internal static int dwj(TVdbVvwRecht* p) => Store.GetInt(p, "VdbVersion");
     internal static int dwi(TVdbVvwRecht* p) => Store.GetInt(p, "TransferStatusToVdb");
-    internal static long dwg(TVdbVvwRecht* p) => long.TryParse(Store.Get(p, "RefMandantNr1"), out long v) ? v : 0;
-    internal static long dwf(TVdbVvwRecht* p) => long.TryParse(Store.Get(p, "RefMandantNr2"), out long v) ? v : 0;
+    internal static long dwg(TVdbVvwRecht* p) => Store.GetLong(p, "RefMandantNr1");
+    internal static long dwf(TVdbVvwRecht* p) => Store.GetLong(p, "RefMandantNr2");
 }
 
 internal static unsafe class Bdlagen

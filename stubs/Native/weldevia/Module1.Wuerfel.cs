@@ -69,7 +69,7 @@ public unsafe struct TDataForNet
 {
     public TObject Obj;
 
-    public static long GetID(TDataForNet* p) => long.TryParse(Store.Get(p, "Id"), out long v) ? v : 0;
+    public static long GetID(TDataForNet* p) => Store.GetLong(p, "Id");
 
     public static void SetRawData(TDataForNet* p, sbyte* daten, int laenge)
     {
