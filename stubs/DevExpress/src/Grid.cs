@@ -30,40 +30,25 @@ namespace DevExpress.XtraGrid
         public Padding Margin { get; set; }
     }
 
-    public class GridControl : DataGridView, ISupportInitialize
+    public class GridControl : VirtualGridControl, ISupportInitialize
     {
         public const int InvalidRowHandle = -2147483648;
         public const int AutoFilterRowHandle = -2147483646;
 
         object _dataSource;
         BaseView _mainView;
-        ToolTipController _toolTipController;
         bool _inInit;
-
-        public GridControl()
-        {
-            VirtualMode = true;
-            AllowUserToAddRows = false;
-            AllowUserToDeleteRows = false;
-            AllowUserToResizeRows = false;
-            AutoGenerateColumns = false;
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            BackgroundColor = SystemColors.Window;
-            RowHeadersWidth = 24;
-        }
 
         public new object DataSource { get => _dataSource; set { _dataSource = value; RefreshDataSource(); } }
         public new string DataMember { get; set; }
         public BaseView MainView { get => _mainView; set { _mainView = value; if (value != null) value.GridControl = this; RefreshDataSource(); } }
         public List<BaseView> ViewCollection { get; } = new List<BaseView>();
         public DefaultBoolean AllowRestoreSelectionAndFocusedRow { get; set; }
-        public ToolTipController ToolTipController { get => _toolTipController; set { _toolTipController = value; value?.Attach(this); } }
         public object MenuManager { get; set; }
         public EmbeddedNavigator EmbeddedNavigator { get; } = new EmbeddedNavigator();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public bool IsFocused => ContainsFocus;
         internal bool InInit => _inInit;
-        internal bool UserInput;
         ColumnView View => _mainView as ColumnView;
 
         public void RefreshDataSource() { if (!_inInit) View?.Populate(); }
@@ -88,13 +73,10 @@ namespace DevExpress.XtraGrid
             View?.RaiseSelectionChanged();
         }
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e) { base.OnColumnHeaderMouseClick(e); View?.HeaderClick(e.ColumnIndex, ModifierKeys.HasFlag(Keys.Shift)); }
-        protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e) { base.OnColumnWidthChanged(e); if (e.Column.Tag is GridColumn c) c.WidthFromGrid(e.Column.Width); }
         protected override void OnScroll(ScrollEventArgs e) { base.OnScroll(e); if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll) (View as GridView)?.RaiseLeftCoordChanged(); }
         protected override void OnKeyDown(KeyEventArgs e) { _mainView?.RaiseKeyDown(e); UserInput = true; if (!e.Handled) base.OnKeyDown(e); UserInput = false; }
-        protected override void OnMouseDown(MouseEventArgs e) { UserInput = true; base.OnMouseDown(e); UserInput = false; }
         protected override void OnMouseDoubleClick(MouseEventArgs e) { base.OnMouseDoubleClick(e); _mainView?.RaiseDoubleClick(DXMouseEventArgs.GetMouseArgs(e)); }
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e) { base.OnEditingControlShowing(e); View?.RaiseShownEditor(); }
-        protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; }
     }
 
     public class GridSummaryItem
@@ -152,41 +134,24 @@ namespace DevExpress.XtraGrid.Columns
         public override string ToString() => FilterCriteria?.ToString() ?? "";
     }
 
-    public class GridColumn : Component
+    public class GridColumn : VirtualGridColumn
     {
-        string _caption, _fieldName = "";
-        int _visibleIndex = -1, _width = 75;
-
         public ColumnView View { get; internal set; }
-        public string Caption { get => _caption; set { _caption = value; Changed(); } }
-        public string FieldName { get => _fieldName; set { _fieldName = value ?? ""; Changed(); } }
-        public string Name { get; set; }
-        public int Width { get => _width; set { _width = value; Changed(); } }
-        public int MinWidth { get; set; } = 20;
         public int MaxWidth { get; set; }
-        public int VisibleIndex { get => _visibleIndex; set { _visibleIndex = value; Changed(); } }
-        public bool Visible { get => _visibleIndex >= 0; set { if (value == Visible) return; VisibleIndex = value ? (View?.VisibleColumns.Count ?? 10000) : -1; } }
         public Type ColumnType => View?.GetPropertyType(FieldName) ?? typeof(object);
-        public RepositoryItem ColumnEdit { get; set; }
         public string ToolTip { get; set; }
         public ColumnSortMode SortMode { get; set; }
         public ColumnSortOrder SortOrder { get; set; }
-        public int SortIndex { get; set; } = -1;
         public string FieldNameSortGroup { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
         public ColumnFilterInfo FilterInfo { get; set; } = new ColumnFilterInfo();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public GridColumnSummaryItem SummaryItem { get; } = new GridColumnSummaryItem();
-        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
-        internal string AutoFilterText = "";
 
-        public string GetCaption() => string.IsNullOrEmpty(_caption) ? _fieldName : _caption;
-        public override string ToString() => GetCaption();
-        void Changed() => View?.ColumnChanged();
-        internal void WidthFromGrid(int width) => _width = width;
+        internal override int VisibleCount => View?.VisibleColumns.Count ?? 10000;
+        internal override void Changed() => View?.ColumnChanged();
     }
 
     public class GridColumnCollection : Collection<GridColumn>
@@ -497,14 +462,8 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.Columns.Clear();
             foreach (var c in VisibleColumns)
             {
-                var dc = new DataGridViewTextBoxColumn
-                {
-                    Name = c.FieldName, HeaderText = c.OptionsColumn.ShowCaption ? c.GetCaption() : "", MinimumWidth = Math.Max(2, Math.Min(c.MinWidth, c.Width)), Width = Math.Max(c.Width, 2),
-                    Tag = c, SortMode = DataGridViewColumnSortMode.Programmatic, ToolTipText = c.ToolTip ?? "", Resizable = c.OptionsColumn.AllowSize && !c.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False,
-                };
-                if (c.OptionsColumn.FixedWidth) dc.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c.AppearanceCell.ApplyTo(dc.DefaultCellStyle);
-                c.AppearanceHeader.ApplyTo(dc.HeaderCell.Style);
+                var dc = c.NewGridViewColumn(c.OptionsColumn.ShowCaption ? c.GetCaption() : "", c.OptionsColumn.AllowSize && !c.OptionsColumn.FixedWidth, c.OptionsColumn.FixedWidth);
+                dc.ToolTipText = c.ToolTip ?? "";
                 grid.Columns.Add(dc);
             }
             view?.ApplyOptions();

@@ -114,7 +114,7 @@ namespace DevExpress.XtraTreeList
         public HitInfoType HitTest => HitInfoType;
     }
 
-    public class TreeList : DataGridView, ISupportInitialize
+    public class TreeList : VirtualGridControl, ISupportInitialize
     {
         public const int AutoFilterNodeId = -100000;
 
@@ -128,24 +128,15 @@ namespace DevExpress.XtraTreeList
 
         object _dataSource;
         int _lock, _nextId;
-        bool _busy, _userInput;
+        bool _busy;
         List<TreeListNode> _rows = new List<TreeListNode>();
         CriteriaOperator _customFilter;
         PropertyDescriptorCollection _properties;
-        ToolTipController _toolTipController;
         TreeListNode _focused;
         readonly TreeListNode _autoFilterNode;
 
         public TreeList()
         {
-            VirtualMode = true;
-            AllowUserToAddRows = false;
-            AllowUserToDeleteRows = false;
-            AllowUserToResizeRows = false;
-            AutoGenerateColumns = false;
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            BackgroundColor = SystemColors.Window;
-            RowHeadersWidth = 24;
             Columns = new TreeListColumnCollection(this);
             Nodes = new TreeListNodes(this, null);
             Selection = new TreeListMultiSelection(this);
@@ -158,7 +149,6 @@ namespace DevExpress.XtraTreeList
         public object DataSource { get => _dataSource; set { _dataSource = value; RefreshDataSource(); } }
         public new string DataMember { get; set; }
         public object SelectImageList { get; set; }
-        public ToolTipController ToolTipController { get => _toolTipController; set { _toolTipController = value; value?.Attach(this); } }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
         public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
@@ -431,15 +421,8 @@ namespace DevExpress.XtraTreeList
             base.Columns.Clear();
             foreach (var c in VisibleColumns)
             {
-                var dc = new DataGridViewTextBoxColumn
-                {
-                    Name = c.FieldName, HeaderText = c.GetCaption(), MinimumWidth = Math.Max(2, Math.Min(c.MinWidth, c.Width)), Width = Math.Max(2, c.Width), Tag = c,
-                    SortMode = DataGridViewColumnSortMode.Programmatic, Resizable = c.OptionsColumn.AllowSize && !c.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False,
-                };
-                if (c.OptionsColumn.FixedWidth || !c.OptionsColumn.AllowSize) dc.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c.AppearanceCell.ApplyTo(dc.DefaultCellStyle);
-                c.AppearanceHeader.ApplyTo(dc.HeaderCell.Style);
-                base.Columns.Add(dc);
+                bool resizable = c.OptionsColumn.AllowSize && !c.OptionsColumn.FixedWidth;
+                base.Columns.Add(c.NewGridViewColumn(c.GetCaption(), resizable, !resizable));
             }
             AutoSizeColumnsMode = OptionsView.AutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             RowHeadersVisible = OptionsView.ShowIndicator;
@@ -658,13 +641,11 @@ namespace DevExpress.XtraTreeList
             base.OnCellMouseDoubleClick(e);
         }
 
-        protected override void OnMouseDown(MouseEventArgs e) { _userInput = true; base.OnMouseDown(e); _userInput = false; }
-
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            _userInput = true;
+            UserInput = true;
             base.OnKeyDown(e);
-            _userInput = false;
+            UserInput = false;
             if (e.Handled || _focused == null || IsCurrentCellInEditMode) return;
             if ((e.KeyCode == Keys.Right || e.KeyCode == Keys.Add) && HasChildren(_focused)) { _focused.Expanded = true; e.Handled = true; }
             else if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Subtract) { if (_focused.Expanded) _focused.Expanded = false; else if (_focused.ParentNode != null) SetFocusedNode(_focused.ParentNode); e.Handled = true; }
@@ -676,7 +657,7 @@ namespace DevExpress.XtraTreeList
             if (_busy) return;
             var node = CurrentCell == null ? null : NodeAt(CurrentCell.RowIndex);
             // The DataGridView alone (rebinding) neither drops the focus nor puts it on the filter row.
-            if ((node == null || node == _autoFilterNode) && !_userInput && _focused != null && _focused != _autoFilterNode && RowOf(_focused) >= 0) { var keep = _focused; if (IsHandleCreated) BeginInvoke((Action)(() => SetFocusedNode(keep))); return; }
+            if ((node == null || node == _autoFilterNode) && !UserInput && _focused != null && _focused != _autoFilterNode && RowOf(_focused) >= 0) { var keep = _focused; if (IsHandleCreated) BeginInvoke((Action)(() => SetFocusedNode(keep))); return; }
             FocusTo(node);
         }
 
@@ -689,9 +670,7 @@ namespace DevExpress.XtraTreeList
             RaiseSelectionChanged();
         }
 
-        protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e) { base.OnColumnWidthChanged(e); if (e.Column.Tag is TreeListColumn c) c.WidthFromGrid(e.Column.Width); }
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e) { base.OnEditingControlShowing(e); ShownEditor?.Invoke(this, EventArgs.Empty); }
-        protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; }
     }
 
     public class FocusedNodeChangedEventArgs : EventArgs
@@ -810,35 +789,18 @@ namespace DevExpress.XtraTreeList.Columns
         public CriteriaOperator FilterCriteria { get; }
     }
 
-    public class TreeListColumn : Component
+    public class TreeListColumn : VirtualGridColumn
     {
-        string _caption, _fieldName = "";
-        int _visibleIndex = -1, _width = 75;
-
         public TreeList TreeList { get; internal set; }
-        public string Caption { get => _caption; set { _caption = value; Changed(); } }
-        public string FieldName { get => _fieldName; set { _fieldName = value ?? ""; Changed(); } }
-        public string Name { get; set; }
-        public int Width { get => _width; set { _width = value; Changed(); } }
-        public int MinWidth { get; set; } = 20;
-        public int VisibleIndex { get => _visibleIndex; set { _visibleIndex = value; Changed(); } }
-        public bool Visible { get => _visibleIndex >= 0; set { if (value != Visible) VisibleIndex = value ? (TreeList?.VisibleColumns.Count ?? 10000) : -1; } }
-        public RepositoryItem ColumnEdit { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
-        public int SortIndex { get; set; } = -1;
         public SortOrder SortOrder { get; set; }
         public TreeListColumnFilterInfo FilterInfo { get; set; } = new TreeListColumnFilterInfo();
         public FormatInfo Format { get; } = new FormatInfo();
-        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
         public TreeListOptionsColumnFilter OptionsFilter { get; } = new TreeListOptionsColumnFilter();
-        internal string AutoFilterText = "";
 
-        public string GetCaption() => string.IsNullOrEmpty(_caption) ? _fieldName : _caption;
-        public override string ToString() => GetCaption();
-        void Changed() => TreeList?.LayoutChanged();
-        internal void WidthFromGrid(int width) => _width = width;
+        internal override int VisibleCount => TreeList?.VisibleColumns.Count ?? 10000;
+        internal override void Changed() => TreeList?.LayoutChanged();
     }
 
     public class TreeListColumnCollection : Collection<TreeListColumn>
