@@ -262,14 +262,5 @@ internal static unsafe class RWrapperControling
     }
 
     internal static TPtrList* TPtrList_Create() => Module1.Liste(Enumerable.Empty<IntPtr>());
-    internal static void TPtrList_Add(TPtrList* liste, void* daten)
-    {
-        void** knoten = (void**)Store.Alloc(3 * sizeof(void*));
-        knoten[2] = daten;
-        void** k = (void**)&liste->m_ppArray;
-        while (*k != null)
-            k = (void**)*k;
-        *k = knoten;
-        liste->m_Count++;
-    }
+    internal static void TPtrList_Add(TPtrList* liste, void* daten) => Module1.Liste(new[] { (IntPtr)daten }, liste);
 }

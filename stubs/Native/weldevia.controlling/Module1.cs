@@ -98,20 +98,21 @@ internal static unsafe partial class Module1
     }
 
     // ---- Listen ----
+    /// <summary>Hängt die Daten als Knoten hinten an die Liste (an eine neue, wenn liste null ist).</summary>
     internal static TPtrList* Liste(IEnumerable<IntPtr> daten, TPtrList* liste = null)
     {
         if (liste == null)
             liste = (TPtrList*)Store.Alloc(sizeof(TPtrList));
-        void** letzter = null;
+        // Der Platz für den nächsten Knoten: der Kopf der Liste oder [0] des letzten Knotens.
+        void** ende = (void**)&liste->m_ppArray;
+        while (*ende != null)
+            ende = (void**)*ende;
         foreach (IntPtr d in daten)
         {
             void** knoten = (void**)Store.Alloc(3 * sizeof(void*));
             knoten[2] = (void*)d;
-            if (letzter == null)
-                liste->m_ppArray = knoten;
-            else
-                letzter[0] = knoten;
-            letzter = knoten;
+            *ende = knoten;
+            ende = knoten;
             liste->m_Count++;
         }
         return liste;
