@@ -85,10 +85,10 @@ namespace Dorrinex.Tests
             return antwort;
         }
 
-        /// <summary>Ein Doppelklick auf die Bezeichnung der Zeile (hinter der Filterzeile).</summary>
-        static void Doppelklick(DataGridView grid, int zeile)
+        /// <summary>Ein Doppelklick in die Spalte der Zeile (hinter der Filterzeile).</summary>
+        static void Doppelklick(DataGridView grid, int spalte, int zeile)
         {
-            var zelle = grid.GetCellDisplayRectangle(1, zeile + 1, false);
+            var zelle = grid.GetCellDisplayRectangle(spalte, zeile + 1, false);
             typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 2, zelle.X + zelle.Width / 2, zelle.Y + zelle.Height / 2, 0) });
         }
@@ -132,7 +132,7 @@ namespace Dorrinex.Tests
                 Assert.Equal("4000 5000 4100 4200", Nummern(Zeilen(f, "Included")));
                 Assert.True(Zeilen(f, "Included")[1].IsBold && Zeilen(f, "Included")[1].IsHigher);
                 // Doppelklick: 6000 hinter die (nun markierte) 5000.
-                Doppelklick(Feld<GridControl>(f, "_gridControlExcluded"), 0);
+                Doppelklick(Feld<GridControl>(f, "_gridControlExcluded"), 1, 0);
                 Assert.Equal("", Nummern(Zeilen(f, "Excluded")));
                 Assert.Equal("4000 5000 6000 4100 4200", Nummern(Zeilen(f, "Included")));
                 // Alt+Links: die markierte 4000 zurück, ohne ihr Format.
@@ -298,9 +298,7 @@ namespace Dorrinex.Tests
                 Klick(Feld<UserControl>(f, "_command").Controls.Find("_simpleButtonLeftToRight", true)[0]);
                 Assert.Equal("100 900", Knoten(ein));
                 Waehle(aus, 200);
-                var zeile = aus.GetCellDisplayRectangle(2, 1, false);
-                typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(aus, new object[] { new MouseEventArgs(MouseButtons.Left, 2, zeile.X + 5, zeile.Y + zeile.Height / 2, 0) });
+                Doppelklick(aus, 2, 0);
                 Assert.Equal("100 900 200", Knoten(ein));
                 Waehle(ein, 200);
                 Klick(Feld<UserControl>(f, "_command").Controls.Find("_simpleButtonTenUp", true)[0]);
