@@ -88,10 +88,9 @@ namespace weldeviakanzlei
 			DdlMandantDaten mandant = m_lstMandanten.Find(m => m.KanzleiNr == job.KanzleiNr && m.MandantNr == job.MandantNr);
 			if (mandant == null)
 			{
-				mandant = new DdlMandantDaten { KanzleiNr = job.KanzleiNr, MandantNr = job.MandantNr, Mandantname = job.Mandantname, OrganizationId = job.OrganizationId };
+				mandant = new DdlMandantDaten { KanzleiNr = job.KanzleiNr, MandantNr = job.MandantNr, Mandantname = job.Mandantname };
 				m_lstMandanten.Add(mandant);
 			}
-			mandant.JobIds.Add(job.JobId);
 			StringBuilder text = new StringBuilder();
 			foreach (KeyValuePair<string, string> eigenschaft in job.BriefEigenschaften)
 			{

@@ -16,10 +16,6 @@ namespace Dorrinex.Business.Global.FakturaReports
 
 		public string Mandantname { get; set; }
 
-		public string OrganizationId { get; set; }
-
-		public List<string> JobIds { get; } = new List<string>();
-
 		public SortedDictionary<GGW_BERECHNUNGSFORMEL, int> Posten { get; } = new SortedDictionary<GGW_BERECHNUNGSFORMEL, int>();
 	}
 }
