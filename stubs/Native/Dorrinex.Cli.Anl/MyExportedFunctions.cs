@@ -1,6 +1,6 @@
 // Stand-in for the functions the native ANL engine exports to Dorrinex.Cli.Anl (012) (the C++ half is
 // not in the commit): each does its work on the object store (stubs/Native), on the same elements
-// weldevia.anl (021) reads. Setters return 0 or an engine code (the same codes as 021's natives);
+// weldevia.anl (021) reads. Setters return 0 or an engine code (stubs/Native/AnlKern.cs, with the rules 021 shares);
 // changes need the object in update, which an AnlConnection's transaction takes (AnlObjektBeginUpdate)
 // and ends when it is committed.
 using System;
@@ -10,29 +10,12 @@ using System.Runtime.InteropServices;
 using System.Xml.Linq;
 using ANL;
 using Native;
+using static Native.AnlKern;
 
 internal static unsafe class MyExportedFunctions
 {
-    internal const int ANL_OBJEKT_GELOESCHT = 101;
-    internal const int ANL_OBJEKT_IN_BEARBEITUNG = 102;
-    internal const int ANL_WJ_FESTGESCHRIEBEN = 103;
-    internal const int ANL_STANDORT_UNBEKANNT = 105;
-    internal const int ANL_SCHLUESSEL_VERGEBEN = 107;
-    internal const int ANL_SCHLUESSEL_UNBEKANNT = 108;
-    internal const int ANL_NICHT_GEFUNDEN = 111;
-
     /// <summary>Objekte in Bearbeitung und die Transaktion, die sie hält (IntPtr.Zero: Testtransaktion).</summary>
     static readonly Dictionary<XElement, IntPtr> s_InUpdate = new Dictionary<XElement, IntPtr>();
-
-    static bool Geloescht(void* p) => Store.Element(p)?.Document == null;
-
-    static int Setze(void* p, string attr, object wert)
-    {
-        if (Geloescht(p))
-            return ANL_OBJEKT_GELOESCHT;
-        Store.Set(p, attr, wert);
-        return 0;
-    }
 
     static T* Kind<T>(void* p, string name, int i) where T : unmanaged => Store.New<T>(Store.Children(p, name).ElementAtOrDefault(i));
 
@@ -64,7 +47,7 @@ internal static unsafe class MyExportedFunctions
         XElement e = Store.Element(p);
         if (e?.Document == null)
             return ANL_OBJEKT_GELOESCHT;
-        if (e.AncestorsAndSelf("Wirtschaftsjahr").Any(w => (int?)w.Attribute("Status") == 3))
+        if (Festgeschrieben(e))
             return ANL_WJ_FESTGESCHRIEBEN;
         lock (s_InUpdate)
         {
@@ -99,14 +82,7 @@ internal static unsafe class MyExportedFunctions
     internal static TAnlStandort* AnlStandorteGetAt(TAnlStandorte* p, int i) => Kind<TAnlStandort>(p, "Standort", i);
     internal static uint AnlStandortGetNummer(TAnlStandort* p) => Store.GetUInt(p, "Nr");
     internal static uint AnlStandortGetParent(TAnlStandort* p) => Store.GetUInt(p, "Parent");
-
-    /// <summary>Der übergeordnete Standort muss im Jahr vorhanden und nicht der Standort selbst sein (0: keiner).</summary>
-    internal static int AnlStandortSetParent(TAnlStandort* p, uint nummer)
-    {
-        if (nummer != 0 && (nummer == AnlStandortGetNummer(p) || Store.Element(p)?.Parent?.Elements("Standort").Any(s => (uint?)s.Attribute("Nr") == nummer) != true))
-            return ANL_STANDORT_UNBEKANNT;
-        return Setze(p, "Parent", nummer == 0 ? null : (object)nummer);
-    }
+    internal static int AnlStandortSetParent(TAnlStandort* p, uint nummer) => SetzeUebergeordnetenStandort(p, nummer);
 
     // ---- Inventuren ----
     internal static TAnlInventurVerwaltung* AnlWjGetInventurVerwaltung(TAnlWj* p) => Store.New<TAnlInventurVerwaltung>(Store.Element(p));
@@ -122,28 +98,11 @@ internal static unsafe class MyExportedFunctions
     internal static int AnlInventurHeadSetKennwortGeneriert(TAnlInventur* p, bool generiert) => Setze(p, "KennwortGeneriert", generiert);
     internal static int AnlInventurHeadGetEintragAnzahl(TAnlInventur* p) => Store.Children(p, "Eintrag").Count();
     internal static TAnlInventurEintrag* AnlInventurHeadGetEintrag(TAnlInventur* p, int i) => Kind<TAnlInventurEintrag>(p, "Eintrag", i);
-
-    /// <summary>Nimmt die Inventur mit ihren Einträgen aus den Daten; der Block bleibt bis zum Release.</summary>
-    internal static int AnlInventurHeadDelete(TAnlInventur* p)
-    {
-        if (Geloescht(p))
-            return ANL_OBJEKT_GELOESCHT;
-        Store.Element(p).Remove();
-        return 0;
-    }
+    internal static int AnlInventurHeadDelete(TAnlInventur* p) => LoescheInventur(p);
 
     // ---- Inventureinträge ----
     internal static uint AnlInventurEintraegeGetKey(TAnlInventurEintrag* p) => Store.GetUInt(p, "Key");
-
-    /// <summary>Der Schlüssel muss in der Inventur frei sein.</summary>
-    internal static int AnlInventurEintraegeSetKey(TAnlInventurEintrag* p, uint key)
-    {
-        XElement e = Store.Element(p);
-        if (e?.Parent?.Elements("Eintrag").Any(x => x != e && (uint?)x.Attribute("Key") == key) == true)
-            return ANL_SCHLUESSEL_VERGEBEN;
-        return Setze(p, "Key", key);
-    }
-
+    internal static int AnlInventurEintraegeSetKey(TAnlInventurEintrag* p, uint key) => SetzeEintragKey(p, key);
     internal static uint AnlInventurEintraegeGetWgId(TAnlInventurEintrag* p) => Store.GetUInt(p, "Wg");
     internal static bool AnlInventurEintraegeGetGeprueft(TAnlInventurEintrag* p) => Store.GetBool(p, "Geprueft");
     internal static int AnlInventurEintraegeSetGeprueft(TAnlInventurEintrag* p, bool geprueft) => Setze(p, "Geprueft", geprueft);
@@ -164,14 +123,7 @@ internal static unsafe class MyExportedFunctions
     internal static uint AnlInventurWgOhneEtTxGetKey(TAnlInventurWgOhneEtikett* p) => Store.GetUInt(p, "Key");
     internal static uint AnlInventurWgOhneEtTxGetTransferStandort(TAnlInventurWgOhneEtikett* p) => Store.GetUInt(p, "TransferStandort");
     internal static int AnlInventurWgOhneEtTxSetStandort(TAnlInventurWgOhneEtikett* p, uint nr) => Setze(p, "Standort", nr);
-
-    /// <summary>Der Schlüssel muss einen Eintrag derselben Inventur nennen (0 löst die Zuordnung).</summary>
-    internal static int AnlInventurWgOhneEtTxSetKey(TAnlInventurWgOhneEtikett* p, uint key)
-    {
-        if (key != 0 && Store.Element(p)?.Parent?.Elements("Eintrag").Any(x => (uint?)x.Attribute("Key") == key) != true)
-            return ANL_SCHLUESSEL_UNBEKANNT;
-        return Setze(p, "Key", key == 0 ? null : (object)key);
-    }
+    internal static int AnlInventurWgOhneEtTxSetKey(TAnlInventurWgOhneEtikett* p, uint key) => SetzeWgOhneEtikettKey(p, key);
 
     // ---- AfA-Buchungen ----
     /// <summary>Die i-te Herkunft (&lt;Herkunft&gt;) einer Buchung, ein TAnlFibuBuchungWG/IAB.DBBeleg.</summary>

@@ -1,7 +1,7 @@
 // Stand-in for weldevia.anl's native functions (the C++ half of the mixed-mode assembly is not in the
 // commit): each does its work on the object store (stubs/Native). Changes run in an edit bracket
 // (BeginEdit/EndEdit); an object being edited, deleted or in a committed fiscal year refuses one
-// with the codes below.
+// with the codes of AnlKern (stubs/Native/AnlKern.cs), which also holds the rules 012 shares.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -10,21 +10,11 @@ using System.Runtime.InteropServices;
 using System.Xml.Linq;
 using ANL;
 using Native;
+using static Native.AnlKern;
 using WeldeVia.Definitions.Anl;
 
 internal static unsafe class AnlNative
 {
-    internal const int ANL_OBJEKT_GELOESCHT = 101;
-    internal const int ANL_OBJEKT_IN_BEARBEITUNG = 102;
-    internal const int ANL_WJ_FESTGESCHRIEBEN = 103;
-    internal const int ANL_NICHT_IN_BEARBEITUNG = 104;
-    internal const int ANL_STANDORT_UNBEKANNT = 105;
-    internal const int ANL_VERTEILUNG_UNGUELTIG = 106;
-    internal const int ANL_SCHLUESSEL_VERGEBEN = 107;
-    internal const int ANL_SCHLUESSEL_UNBEKANNT = 108;
-    internal const int ANL_WERT_UNGUELTIG = 109;
-    internal const int ANL_AFAART_UNBEKANNT = 110;
-
     static readonly HashSet<XElement> s_InBearbeitung = new HashSet<XElement>();
     static TAnlContext* s_Context;
 
@@ -35,10 +25,6 @@ internal static unsafe class AnlNative
     internal static T* Kind<T>(void* p, string name, int i) where T : unmanaged => Store.New<T>(Store.Children(p, name).ElementAtOrDefault(i));
 
     internal static DateTime? Datum(XElement e, string attr = "Datum") => DateTime.TryParse((string)e.Attribute(attr), CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime d) ? d : (DateTime?)null;
-
-    /// <summary>Liegt e in einem festgeschriebenen Wirtschaftsjahr?</summary>
-    internal static bool Festgeschrieben(XElement e) =>
-        e?.AncestorsAndSelf("Wirtschaftsjahr").Any(w => (int?)w.Attribute("Status") == (int)ePerStatus.BAS_Beschreibungsdaten_festgeschrieben) == true;
 
     // ---- Bearbeitung ----
     internal static TAnlContext* GetContext(TAnlObject* p)
@@ -109,30 +95,11 @@ internal static unsafe class AnlNative
     internal static int InventurSetStandort(TAnlInventur* p, uint nr) { Store.Set(p, "Standort", nr); return 0; }
     internal static int InventurGetStatus(TAnlInventur* p) => Store.GetInt(p, "Status");
     internal static void InventurSetStatus(TAnlInventur* p, int status) => Store.Set(p, "Status", status);
-
-    /// <summary>Nimmt die Inventur mit ihren Einträgen aus den Daten; der Block bleibt bis zum Release.</summary>
-    internal static int InventurDelete(TAnlInventur* p)
-    {
-        XElement e = Store.Element(p);
-        if (e == null || e.Document == null)
-            return ANL_OBJEKT_GELOESCHT;
-        e.Remove();
-        return 0;
-    }
+    internal static int InventurDelete(TAnlInventur* p) => LoescheInventur(p);
 
     // ---- Inventureintrag ----
     internal static ulong InventurEintragGetEintragKey(TAnlInventurEintrag* p) => Store.GetUInt(p, "Key");
-
-    /// <summary>Der Schlüssel muss in der Inventur frei sein.</summary>
-    internal static int InventurEintragSetEintragKey(TAnlInventurEintrag* p, uint key)
-    {
-        XElement e = Store.Element(p);
-        if (e.Parent?.Elements("Eintrag").Any(x => x != e && (uint?)x.Attribute("Key") == key) == true)
-            return ANL_SCHLUESSEL_VERGEBEN;
-        Store.Set(p, "Key", key);
-        return 0;
-    }
-
+    internal static int InventurEintragSetEintragKey(TAnlInventurEintrag* p, uint key) => SetzeEintragKey(p, key);
     internal static ulong InventurEintragGetZugeordnetesWgId(TAnlInventurEintrag* p) => Store.GetUInt(p, "Wg");
     internal static bool InventurEintragIsGeprueft(TAnlInventurEintrag* p) => Store.GetBool(p, "Geprueft");
     internal static void InventurEintragSetGeprueft(TAnlInventurEintrag* p, bool geprueft) => Store.Set(p, "Geprueft", geprueft);
@@ -153,15 +120,7 @@ internal static unsafe class AnlNative
     internal static ulong WgOhneEtikettGetStandort(TAnlInventurWgOhneEtikett* p) => Store.GetUInt(p, "Standort");
     internal static void WgOhneEtikettSetStandort(TAnlInventurWgOhneEtikett* p, uint nr) => Store.Set(p, "Standort", nr);
     internal static ulong WgOhneEtikettGetInventurEintragKey(TAnlInventurWgOhneEtikett* p) => Store.GetUInt(p, "Key");
-
-    /// <summary>Der Schlüssel muss einen Eintrag derselben Inventur nennen (0 löst die Zuordnung).</summary>
-    internal static int WgOhneEtikettSetInventurEintragKey(TAnlInventurWgOhneEtikett* p, uint key)
-    {
-        if (key != 0 && Store.Element(p).Parent?.Elements("Eintrag").Any(x => (uint?)x.Attribute("Key") == key) != true)
-            return ANL_SCHLUESSEL_UNBEKANNT;
-        Store.Set(p, "Key", key == 0 ? null : (object)key);
-        return 0;
-    }
+    internal static int WgOhneEtikettSetInventurEintragKey(TAnlInventurWgOhneEtikett* p, uint key) => SetzeWgOhneEtikettKey(p, key);
 
     // ---- Auswertung ----
     /// <summary>Analysator über die &lt;Auswertung&gt; des Jahres; er liefert die &lt;Zeile&gt;n der Gliederung.</summary>

@@ -43,7 +43,7 @@ namespace ANL
         {
             XElement e = Store.Element(v);
             if (e == null || !Verteilungen(p, kreis).Contains(e))
-                return AnlNative.ANL_VERTEILUNG_UNGUELTIG;
+                return AnlKern.ANL_VERTEILUNG_UNGUELTIG;
             e.Remove();
             return 0;
         }
@@ -68,14 +68,14 @@ namespace ANL
         {
             for (int i = 0; i < s_AfAArten.GetLength(0); i++)
                 if (s_AfAArten[i, 1] == (int)art) { *nArt = (eAfAArt)s_AfAArten[i, 0]; return 0; }
-            return AnlNative.ANL_AFAART_UNBEKANNT;
+            return AnlKern.ANL_AFAART_UNBEKANNT;
         }
 
         public static int ConvertAfAArtFromCppToNet(eAfAArt nArt, ref AfAArt art)
         {
             for (int i = 0; i < s_AfAArten.GetLength(0); i++)
                 if (s_AfAArten[i, 0] == (int)nArt) { art = (AfAArt)s_AfAArten[i, 1]; return 0; }
-            return AnlNative.ANL_AFAART_UNBEKANNT;
+            return AnlKern.ANL_AFAART_UNBEKANNT;
         }
 
         public static int ConvertSonderAfAArtFromCppToNet(int id, ref SonderAfAArt art)
@@ -98,7 +98,7 @@ namespace ANL
         public static int SetBGZ(TAnlSonderAfA* p, int n)
         {
             if (n < 0 || n > 5)
-                return AnlNative.ANL_WERT_UNGUELTIG;
+                return AnlKern.ANL_WERT_UNGUELTIG;
             Store.Set(p, "BGZ", n);
             foreach (XElement t in Store.Children(p, "Termin").Where(t => (int?)t.Attribute("Nr") > n).ToList())
                 t.Remove();
@@ -153,9 +153,9 @@ namespace ANL
         {
             *ppBewegung = null;
             if (typ == (int)BuchungTyp.btNone)
-                return AnlNative.ANL_WERT_UNGUELTIG;
-            if (AnlNative.Festgeschrieben(Store.Element(p)))
-                return AnlNative.ANL_WJ_FESTGESCHRIEBEN;
+                return AnlKern.ANL_WERT_UNGUELTIG;
+            if (AnlKern.Festgeschrieben(Store.Element(p)))
+                return AnlKern.ANL_WJ_FESTGESCHRIEBEN;
             XElement b = Store.Add(p, "Bewegung", "Typ", typ, "Datum", datum.Date, "Status", (int)BewegungStatus.bsErfasst,
                 "ErsatzAw1", ersatzAw1 == 0 ? null : (object)ersatzAw1, "ErsatzAw2", ersatzAw2 == 0 ? null : (object)ersatzAw2, "ErsatzAw3", ersatzAw3 == 0 ? null : (object)ersatzAw3);
             *ppBewegung = TAnlBewegung.Neu(b);
@@ -198,7 +198,7 @@ namespace ANL
         {
             double summe = Store.Children(p, "Aufteilung").Sum(a => (double?)a.Attribute("Prozent") ?? 0.0);
             if (prozent <= 0 || summe + prozent > 100.0 + 1e-9)
-                return AnlNative.ANL_VERTEILUNG_UNGUELTIG;
+                return AnlKern.ANL_VERTEILUNG_UNGUELTIG;
             XElement neu = new XElement("Aufteilung", new XAttribute("Nummer", nummer), new XAttribute("Prozent", Store.Text(prozent)));
             XElement vor = index < 0 ? null : Store.Children(p, "Aufteilung").ElementAtOrDefault(index);
             if (vor != null) vor.AddBeforeSelf(neu); else Store.Element(p).Add(neu);

@@ -72,7 +72,7 @@ namespace ANL
         public static int TAnlBaseObject_FinalizeUpdate(TAnlObject* p)
         {
             if (!AnlNative.InUpdate(p))
-                return AnlNative.ANL_NICHT_IN_BEARBEITUNG;
+                return AnlKern.ANL_NICHT_IN_BEARBEITUNG;
             AnlNative.EndEdit(p);
             return 0;
         }
@@ -94,7 +94,7 @@ namespace ANL
         public int JahresabschlussEndgueltig(bool bNurPruefen)
         {
             if (GibStatus() == ePerStatus.BAS_Beschreibungsdaten_festgeschrieben)
-                return AnlNative.ANL_WJ_FESTGESCHRIEBEN;
+                return AnlKern.ANL_WJ_FESTGESCHRIEBEN;
             if (!bNurPruefen)
                 fixed (TAnlWj* p = &this) Store.Set(p, "Status", (int)ePerStatus.BAS_Beschreibungsdaten_festgeschrieben);
             return 0;
@@ -121,16 +121,7 @@ namespace ANL
         public ulong GibUebergeordnetenStandort() { fixed (TAnlStandort* p = &this) return Store.GetUInt(p, "Parent"); }
 
         /// <summary>Setzt den übergeordneten Standort; er muss im Jahr vorhanden und nicht der Standort selbst sein.</summary>
-        public int SetzeUebergeordnetenStandort(uint nummer)
-        {
-            fixed (TAnlStandort* p = &this)
-            {
-                if (nummer != 0 && (nummer == GibStandortNummer() || Store.Element(p).Parent.Elements("Standort").All(s => (uint?)s.Attribute("Nr") != nummer)))
-                    return AnlNative.ANL_STANDORT_UNBEKANNT;
-                Store.Set(p, "Parent", nummer == 0 ? null : (object)nummer);
-                return 0;
-            }
-        }
+        public int SetzeUebergeordnetenStandort(uint nummer) { fixed (TAnlStandort* p = &this) return AnlKern.SetzeUebergeordnetenStandort(p, nummer); }
     }
 
     /// <summary>Die Standorte eines Jahres (das &lt;Wirtschaftsjahr&gt;).</summary>
