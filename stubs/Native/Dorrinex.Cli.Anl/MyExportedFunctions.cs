@@ -17,8 +17,6 @@ internal static unsafe class MyExportedFunctions
     /// <summary>Objekte in Bearbeitung und die Transaktion, die sie hält (IntPtr.Zero: Testtransaktion).</summary>
     static readonly Dictionary<XElement, IntPtr> s_InUpdate = new Dictionary<XElement, IntPtr>();
 
-    static T* Kind<T>(void* p, string name, int i) where T : unmanaged => Store.New<T>(Store.Children(p, name).ElementAtOrDefault(i));
-
     // ---- Verbindung und Transaktion ----
     /// <summary>Das Wirtschaftsjahr des Mandanten, in dem datum liegt.</summary>
     internal static int AnlWjOpen(uint mandant, DateTime datum, TAnlWj** ppWj)
@@ -79,7 +77,7 @@ internal static unsafe class MyExportedFunctions
     // ---- Standorte ----
     internal static TAnlStandorte* AnlWjGetStandorte(TAnlWj* p) => Store.New<TAnlStandorte>(Store.Element(p));
     internal static int AnlStandorteGetAnzahl(TAnlStandorte* p) => Store.Children(p, "Standort").Count();
-    internal static TAnlStandort* AnlStandorteGetAt(TAnlStandorte* p, int i) => Kind<TAnlStandort>(p, "Standort", i);
+    internal static TAnlStandort* AnlStandorteGetAt(TAnlStandorte* p, int i) => Store.Kind<TAnlStandort>(p, "Standort", i);
     internal static uint AnlStandortGetNummer(TAnlStandort* p) => Store.GetUInt(p, "Nr");
     internal static uint AnlStandortGetParent(TAnlStandort* p) => Store.GetUInt(p, "Parent");
     internal static int AnlStandortSetParent(TAnlStandort* p, uint nummer) => SetzeUebergeordnetenStandort(p, nummer);
@@ -87,7 +85,7 @@ internal static unsafe class MyExportedFunctions
     // ---- Inventuren ----
     internal static TAnlInventurVerwaltung* AnlWjGetInventurVerwaltung(TAnlWj* p) => Store.New<TAnlInventurVerwaltung>(Store.Element(p));
     internal static int AnlInventurVerwaltungGetAnzahl(TAnlInventurVerwaltung* p) => Store.Children(p, "Inventur").Count();
-    internal static TAnlInventur* AnlInventurVerwaltungGetAt(TAnlInventurVerwaltung* p, int i) => Kind<TAnlInventur>(p, "Inventur", i);
+    internal static TAnlInventur* AnlInventurVerwaltungGetAt(TAnlInventurVerwaltung* p, int i) => Store.Kind<TAnlInventur>(p, "Inventur", i);
 
     internal static uint AnlInventurHeadGetID(TAnlInventur* p) => Store.GetUInt(p, "Id");
     internal static uint AnlInventurHeadGetStandort(TAnlInventur* p) => Store.GetUInt(p, "Standort");
@@ -97,7 +95,7 @@ internal static unsafe class MyExportedFunctions
     internal static bool AnlInventurHeadGetKennwortGeneriert(TAnlInventur* p) => Store.GetBool(p, "KennwortGeneriert");
     internal static int AnlInventurHeadSetKennwortGeneriert(TAnlInventur* p, bool generiert) => Setze(p, "KennwortGeneriert", generiert);
     internal static int AnlInventurHeadGetEintragAnzahl(TAnlInventur* p) => Store.Children(p, "Eintrag").Count();
-    internal static TAnlInventurEintrag* AnlInventurHeadGetEintrag(TAnlInventur* p, int i) => Kind<TAnlInventurEintrag>(p, "Eintrag", i);
+    internal static TAnlInventurEintrag* AnlInventurHeadGetEintrag(TAnlInventur* p, int i) => Store.Kind<TAnlInventurEintrag>(p, "Eintrag", i);
     internal static int AnlInventurHeadDelete(TAnlInventur* p) => LoescheInventur(p);
 
     // ---- Inventureinträge ----
@@ -128,7 +126,7 @@ internal static unsafe class MyExportedFunctions
     // ---- AfA-Buchungen ----
     /// <summary>Die i-te Herkunft (&lt;Herkunft&gt;) einer Buchung, ein TAnlFibuBuchungWG/IAB.DBBeleg.</summary>
     internal static int AnlFibuBuchungGetBelegAnzahl(TAnlFibuBuchungBase* p) => Store.Children(p, "Herkunft").Count();
-    internal static void* AnlFibuBuchungGetBeleg(TAnlFibuBuchungBase* p, int i) => Kind<TObject>(p, "Herkunft", i);
+    internal static void* AnlFibuBuchungGetBeleg(TAnlFibuBuchungBase* p, int i) => Store.Kind<TObject>(p, "Herkunft", i);
     internal static double AnlFibuBelegGetBetrag(void* pBeleg) => Store.GetDouble(pBeleg, "Betrag");
 
     /// <summary>Die Aufteilungen der Kostenverteilungen der Wirtschaftsgüter, aus denen die Buchung stammt.</summary>

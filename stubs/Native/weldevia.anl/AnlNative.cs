@@ -21,9 +21,6 @@ internal static unsafe class AnlNative
     internal static void AddRefObject(TObject* p) => Store.AddRef(p);
     internal static void ReleaseObject(TObject* p) => Store.Release(p);
 
-    /// <summary>Block für das i-te Kind name von p, null wenn es keins gibt.</summary>
-    internal static T* Kind<T>(void* p, string name, int i) where T : unmanaged => Store.New<T>(Store.Children(p, name).ElementAtOrDefault(i));
-
     internal static DateTime? Datum(XElement e, string attr = "Datum") => DateTime.TryParse((string)e.Attribute(attr), CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime d) ? d : (DateTime?)null;
 
     // ---- Bearbeitung ----

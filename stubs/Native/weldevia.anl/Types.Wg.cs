@@ -17,8 +17,6 @@ namespace ANL
         public TObject Obj;
         public int fKzEWRet;
 
-        internal static TAnlKonto* Neu(XElement e) => Store.New<TAnlKonto>(e);
-
         public uint GetWGID() { fixed (TAnlKonto* p = &this) return Store.GetUInt(p, "Id"); }
         public static ulong GetZusatzNr(TAnlKonto* p) => Store.GetUInt(p, "ZusatzNr");
         public static int GetMenge(TAnlKonto* p) => Store.GetInt(p, "Menge");
@@ -121,14 +119,14 @@ namespace ANL
         public ulong GetID() { fixed (TAnlAfA* p = &this) return Store.GetUInt(p, "Id"); }
         public int GetArt() { fixed (TAnlAfA* p = &this) return Store.GetInt(p, "Art"); }
         public int GetSopoCount() { fixed (TAnlAfA* p = &this) return Store.Children(p, "Sonderposten").Count(); }
-        public TAnlAfA* GetSopoItem(int i) { fixed (TAnlAfA* p = &this) return AnlNative.Kind<TAnlAfA>(p, "Sonderposten", i); }
+        public TAnlAfA* GetSopoItem(int i) { fixed (TAnlAfA* p = &this) return Store.Kind<TAnlAfA>(p, "Sonderposten", i); }
 
         /// <summary>Schichtzugänge &lt;Schicht Von Bis Art Satz&gt;, gezählt ab 1.</summary>
         public static int GetSchichtZugangCount(TAnlAfA* p) => Store.Children(p, "Schicht").Count();
 
         public static void GetSchichtZugang(TAnlAfA* p, int i, out DateTime von, out DateTime? bis, out int art, out double satz)
         {
-            TObject* z = (TObject*)AnlNative.Kind<TAnlAfA>(p, "Schicht", i - 1);
+            TObject* z = (TObject*)Store.Kind<TAnlAfA>(p, "Schicht", i - 1);
             von = Store.GetDate(z, "Von") ?? DateTime.MinValue;
             bis = Store.GetDate(z, "Bis");
             art = Store.GetInt(z, "Art");
@@ -290,9 +288,9 @@ namespace ANL
         public void ReleaseRef() => Obj.Release();
         public uint GibID() { fixed (TAnlInvestitionsabzugsbetrag* p = &this) return Store.GetUInt(p, "Id"); }
         public int GibBelegAnzahl() { fixed (TAnlInvestitionsabzugsbetrag* p = &this) return Store.Children(p, "Beleg").Count(); }
-        public TAnlIABBeleg* GibBeleg(int i) { fixed (TAnlInvestitionsabzugsbetrag* p = &this) return AnlNative.Kind<TAnlIABBeleg>(p, "Beleg", i); }
+        public TAnlIABBeleg* GibBeleg(int i) { fixed (TAnlInvestitionsabzugsbetrag* p = &this) return Store.Kind<TAnlIABBeleg>(p, "Beleg", i); }
         public int GibAnschaffungAnzahl() { fixed (TAnlInvestitionsabzugsbetrag* p = &this) return Store.Children(p, "Anschaffung").Count(); }
-        public TAnlIabAnschaffung* GibAnschaffung(int i) { fixed (TAnlInvestitionsabzugsbetrag* p = &this) return AnlNative.Kind<TAnlIabAnschaffung>(p, "Anschaffung", i); }
+        public TAnlIabAnschaffung* GibAnschaffung(int i) { fixed (TAnlInvestitionsabzugsbetrag* p = &this) return Store.Kind<TAnlIabAnschaffung>(p, "Anschaffung", i); }
     }
 
     /// <summary>Beleg eines IAB; Änderungen in der Klammer BeginUpdate/CommitUpdate bzw. AbortUpdate.</summary>

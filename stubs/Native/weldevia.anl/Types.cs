@@ -110,7 +110,7 @@ namespace ANL
     {
         public TObject Obj;
         public int GibWJAnzahl() { fixed (TAnlWJahre* p = &this) return Store.Children(p, "Wirtschaftsjahr").Count(); }
-        public TAnlWj* GibWJ(int i) { fixed (TAnlWJahre* p = &this) return AnlNative.Kind<TAnlWj>(p, "Wirtschaftsjahr", i); }
+        public TAnlWj* GibWJ(int i) { fixed (TAnlWJahre* p = &this) return Store.Kind<TAnlWj>(p, "Wirtschaftsjahr", i); }
     }
 
     /// <summary>Standort: &lt;Standort Nr Parent&gt; im &lt;Wirtschaftsjahr&gt;.</summary>
@@ -129,7 +129,7 @@ namespace ANL
     {
         public TObject Obj;
         public int GibAnzahl() { fixed (TAnlStandorte* p = &this) return Store.Children(p, "Standort").Count(); }
-        public TAnlStandort* GibStandort(int i) { fixed (TAnlStandorte* p = &this) return AnlNative.Kind<TAnlStandort>(p, "Standort", i); }
+        public TAnlStandort* GibStandort(int i) { fixed (TAnlStandorte* p = &this) return Store.Kind<TAnlStandort>(p, "Standort", i); }
     }
 
     /// <summary>Die Inventuren eines Jahres (das &lt;Wirtschaftsjahr&gt;).</summary>
@@ -137,7 +137,7 @@ namespace ANL
     {
         public TObject Obj;
         public int GibAnzahl() { fixed (TAnlInventurVerwaltung* p = &this) return Store.Children(p, "Inventur").Count(); }
-        public TAnlInventur* GibInventur(int i) { fixed (TAnlInventurVerwaltung* p = &this) return AnlNative.Kind<TAnlInventur>(p, "Inventur", i); }
+        public TAnlInventur* GibInventur(int i) { fixed (TAnlInventurVerwaltung* p = &this) return Store.Kind<TAnlInventur>(p, "Inventur", i); }
     }
 
     /// <summary>Inventur: &lt;Inventur Id Standort Status&gt; im &lt;Wirtschaftsjahr&gt;.</summary>
@@ -145,7 +145,7 @@ namespace ANL
     {
         public TObject Obj;
         public int GibAnzahl() { fixed (TAnlInventur* p = &this) return Store.Children(p, "Eintrag").Count(); }
-        public TAnlInventurEintrag* GibEintrag(int i) { fixed (TAnlInventur* p = &this) return AnlNative.Kind<TAnlInventurEintrag>(p, "Eintrag", i); }
+        public TAnlInventurEintrag* GibEintrag(int i) { fixed (TAnlInventur* p = &this) return Store.Kind<TAnlInventurEintrag>(p, "Eintrag", i); }
     }
 
     /// <summary>Inventureintrag: &lt;Eintrag Key Wg Standort Menge Status Geprueft Fibukonto Anlagennummer Zusatznummer&gt;.</summary>
@@ -159,7 +159,7 @@ namespace ANL
     {
         public TObject Obj;
         public int GibAnzahl() { fixed (TAnlKonten* p = &this) return Store.Children(p, "Wirtschaftsgut").Count(); }
-        public TAnlKonto* GibKonto(int i) { fixed (TAnlKonten* p = &this) return TAnlKonto.Neu(Store.Children(p, "Wirtschaftsgut").ElementAtOrDefault(i)); }
+        public TAnlKonto* GibKonto(int i) { fixed (TAnlKonten* p = &this) return Store.Kind<TAnlKonto>(p, "Wirtschaftsgut", i); }
     }
 
     public unsafe struct TAnlAfAContainer
