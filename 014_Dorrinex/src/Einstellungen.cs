@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Dorrinex.App.Global.IniSettings;
 using Dorrinex.Framework.Base;
@@ -75,18 +73,10 @@ internal class Einstellungen : Form
 
     private static IEnumerable<ISettingsTabControlProvider> Provider()
     {
-        foreach (string datei in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
-            try { Assembly.LoadFrom(datei); }
-            catch (Exception) { }
+        MainFrame.LoadProgramFolder();
         var gefunden = new HashSet<string>();
-        foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-        {
-            Type[] types;
-            try { types = assembly.GetTypes(); }
-            catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-            foreach (Type type in types)
-                if (typeof(ISettingsTabControlProvider).IsAssignableFrom(type) && type.IsClass && !type.IsAbstract && gefunden.Add(type.FullName))
-                    yield return (ISettingsTabControlProvider)Activator.CreateInstance(type);
-        }
+        foreach (Type type in MainFrame.Types(AppDomain.CurrentDomain.GetAssemblies()))
+            if (typeof(ISettingsTabControlProvider).IsAssignableFrom(type) && type.IsClass && !type.IsAbstract && gefunden.Add(type.FullName))
+                yield return (ISettingsTabControlProvider)Activator.CreateInstance(type);
     }
 }

@@ -132,7 +132,7 @@ internal class MainFrame : Form, IApplication
         if (uri == root)
             return;
         MethodInfo method = screen.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-            .First(m => m.GetCustomAttributes(typeof(NavigationAttribute), true).Cast<NavigationAttribute>().Any(a => a.Uri == uri));
+            .First(m => Navigates(m, uri));
         ParameterInfo[] parameters = method.GetParameters();
         method.Invoke(screen, parameters.Select((p, i) => i < values.Length ? Convert.ChangeType(values[i], p.ParameterType) : null).ToArray());
     }
@@ -141,7 +141,7 @@ internal class MainFrame : Form, IApplication
     {
         ConstructorInfo constructor = FindConstructor(AppDomain.CurrentDomain.GetAssemblies(), root);
         if (constructor == null)
-            constructor = FindConstructor(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll").Select(f => { try { return Assembly.LoadFrom(f); } catch (Exception) { return null; } }).Where(a => a != null), root);
+            constructor = FindConstructor(LoadProgramFolder(), root);
         if (constructor == null)
             throw new ArgumentException("Keine Ansicht für " + root);
         var screen = (Control)constructor.Invoke(null);
@@ -174,17 +174,32 @@ internal class MainFrame : Form, IApplication
 
     private static ConstructorInfo FindConstructor(IEnumerable<Assembly> assemblies, string root)
     {
+        return Types(assemblies).SelectMany(t => t.GetConstructors()).FirstOrDefault(c => Navigates(c, root));
+    }
+
+    /// <summary>The assemblies of the program folder that load.</summary>
+    internal static List<Assembly> LoadProgramFolder()
+    {
+        return Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll").Select(f => { try { return Assembly.LoadFrom(f); } catch (Exception) { return null; } }).Where(a => a != null).ToList();
+    }
+
+    /// <summary>The types of the assemblies; of an assembly that cannot load all, the ones it can.</summary>
+    internal static IEnumerable<Type> Types(IEnumerable<Assembly> assemblies)
+    {
         foreach (Assembly assembly in assemblies)
         {
             Type[] types;
             try { types = assembly.GetTypes(); }
             catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
             foreach (Type type in types)
-                foreach (ConstructorInfo constructor in type.GetConstructors())
-                    if (constructor.GetCustomAttributes(typeof(NavigationAttribute), true).Cast<NavigationAttribute>().Any(a => a.Uri == root))
-                        return constructor;
+                yield return type;
         }
-        return null;
+    }
+
+    /// <summary>The constructor or method carries [Navigation(Uri = uri)].</summary>
+    private static bool Navigates(MemberInfo member, string uri)
+    {
+        return member.GetCustomAttributes(typeof(NavigationAttribute), true).Cast<NavigationAttribute>().Any(a => a.Uri == uri);
     }
 
     /// <summary>A screen that refuses CanClose stays open.</summary>
