@@ -1,6 +1,6 @@
 // Stand-ins for the native engine types only weldevia.kanzlei (023) uses by pointer (the engine is
 // not in the commit). Objects start with the TObject header; their data lives in the store
-// (stubs/Native). TAuftrag is weldevia's (020).
+// (stubs/Native). TAuftrag and TOfficeManagerReference are weldevia's (020).
 using Native;
 
 /// <summary>ELSTER-Nachricht; die Einsprüche sind welche.</summary>
@@ -28,17 +28,6 @@ public struct Rechnung { public TObject Obj; }
 /// <summary>Eindeutige Kennung einer Rechnung als E-Rechnung: &lt;ERechnung&gt; der Rechnung.</summary>
 public struct RechnungUnique { public TObject Obj; }
 
-/// <summary>Verweis auf die Dokumentenablage (Office Manager) eines Mandanten.</summary>
-public struct TOfficeManagerReference
-{
-    public TObject Obj;
-
-    /// <summary>Gibt die Ablage frei.</summary>
-    public void Mu() { }
-
-    public void Destroy() => Obj.Destroy();
-}
-
 internal static unsafe class TObjectDestroy
 {
     /// <summary>Zerstört das native Objekt (das Element bleibt in den Daten).</summary>
@@ -47,4 +36,9 @@ internal static unsafe class TObjectDestroy
         fixed (TObject* p = &obj)
             Store.Free(p);
     }
+
+    /// <summary>Gibt die Dokumentenablage (Office Manager) eines Mandanten frei.</summary>
+    public static void Mu(ref this TOfficeManagerReference ablage) { }
+
+    public static void Destroy(ref this TOfficeManagerReference ablage) => ablage.Obj.Destroy();
 }
