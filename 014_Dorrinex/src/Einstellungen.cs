@@ -73,7 +73,7 @@ internal class Einstellungen : Form
 
     private static IEnumerable<ISettingsTabControlProvider> Provider()
     {
-        MainFrame.LoadProgramFolder();
+        MainFrame.LoadProgramFolder().ToList();
         var gefunden = new HashSet<string>();
         foreach (Type type in MainFrame.Types(AppDomain.CurrentDomain.GetAssemblies()))
             if (typeof(ISettingsTabControlProvider).IsAssignableFrom(type) && type.IsClass && !type.IsAbstract && gefunden.Add(type.FullName))

@@ -177,10 +177,10 @@ internal class MainFrame : Form, IApplication
         return Types(assemblies).SelectMany(t => t.GetConstructors()).FirstOrDefault(c => Navigates(c, root));
     }
 
-    /// <summary>The assemblies of the program folder that load.</summary>
-    internal static List<Assembly> LoadProgramFolder()
+    /// <summary>The assemblies of the program folder that load, each loaded as it is reached.</summary>
+    internal static IEnumerable<Assembly> LoadProgramFolder()
     {
-        return Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll").Select(f => { try { return Assembly.LoadFrom(f); } catch (Exception) { return null; } }).Where(a => a != null).ToList();
+        return Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll").Select(f => { try { return Assembly.LoadFrom(f); } catch (Exception) { return null; } }).Where(a => a != null);
     }
 
     /// <summary>The types of the assemblies; of an assembly that cannot load all, the ones it can.</summary>
