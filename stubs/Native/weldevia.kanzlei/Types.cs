@@ -1,17 +1,7 @@
 // Stand-ins for the native engine types only weldevia.kanzlei (023) uses by pointer (the engine is
 // not in the commit). Objects start with the TObject header; their data lives in the store
-// (stubs/Native). TAuftrag and TOfficeManagerReference are weldevia's (020).
+// (stubs/Native). TAuftrag, TOfficeManagerReference and TeElsterNachricht are weldevia's (020).
 using Native;
-
-/// <summary>ELSTER-Nachricht; die Einsprüche sind welche.</summary>
-public struct TeElsterNachricht
-{
-    public TObject Obj;
-
-    public enum NachrichtenStatus { Erfasst, InBearbeitung, Versendet, Uebermittelt, Fehlerhaft }
-
-    public enum Bearbeitungsstaende { Offen, Gesendet }
-}
 
 /// <summary>Einspruch: &lt;Einspruch&gt; der Daten.</summary>
 public struct TeEinspruch { public TeElsterNachricht Basis; }

@@ -172,7 +172,15 @@ public struct TAuftraege { public TObject Obj; }
 public enum EnumAuftStatus { Created, Initial, FilesInTransfer, Processing, ProcessingSuccessful, ProcessingError, Uebernommen }
 
 /// <summary>ELSTER-Nachricht: Kopf, dann die Art (1 sonstige, 2 Fristverlängerung, 3 Anpassung Vorauszahlung).</summary>
-public struct TeElsterNachricht { public TObject Obj; public int Art; }
+public struct TeElsterNachricht
+{
+    public TObject Obj;
+    public int Art;
+
+    public enum NachrichtenStatus { Erfasst, InBearbeitung, Versendet, Uebermittelt, Fehlerhaft }
+
+    public enum Bearbeitungsstaende { Offen, Gesendet }
+}
 public struct TeSonstigeNachricht { public TeElsterNachricht Basis; }
 public struct TeFristverlaengerung { public TeElsterNachricht Basis; }
 public struct TeAnpassungVorauszahlung { public TeElsterNachricht Basis; }

@@ -28,7 +28,6 @@ internal static unsafe partial class Module1
 
 public struct TPortalNachricht { public TObject Obj; }
 public struct TOfficeManagerReference { public TObject Obj; }
-internal struct TPortalExtension { public TObject Obj; }
 public struct WFDataEntry { public TObject Obj; }
 
 /// <summary>Meldungen des Protokolls (Info, Trace) gehen an die Ablaufverfolgung.</summary>
