@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraTreeList;
 using Dorrinex.App.Abschluss.Konsolidierung;
 using Dorrinex.Business.Abschluss.Base;
-using Dorrinex.Configuration;
 using Dorrinex.Framework.Base;
 using Xunit;
 
@@ -154,8 +153,7 @@ namespace Dorrinex.Tests
         public void ExcelExportWritesOneSheetPerGridUnderTheDocumentFolder()
         {
             string dokumente = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-            var werte = (Dictionary<string, string>)typeof(ConfigValues).GetProperty("Values", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            werte["DocumentFolder"] = dokumente;
+            ImportTests.Einstellung("DocumentFolder", dokumente);
             try
             {
                 using (Konzern())
@@ -176,7 +174,7 @@ namespace Dorrinex.Tests
             }
             finally
             {
-                werte.Remove("DocumentFolder");
+                ImportTests.Einstellung("DocumentFolder", null);
                 Directory.Delete(dokumente, true);
             }
         }
