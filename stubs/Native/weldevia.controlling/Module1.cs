@@ -55,12 +55,12 @@ internal static unsafe partial class Module1
     // ---- Felder und Kinder ----
     internal static sbyte* Feld(void* p, string feld) => Store.Ansi(Store.Get(p, feld));
     internal static void SetFeld(void* p, string feld, object wert) => Store.Set(p, feld, wert);
-    internal static long Zahl(void* p, string feld) => long.TryParse(Store.Get(p, feld), NumberStyles.Integer, CultureInfo.InvariantCulture, out long v) ? v : 0;
+    internal static long Zahl(void* p, string feld) => Store.GetLong(p, feld);
     internal static double Betrag(void* p, string feld) => Store.GetDouble(p, feld);
     internal static bool Schalter(void* p, string feld) => Store.GetBool(p, feld);
     internal static DateTime Datum(void* p, string feld) => Store.GetDate(p, feld) ?? DateTime.MinValue;
     internal static int Anzahl(void* p, string name) => Store.Children(p, name).Count();
-    internal static T* Kind<T>(void* p, string name, int index) where T : unmanaged => index < 0 ? null : Store.New<T>(Store.Children(p, name).ElementAtOrDefault(index));
+    internal static T* Kind<T>(void* p, string name, int index) where T : unmanaged => Store.Kind<T>(p, name, index);
     internal static T* Suche<T>(void* p, string name, long nr) where T : unmanaged => Store.New<T>(Store.Find(p, name, "Nr", nr));
 
     /// <summary>Neues Kind name mit der Nummer nr; null, wenn die Nummer schon vergeben ist.</summary>
