@@ -74,7 +74,7 @@ namespace WeldeVia.Definitions
 
     public enum ErrorCodes { ERR_FILE_LOCKED = 1 }
 
-    public enum OneClickActivationStatus { }
-    public enum PortalPrintservice { }
+    public enum OneClickActivationStatus { NichtAktiviert, Aktiviert }
+    public enum PortalPrintservice { NichtAktiviert, Aktiviert }
     public enum PortalNachrichtErledigungsart { }
 }

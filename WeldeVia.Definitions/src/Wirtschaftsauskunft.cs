@@ -65,6 +65,10 @@ namespace WeldeVia.Definitions
     public class WA_AuskunftsData { }
 
     public enum WA_Modus { Unset, Einzelabfrage, Massenabfrage, Ueberwachung, Browser, WA_Modus_INVALID }
-    public enum WA_SortBy { }
-    public enum WA_AuftragSortBy { }
+    public enum WA_SortBy { Modus, Mandant, Projekt, KontoNummer, IdentNummer, Name, Strasse, PLZOrt, AuskunftVersion, Referencenumber, PDFPfad }
+    public enum WA_AuftragSortBy
+    {
+        Modus, Mandant, Projekt, Kontonummer, Referencenumber, Firma, Land, Name, Strasse, Hausnummer, Zusatz, PLZ, Ort, Rechtsform, BerechtigtesInteresse,
+        Auskunftssprache, Geschaeftszeichen, Produkttyp, Waehrung, Kreditabfrage, Erledigung, Sonstiges, MonitoringAuftrag, MonitoringZeitraum, MonitoringPlus
+    }
 }

@@ -3,6 +3,7 @@
 // the object store (stubs/Native); the elements are listed in stubs/Native/README.md.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
@@ -22,15 +23,20 @@ internal static unsafe partial class Module1
         return 0;
     }
 
-    /// <summary>Sortiert die Kinder name von c nach dem Attribut attr.</summary>
+    /// <summary>Zahlen der Größe nach, sonst Text.</summary>
+    static readonly IComparer<string> Feldwert = Comparer<string>.Create((a, b) =>
+        double.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out double x) && double.TryParse(b, NumberStyles.Float, CultureInfo.InvariantCulture, out double y)
+            ? x.CompareTo(y) : string.Compare(a, b, StringComparison.CurrentCulture));
+
+    /// <summary>Sortiert die Kinder name von c nach dem Attribut attr (ein Feld ohne Namen, z. B. "7" einer unbekannten Sortierung: -1); keines geht verloren.</summary>
     static int Sortiere(void* c, string name, string attr, bool absteigend)
     {
         XElement e = Store.Element(c);
-        if (e == null) return -1;
-        List<XElement> liste = e.Elements(name).ToList();
-        liste.ForEach(x => x.Remove());
+        if (e == null || !char.IsLetter(attr[0])) return -1;
         Func<XElement, string> key = x => (string)x.Attribute(attr) ?? "";
-        e.Add(absteigend ? liste.OrderByDescending(key, StringComparer.Ordinal) : liste.OrderBy(key, StringComparer.Ordinal));
+        List<XElement> liste = (absteigend ? e.Elements(name).OrderByDescending(key, Feldwert) : e.Elements(name).OrderBy(key, Feldwert)).ToList();
+        liste.ForEach(x => x.Remove());
+        e.Add(liste);
         return 0;
     }
 

@@ -38,6 +38,24 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
+        public void WirtschaftsauskuenfteSortieren()
+        {
+            var auskuenfte = new XElement("Wirtschaftsauskuenfte", new[] { 10400, 9100, 70000 }.Select(k => new XElement("Auskunft", new XAttribute("KontoNummer", k))));
+            using (var daten = new OffeneDaten(auskuenfte))
+            {
+                IWirtschaftsauskunftContainer container = daten.Library.GetGlobalDataFactory().GetWirtschaftsauskunftContainer();
+                foreach (bool absteigend in new[] { false, true })
+                {
+                    Assert.Equal(0, container.SortBy(WA_SortBy.KontoNummer, absteigend));
+                    daten.Library.UnLock();
+                    var konten = XDocument.Load(daten.Datei).Root.Element("Wirtschaftsauskuenfte").Elements("Auskunft").Select(a => (int)a.Attribute("KontoNummer"));
+                    Assert.Equal(absteigend ? new[] { 70000, 10400, 9100 } : new[] { 9100, 10400, 70000 }, konten);
+                }
+                Assert.Equal(3u, container.GetCount());
+            }
+        }
+
+        [Fact]
         public void AuftraegeUndBescheide()
         {
             var auftraege = new XElement("Auftraege",

@@ -27,6 +27,18 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
+        public void OneClickUndDruckserviceAusDenDaten()
+        {
+            foreach (int code in new[] { 0, 1 })
+                using (var daten = new OffeneDaten(new XElement("Portal", new XAttribute("OneClick", code), new XAttribute("Printservice", 1 - code))))
+                {
+                    IPortalInformation portal = daten.Library.GetPortalInformation();
+                    Assert.Equal((OneClickActivationStatus)code, portal.GetOneClickActivationStatus());
+                    Assert.Equal((PortalPrintservice)(1 - code), portal.GetPrintserviceActivationStatus());
+                }
+        }
+
+        [Fact]
         public void LizenzantwortWirdAbgelehnt()
         {
             using (var daten = new OffeneDaten())
