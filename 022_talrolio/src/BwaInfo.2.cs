@@ -8,7 +8,8 @@ internal partial class BwaInfo
 {
 	/// <summary>
 	/// The positions of the BWA frame named in the parameters, one value per column of the
-	/// evaluation type; the list is kept for GetPosition until another type is asked for.
+	/// evaluation type (the period alone and the year up to it from the bookings where the line has
+	/// account ranges or sub-lines); the list is kept for GetPosition until another type is asked for.
 	/// </summary>
 	public virtual unsafe List<IBwaPosition> GetBwaPositionen(Auswertungsart auswertungsart)
 	{
@@ -27,13 +28,14 @@ internal partial class BwaInfo
 				NativeMethods.AddRef((TObject*)m_pTBWAView);
 			}
 			int spalten = auswertungsart.Spalten?.Count ?? 1;
+			int periode = _bwaInfoParameter?.Periode ?? 0;
 			TAuswertungsZeile* pZeile;
 			for (int i = 0; (pZeile = bilanz.TBWAView_GetZeile(m_pTBWAView, i)) != null; i++)
 			{
 				var werte = new List<PositionsWert>();
 				for (int spalte = 0; spalte < spalten; spalte++)
 				{
-					werte.Add(new PositionsWert { Betrag = Convert.ToDecimal(bilanz.Zeile_Wert(pZeile, spalte)) });
+					werte.Add(new PositionsWert { Betrag = Convert.ToDecimal((spalte < 2 ? bilanz.Zeile_Saldo(pZeile, spalte == 0 ? periode : 1, periode) : null) ?? bilanz.Zeile_Wert(pZeile, spalte)) });
 				}
 				_Positionen.Add(new BwaPosition((uint)bilanz.Zeile_Zahl(pZeile, "Nr"), new string(bilanz.Zeile_Text(pZeile, "Kuerzel")), new string(bilanz.Zeile_Text(pZeile, "Bezeichnung")),
 					werte, bilanz.Zeile_Bool(pZeile, "Fett"), bilanz.Zeile_Bool(pZeile, "Schattiert")));

@@ -32,8 +32,9 @@ namespace talrolio
 
 		/// <summary>
 		/// Fills an empty list with the balance positions of the year, one value per column of the
-		/// current report type. A filter without MitNullwert leaves out positions whose values are
-		/// all zero. A list that already holds positions is kept as it is.
+		/// current report type; the first (the current year) from the bookings up to the period of the
+		/// parameters where the position has account ranges or sub-positions. A filter without
+		/// MitNullwert leaves out positions whose values are all zero. A list that already holds positions is kept as it is.
 		/// </summary>
 		protected unsafe void LoadBilanzPositionen(ref List<IBilanzPosition> positionen, BilanzPositionsFilter filter)
 		{
@@ -51,7 +52,7 @@ namespace talrolio
 				bool nullwert = true;
 				for (int spalte = 0; spalte < spalten; spalte++)
 				{
-					decimal betrag = Convert.ToDecimal(bilanz.Zeile_Wert(pZeile, spalte));
+					decimal betrag = Convert.ToDecimal((spalte == 0 ? bilanz.Zeile_Saldo(pZeile, 0, m_BilanzInfoParameter.Periode) : null) ?? bilanz.Zeile_Wert(pZeile, spalte));
 					nullwert &= betrag == 0;
 					position.AddBilanzWert(new PositionsWert { Betrag = betrag });
 				}

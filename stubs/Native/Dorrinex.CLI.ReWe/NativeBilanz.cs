@@ -9,22 +9,9 @@ using Native;
 
 internal static unsafe class NativeBilanz
 {
-    /// <summary>
-    /// Saldo des Kontos aus den Buchungen bis zur Periode: Konto im Soll positiv, als Gegenkonto
-    /// negativ. Nur Anfangsbestände (Herkunft 3) oder nur die Stapel eines Buchungskreises, wenn
-    /// verlangt.
-    /// </summary>
-    internal static double TFibuWJ_GetSaldo(TFibuWJ* p, ulong konto, int periode, bool nurAnfangsbestand, int buchungskreis)
-    {
-        string nr = konto.ToString();
-        double saldo = 0;
-        foreach (XElement stapel in Store.Children(p, "Stapel").Where(s => buchungskreis == 0 || (int?)s.Attribute("Buchungskreis") == buchungskreis))
-            foreach (XElement buchung in stapel.Elements("Buchung").Where(b => ((int?)b.Attribute("Periode") ?? 0) <= periode && (!nurAnfangsbestand || (int?)b.Attribute("Herkunft") == 3)))
-                foreach (XElement detail in buchung.Elements("Detail"))
-                    saldo += ((string)detail.Attribute("Konto") == nr ? 1 : 0) * ((double?)detail.Attribute("Betrag") ?? 0)
-                        - ((string)detail.Attribute("GKonto") == nr ? 1 : 0) * ((double?)detail.Attribute("Betrag") ?? 0);
-        return saldo;
-    }
+    /// <summary>Saldo des Kontos aus den Buchungen bis zur Periode (FibuKern.Saldo, wie 022's Auswertungszeilen).</summary>
+    internal static double TFibuWJ_GetSaldo(TFibuWJ* p, ulong konto, int periode, bool nurAnfangsbestand, int buchungskreis) =>
+        FibuKern.Saldo(Store.Element(p), konto, konto, 0, periode, nurAnfangsbestand, buchungskreis);
 
     private static XElement Position(TFibuWJ* p, uint nr) => Store.Find(p, "Bilanzposition", "Nr", nr);
 

@@ -269,19 +269,30 @@ internal static unsafe partial class Module1
     // ---- Buchungsimport ----
     /// <summary>
     /// Liest die Importdatei (je Zeile Konto;Gegenkonto;Betrag;Beleg;Text) in einen neuen Stapel des
-    /// Wirtschaftsjahres des Mandanten, in dem das Buchungsdatum liegt (sonst des ersten). Fehlerhafte Zeilen kommen in meldungen; bei abbrechen
-    /// endet der Import an der ersten (abbruch = ihre Zeile). Gibt die Zahl der Fehler zurück, -1 ohne Fibu.
+    /// Wirtschaftsjahres des Mandanten, in dem das Buchungsdatum liegt, mit der Periode des Datums (der
+    /// Monat ab Beginn des Jahres). Fehlerhafte Zeilen und solche mit einem Konto, das das Jahr nicht
+    /// führt, kommen in meldungen; bei abbrechen endet der Import an der ersten (abbruch = ihre Zeile).
+    /// Ein Datum in keinem Jahr ist ein Fehler, dann wird nichts gebucht. Gibt die Zahl der Fehler
+    /// zurück, -1 ohne Fibu.
     /// </summary>
     internal static int TBuchungsImport_Start(uint mandantNr, string datei, string stapelname, DateTime datum, bool abbrechen, List<string> meldungen, out int abbruch)
     {
         abbruch = 0;
         IEnumerable<XElement> jahre = Store.Find(null, "Mandant", "Nr", mandantNr)?.Element("Fibu")?.Elements("FibuWJ") ?? Enumerable.Empty<XElement>();
-        XElement wj = jahre.FirstOrDefault(j => (DateTime?)j.Attribute("Beginn") <= datum && datum <= (DateTime?)j.Attribute("Ende")) ?? jahre.FirstOrDefault();
-        if (wj == null || !System.IO.File.Exists(datei))
+        XElement wj = jahre.FirstOrDefault(j => (DateTime?)j.Attribute("Beginn") <= datum && datum <= (DateTime?)j.Attribute("Ende"));
+        if (!jahre.Any() || !System.IO.File.Exists(datei))
         {
-            meldungen.Add(wj == null ? "Mandant " + mandantNr + " hat keine Fibu." : "Datei " + datei + " nicht gefunden.");
+            meldungen.Add(!jahre.Any() ? "Mandant " + mandantNr + " hat keine Fibu." : "Datei " + datei + " nicht gefunden.");
             return -1;
         }
+        if (wj == null)
+        {
+            meldungen.Add("Buchungsdatum " + datum.ToString("dd.MM.yyyy", CultureInfo.InvariantCulture) + " liegt in keinem Wirtschaftsjahr des Mandanten");
+            return 1;
+        }
+        DateTime beginn = (DateTime)wj.Attribute("Beginn");
+        int periode = (datum.Year - beginn.Year) * 12 + datum.Month - beginn.Month + 1;
+        var konten = new HashSet<string>(wj.Elements("Konto").Select(k => (string)k.Attribute("Nr")));
         XElement stapel = new XElement("Stapel", new XAttribute("Name", stapelname ?? ""));
         int fehler = 0, zeile = 0;
         foreach (string text in System.IO.File.ReadAllLines(datei, System.Text.Encoding.Default))
@@ -290,9 +301,11 @@ internal static unsafe partial class Module1
             if (text.Trim().Length == 0)
                 continue;
             string[] f = text.Split(';');
-            if (f.Length < 3 || !ulong.TryParse(f[0], out _) || !ulong.TryParse(f[1], out _) || !double.TryParse(f[2], NumberStyles.Float, CultureInfo.InvariantCulture, out _))
+            string meldung = f.Length < 3 || !ulong.TryParse(f[0], out _) || !ulong.TryParse(f[1], out _) || !double.TryParse(f[2], NumberStyles.Float, CultureInfo.InvariantCulture, out _)
+                ? "ungültiger Buchungssatz" : f.Take(2).Where(k => !konten.Contains(k)).Select(k => "Konto " + k + " ist im Wirtschaftsjahr nicht angelegt").FirstOrDefault();
+            if (meldung != null)
             {
-                meldungen.Add("Zeile " + zeile + ": ungültiger Buchungssatz");
+                meldungen.Add("Zeile " + zeile + ": " + meldung);
                 fehler++;
                 if (abbrechen)
                 {
@@ -302,7 +315,7 @@ internal static unsafe partial class Module1
                 continue;
             }
             stapel.Add(new XElement("Buchung", new XAttribute("Guid", Guid.NewGuid()), new XAttribute("Herkunft", (int)eBuchungsherkunft.eBH_FIBU_Neu),
-                new XAttribute("Datum", Store.Text(datum)),
+                new XAttribute("Datum", Store.Text(datum)), new XAttribute("Periode", periode),
                 new XElement("Detail", new XAttribute("Konto", f[0]), new XAttribute("GKonto", f[1]), new XAttribute("Betrag", f[2]),
                     new XAttribute("Beleg1", f.Length > 3 ? f[3] : ""), new XAttribute("Text", f.Length > 4 ? f[4] : ""))));
         }
@@ -506,6 +519,23 @@ internal static unsafe class bilanz
     internal static sbyte* Zeile_Text(TAuswertungsZeile* p, string feld) => Store.Ansi(Store.Get(p, feld) ?? "");
     internal static int Zeile_AnzahlWerte(TAuswertungsZeile* p) => Store.Children(p, "Wert").Count();
     internal static double Zeile_Wert(TAuswertungsZeile* p, int spalte) => Module1.Wert(Store.Children(p, "Wert").ElementAtOrDefault(spalte), "Betrag");
+
+    /// <summary>
+    /// Wert der Zeile aus den Buchungen der Perioden von..bis (FibuKern.Saldo): die Salden ihrer
+    /// Kontenbereiche (Konten Von Bis; Bereich 0 im Soll, sonst im Haben positiv), ohne Bereiche die
+    /// Summe ihrer Unterzeilen (Parent = Nr, im selben Rahmen); null ohne beides (dann gilt Wert).
+    /// </summary>
+    internal static double? Zeile_Saldo(TAuswertungsZeile* p, int vonPeriode, int bisPeriode) => Saldo(Store.Element(p), vonPeriode, bisPeriode);
+
+    static double? Saldo(XElement zeile, int von, int bis)
+    {
+        if (zeile.Elements("Konten").Any())
+            return ((string)zeile.Attribute("Bereich") == "0" ? 1 : -1) * zeile.Elements("Konten")
+                .Sum(k => FibuKern.Saldo(zeile.Parent, (ulong)Module1.Wert(k, "Von"), (ulong)Module1.Wert(k, "Bis"), von, bis, false, 0));
+        List<XElement> unter = zeile.Parent.Elements(zeile.Name)
+            .Where(u => (string)u.Attribute("Parent") == (string)zeile.Attribute("Nr") && (string)u.Attribute("Rahmen") == (string)zeile.Attribute("Rahmen")).ToList();
+        return unter.Count == 0 ? (double?)null : unter.Sum(u => Saldo(u, von, bis) ?? Module1.Wert(u.Element("Wert"), "Betrag"));
+    }
 }
 
 namespace DWTSLE

@@ -22,13 +22,16 @@ namespace Dorrinex.Tests
         readonly string _autoImport;
         readonly string _steuerung;
 
+        /// <summary>Die Konten, die die Buchungsdateien der Tests ansprechen (der Import bucht nur auf Konten des Jahres).</summary>
+        const string Konten = "<Konto Nr='1000' /><Konto Nr='1200' /><Konto Nr='4400' /><Konto Nr='8400' /><Konto Art='1' Nr='10000' />";
+
         public AutoImportTests()
         {
             _daten = new OffeneDaten(new XAttribute("DataPath", _pfad),
                 XElement.Parse("<Kanzlei Nr='1' Id='4711' Name='Berger' />"),
                 XElement.Parse(@"<Mandant Nr='10001' Name='Müller Bau GmbH' Kanzlei='1'><Fibu>
-  <FibuWJ Beginn='2024-01-01' Ende='2024-12-31' Periode='12' />
-  <FibuWJ Beginn='2025-01-01' Ende='2025-12-31' Periode='1' />
+  <FibuWJ Beginn='2024-01-01' Ende='2024-12-31' Periode='12'>" + Konten + @"</FibuWJ>
+  <FibuWJ Beginn='2025-01-01' Ende='2025-12-31' Periode='1'>" + Konten + @"</FibuWJ>
 </Fibu></Mandant>"));
             _autoImport = Path.Combine(_pfad, "OfficeProfile", "6", "0", "4711", "AutoImport");
             _steuerung = Directory.CreateDirectory(Path.Combine(_autoImport, "Steuerung")).FullName;

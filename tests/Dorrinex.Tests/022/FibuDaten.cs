@@ -47,7 +47,12 @@ namespace Dorrinex.Tests
       <BwaPosition Rahmen='10' Nr='1280' Kuerzel='BE' Bezeichnung='Betriebsergebnis'><Wert Betrag='400' /><Wert Betrag='3000' /></BwaPosition>
       <KKE><Jahr Modus='1' /><Jahr Modus='3' /></KKE>
     </FibuWJ>
-    <FibuWJ Beginn='2025-01-01' Ende='2025-12-31' Periode='2' KRNummer='4' EUER='1' />
+    <FibuWJ Beginn='2025-01-01' Ende='2025-12-31' Periode='2' KRNummer='4' EUER='1'>
+      <Konto Art='0' Nr='1000' Kurz='Kasse' /><Konto Art='0' Nr='1200' Kurz='Bank' /><Konto Art='0' Nr='8400' Kurz='Erlöse 19 %' />
+      <Stapel Name='Februar'><Buchung Herkunft='1' Periode='2'><Detail Konto='1200' GKonto='8400' Betrag='500' Text='Erlös' /></Buchung></Stapel>
+      <Bilanzposition Nr='40' Bezeichnung='Umlaufvermögen' Taxonomie='bs.ass.currAss' Bereich='0'><Konten Von='1000' Bis='1299' /><Wert Betrag='31928' /></Bilanzposition>
+      <BwaPosition Rahmen='10' Nr='1020' Kuerzel='UE' Bezeichnung='Umsatzerlöse'><Konten Von='8000' Bis='8999' /></BwaPosition>
+    </FibuWJ>
     <Abstimmung>
       <Ergebnis Prueffall='22' KNr='1200' KontoKurzBezeichnung='Bank' ReportText='Stapel nicht aktualisiert' BuStapelBezeichnung='Lohn' Betrag='50.5' />
       <Ergebnis Prueffall='41' ReportText='UStVA Dezember nicht gesendet' />

@@ -148,33 +148,71 @@ namespace Dorrinex.Tests
             string datei = Path.GetTempFileName();
             try
             {
-                File.WriteAllLines(datei, new[] { "1000;8400;119.00;BAR-1;Barverkauf", "kaputt", "1200;1000;500;;Einzahlung" });
+                File.WriteAllLines(datei, new[] { "1000;8400;119.00;BAR-1;Barverkauf", "kaputt", "1200;1000;500;;Einzahlung", "4711;8400;10;;Unbekannt" });
                 IBuchungsImport import = _fibu.GetBuchungsImport();
                 import.DefaultStapelname = "Import";
                 import.DefaultBuchungsdatum = new DateTime(2025, 3, 1);
                 Assert.True(import.SofortAktualisieren);
-                Assert.Equal(1, import.StartImport(10001, false, datei));
-                Assert.Equal("Zeile 2: ungültiger Buchungssatz", import.Fehlermeldungen.Single());
-                // in das Jahr des Buchungsdatums
+                Assert.Equal(2, import.StartImport(10001, false, datei));
+                Assert.Equal(new[] { "Zeile 2: ungültiger Buchungssatz", "Zeile 4: Konto 4711 ist im Wirtschaftsjahr nicht angelegt" }, import.Fehlermeldungen);
+                // in das Jahr des Buchungsdatums, in seine Periode (März: 3)
                 Assert.Equal(3, Liste<IBuchung>(_fibu.AktuellesWJ.GetBuchungen()).Count);
                 List<IBuchung> buchungen = Liste<IBuchung>(Liste<IWirtschaftsjahr>(_fibu)[1].GetBuchungen());
-                Assert.Equal(2, buchungen.Count);
-                IBuchungsDetail neu = Liste<IBuchungsDetail>(buchungen[0]).Single();
+                Assert.Equal(3, buchungen.Count);
+                IBuchungsDetail neu = Liste<IBuchungsDetail>(buchungen[1]).Single();
                 Assert.Equal(119m, neu.Betrag);
                 Assert.Equal("BAR-1", neu.BelegNr1);
-                Assert.Equal(Buchungsherkunft.FIBU_NEU, buchungen[0].Herkunft);
+                Assert.Equal(Buchungsherkunft.FIBU_NEU, buchungen[1].Herkunft);
+                IKontierungen kasse = Liste<IKonto>(Liste<IWirtschaftsjahr>(_fibu)[1].GetSachkonten())[0].GetKontierungen();
+                kasse.SetFilter(3);
+                Assert.Equal(new[] { "Barverkauf", "Einzahlung" }, Liste<IBuchungsDetail>(kasse).Select(k => k.Buchungstext));
+
+                // ein Datum in keinem Wirtschaftsjahr: gemeldet, nichts gebucht
+                import.DefaultBuchungsdatum = new DateTime(2023, 6, 1);
+                Assert.Equal(1, import.StartImport(10001, false, datei));
+                Assert.Equal("Buchungsdatum 01.06.2023 liegt in keinem Wirtschaftsjahr des Mandanten", import.Fehlermeldungen.Single());
+                Assert.Equal(3, Liste<IBuchung>(Liste<IWirtschaftsjahr>(_fibu)[1].GetBuchungen()).Count);
+                import.DefaultBuchungsdatum = new DateTime(2025, 3, 1);
 
                 // bei Fehlern abbrechen: nichts übernommen, Abbruch in Zeile 2
                 import.BeiFehlernAbbrechenDefault = true;
                 Assert.Equal(1, import.StartImport(10001, false, datei));
                 Assert.Equal(2, import.AbbruchPosition);
-                Assert.Equal(2, Liste<IBuchung>(Liste<IWirtschaftsjahr>(_fibu)[1].GetBuchungen()).Count);
+                Assert.Equal(3, Liste<IBuchung>(Liste<IWirtschaftsjahr>(_fibu)[1].GetBuchungen()).Count);
                 Assert.Equal(-1, import.StartImport(10002, false, datei));
             }
             finally
             {
                 File.Delete(datei);
             }
+        }
+
+        [Fact]
+        public unsafe void BalancePositionIsTheBalanceOfItsAccountsUpToThePeriod()
+        {
+            var wj = (Wirtschaftsjahr)Liste<IWirtschaftsjahr>(_fibu)[1];
+            Func<int, decimal> umlaufvermoegen = periode =>
+            {
+                using (var bilanz = new BilanzInfo(wj.GetTFibuWJ(), new BilanzInfoParameter { Periode = periode }))
+                    return bilanz.GetPosition(40u, bilanz.GetDefaultAuswertungsart()).Wert(0);
+            };
+            // die Buchung auf 1200 (nicht der gespeicherte Wert)
+            Assert.Equal(500m, umlaufvermoegen(12));
+
+            string datei = Path.GetTempFileName();
+            File.WriteAllLines(datei, new[] { "1000;8400;119;BAR-1;Barverkauf" });
+            IBuchungsImport import = _fibu.GetBuchungsImport();
+            import.DefaultBuchungsdatum = new DateTime(2025, 3, 1);
+            Assert.Equal(0, import.StartImport(10001, false, datei));
+            File.Delete(datei);
+            Assert.Equal(619m, umlaufvermoegen(12));
+            Assert.Equal(500m, umlaufvermoegen(2));
+            // BWA: die Periode allein und das Jahr bis zu ihr
+            BwaInfoParameter parameter = wj.GetDefaultBwaParameter(null);
+            parameter.Periode = 3;
+            IBwaInfo bwa = wj.LoadInfo(parameter);
+            IBwaPosition erloese = bwa.GetBwaPositionen(bwa.GetDefaultAuswertungsart()).Single();
+            Assert.Equal(new[] { 119m, 619m }, new[] { erloese.Wert(0), erloese.Wert(1) });
         }
 
         [Fact]
