@@ -210,9 +210,9 @@ namespace Dorrinex.Business.ReWe.Import
                                 // continuous block. Example: 5,5,6,5 gives three fetches.
                                 int fetchNumber = 0;
                                 int lastFetchNumber = 0;
-                                // TryParse here uses the current culture, while the writer formats
-                                // the balance with de-DE. On a non-German system "1234,5" does not
-                                // parse and the balance becomes 0.
+                                // TryParse here uses de-DE, the culture the writer formats the
+                                // balance with, so "1234,5" reads back as 1234.5 on any system.
+                                // An unparsable balance becomes 0.
                                 Double saldo = 0.0;
                                 int umsatzsortierung = 0;
                                 BankTurnovers? umsatz = null;
@@ -226,7 +226,7 @@ namespace Dorrinex.Business.ReWe.Import
                                          if (singleValue.Length >= _fieldConfiguration.MaxField)
                                         {
                                        
-                                            Double.TryParse(singleValue[_fieldConfiguration.GetFieldPosition("SaldoFeld")],out saldo);
+                                            Double.TryParse(singleValue[_fieldConfiguration.GetFieldPosition("SaldoFeld")], NumberStyles.Float | NumberStyles.AllowThousands, new CultureInfo(GERMANCULTURE), out saldo);
                                             Int32.TryParse(singleValue[_fieldConfiguration.GetFieldPosition("Schecknummer")],out fetchNumber);
                                             // The first line always starts a fetch, unless its
                                             // number parses to 0. In that case umsatz stays null
@@ -259,7 +259,7 @@ namespace Dorrinex.Business.ReWe.Import
                                             Double value = 0.0;
                                             // A value that cannot be parsed gives an amount of
                                             // 0.0. The line is still kept.
-                                            Double.TryParse(singleValue[_fieldConfiguration.GetFieldPosition("Betrag")],out value);
+                                            Double.TryParse(singleValue[_fieldConfiguration.GetFieldPosition("Betrag")], NumberStyles.Float | NumberStyles.AllowThousands, new CultureInfo(GERMANCULTURE), out value);
                                                 turnover.amount = value;
                                            if (singleValue[_fieldConfiguration.GetFieldPosition("Buchungsdatum")].Length > 0)
                                             {

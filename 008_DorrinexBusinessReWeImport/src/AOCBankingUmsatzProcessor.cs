@@ -269,7 +269,7 @@ namespace Dorrinex.Business.ReWe.Import
                                                                                         if (zeilenStrings.Length >= _fieldConfiguration.MaxField)
                                                                                         {
                                                                                                 // Umsatzverarbeitung
-                                                                                                Double.TryParse(zeilenStrings[_fieldConfiguration.GetFieldPosition("SaldoFeld")], out saldo);
+                                                                                                Double.TryParse(zeilenStrings[_fieldConfiguration.GetFieldPosition("SaldoFeld")], System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, new System.Globalization.CultureInfo(GERMANCULTURE), out saldo);
                                                                                                 // A missing or non-numeric Abruf number parses as 0.
                                                                                                 int.TryParse(zeilenStrings[_fieldConfiguration.GetFieldPosition("Schecknummer")], out lfbNr);
 
@@ -321,7 +321,7 @@ namespace Dorrinex.Business.ReWe.Import
                                                                                                         Bankkontoumsaetze.BankkontoUmsatz b = new Bankkontoumsaetze.BankkontoUmsatz();
 
                                                                                                         Double betrag = 0;
-                                                                                                        Double.TryParse(zeilenStrings[_fieldConfiguration.GetFieldPosition("Betrag")], out betrag);
+                                                                                                        Double.TryParse(zeilenStrings[_fieldConfiguration.GetFieldPosition("Betrag")], System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, new System.Globalization.CultureInfo(GERMANCULTURE), out betrag);
                                                                                                         b.betrag = betrag;
 
                                                                                                         if (zeilenStrings[_fieldConfiguration.GetFieldPosition("Buchungsdatum")].Length > 0)

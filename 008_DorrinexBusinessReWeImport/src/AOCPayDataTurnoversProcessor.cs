@@ -169,7 +169,7 @@ namespace Dorrinex.Business.ReWe.Import
 											// The balance column is only filled on ANFANGSSALDO
 											// and ENDSALDO lines. On other lines the parse fails
 											// and leaves 0.
-											double.TryParse(inputFields[13], out balance);
+											double.TryParse(inputFields[13], NumberStyles.Float | NumberStyles.AllowThousands, _cultureInfo, out balance);
 											int.TryParse(inputFields[3], out fetchNumber);
 
 											// A new fetch block starts whenever the fetch-number
@@ -210,7 +210,7 @@ namespace Dorrinex.Business.ReWe.Import
 											{
 												PayPalTurnover umsatz = new PayPalTurnover();
 												double amount = 0;
-												double.TryParse(inputFields[5], out amount);
+												double.TryParse(inputFields[5], NumberStyles.Float | NumberStyles.AllowThousands, _cultureInfo, out amount);
 
                                                 
 												umsatz.amount = amount;

@@ -114,8 +114,8 @@ namespace Dorrinex.Business.ReWe.Import
                                               _fieldConfiguration.GetFieldPosition("Betrag") + " gelesen.");
                             double betrag = 0.0;
                             // An unparsable amount leaves betrag at 0 and is not reported. Parsing
-                            // uses the current thread culture, not de-DE.
-                            Double.TryParse(betragString, out betrag);
+                            // uses de-DE, the culture the Import files are written in.
+                            Double.TryParse(betragString, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, new System.Globalization.CultureInfo(GERMANCULTURE), out betrag);
 
                             string buchDatumString = line[_fieldConfiguration.GetFieldPosition("Buchungsdatum")];
                             _tracer.TraceInfo("Buchungsdatum wurde von Stelle " +
@@ -193,7 +193,7 @@ namespace Dorrinex.Business.ReWe.Import
                                     Double endsaldoDouble = 0.0;
                                     // The closing balance is the balance field of the group's last
                                     // row, including a row marked ENDSALDO.
-                                    Double.TryParse(endSaldo, out endsaldoDouble);
+                                    Double.TryParse(endSaldo, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, new System.Globalization.CultureInfo(GERMANCULTURE), out endsaldoDouble);
 
                                     bkUmsaetze.bankkontoAbruf.endsaldo = endsaldoDouble;
                                     bkUmsaetze.bankkontoAbruf.hasEndsaldo = true;
@@ -215,7 +215,7 @@ namespace Dorrinex.Business.ReWe.Import
                                 Double anfangssaldoDouble = 0.0;
                                 // The opening balance is taken from the balance field of the row
                                 // that starts the group, such as a row marked ANFANGSSALDO.
-                                Double.TryParse(endSaldoString, out anfangssaldoDouble);
+                                Double.TryParse(endSaldoString, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, new System.Globalization.CultureInfo(GERMANCULTURE), out anfangssaldoDouble);
                                 bkAbruf.anfangssaldo = anfangssaldoDouble;
 
                                 bkAbruf.datumVonUtc = buchDatum.ToString(TIMESTAMPFORMAT);
@@ -268,7 +268,7 @@ namespace Dorrinex.Business.ReWe.Import
                                 Double saldo = 0.0;
                                 // Each transaction carries the balance field of its own row, since
                                 // endSaldo was just set from this row.
-                                Double.TryParse(endSaldo, out saldo);
+                                Double.TryParse(endSaldo, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, new System.Globalization.CultureInfo(GERMANCULTURE), out saldo);
                                 bkUmsatz.saldo = saldo;
                                 bkUmsatz.hasSaldo = true;
 
@@ -299,7 +299,7 @@ namespace Dorrinex.Business.ReWe.Import
                     if (bkUmsaetze != null)
                     {
                         Double endsaldoDouble = 0.0;
-                        Double.TryParse(endSaldo, out endsaldoDouble);
+                        Double.TryParse(endSaldo, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, new System.Globalization.CultureInfo(GERMANCULTURE), out endsaldoDouble);
 
                         bkUmsaetze.bankkontoAbruf.endsaldo = endsaldoDouble;
                         bkUmsaetze.bankkontoAbruf.hasEndsaldo = true;

@@ -242,7 +242,7 @@ namespace Dorrinex.Business.ReWe.OPWriter
             // A field must be at least two characters long to count as quoted. "'abc'" becomes
             // abc, while a lone "'" falls through and is returned as it is.
             if (trimmed.Length >= 2 && trimmed[0] == SingleQuote && trimmed[trimmed.Length - 1] == SingleQuote)
-                return trimmed.Substring(1, trimmed.Length - 2);
+                return trimmed.Substring(1, trimmed.Length - 2).Replace(DoubleQuote, SingleQuote.ToString());
             if (string.Equals(trimmed, "NULL", StringComparison.OrdinalIgnoreCase))
                 return DBNull.Value;
             decimal number;
