@@ -113,6 +113,26 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
+        public void MergingTwiceKeepsTheAmountsUnderAnotherCulture()
+        {
+            string fehler = null;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            Abruf("Orgabrufe", Iban1, 2, "15.01.2024", 1234.5, -483.95);
+            new AOCBankingUmsatzProcessor(_root, _log).Convert(ref fehler);
+            Abruf("Orgabrufe", Iban1, 1, "05.01.2024", 10);
+            Assert.True(new AOCBankingUmsatzProcessor(_root, _log).Convert(ref fehler));
+            var abruf = new BankTurnovers { bankaccount = new BankAccount { iban = Iban1 }, fetch = new Fetch { fetchNumber = 3, startBalance = 1750.55, endBalance = 1751.05, fromDateUtc = Zeit("20.01.2024"), toDateUtc = Zeit("20.01.2024") } };
+            abruf.turnover.Add(new Turnover { amount = 0.5, balance = 1751.05, bookingDateUtc = Zeit("20.01.2024"), valueDateUtc = Zeit("20.01.2024"), name = "Schmidt", referenceId = "T3", currency = "EUR", purpose = "Rechnung 3", transactionCode = "166", transactionCodeText = "Gutschrift", otherPartyAccount = Iban2 });
+            Directory.CreateDirectory(Path.Combine(_root, "Orgabrufe V2"));
+            BankingUmsatzSerializer.Serialize(abruf, Path.Combine(_root, "Orgabrufe V2", "abruf.proto"));
+            Assert.True(new AOCBankingTurnoverProcessor(_root, _log).Convert(ref fehler));
+
+            string[][] zeilen = Zeilen(Iban1 + "_012024.txt");
+            Assert.Equal(new[] { "10", "1234,5", "-483,95", "0,5" }, zeilen.Where(z => z[5].StartsWith("Rechnung")).Select(z => z[10]));
+            Assert.Equal(new[] { "1000", "1010", "1010", "1000", "2234,5", "1750,55", "1750,55", "1750,55", "1751,05", "1751,05" }, zeilen.Select(z => z[35]));
+        }
+
+        [Fact]
         public void V1KeepsDownloadsWhenAnImportFileCannotBeRead()
         {
             string fehler = null;

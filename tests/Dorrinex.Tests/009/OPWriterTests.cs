@@ -62,6 +62,17 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
+        public void DoubledQuoteIsWrittenAsOne()
+        {
+            using (var writer = new OpWriterSql(_ini))
+            {
+                writer.InsertOp(_guid, "'" + _guid + "';'1400';'O''Brien Ltd';NULL;1");
+                Assert.Equal("O'Brien Ltd", Zeile()[1]);
+                writer.DeleteOp(_guid);
+            }
+        }
+
+        [Fact]
         public void InsertReportsMissingDataAndDatabaseErrors()
         {
             using (var writer = new OpWriterSql(_ini))
