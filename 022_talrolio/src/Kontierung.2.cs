@@ -32,6 +32,12 @@ namespace talrolio
 	  return result;
 	}
 
+	/// <summary>Der native Zeiger ohne eigene Referenz; gültig, solange das Objekt nicht freigegeben ist.</summary>
+	public TKontierung* GetTKontierung()
+	{
+	  return m_pTKontierung;
+	}
+
 	public virtual ulong KontoNr { get { return Nummer("Konto"); } }
 	public virtual ulong GegenKontoNr { get { return Nummer("GKonto"); } }
 	public virtual ulong UnterKontoNr { get { return Nummer("UKonto"); } }

@@ -23,6 +23,16 @@ namespace talrolio
 				return result;
 			}
 		}
+
+		/// <summary>Die Kontierung der Buchung, aus der der Posten stammt (auf seinem Konto); null ohne.</summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual unsafe WeldeVia.Definitions.Fibu.IBuchungsDetail GetKontierung()
+		{
+			TKontierung* pTKontierung = m_pTOP == null ? null : NativeApi.TOP_GetKontierung(m_pTOP);
+			Kontierung result = pTKontierung == null ? null : new Kontierung(pTKontierung);
+			GC.KeepAlive(this);
+			return result;
+		}
 	}
 
 	public partial class OPs

@@ -79,7 +79,7 @@ namespace Dorrinex.CLI.ReWe.Base
             return Datencenter.GetWJ(projekt, datum) as talrolio.Wirtschaftsjahr;
         }
 
-        private static unsafe double Saldo(talrolio.Wirtschaftsjahr wj, ulong konto, int periode, bool nurAnfangsbestand, int buchungskreis) =>
+        internal static unsafe double Saldo(talrolio.Wirtschaftsjahr wj, ulong konto, int periode, bool nurAnfangsbestand, int buchungskreis) =>
             NativeBilanz.TFibuWJ_GetSaldo(wj.GetTFibuWJ(), konto, periode, nurAnfangsbestand, buchungskreis);
 
         private static unsafe List<KeyValuePair<uint, double>> NativeToechter(talrolio.Wirtschaftsjahr wj) => NativeBilanz.TFibuWJ_GetToechter(wj.GetTFibuWJ());

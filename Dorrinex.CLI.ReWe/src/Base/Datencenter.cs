@@ -45,17 +45,24 @@ namespace Dorrinex.CLI.ReWe.Base
             foreach (IKonto konto in konten.Where(k => gewaehlt.Contains(k.Nummer) || !d.KzVerdichtungNichtExpandieren && gewaehlt.Contains((ulong)verdichtung[k.Nummer])))
                 for (int periode = Math.Max(d.KZ_Periode_Von, 1); periode <= d.KZ_Periode_Bis; periode++)
                     foreach (IBuchungsDetail k in Kontierungen(konto, periode))
-                        kz.Rows.Add(PeriodeAlsText(wj, periode), k.BelegNr1, k.BelegNr2, konto.Nummer, konto.Nummer == k.KontoNr ? k.GegenKontoNr : k.KontoNr, Betrag(konto, k), k.Buchungstext,
-                            k.Waehrungskurs, k.Waehrungsbetrag, Zahl(k.Kost1), Zahl(k.Kost2), k.KostMenge, k.SteuerschluesselNr, k.UnterKontoNr, konto.Langbezeichnung, verdichtung[konto.Nummer], "");
+                        kz.Rows.Add(Zeile(wj, periode, konto, k, verdichtung[konto.Nummer]));
 
-            // OPs: die offenen Posten der Konten nach Kontonummer (Sortierschlüssel der Konten führt die Datendatei nicht)
-            DataTable op = Tabelle(ds, "OPs", "Konto:d", "Kontolangbezeichnung", "Verdichtungskonto:d");
+            // OPs: die offenen Posten der Konten (Auswahl 0: nach Kontonummer) mit der Kontierung, aus der sie stammen; nach
+            // Sortierschlüssel (Auswahl 1 bis 3) die Posten, deren Buchung einen Schlüssel im Bereich trägt (die Buchung führt einen)
+            DataTable op = Tabelle(ds, "OPs", "Buchungsdatum", "Belegnummer 1", "Belegnummer 2", "Konto:d", "Gegenkonto:d", "Betrag:d", "Buchungstext", "Währungskurs:d",
+                "Währungsbetrag:d", "Kost 1:d", "Kost 2:d", "Menge:d", "Steuerschlüssel", "Unterkonto/Filiale:d", "Kontolangbezeichnung", "Verdichtungskonto:d", "Buchungs-Id", "Sortierschlüssel 1:i");
             using (IOPs ops = _fibu.GetProjekt(mandant).GetOPs())
-                foreach (IKonto konto in konten.Where(k => ImBereich(d.OP_DatenBereich == 0 ? k.Nummer : 0, d.OP_KontenBereich, d.OP_KtoNr_Von, d.OP_KtoNr_Bis, "")))
+                foreach (IKonto konto in konten.Where(k => d.OP_DatenBereich != 0 || ImBereich(k.Nummer, d.OP_KontenBereich, d.OP_KtoNr_Von, d.OP_KtoNr_Bis, "")))
                 {
                     ops.SetFilter(new OPFilter { Ausgeziffert = false, KontoNr = konto.Nummer });
                     foreach (IOP o in ops)
-                        op.Rows.Add(konto.Nummer, konto.Langbezeichnung, verdichtung[konto.Nummer]);
+                    {
+                        IBuchungsDetail k = o.GetKontierung();
+                        if (k == null || d.OP_DatenBereich != 0 && !ImBereich(k.AbweichenderSortierschluessel, d.OP_KontenBereich, d.OP_KtoNr_Von, d.OP_KtoNr_Bis, ""))
+                            continue;
+                        int.TryParse(BuchungsFeld(k, "Periode"), out int periode);
+                        op.Rows.Add(Zeile(wj, periode, konto, k, verdichtung[konto.Nummer]).Concat(new object[] { k.AbweichenderSortierschluessel }).ToArray());
+                    }
                 }
 
             DataTable sk = Tabelle(ds, "Sachkonten", "Kontonummer:d", "Kurzbezeichnung", "Langbezeichnung", "Verdichtungskonto:d", "Finanzkonto:b");
@@ -66,7 +73,7 @@ namespace Dorrinex.CLI.ReWe.Base
             foreach (IKonto konto in konten.Where(k => k.GetPersKonto() != null && ImBereich(k.Nummer, d.PK_KontenBereich, d.PK_KtoNr_Von, d.PK_KtoNr_Bis, "")))
                 pk.Rows.Add(konto.Nummer, konto.Kurzbezeichnung, konto.Langbezeichnung);
 
-            // Kontensalden: Soll- und Haben-Umsatz je Periode, Saldo kumuliert
+            // Kontensalden: Anfangsbestand aus den Buchungen der Periode 0, Soll- und Haben-Umsatz je Periode, Saldo kumuliert
             var spalten = new List<string> { "Kontonummer:d", "Kurzbezeichnung", "Langbezeichnung", "Verdichtungskonto:d", "Akt. Buchungsmonat", "Anfangsbestand:d" };
             for (int p = 1; p <= MaxPerioden; p++)
                 spalten.AddRange(new[] { "Soll-Umsatz " + p + ":d", "Haben-Umsatz " + p + ":d" });
@@ -82,8 +89,8 @@ namespace Dorrinex.CLI.ReWe.Base
                 row["Langbezeichnung"] = konto.Langbezeichnung;
                 row["Verdichtungskonto"] = verdichtung[konto.Nummer];
                 row["Akt. Buchungsmonat"] = PeriodeAlsText(wj, wj.AktuellePeriode);
-                row["Anfangsbestand"] = 0.0;
-                double saldo = 0, soll = 0, haben = 0;
+                double saldo = BilanzInfo.Saldo((talrolio.Wirtschaftsjahr)wj, konto.Nummer, 0, false, 0), soll = 0, haben = 0;
+                row["Anfangsbestand"] = saldo;
                 for (int p = 1; p <= MaxPerioden; p++)
                 {
                     List<double> betraege = Kontierungen(konto, p).Select(k => Betrag(konto, k)).ToList();
@@ -134,6 +141,17 @@ namespace Dorrinex.CLI.ReWe.Base
                     return true;
             }
         }
+
+        /// <summary>Die Werte der Kontierung aus Sicht des Kontos in den Spalten der Kontierzeilen; zuletzt die Guid ihrer Buchung.</summary>
+        private static object[] Zeile(IWirtschaftsjahr wj, int periode, IKonto konto, IBuchungsDetail k, double verdichtung) => new object[]
+        {
+            PeriodeAlsText(wj, periode), k.BelegNr1, k.BelegNr2, konto.Nummer, konto.Nummer == k.KontoNr ? k.GegenKontoNr : k.KontoNr, Betrag(konto, k), k.Buchungstext,
+            k.Waehrungskurs, k.Waehrungsbetrag, Zahl(k.Kost1), Zahl(k.Kost2), k.KostMenge, k.SteuerschluesselNr, k.UnterKontoNr, konto.Langbezeichnung, verdichtung, BuchungsFeld(k, "Guid")
+        };
+
+        /// <summary>Ein Feld der Buchung, zu der die Kontierung gehört (Guid, Periode); "" ohne.</summary>
+        private static unsafe string BuchungsFeld(IBuchungsDetail k, string feld) =>
+            k is talrolio.Kontierung z ? NativeMethods.TKontierung_GetBuchungText(z.GetTKontierung(), feld) : "";
 
         private static object Zahl(string text)
         {

@@ -200,6 +200,8 @@ namespace WeldeVia.Definitions.Fibu
     {
         bool Ausgeziffert { get; }
         IOPRing GetOPRing();
+        /// <summary>Die Kontierung der Buchung, aus der der Posten stammt (auf seinem Konto); null ohne.</summary>
+        IBuchungsDetail GetKontierung();
     }
 
     public interface IOPRing : IEnumerable<IOP>, IDisposable

@@ -14,4 +14,7 @@ internal static unsafe class NativeMethods
         Store.Get(Store.Find(null, "Kanzlei", "Nr", Store.Get(Store.Find(null, "Mandant", "Nr", mandant), "Kanzlei") ?? ""), "Id") ?? "";
 
     internal static int TFibuWJ_GetAnzahl(TFibuWJ* p, string name) => System.Linq.Enumerable.Count(Store.Children(p, name));
+
+    /// <summary>Ein Feld der Buchung, zu der die Kontierung gehört (Guid, Periode); "" ohne.</summary>
+    internal static string TKontierung_GetBuchungText(TKontierung* p, string feld) => Store.Get(Store.Element(p)?.Parent, feld) ?? "";
 }

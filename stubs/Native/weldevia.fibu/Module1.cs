@@ -420,6 +420,16 @@ internal static unsafe class NativeApi
 
     internal static bool TOP_IsAusgeziffert(TOP* p) => Store.GetBool(p, "Ausgeziffert");
 
+    /// <summary>Das Detail der Buchung des Postens (Attribut Buchung: ihre Guid) mit seinem Konto als Konto oder Gegenkonto; null ohne.</summary>
+    internal static TKontierung* TOP_GetKontierung(TOP* p)
+    {
+        XElement op = Store.Element(p);
+        string konto = (string)op?.Attribute("Konto");
+        Guid buchung = Store.GetGuid(p, "Buchung");
+        return Store.New<TKontierung>(buchung == Guid.Empty ? null : op.Parent.Elements("Stapel").Elements("Buchung").Where(b => Guid.TryParse((string)b.Attribute("Guid"), out Guid g) && g == buchung)
+            .Elements("Detail").FirstOrDefault(d => (string)d.Attribute("Konto") == konto || (string)d.Attribute("GKonto") == konto));
+    }
+
     static IEnumerable<XElement> Ring(XElement op) => op.Parent.Elements("OP").Where(o => (string)o.Attribute("Ring") == (string)op.Attribute("Ring"));
 
     internal static TOPRing* TOP_GetOPRing(TOP* p)

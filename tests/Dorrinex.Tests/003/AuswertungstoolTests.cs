@@ -193,6 +193,23 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
+        public void KontensaldenStartWithTheOpeningBalance()
+        {
+            MainUserControl m = Vorlauf("10001", f => { Tab(f, 4); Bereich(f, "KS", 1, "1800", "1800"); });
+            Assert.Equal(new[] { "1800 30000 30000 31190 31090" }, Zeilen(m, "Kontonummer", "Anfangsbestand", "Saldo 1", "Saldo 2", "Aktueller Saldo"));
+        }
+
+        [Fact]
+        public void OPsListTheOpenItemsWithTheirBookingAndBySortKey()
+        {
+            MainUserControl m = Vorlauf("10001", f => { Tab(f, 1); Bereich(f, "OP", 0); });
+            Assert.Equal(new[] { "01.2025 RE-1 10000 8400 1190 3 0b5e3c2a-7f41-4d8e-9a6b-1c2d3e4f5a01", "04.2025 GS-1 70000 8400 -119 7 0b5e3c2a-7f41-4d8e-9a6b-1c2d3e4f5a02" },
+                Zeilen(m, "Buchungsdatum", "Belegnummer 1", "Konto", "Gegenkonto", "Betrag", "Sortierschlüssel 1", "Buchungs-Id"));
+            m = Vorlauf("10001", f => { Feld<RadioGroup>(f, "radioOP_Auswahl").SelectedIndex = 1; Bereich(f, "OP", 1, "7", "7"); });
+            Assert.Equal(new[] { "GS-1 70000" }, Zeilen(m, "Belegnummer 1", "Konto"));
+        }
+
+        [Fact]
         public void CsvExportAndPrintPreview()
         {
             MainUserControl m = Vorlauf("10001", f => { Tab(f, 0); Bereich(f, "KZ", 1, "1800", "1800"); });
@@ -269,7 +286,7 @@ namespace Dorrinex.Tests
             MainUserControl m = Vorlauf("10001", f => { Tab(f, 0); Bereich(f, "KZ", 1, "1800", "1800"); });
             Doppelklick(Grid(m), "Konto", 0);
             Form blatt = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Kontenblatt 1800 Bank");
-            Assert.Equal(new[] { "KA-1 10000", "KB-3 1000" }, blatt.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[1].Text));
+            Assert.Equal(new[] { " 9000", "KA-1 10000", "KB-3 1000" }, blatt.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[1].Text));
             blatt.Close();
 
             m = Vorlauf("10001", f => { Tab(f, 2); Bereich(f, "SK", 1, "1010", "1010"); });
