@@ -8,8 +8,8 @@ namespace talrolio
     public partial class FibuProject
     {
         /// <summary>
-        /// Öffnet die Fibu des Mandanten; false, wenn er keine hat (die Bibliothek gibt dann das
-        /// abstrakte Projekt aus).
+        /// Öffnet die Fibu des Mandanten für das Jahr vj (0: das Jahr, in dem das Programm arbeitet);
+        /// false, wenn er keine hat (die Bibliothek gibt dann das abstrakte Projekt aus).
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool LoadMandant(IMandant mandant, int prj, int vj)
@@ -21,7 +21,7 @@ namespace talrolio
                 return false;
             }
             TMandant* pMandant = Module1.GetMandant(mandant.MandantNr);
-            this.m_pProject = Module1.TFibuProject_Open(pMandant);
+            this.m_pProject = Module1.TFibuProject_Open(pMandant, vj);
             if (this.m_pProject == null)
             {
                 Native.Store.Free(pMandant);
@@ -46,7 +46,7 @@ namespace talrolio
 
         /// <summary>
         /// Das aktuelle Wirtschaftsjahr (Index aus GetAktuellesWJ), beim ersten Aufruf angelegt
-        /// und dann behalten; null ohne Wirtschaftsjahre.
+        /// und dann behalten; null, wenn es keins gibt.
         /// </summary>
         protected Wirtschaftsjahr GetCurrent()
         {

@@ -16,12 +16,13 @@ namespace talrolio
         protected Wirtschaftsjahr m_pCurrent;
 
         /// <summary>
-        /// No fiscal year is chosen natively; this always returns index 0.
+        /// The index of the fiscal year the native project has as its current one; -1 if none.
         /// </summary>
-        protected int GetAktuellesWJ()
+        protected unsafe int GetAktuellesWJ()
         {
+            int result = null == this.m_pProject ? 0 : Module1.TFibuProject_GetAktuellesWJ(this.m_pProject);
             GC.KeepAlive(this);
-            return 0;
+            return result;
         }
 
         /// <summary>
@@ -120,7 +121,7 @@ namespace talrolio
 
         virtual public unsafe IOPs GetOPs()
         {
-            return new OPs(this.AnzahlWJ == 0 ? null : this.GetCurrent().GetTFibuWJ());
+            return new OPs(this.GetCurrent() == null ? null : this.GetCurrent().GetTFibuWJ());
         }
 
         virtual public IOPRinge GetOPRinge()

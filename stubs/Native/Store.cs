@@ -23,6 +23,12 @@ namespace Native
         /// <summary>Manager der geöffneten Daten (null, solange nichts geöffnet ist).</summary>
         public static BOManager* Manager;
 
+        /// <summary>
+        /// Das Jahr, in dem das Programm arbeitet (das Wirtschaftsjahr, das das Hauptfenster den
+        /// geöffneten Daten gibt); 0, solange keins gegeben ist. Close setzt es zurück.
+        /// </summary>
+        public static int Jahr;
+
         public static XElement Root => Doc?.Root;
 
         public static void Load(string datei)
@@ -54,6 +60,7 @@ namespace Native
             Manager = null;
             Doc = null;
             Datei = null;
+            Jahr = 0;
         }
 
         // ---- Blöcke ----

@@ -212,15 +212,28 @@ internal static unsafe partial class Module1
     }
 
     // ---- Projekt und Wirtschaftsjahre ----
-    internal static TFibuProjectImp* TFibuProject_Open(TMandant* pMandant)
+    /// <summary>Die Fibu des Mandanten, geöffnet für das Jahr vj (0: das Jahr, in dem das Programm arbeitet).</summary>
+    internal static TFibuProjectImp* TFibuProject_Open(TMandant* pMandant, int vj)
     {
         TFibuProjectImp* p = Store.New<TFibuProjectImp>(pMandant, "Fibu");
         if (p != null)
         {
             p->m_pMandant = pMandant;
+            p->m_nVj = vj;
             Store.AddRef(pMandant);
         }
         return p;
+    }
+
+    /// <summary>
+    /// Die Stelle des aktuellen Wirtschaftsjahres: des Wirtschaftsjahres, das in dem Jahr beginnt,
+    /// für das das Projekt geöffnet ist (sonst in dem, in dem das Programm arbeitet: Store.Jahr);
+    /// -1, wenn es keins gibt. Ist kein Jahr gegeben (ohne Hauptfenster), das erste.
+    /// </summary>
+    internal static int TFibuProject_GetAktuellesWJ(TFibuProjectImp* p)
+    {
+        int jahr = p->m_nVj != 0 ? p->m_nVj : Store.Jahr;
+        return jahr == 0 ? 0 : Store.Children(p, "FibuWJ").ToList().FindIndex(wj => ((DateTime?)wj.Attribute("Beginn"))?.Year == jahr);
     }
 
     internal static int TFibuProject_GetAnzahlWJ(TFibuProjectImp* p) => Store.Children(p, "FibuWJ").Count();

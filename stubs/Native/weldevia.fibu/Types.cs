@@ -5,12 +5,13 @@
 using System;
 using System.Runtime.InteropServices;
 
-/// <summary>Fibu-Projekt eines Mandanten (Element Fibu); bei +36 der Mandant.</summary>
+/// <summary>Fibu-Projekt eines Mandanten (Element Fibu); bei +36 der Mandant, bei +44 das Jahr, für das es geöffnet ist (0: keins).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 48)]
 public unsafe struct TFibuProjectImp
 {
     [FieldOffset(0)] public TObject Obj;
     [FieldOffset(36)] public TMandant* m_pMandant;
+    [FieldOffset(44)] public int m_nVj;
 }
 
 /// <summary>Wirtschaftsjahr der Fibu (Element FibuWJ); m_pProject ist das Projekt, zu dem es gehört.</summary>

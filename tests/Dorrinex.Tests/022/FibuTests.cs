@@ -48,6 +48,15 @@ namespace Dorrinex.Tests
             Assert.True(alle[1].EinnahmeUeberschuss);
             // ein Mandant ohne Fibu bekommt das abstrakte Projekt
             Assert.True(_daten.Library.GetMandant(10002, false).GetProject(ProjektSachgebiet.Fibu).IsAbstract);
+            // für ein Jahr geöffnet: dessen Wirtschaftsjahr; sonst das im Jahr des Programms, hier keins (und keine OPs)
+            Native.Store.Jahr = 2030;
+            using (var fibu = (IFibuProject)_daten.Library.GetMandant(10001, false).GetProject(ProjektSachgebiet.Fibu, 2025))
+                Assert.Equal(2025, fibu.AktuellesWJ.Beginn.Year);
+            using (var fibu = (IFibuProject)_daten.Library.GetMandant(10001, false).GetProject(ProjektSachgebiet.Fibu))
+            {
+                Assert.Null(fibu.AktuellesWJ);
+                Assert.Empty(fibu.GetOPs());
+            }
         }
 
         [Fact]
