@@ -78,6 +78,7 @@ internal class MainFrame : Form, IApplication
         Mandant.Validated += (s, e) => SetMandant(Mandant.Text);
         Wirtschaftsjahr.ValueChanged += (s, e) =>
         {
+            Native.Store.Jahr = (int)Wirtschaftsjahr.Value;
             if (DateTimeChanged != null)
                 DateTimeChanged(this, new ChangeEventArgs<DateTime>(string.Empty, TopicFiscalYear, new DateTime((int)Wirtschaftsjahr.Value, 1, 1)));
         };

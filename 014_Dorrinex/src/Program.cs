@@ -124,7 +124,8 @@ internal static unsafe class Program
 
     /// <summary>
     /// Opens the data file of the settings (relative to the program) as the set user, locks the
-    /// library and lists its clients in the main window; null when it does not open.
+    /// library, lists its clients in the main window and gives it the window's fiscal year; null
+    /// when it does not open.
     /// </summary>
     internal static IContext OeffneDaten(BOLibraryConnector connector, MainFrame mainFrame)
     {
@@ -135,6 +136,7 @@ internal static unsafe class Program
         IContext context = library.Lock();
         foreach (IMandant mandant in library.GetMandantenListe())
             mainFrame.Mandant.Items.Add(mandant.MandantNr + " " + mandant.Name);
+        Native.Store.Jahr = (int)mainFrame.Wirtschaftsjahr.Value;
         return context;
     }
 

@@ -180,6 +180,29 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
+        public void ShowsTheFiguresOfTheMainWindowsFiscalYear()
+        {
+            using (Konzern())
+            using (var frame = new MainFrame())
+            {
+                // vor jedes Jahr 2025 ein Jahr 2024, in dem 10001 700 mehr auf 1800 hat
+                foreach (XElement wj in Native.Store.Root.Descendants("FibuWJ").ToList())
+                {
+                    var vorjahr = new XElement(wj);
+                    vorjahr.SetAttributeValue("Beginn", "2024-01-01");
+                    vorjahr.SetAttributeValue("Ende", "2024-12-31");
+                    wj.AddBeforeSelf(vorjahr);
+                }
+                Buche(10001, 3, 1800, 8400, 700);
+                frame.Wirtschaftsjahr.Value = 2024;
+                frame.Wirtschaftsjahr.Value = 2025;
+                Assert.Equal(32000.0, (double)Zeile(Tabelle(Oeffne(frame, 10001), "gridControlBilanz"), 120)["Zwischensumme JE"]);
+                frame.Wirtschaftsjahr.Value = 2024;
+                Assert.Equal(32700.0, (double)Zeile(Tabelle(Oeffne(frame, 10001), "gridControlBilanz"), 120)["Zwischensumme JE"]);
+            }
+        }
+
+        [Fact]
         public void RefreshLinkKeepsSubsidiariesDiagramSwitchesClientAndChangesClose()
         {
             using (Konzern())

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -158,6 +159,17 @@ namespace Dorrinex.Tests
                 werte.Add(Feld<ComboBoxEdit>(f, "comboKZ_Von").SelectedItem + "-" + Feld<ComboBoxEdit>(f, "comboKZ_Bis").SelectedItem);
             }, "btnCancel");
             Assert.Equal(new object[] { 3, true, true, "1000;1800-1999", 1, "KZ 2 0-0", "OP 1 7-69999", "SK 1 1800-1999", "PK 1 70000-70000", "KS 1 1000-1010", "01.2025-12.2025" }, werte);
+        }
+
+        [Fact]
+        public void VorlaufOffersThePeriodsOfTheMainWindowsYear()
+        {
+            Native.Store.Root.Descendants("FibuWJ").Single().AddBeforeSelf(XElement.Parse("<FibuWJ Beginn='2024-01-01' Ende='2024-12-31' Periode='12' KRNummer='4' />"));
+            _frame.Wirtschaftsjahr.Value = 2024;
+            _frame.Wirtschaftsjahr.Value = 2025;
+            var perioden = new List<object>();
+            Vorlauf("10001", f => perioden.AddRange(Feld<ComboBoxEdit>(f, "comboKZ_Von").Properties.Items.Cast<object>()), "btnCancel");
+            Assert.Equal(new object[] { "01.2025", "12.2025" }, new[] { perioden.First(), perioden.Last() });
         }
 
         [Fact]
