@@ -77,7 +77,7 @@ namespace Dorrinex.CLI.ReWe.Base
         {
             string fehlerDatei = Path.ChangeExtension(linkDatei, ".err");
             IFibuProject projekt = _fibu.GetProjekt(mandant);
-            if (projekt == null || projekt.AnzahlWJ == 0)
+            if (projekt == null || projekt.AktuellesWJ == null)
             {
                 File.WriteAllText(fehlerDatei, "Mandant " + mandant + " hat kein Wirtschaftsjahr.");
                 return -1;
