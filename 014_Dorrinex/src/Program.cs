@@ -23,6 +23,13 @@ internal static unsafe class Program
     private static void Main()
     {
         Application.EnableVisualStyles();
+        // As WinForms does on .NET: an exception of the message loop is shown and the program goes on (Mono would end it).
+        Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+        Application.ThreadException += (s, e) =>
+        {
+            Dorrinex.CLI.Base.Static.Trace.TraceEvent(System.Diagnostics.TraceEventType.Error, 0, e.Exception.ToString());
+            MessageBox.Show(e.Exception.GetType().Name + ": " + e.Exception.Message, "Dorrinex", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        };
         ThreadPool.QueueUserWorkItem(new InitializationThread().LoadAssemblies);
         ThreadPool.QueueUserWorkItem(new OfficeRegistryInitThread(ConfigValues.GetConfigValue(KnownConfigElement.LaunchPath), Ziel("MASTERCMS"), Ziel("CUSTOMCMS"),
             ConfigValues.GetConfigValue(KnownConfigElement.DataPath), Ziel("VORLAGEN"), Ziel("DBPATH"), Ziel("EXCELADDIN")).SaveTrustedLocations);
