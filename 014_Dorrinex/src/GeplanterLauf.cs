@@ -1,7 +1,9 @@
+using System.Windows.Forms;
+
 /// <summary>
 /// Stand-in for the job server's side of the unattended run of the Fibu processing status (007):
 /// its link runs on a screen opened for it alone, which goes again afterwards, so nothing stays
-/// shown; an open dashboard of the same client runs it itself, as the link reaches it.
+/// shown; an open dashboard stands aside meanwhile and keeps its settings, checks and state file.
 /// </summary>
 internal static class GeplanterLauf
 {
@@ -17,7 +19,12 @@ internal static class GeplanterLauf
             if (_laeuft || !e.Uri.StartsWith(StatusBuchhaltung + "?"))
                 return;
             e.Cancel = true;
-            bool offen = frame._screens.ContainsKey(Root);
+            Control offen;
+            frame._screens.TryGetValue(Root, out offen);
+            frame._screens.Remove(Root);
+            TabPage seite = offen?.Parent as TabPage, gewaehlt = frame.Tabs.SelectedTab;
+            if (seite != null)
+                seite.Tag = null;
             _laeuft = true;
             try
             {
@@ -26,8 +33,13 @@ internal static class GeplanterLauf
             finally
             {
                 _laeuft = false;
-                if (!offen)
-                    frame.CloseLink(Root);
+                frame.CloseLink(Root);
+                if (offen != null)
+                    frame._screens[Root] = offen;
+                if (seite != null)
+                    seite.Tag = Root;
+                if (gewaehlt != null)
+                    frame.Tabs.SelectedTab = gewaehlt;
             }
         };
     }

@@ -165,6 +165,27 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
+        public void ScheduledRunLeavesAnOpenViewItsChecksAndProfile()
+        {
+            StatusAnsicht ansicht = Oeffne("Fibu Verarbeitungsstatus");
+            Dialoge.Beantworte<Dorrinex.App.ReWe.StatusBuchhaltung.Einstellungen>(f =>
+            {
+                var liste = (CheckedListBox)f.Controls["prueffaelleListe"];
+                liste.SetItemChecked(liste.Items.IndexOf("Bankkontoauszüge verarbeitet"), false);
+                Dialoge.Klick(f, "okButton");
+            });
+            Klick(ansicht, "barButtonEinstellungen");
+            _frame.HandleLink(string.Format(MainFrame.Entries.Single(e => e.Key == "Fibu Verarbeitungsstatus (geplanter Lauf)").Value, 10001).Replace("pfad=.", "pfad=" + _ordner));
+            Assert.Same(ansicht, _frame._screens[Root]);
+            Assert.Same(ansicht, _frame.Tabs.TabPages.Cast<TabPage>().Single().Controls[0]);
+            Assert.True(File.Exists(Path.Combine(_ordner, "StatusBuchhaltung", "StatusBuchhaltungDaten.xml")));
+            File.Delete(Profil);
+            Klick(ansicht, "barButtonRefresh");
+            Assert.Equal(Erwartet.Where(k => !k.StartsWith("ptBankkontoauszuegeVerarbeitet")), Kacheln(ansicht));
+            Assert.Equal(false, Lies(Profil).Rows.Find(40)["Check"]);
+        }
+
+        [Fact]
         public void ClosesOnAClientOrFiscalYearChange()
         {
             StatusAnsicht ansicht = Oeffne("Fibu Verarbeitungsstatus");
