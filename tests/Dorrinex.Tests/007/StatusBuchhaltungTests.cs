@@ -115,11 +115,10 @@ namespace Dorrinex.Tests
         [Fact]
         public void HelpOpensThePdfOfTheHelpProvider()
         {
-            string hilfe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Hilfe");
-            string pdf = Path.Combine(hilfe, "Finanzbuchhaltung.pdf");
+            // der Platzhalter, den der Build neben das Programm legt
+            string pdf = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Hilfe", "Finanzbuchhaltung.pdf");
             string aufruf = Path.Combine(_ordner, "aufruf.txt");
-            Directory.CreateDirectory(hilfe);
-            File.WriteAllText(pdf, "%PDF-1.4");
+            Assert.StartsWith("%PDF-", File.ReadAllText(pdf));
             // der Betrachter des Systems: ein xdg-open, das seinen Aufruf notiert
             string betrachter = Path.Combine(_ordner, "xdg-open");
             File.WriteAllText(betrachter, "#!/bin/sh\necho \"$1\" > '" + aufruf + "'\n");
@@ -136,7 +135,6 @@ namespace Dorrinex.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("PATH", path);
-                Directory.Delete(hilfe, true);
             }
         }
 
