@@ -66,8 +66,8 @@ namespace Dorrinex.Tests
         /// <summary>Ein Klick auf einen Knopf, der den Fokus nicht nimmt (AllowFocus = false).</summary>
         static void Klick(Control knopf) { typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(knopf, new object[] { EventArgs.Empty }); Application.DoEvents(); }
 
-        /// <summary>Öffnet den Editor wie das Programm und lässt tun ihn bedienen (tun schließt ihn).</summary>
-        int Zeige(string typ, int nr, Action<Form> tun, string neu = "0")
+        /// <summary>Öffnet den Editor wie das Programm (oder wie oeffne) und lässt tun ihn bedienen (tun schließt ihn).</summary>
+        int Zeige(string typ, int nr, Action<Form> tun, Func<int> oeffne = null)
         {
             Exception fehler = null;
             Action<Form> antworte = f =>
@@ -79,7 +79,7 @@ namespace Dorrinex.Tests
                 Dialoge.Beantworte<ZeilenSchema>(antworte);
             else
                 Dialoge.Beantworte<KostenStellenSchema>(antworte);
-            int antwort = new ExternalCall().ShowDialog("1", "0", typ, nr.ToString(), "-1", neu, "", _settings);
+            int antwort = oeffne != null ? oeffne() : new ExternalCall().ShowDialog("1", "0", typ, nr.ToString(), "-1", "0", "", _settings);
             if (fehler != null)
                 ExceptionDispatchInfo.Capture(fehler).Throw();
             return antwort;
@@ -199,26 +199,35 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
-        public void NummerUndBezeichnungEinesNeuenSchemas()
+        public void NeuesSchemaAusDemHauptfensterMitFreierNummer()
         {
             string meldung = null;
-            int antwort = Zeige("0", 2, f =>
+            int antwort;
+            using (var frame = new MainFrame())
             {
-                var nummer = Feld<TextEdit>(f, "_textEditNummer");
-                Assert.True(nummer.Enabled);
-                nummer.Text = "1";
-                Func<string> text = Dialoge.Meldung();
-                nummer.DoValidate();
-                meldung = text();
-                Assert.Equal("2", nummer.Text);
-                nummer.Text = "7";
-                Feld<TextEdit>(f, "_textEditBezeichnung").Text = "Kurzfassung";
-                Klick(f.Controls.Find("_simpleButtonOK", true)[0]);
-            }, neu: "1");
+                ApplicationFactory.Application = frame;
+                frame.HandleLink(ControllingSchemen.Root);
+                var fenster = (ControllingSchemen)frame._screens[ControllingSchemen.Root];
+                fenster.Neu.Checked = true;
+                antwort = Zeige("0", 0, f =>
+                {
+                    var nummer = Feld<TextEdit>(f, "_textEditNummer");
+                    Assert.True(nummer.Enabled);
+                    Assert.Equal("3", nummer.Text);
+                    nummer.Text = "1";
+                    Func<string> text = Dialoge.Meldung();
+                    nummer.DoValidate();
+                    meldung = text();
+                    Assert.Equal("3", nummer.Text);
+                    nummer.Text = "7";
+                    Feld<TextEdit>(f, "_textEditBezeichnung").Text = "Kurzfassung";
+                    Klick(f.Controls.Find("_simpleButtonOK", true)[0]);
+                }, () => { frame.HandleLink(ControllingSchemen.Root + "#Oeffne?mandant=1&typ=0"); return fenster.Antwort.Text == "Antwort: 1" ? 1 : 2; });
+                frame.CloseLink(ControllingSchemen.Root);
+            }
             Assert.Equal(1, antwort);
             Assert.Equal("Die eingegebene Nummer ist bereits vergeben.", meldung);
-            XElement schema = XDocument.Load(_daten.Datei).Descendants("ZeilenSchema").Single(s => (string)s.Attribute("Name") == "Kurzfassung");
-            Assert.Equal("7", (string)schema.Attribute("Nr"));
+            Assert.Equal(new[] { "1 Ergebnis", "2 Kurz", "7 Kurzfassung" }, XDocument.Load(_daten.Datei).Descendants("ZeilenSchema").Select(s => s.Attribute("Nr").Value + " " + s.Attribute("Name").Value));
         }
 
         [Fact]
