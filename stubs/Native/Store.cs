@@ -29,6 +29,9 @@ namespace Native
         /// </summary>
         public static int Jahr;
 
+        /// <summary>Der Benutzer, als der die Daten geöffnet wurden (Anmeldename).</summary>
+        public static string Benutzer;
+
         public static XElement Root => Doc?.Root;
 
         public static void Load(string datei)

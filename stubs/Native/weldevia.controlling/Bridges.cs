@@ -100,7 +100,7 @@ internal static unsafe class RWrapperControling
     internal static int KostenStellenschema_Save(TKostLayoutSchema* p, int flags)
     {
         Store.Set(p, "Geaendert", DateTime.Now);
-        Store.Set(p, "Benutzer", Environment.UserName);
+        Store.Set(p, "Benutzer", Store.Benutzer);
         return Module1.Speichern();
     }
 

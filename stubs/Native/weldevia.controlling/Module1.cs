@@ -188,7 +188,7 @@ internal static unsafe partial class Module1
     internal static void Bearbeitet(void* p)
     {
         Store.Set(p, "Bearbeitet", DateTime.Today);
-        Store.Set(p, "BearbeitetVon", Environment.UserName);
+        Store.Set(p, "BearbeitetVon", Store.Benutzer);
     }
 }
 

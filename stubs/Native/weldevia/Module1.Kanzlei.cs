@@ -23,8 +23,13 @@ internal static unsafe partial class Module1
         return Store.Manager;
     }
 
-    internal static bool BOManager_Login(BOManager* p, string user, string passwort) =>
-        p != null && (user == "" || Store.Children(p, "User").Any(u => (string)u.Attribute("Anmeldename") == user && ((string)u.Attribute("Passwort") ?? "") == (passwort ?? "")));
+    internal static bool BOManager_Login(BOManager* p, string user, string passwort)
+    {
+        if (p == null || user != "" && !Store.Children(p, "User").Any(u => (string)u.Attribute("Anmeldename") == user && ((string)u.Attribute("Passwort") ?? "") == (passwort ?? "")))
+            return false;
+        Store.Benutzer = user;
+        return true;
+    }
 
     internal static void BOManager_Commit(BOManager* p)
     {
