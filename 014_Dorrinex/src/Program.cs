@@ -27,7 +27,7 @@ internal static unsafe class Program
         Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
         Application.ThreadException += (s, e) =>
         {
-            Dorrinex.CLI.Base.Static.Trace.TraceEvent(System.Diagnostics.TraceEventType.Error, 0, e.Exception.ToString());
+            new System.Diagnostics.TraceSource("Dorrinex.exe").TraceEvent(System.Diagnostics.TraceEventType.Error, 0, e.Exception.ToString());
             MessageBox.Show(e.Exception.GetType().Name + ": " + e.Exception.Message, "Dorrinex", MessageBoxButtons.OK, MessageBoxIcon.Error);
         };
         ThreadPool.QueueUserWorkItem(new InitializationThread().LoadAssemblies);
