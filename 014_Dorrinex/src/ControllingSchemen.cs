@@ -62,14 +62,18 @@ internal class ControllingSchemen : Form
         Antwort.Text = "Antwort: " + antwort;
     }
 
-    /// <summary>What the native menu made for a new scheme: an empty one with the first free number in the cost circle of the data.</summary>
+    /// <summary>
+    /// What the native menu made for a new scheme: an empty one with the first free number in the
+    /// cost circle of the data; a row scheme lists all rows of the circle as not assigned.
+    /// </summary>
     private unsafe XElement NeuesSchema()
     {
         string name = Art.SelectedIndex == 0 ? "ZeilenSchema" : "KostenstellenSchema";
         XElement kreis = Native.Store.Find(null, "Mandant", "Nr", _mandantNr)?.Element("Controlling")?.Elements("Kostkreis").ElementAtOrDefault((int)Kostkreis.Value);
         if (kreis == null)
             return null;
-        var schema = new XElement(name, new XAttribute("Nr", Enumerable.Range(1, int.MaxValue).First(nr => kreis.Elements(name).All(e => (int)e.Attribute("Nr") != nr))), new XAttribute("Name", ""));
+        var schema = new XElement(name, new XAttribute("Nr", Enumerable.Range(1, int.MaxValue).First(nr => kreis.Elements(name).All(e => (int)e.Attribute("Nr") != nr))), new XAttribute("Name", ""),
+            Art.SelectedIndex == 0 ? new XElement("Ausgeschlossen", kreis.Elements("Zeile").Select(z => new XElement("Eintrag", z.Attribute("Nr")))) : null);
         kreis.Add(schema);
         return schema;
     }

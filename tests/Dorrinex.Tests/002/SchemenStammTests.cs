@@ -214,6 +214,7 @@ namespace Dorrinex.Tests
                     var nummer = Feld<TextEdit>(f, "_textEditNummer");
                     Assert.True(nummer.Enabled);
                     Assert.Equal("3", nummer.Text);
+                    Assert.Equal("4000 4100 4200 5000 6000", Nummern(Zeilen(f, "Excluded")));
                     nummer.Text = "1";
                     Func<string> text = Dialoge.Meldung();
                     nummer.DoValidate();
