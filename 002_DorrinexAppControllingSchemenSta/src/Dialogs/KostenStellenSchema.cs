@@ -809,7 +809,7 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
 
         private void _textEditBezeichnung_Validated(object sender, EventArgs e)
         {
-            if (_textEditBezeichnung.Text.Equals(_kostenStellenSchema.Bezeichnung))
+            if (_textEditBezeichnung.Text.Equals(_kostenStellenSchema?.Bezeichnung))
                 return;
             _changed = true;
         }

@@ -1354,7 +1354,7 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
       private void _textEditBezeichnung_Validated(object sender, EventArgs e)
       {
          // Only marks the change; the text is copied into the schema in Save.
-         if (!_textEditBezeichnung.Text.Equals(_zeilenSchema.Bezeichnung))
+         if (!_textEditBezeichnung.Text.Equals(_zeilenSchema?.Bezeichnung))
             _changed = true;
       }
 
