@@ -64,6 +64,7 @@ namespace Native
             Doc = null;
             Datei = null;
             Jahr = 0;
+            Benutzer = null;
         }
 
         // ---- Blöcke ----
