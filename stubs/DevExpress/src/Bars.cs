@@ -73,7 +73,8 @@ namespace DevExpress.XtraBars
         {
             view.Name = Name;
             view.Image = ImageOptions.Image ?? Manager?.GetImage(ImageIndex);
-            view.DisplayStyle = view.Image == null || paintStyle == BarItemPaintStyle.CaptionGlyph || view is ToolStripMenuItem ? ToolStripItemDisplayStyle.ImageAndText : paintStyle == BarItemPaintStyle.Caption ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.Image;
+            // The caption shows beside the image too: the stand-in's images are blank.
+            view.DisplayStyle = paintStyle == BarItemPaintStyle.Caption ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
             view.ToolTipText = SuperTip?.ToString() ?? _caption;
             Views.Add(view);
             Update();

@@ -34,6 +34,8 @@ namespace DevExpress.XtraEditors
         public object ImageList { get; set; }
         public ImageLocation Location { get; set; }
         public Image Image { get; set; }
+        /// <summary>Shows the tool tips of the buttons (their only label where the image has no caption beside it).</summary>
+        internal static readonly ToolTip Tips = new ToolTip();
 
         internal Image GetImage()
         {
@@ -48,7 +50,7 @@ namespace DevExpress.XtraEditors
     {
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
-        public string ToolTip { get; set; }
+        public string ToolTip { get => ImageOptions.Tips.GetToolTip(this); set => ImageOptions.Tips.SetToolTip(this, value); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public new int ImageIndex { get => ImageOptions.ImageIndex; set => ImageOptions.ImageIndex = value; }
         public new object ImageList { get => ImageOptions.ImageList; set => ImageOptions.ImageList = value; }
@@ -67,7 +69,7 @@ namespace DevExpress.XtraEditors
         public CheckButton() { Appearance = System.Windows.Forms.Appearance.Button; TextAlign = ContentAlignment.MiddleCenter; }
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
-        public string ToolTip { get; set; }
+        public string ToolTip { get => ImageOptions.Tips.GetToolTip(this); set => ImageOptions.Tips.SetToolTip(this, value); }
         public int GroupIndex { get; set; } = -1;
         public new int ImageIndex { get => ImageOptions.ImageIndex; set => ImageOptions.ImageIndex = value; }
         public new object ImageList { get => ImageOptions.ImageList; set => ImageOptions.ImageList = value; }
