@@ -38,6 +38,9 @@ namespace DevExpress.XtraGrid
         object _dataSource;
         BaseView _mainView;
         bool _inInit;
+        readonly GridFooter _footer;
+
+        public GridControl() { _footer = new GridFooter(this); }
 
         public new object DataSource { get => _dataSource; set { _dataSource = value; RefreshDataSource(); } }
         public new string DataMember { get; set; }
@@ -59,6 +62,16 @@ namespace DevExpress.XtraGrid
         public void BeginInit() => _inInit = true;
         public void EndInit() { _inInit = false; RefreshDataSource(); }
 
+        /// <summary>Shows the footer below the grid, in its parent (the grids with a footer fill their page).</summary>
+        internal void ShowFooter(bool show)
+        {
+            _footer.Visible = show;
+            if (show && _footer.Parent != Parent) Parent?.Controls.Add(_footer);
+        }
+
+        protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); ShowFooter((View as GridView)?.OptionsView.ShowFooter == true); }
+        protected override void OnPaint(PaintEventArgs e) { base.OnPaint(e); if (_footer.Visible) _footer.Invalidate(); }
+
         protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e) { View?.CellValueNeeded(e); base.OnCellValueNeeded(e); }
         protected override void OnCellValuePushed(DataGridViewCellValueEventArgs e) { View?.CellValuePushed(e); base.OnCellValuePushed(e); }
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e) { View?.CellBeginEdit(e); base.OnCellBeginEdit(e); }
@@ -77,6 +90,30 @@ namespace DevExpress.XtraGrid
         protected override void OnKeyDown(KeyEventArgs e) { _mainView?.RaiseKeyDown(e); UserInput = true; if (!e.Handled) base.OnKeyDown(e); UserInput = false; }
         protected override void OnMouseDoubleClick(MouseEventArgs e) { base.OnMouseDoubleClick(e); _mainView?.RaiseDoubleClick(DXMouseEventArgs.GetMouseArgs(e)); }
         protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e) { base.OnEditingControlShowing(e); View?.RaiseShownEditor(); }
+    }
+
+    /// <summary>The footer of a grid view: each column's summary under the column (DevExpress draws it inside the grid).</summary>
+    class GridFooter : Control
+    {
+        readonly GridControl _grid;
+
+        public GridFooter(GridControl grid) { _grid = grid; Dock = DockStyle.Bottom; Height = grid.Font.Height + 10; Visible = false; DoubleBuffered = true; }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            e.Graphics.DrawLine(SystemPens.ControlDark, 0, 0, Width, 0);
+            foreach (DataGridViewColumn dc in _grid.Columns)
+            {
+                var r = _grid.GetColumnDisplayRectangle(dc.Index, false);
+                var text = (dc.Tag as GridColumn)?.SummaryText ?? "";
+                if (r.Width < 6 || text.Length == 0) continue;
+                var cell = new Rectangle(PointToClient(_grid.PointToScreen(r.Location)).X + 2, 3, r.Width - 4, Height - 6);
+                e.Graphics.DrawRectangle(SystemPens.ControlDark, cell);
+                var align = ((GridColumn)dc.Tag).SummaryItem.SummaryType == SummaryItemType.Count ? TextFormatFlags.Left : TextFormatFlags.Right;
+                TextRenderer.DrawText(e.Graphics, text, _grid.Font, cell, ForeColor, align | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            }
+        }
     }
 
     public class GridSummaryItem
@@ -147,6 +184,8 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnFilterInfo FilterInfo { get; set; } = new ColumnFilterInfo();
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public GridColumnSummaryItem SummaryItem { get; } = new GridColumnSummaryItem();
+        /// <summary>The summary of the rows in view, as the footer shows it.</summary>
+        public string SummaryText => View?.SummaryText(this) ?? "";
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
 
@@ -275,7 +314,7 @@ namespace DevExpress.XtraGrid.Views.Base
         void ListChanged(object sender, ListChangedEventArgs e)
         {
             if (_populating || GridControl == null) return;
-            if (e.ListChangedType == ListChangedType.ItemChanged) { GridControl.Invalidate(); return; }
+            if (e.ListChangedType == ListChangedType.ItemChanged) { _summaries.Clear(); GridControl.Invalidate(); return; }
             if (_refilterPosted) return;
             _refilterPosted = true;
             if (GridControl.IsHandleCreated) GridControl.BeginInvoke((Action)(() => { _refilterPosted = false; Refilter(); }));
@@ -314,6 +353,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var sorted = Columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex < 0 ? int.MaxValue : c.SortIndex).ToList();
             if (sorted.Count > 0) rows = rows.OrderBy(i => i, Comparer<int>.Create((a, b) => CompareRows(sorted, a, b))).ToList();
             _rows = rows;
+            _summaries.Clear();
 
             var grid = GridControl;
             grid.CancelEdit();
@@ -406,6 +446,22 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             foreach (var c in Columns) { c.AutoFilterText = ""; c.FilterInfo = new ColumnFilterInfo(); }
             Refilter();
+        }
+
+        // ---- footer ----
+
+        readonly Dictionary<string, object> _summaries = new Dictionary<string, object>();
+
+        /// <summary>The column's count or sum over the rows in view, in its display format.</summary>
+        internal string SummaryText(GridColumn column)
+        {
+            var item = column.SummaryItem;
+            if (item.SummaryType != SummaryItemType.Count && item.SummaryType != SummaryItemType.Sum) return "";
+            var key = item.SummaryType + " " + column.FieldName;
+            if (!_summaries.TryGetValue(key, out var value))
+                _summaries[key] = value = item.SummaryType == SummaryItemType.Count ? (object)_rows.Count
+                    : _rows.Select(i => GetValue(i, column.FieldName)).Where(v => v != null && !(v is DBNull)).Sum(v => Convert.ToDecimal(v, CultureInfo.CurrentCulture));
+            return string.Format(CultureInfo.CurrentCulture, string.IsNullOrEmpty(item.DisplayFormat) ? "{0}" : item.DisplayFormat, value);
         }
 
         // ---- layout ----
@@ -537,6 +593,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (value is string s && type != typeof(string)) value = s.Length == 0 ? (p.PropertyType.IsValueType && type == p.PropertyType ? Activator.CreateInstance(type) : (object)DBNull.Value) : TypeDescriptor.GetConverter(type).ConvertFromString(s);
             if (value is DBNull && !(row is DataRowView)) value = null;
             p.SetValue(row, value);
+            _summaries.Clear();
             GridControl?.InvalidateRow(ToGridRow(rowHandle));
         }
 
@@ -752,13 +809,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsView : ViewOptions
     {
-        bool _columnAutoWidth = true, _showAutoFilterRow, _showIndicator = true;
+        bool _columnAutoWidth = true, _showAutoFilterRow, _showIndicator = true, _showFooter;
         DefaultBoolean _showHorizontalLines, _showVerticalLines;
         public bool ColumnAutoWidth { get => _columnAutoWidth; set => Set(ref _columnAutoWidth, value); }
         public bool RowAutoHeight { get; set; }
         public bool ShowAutoFilterRow { get => _showAutoFilterRow; set => Set(ref _showAutoFilterRow, value); }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
-        public bool ShowFooter { get; set; }
+        public bool ShowFooter { get => _showFooter; set => Set(ref _showFooter, value); }
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowGroupedColumns { get; set; }
         public DefaultBoolean ShowHorizontalLines { get => _showHorizontalLines; set => Set(ref _showHorizontalLines, value); }
@@ -816,6 +873,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (OptionsView.RowAutoHeight) grid.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
             Appearance.Row.ApplyTo(grid.DefaultCellStyle);
             if (OptionsView.EnableAppearanceEvenRow) Appearance.EvenRow.ApplyTo(grid.AlternatingRowsDefaultCellStyle);
+            grid.ShowFooter(OptionsView.ShowFooter);
         }
 
         internal RepositoryItem RaiseCustomRowCellEdit(int rowHandle, GridColumn column)
