@@ -1,13 +1,15 @@
 // Stands in for DevExpress WinForms (DevExpress.XtraPivotGrid, .XtraDiagram, .Diagram.Core): the
-// pivot grid shows its data source as a plain sortable grid of its fields, the diagram draws its
+// pivot grid shows the pivot table of its data source in a DataGridView, the diagram draws its
 // shapes and connectors on a panel.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data.Filtering;
@@ -17,6 +19,8 @@ using DevExpress.Utils;
 namespace DevExpress.XtraPivotGrid
 {
     public enum PivotSortMode { Default, Value, DisplayText, Custom, Key, ID, DimensionAttribute, None }
+    public enum PivotArea { RowArea, ColumnArea, FilterArea, DataArea }
+    public enum PivotSummaryType { Count, Sum }
 
     public class PivotGridFieldAppearances
     {
@@ -27,6 +31,9 @@ namespace DevExpress.XtraPivotGrid
 
     public class PivotGridField : Component
     {
+        PivotArea _area = PivotArea.FilterArea;
+        bool _visible = true;
+
         public string FieldName { get; set; }
         public string Caption { get; set; }
         public string Name { get; set; }
@@ -34,8 +41,26 @@ namespace DevExpress.XtraPivotGrid
         public FormatInfo CellFormat { get; } = new FormatInfo();
         public FormatInfo ValueFormat { get; } = new FormatInfo();
         public PivotGridFieldAppearances Appearance { get; } = new PivotGridFieldAppearances();
-        public bool Visible { get; set; } = true;
+        /// <summary>Sum of the values (Count for a field that holds no numbers).</summary>
+        public PivotSummaryType SummaryType { get; set; } = PivotSummaryType.Sum;
+        /// <summary>The area the field stands in; a field put into an area goes last in it.</summary>
+        public PivotArea Area { get => _area; set { _area = value; Place = ++_places; Owner?.Fill(); } }
+        public bool Visible { get => _visible; set { _visible = value; Owner?.Fill(); } }
         public override string ToString() => string.IsNullOrEmpty(Caption) ? FieldName : Caption;
+
+        static int _places;
+        internal int Place;
+        internal bool Descending;
+        internal PivotGridControl Owner;
+    }
+
+    public class PivotGridFieldCollection : Collection<PivotGridField>
+    {
+        readonly PivotGridControl _owner;
+        internal PivotGridFieldCollection(PivotGridControl owner) { _owner = owner; }
+        protected override void InsertItem(int index, PivotGridField item) { item.Owner = _owner; base.InsertItem(index, item); _owner.Fill(); }
+        protected override void RemoveItem(int index) { this[index].Owner = null; base.RemoveItem(index); _owner.Fill(); }
+        protected override void ClearItems() { foreach (var f in this) f.Owner = null; base.ClearItems(); _owner.Fill(); }
     }
 
     public class PivotGridCustomFieldSortEventArgs : EventArgs
@@ -50,9 +75,17 @@ namespace DevExpress.XtraPivotGrid
 
     public delegate void PivotGridCustomFieldSortEventHandler(object sender, PivotGridCustomFieldSortEventArgs e);
 
+    /// <summary>
+    /// The pivot table of its data source: a row for each value (combination) of the row-area fields,
+    /// a column for each value of the column-area fields and each data-area field, the data fields
+    /// summed in the cells, grand totals last. The context menu puts the fields into the areas (as
+    /// dragging their headers does in DevExpress); a click on a row field's header turns its order.
+    /// </summary>
     public class PivotGridControl : DataGridView, ISupportInitialize
     {
+        const string Total = "Gesamtergebnis";
         object _dataSource;
+        bool _inInit;
 
         public PivotGridControl()
         {
@@ -61,16 +94,19 @@ namespace DevExpress.XtraPivotGrid
             ReadOnly = true;
             AutoGenerateColumns = false;
             BackgroundColor = SystemColors.Window;
+            Fields = new PivotGridFieldCollection(this);
+            ContextMenuStrip = new ContextMenuStrip();
+            ContextMenuStrip.Opening += (s, e) => { ContextMenuStrip.Items.Clear(); ContextMenuStrip.Items.AddRange(Fields.Select(AreaMenu).ToArray()); e.Cancel = Fields.Count == 0; };
         }
 
         public new object DataSource { get => _dataSource; set { _dataSource = value; Fill(); } }
-        public List<PivotGridField> Fields { get; } = new List<PivotGridField>();
+        public PivotGridFieldCollection Fields { get; }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public event PivotGridCustomFieldSortEventHandler CustomFieldSort;
-        public void BeginInit() { }
-        public void EndInit() => Fill();
+        public void BeginInit() => _inInit = true;
+        public void EndInit() { _inInit = false; Fill(); }
 
-        /// <summary>A field for each column of the data source.</summary>
+        /// <summary>A field for each column of the data source, in the filter area.</summary>
         public void RetrieveFields()
         {
             Fields.Clear();
@@ -78,29 +114,89 @@ namespace DevExpress.XtraPivotGrid
             if (list != null)
                 foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(list))
                     Fields.Add(new PivotGridField { FieldName = p.Name, Caption = p.DisplayName });
-            Fill();
         }
 
-        void Fill()
+        ToolStripItem AreaMenu(PivotGridField field)
         {
+            var item = new ToolStripMenuItem(field.ToString());
+            foreach (var area in new[] { (PivotArea.RowArea, "Zeilenbereich"), (PivotArea.ColumnArea, "Spaltenbereich"), (PivotArea.DataArea, "Datenbereich"), (PivotArea.FilterArea, "Filterbereich") })
+                item.DropDownItems.Add(new ToolStripMenuItem(area.Item2, null, (s, e) => field.Area = area.Item1) { Checked = field.Area == area.Item1 });
+            item.Checked = field.Area != PivotArea.FilterArea;
+            return item;
+        }
+
+        internal void Fill()
+        {
+            if (_inInit) return;
             Rows.Clear();
             Columns.Clear();
             var list = XtraGrid.Views.Base.ColumnView.ResolveList(_dataSource, null);
             if (list == null) return;
             var properties = ListBindingHelper.GetListItemProperties(list);
-            var fields = Fields.Where(f => f.Visible && properties.Find(f.FieldName, true) != null).ToList();
-            foreach (var f in fields) Columns.Add(new DataGridViewTextBoxColumn { Name = f.FieldName, HeaderText = f.ToString(), Tag = f, SortMode = DataGridViewColumnSortMode.Programmatic });
-            if (fields.Count == 0) return;
-            foreach (var item in list) Rows.Add(fields.Select(f => properties.Find(f.FieldName, true).GetValue(item)).ToArray());
+            List<PivotGridField> In(PivotArea area) => Fields.Where(f => f.Visible && f.Area == area && properties.Find(f.FieldName, true) != null).OrderBy(f => f.Place).ToList();
+            List<PivotGridField> rowFields = In(PivotArea.RowArea), columnFields = In(PivotArea.ColumnArea), dataFields = In(PivotArea.DataArea);
+            if (rowFields.Count + columnFields.Count + dataFields.Count == 0) return;
+            var items = list.Cast<object>().ToList();
+            object[] Key(object item, List<PivotGridField> fields) => fields.Select(f => properties.Find(f.FieldName, true).GetValue(item)).ToArray();
+            string Id(object[] key) => string.Join("\u0001", key.Select(v => Convert.ToString(v, CultureInfo.InvariantCulture)));
+            List<object[]> Keys(List<PivotGridField> fields) => items.Select(i => Key(i, fields)).GroupBy(Id).Select(g => g.First()).OrderBy(k => k, Comparer<object[]>.Create((a, b) => CompareKeys(fields, a, b))).ToList();
+            List<object[]> rowKeys = Keys(rowFields), columnKeys = Keys(columnFields);
+
+            foreach (var f in rowFields)
+                Columns.Add(new DataGridViewTextBoxColumn { HeaderText = f.ToString(), Tag = f, SortMode = DataGridViewColumnSortMode.Programmatic });
+            var cells = new List<(string Column, PivotGridField Data)>();
+            foreach (var key in columnFields.Count > 0 ? columnKeys.Append(null) : columnKeys)
+                foreach (var f in dataFields.Count > 0 ? dataFields : new List<PivotGridField> { null })
+                {
+                    var header = key == null ? Total : string.Join(" | ", columnFields.Select((c, i) => c.ValueFormat.GetDisplayText(key[i])));
+                    if (f != null && dataFields.Count > 1 || header.Length == 0) header = (header.Length > 0 ? header + " - " : "") + (f?.ToString() ?? Total);
+                    Columns.Add(new DataGridViewTextBoxColumn { HeaderText = header, Tag = f, SortMode = DataGridViewColumnSortMode.NotSortable, DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleRight } });
+                    cells.Add((key == null ? null : Id(key), f));
+                }
+            if (Columns.Count == 0) return;
+
+            var byRow = items.ToLookup(i => Id(Key(i, rowFields)));
+            foreach (var key in rowFields.Count > 0 ? rowKeys.Append(null) : rowKeys)
+            {
+                var rowItems = key == null ? items : byRow[Id(key)].ToList();
+                var values = rowFields.Select((f, i) => key == null ? (i == 0 ? Total : null) : key[i])
+                    .Concat(cells.Select(c => Summary(c.Data, c.Column == null ? rowItems : rowItems.Where(i => Id(Key(i, columnFields)) == c.Column).ToList(), properties)));
+                var row = Rows[Rows.Add(values.ToArray())];
+                if (key == null) row.DefaultCellStyle.Font = new Font(Font, FontStyle.Bold);
+            }
+        }
+
+        /// <summary>The data field's sum over the items (its count where the field holds no numbers); empty where no item falls in the cell.</summary>
+        static object Summary(PivotGridField field, List<object> items, PropertyDescriptorCollection properties)
+        {
+            if (field == null || items.Count == 0) return null;
+            var p = properties.Find(field.FieldName, true);
+            var type = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+            bool numbers = Type.GetTypeCode(type) >= TypeCode.SByte && Type.GetTypeCode(type) <= TypeCode.Decimal;
+            var values = items.Select(p.GetValue).Where(v => v != null && !(v is DBNull)).ToList();
+            return field.SummaryType == PivotSummaryType.Sum && numbers ? values.Sum(v => Convert.ToDecimal(v, CultureInfo.InvariantCulture)) : (object)values.Count;
+        }
+
+        int CompareKeys(List<PivotGridField> fields, object[] a, object[] b)
+        {
+            for (int i = 0; i < fields.Count; i++)
+            {
+                var e = new PivotGridCustomFieldSortEventArgs(fields[i], a[i], b[i]);
+                if (fields[i].SortMode == PivotSortMode.Custom) CustomFieldSort?.Invoke(this, e);
+                int result = e.Handled ? e.Result : CriteriaOperator.Compare(a[i], b[i]);
+                if (result != 0) return fields[i].Descending ? -result : result;
+            }
+            return 0;
         }
 
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
-            if (Columns[e.ColumnIndex].Tag is PivotGridField f && e.RowIndex >= 0)
+            if (Columns[e.ColumnIndex].Tag is PivotGridField f && e.RowIndex >= 0 && !(e.Value is string))
             {
-                e.Value = f.CellFormat.GetDisplayText(e.Value);
+                bool value = f.Area == PivotArea.RowArea;
+                e.Value = (value ? f.ValueFormat : f.CellFormat).GetDisplayText(e.Value);
                 e.FormattingApplied = true;
-                f.Appearance.Cell.ApplyTo(e.CellStyle);
+                (value ? f.Appearance.Value : f.Appearance.Cell).ApplyTo(e.CellStyle);
             }
             base.OnCellFormatting(e);
         }
@@ -108,28 +204,17 @@ namespace DevExpress.XtraPivotGrid
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
         {
             base.OnColumnHeaderMouseClick(e);
-            var column = Columns[e.ColumnIndex];
-            var field = (PivotGridField)column.Tag;
-            var descending = column.HeaderCell.SortGlyphDirection == SortOrder.Ascending;
-            Sort(new RowComparer(this, field, e.ColumnIndex, descending));
-            foreach (DataGridViewColumn c in Columns) c.HeaderCell.SortGlyphDirection = SortOrder.None;
-            column.HeaderCell.SortGlyphDirection = descending ? SortOrder.Descending : SortOrder.Ascending;
+            if (!(Columns[e.ColumnIndex].Tag is PivotGridField f) || f.Area != PivotArea.RowArea) return;
+            f.Descending = !f.Descending;
+            Fill();
+            Columns[e.ColumnIndex].HeaderCell.SortGlyphDirection = f.Descending ? SortOrder.Descending : SortOrder.Ascending;
         }
 
-        class RowComparer : IComparer
+        protected override void OnPaint(PaintEventArgs e)
         {
-            readonly PivotGridControl _grid; readonly PivotGridField _field; readonly int _column; readonly bool _descending;
-            public RowComparer(PivotGridControl grid, PivotGridField field, int column, bool descending) { _grid = grid; _field = field; _column = column; _descending = descending; }
-
-            public int Compare(object x, object y)
-            {
-                object a = ((DataGridViewRow)x).Cells[_column].Value, b = ((DataGridViewRow)y).Cells[_column].Value;
-                int result;
-                var e = new PivotGridCustomFieldSortEventArgs(_field, a, b);
-                if (_field.SortMode == PivotSortMode.Custom) _grid.CustomFieldSort?.Invoke(_grid, e);
-                result = e.Handled ? e.Result : CriteriaOperator.Compare(a, b);
-                return _descending ? -result : result;
-            }
+            base.OnPaint(e);
+            if (ColumnCount == 0 && Fields.Count > 0)
+                TextRenderer.DrawText(e.Graphics, "Felder über das Kontextmenü in den Zeilen-, Spalten- und Datenbereich legen", Font, ClientRectangle, SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
         }
     }
 }

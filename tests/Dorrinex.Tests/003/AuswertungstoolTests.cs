@@ -191,6 +191,36 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
+        public void PivotSumsTheAmountPerAccountAndPeriod()
+        {
+            MainUserControl m = Vorlauf("10001", f => { Tab(f, 0); Bereich(f, "KZ", 1, "1000", "1999"); Feld<ComboBoxEdit>(f, "comboKZ_Bis").SelectedIndex = 2; });
+            var pivot = Feld<PivotGridControl>(m, "pivotGridControl");
+            // die Felder über das Kontextmenü in die Bereiche legen
+            foreach (var feld in new[] { "Konto Zeilenbereich", "Buchungsdatum Spaltenbereich", "Betrag Datenbereich" })
+            {
+                pivot.ContextMenuStrip.Show(pivot, Point.Empty);
+                var menue = (ToolStripMenuItem)pivot.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == feld.Split(' ')[0]);
+                menue.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == feld.Split(' ')[1]).PerformClick();
+                pivot.ContextMenuStrip.Close();
+            }
+            Assert.Equal(new[] { "Konto", "02.2025", "03.2025", "Gesamtergebnis" }, pivot.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+            Assert.Equal(new[] { "1000  188 188", "1010  50 50", "1800 1190  1190", "Gesamtergebnis 1190 238 1428" },
+                pivot.Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value, CultureInfo.InvariantCulture)))));
+        }
+
+        [Fact]
+        public void FooterCountsAndSumsTheFilteredRows()
+        {
+            MainUserControl m = Vorlauf("10001", f => { Tab(f, 0); Bereich(f, "KZ", 1, "1000", "1999"); Feld<ComboBoxEdit>(f, "comboKZ_Bis").SelectedIndex = 2; });
+            var view = (GridView)Grid(m).MainView;
+            Assert.Equal(new[] { string.Format("Anzahl: {0:n0}", 4), string.Format("{0:n}", 1428m) }, new[] { view.Columns[0].SummaryText, view.Columns["Betrag"].SummaryText });
+            // der Benutzer filtert in der Filterzeile auf Konto 1000
+            Grid(m).Rows[0].Cells[Grid(m).Columns["Konto"].Index].Value = "1000";
+            Application.DoEvents();
+            Assert.Equal(new[] { string.Format("Anzahl: {0:n0}", 2), string.Format("{0:n}", 188m) }, new[] { view.Columns[0].SummaryText, view.Columns["Betrag"].SummaryText });
+        }
+
+        [Fact]
         public void EachTabEvaluatesItsTable()
         {
             MainUserControl m = Vorlauf("10001", f => { Tab(f, 1); Bereich(f, "OP", 0); });
