@@ -35,7 +35,7 @@ namespace DevExpress.XtraEditors
         public ImageLocation Location { get; set; }
         public Image Image { get; set; }
         /// <summary>Shows the tool tips of the buttons (their only label where the image has no caption beside it).</summary>
-        internal static readonly ToolTip Tips = new ToolTip();
+        internal static readonly ToolTip Tips = new ToolTip { ShowAlways = true };
 
         internal Image GetImage()
         {

@@ -1,7 +1,8 @@
 // Stands in for DevExpress WinForms (DevExpress.XtraPrinting, .Export, .Export.Xl,
 // .Printing.ExportHelpers): the data-aware xlsx export of a grid view, written with ClosedXML, and a
-// print preview of a control.
+// print preview of a grid's rows (of a picture of another control).
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
@@ -174,11 +175,19 @@ namespace DevExpress.XtraPrinting
         internal void RaiseCustomizeCell(CustomizeCellEventArgs e) => CustomizeCell?.Invoke(e);
     }
 
-    /// <summary>Prints a picture of the control, scaled to the page width, through the print preview.</summary>
+    /// <summary>
+    /// Prints through the print preview. A grid (GridControl, PivotGridControl) prints as a table:
+    /// its column captions on every page, all rows in view and the visible columns (those that do not
+    /// fit the page width on further pages), the footer last; another control as a picture scaled to
+    /// the page width.
+    /// </summary>
     public class ComponentPrinter
     {
         readonly Control _control;
         Bitmap _picture;
+        DataGridViewColumn[] _columns;
+        List<string[]> _rows;
+        string[] _footer;
 
         public ComponentPrinter(object component) { _control = component as Control; }
 
@@ -186,6 +195,15 @@ namespace DevExpress.XtraPrinting
         {
             _picture?.Dispose();
             _picture = null;
+            if (_control is DataGridView grid)
+            {
+                _columns = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToArray();
+                var view = (grid as XtraGrid.GridControl)?.MainView as XtraGrid.Views.Grid.GridView;
+                _rows = view != null ? Enumerable.Range(0, view.RowCount).Select(h => _columns.Select(c => view.GetRowCellDisplayText(h, c.Tag as XtraGrid.Columns.GridColumn)).ToArray()).ToList()
+                    : grid.Rows.Cast<DataGridViewRow>().Select(r => _columns.Select(c => Convert.ToString(r.Cells[c.Index].FormattedValue)).ToArray()).ToList();
+                _footer = view?.OptionsView.ShowFooter == true ? _columns.Select(c => (c.Tag as XtraGrid.Columns.GridColumn)?.SummaryText ?? "").ToArray() : null;
+                return;
+            }
             if (_control == null || _control.Width <= 0 || _control.Height <= 0) return;
             _picture = new Bitmap(_control.Width, _control.Height);
             _control.DrawToBitmap(_picture, new Rectangle(Point.Empty, _control.Size));
@@ -195,12 +213,13 @@ namespace DevExpress.XtraPrinting
 
         public void ShowPreview()
         {
-            if (_picture == null) CreateDocument();
-            if (_picture == null) return;
+            if (_picture == null && _rows == null) CreateDocument();
+            if (_picture == null && _rows == null) return;
             using (var document = new PrintDocument())
             using (var preview = new PrintPreviewDialog { Document = document, Width = 900, Height = 700 })
             {
-                document.PrintPage += (s, e) =>
+                if (_rows != null) PrintTable(document);
+                else document.PrintPage += (s, e) =>
                 {
                     var area = e.MarginBounds;
                     float scale = Math.Min(1f, (float)area.Width / _picture.Width);
@@ -208,6 +227,67 @@ namespace DevExpress.XtraPrinting
                 };
                 preview.ShowDialog(_control?.FindForm());
             }
+        }
+
+        void PrintTable(PrintDocument document)
+        {
+            var font = _control.Font;
+            int line = font.Height + 6, next = 0;
+            List<(List<int> Columns, int First, int Count, bool Footer)> pages = null;
+            document.BeginPrint += (s, e) => { pages = null; next = 0; };
+            document.PrintPage += (s, e) =>
+            {
+                var area = e.MarginBounds;
+                pages = pages ?? Pages(area, line);
+                var page = pages[next++];
+                int y = area.Top;
+                PrintLine(e.Graphics, font, area, page.Columns, _columns.Select(c => c.HeaderText).ToArray(), ref y, line, true);
+                for (int r = page.First; r < page.First + page.Count; r++) PrintLine(e.Graphics, font, area, page.Columns, _rows[r], ref y, line, false);
+                if (page.Footer) PrintLine(e.Graphics, font, area, page.Columns, _footer, ref y, line, true);
+                e.HasMorePages = next < pages.Count;
+            };
+        }
+
+        /// <summary>The pages: the columns in bands as wide as the page, each band's rows in pages of the page height, the footer after its last row.</summary>
+        List<(List<int> Columns, int First, int Count, bool Footer)> Pages(Rectangle area, int line)
+        {
+            var bands = new List<List<int>> { new List<int>() };
+            int x = 0, perPage = Math.Max(1, area.Height / line - 1);
+            for (int c = 0; c < _columns.Length; c++)
+            {
+                if (x > 0 && x + _columns[c].Width > area.Width) { bands.Add(new List<int>()); x = 0; }
+                bands[bands.Count - 1].Add(c);
+                x += Math.Min(_columns[c].Width, area.Width);
+            }
+            var pages = new List<(List<int>, int, int, bool)>();
+            foreach (var band in bands)
+            {
+                int first = 0;
+                do
+                {
+                    int count = Math.Min(perPage, _rows.Count - first);
+                    pages.Add((band, first, count, _footer != null && first + count == _rows.Count && count < perPage));
+                    first += count;
+                } while (first < _rows.Count);
+                if (_footer != null && !pages[pages.Count - 1].Item4) pages.Add((band, first, 0, true));
+            }
+            return pages;
+        }
+
+        void PrintLine(Graphics g, Font font, Rectangle area, List<int> columns, string[] texts, ref int y, int line, bool shaded)
+        {
+            int x = area.Left;
+            foreach (int c in columns)
+            {
+                var cell = new Rectangle(x, y, Math.Min(_columns[c].Width, area.Right - x), line);
+                if (shaded) g.FillRectangle(Brushes.Gainsboro, cell);
+                g.DrawRectangle(Pens.Gray, cell);
+                bool right = (_columns[c].InheritedStyle.Alignment & (DataGridViewContentAlignment.TopRight | DataGridViewContentAlignment.MiddleRight | DataGridViewContentAlignment.BottomRight)) != 0;
+                using (var format = new StringFormat(StringFormatFlags.NoWrap) { Alignment = right ? StringAlignment.Far : StringAlignment.Near, LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter })
+                    g.DrawString(texts[c], font, Brushes.Black, new RectangleF(cell.X + 2, cell.Y, cell.Width - 4, cell.Height), format);
+                x += cell.Width;
+            }
+            y += line;
         }
     }
 }

@@ -164,6 +164,7 @@ namespace DevExpress.XtraPivotGrid
                 var row = Rows[Rows.Add(values.ToArray())];
                 if (key == null) row.DefaultCellStyle.Font = new Font(Font, FontStyle.Bold);
             }
+            AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
         }
 
         /// <summary>The data field's sum over the items (its count where the field holds no numbers); empty where no item falls in the cell.</summary>
