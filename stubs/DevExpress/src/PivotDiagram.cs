@@ -159,8 +159,9 @@ namespace DevExpress.XtraPivotGrid
             foreach (var key in rowFields.Count > 0 ? rowKeys.Append(null) : rowKeys)
             {
                 var rowItems = key == null ? items : byRow[Id(key)].ToList();
+                var byColumn = rowItems.ToLookup(i => Id(Key(i, columnFields)));
                 var values = rowFields.Select((f, i) => key == null ? (i == 0 ? Total : null) : key[i])
-                    .Concat(cells.Select(c => Summary(c.Data, c.Column == null ? rowItems : rowItems.Where(i => Id(Key(i, columnFields)) == c.Column).ToList(), properties)));
+                    .Concat(cells.Select(c => Summary(c.Data, c.Column == null ? rowItems : byColumn[c.Column].ToList(), properties)));
                 var row = Rows[Rows.Add(values.ToArray())];
                 if (key == null) row.DefaultCellStyle.Font = new Font(Font, FontStyle.Bold);
             }
