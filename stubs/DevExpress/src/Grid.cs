@@ -514,6 +514,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var current = _focused;
             _populating = true;
             grid.CancelEdit();
+            grid.ScrollToFirstColumn();
             grid.Rows.Clear();
             grid.Columns.Clear();
             foreach (var c in VisibleColumns)

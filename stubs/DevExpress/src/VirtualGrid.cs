@@ -32,6 +32,11 @@ namespace DevExpress.Utils
 
         protected override void OnMouseDown(MouseEventArgs e) { UserInput = true; base.OnMouseDown(e); UserInput = false; }
         protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e) { base.OnColumnWidthChanged(e); if (e.Column.Tag is VirtualGridColumn c) c.WidthFromGrid(e.Column.Width); }
+        /// <summary>
+        /// Back to the first column before the columns are rebuilt: Mono's DataGridView keeps the index of the
+        /// first column in view when its columns go (only its scroll handler, which OnResize runs, sets it).
+        /// </summary>
+        internal void ScrollToFirstColumn() { HorizontalScrollBar.Value = 0; OnResize(EventArgs.Empty); }
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; }
     }
 
