@@ -15,8 +15,8 @@ internal static class Anl
         var connector = new BOLibraryConnector();
         BOLibrary library = connector.GetLibrary("berger", "", new DatabaseInformation { Datenbank = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Beispiel.xml") });
         IContext context = library.Lock();
-        var projekt = (IAnlProject)library.GetMandant(10001, false).GetProject(ProjektSachgebiet.Anl);
-        IAnlWirtschaftsjahr wj = projekt.GetWJ(new DateTime(2025, 6, 30));
+        IProject projekt = library.GetMandant(10001, false).GetProject(ProjektSachgebiet.Anl);
+        IAnlWirtschaftsjahr wj = (projekt as IAnlProject)?.GetWJ(new DateTime(2025, 6, 30));
         if (wj == null)
             Console.WriteLine("Mandant 10001 hat in der Anlagenbuchhaltung kein Wirtschaftsjahr 2025.");
         else
