@@ -29,7 +29,7 @@ internal static class Buchen
         besitzer.FormClosed += (s, e) =>
         {
             companion.CloseCompanion();
-            Console.WriteLine("Companion geschlossen: " + !companion.IsRunning());
+            Console.WriteLine("Companion geschlossen: " + !companion.IsInitializedCompanionRunning());
             hauptfenster.Close();
         };
         besitzer.Show(hauptfenster);
