@@ -128,6 +128,9 @@ namespace DevExpress.XtraPivotGrid
         internal void Fill()
         {
             if (_inInit) return;
+            // back to the first column first, as VirtualGridControl.ScrollToFirstColumn does (Mono paints past fewer columns)
+            HorizontalScrollBar.Value = 0;
+            OnResize(EventArgs.Empty);
             Rows.Clear();
             Columns.Clear();
             var list = XtraGrid.Views.Base.ColumnView.ResolveList(_dataSource, null);
