@@ -20,7 +20,6 @@ namespace DevExpress.XtraPivotGrid
 {
     public enum PivotSortMode { Default, Value, DisplayText, Custom, Key, ID, DimensionAttribute, None }
     public enum PivotArea { RowArea, ColumnArea, FilterArea, DataArea }
-    public enum PivotSummaryType { Count, Sum }
 
     public class PivotGridFieldAppearances
     {
@@ -41,8 +40,6 @@ namespace DevExpress.XtraPivotGrid
         public FormatInfo CellFormat { get; } = new FormatInfo();
         public FormatInfo ValueFormat { get; } = new FormatInfo();
         public PivotGridFieldAppearances Appearance { get; } = new PivotGridFieldAppearances();
-        /// <summary>Sum of the values (Count for a field that holds no numbers).</summary>
-        public PivotSummaryType SummaryType { get; set; } = PivotSummaryType.Sum;
         /// <summary>The area the field stands in; a field put into an area goes last in it.</summary>
         public PivotArea Area { get => _area; set { _area = value; Place = ++_places; Owner?.Fill(); } }
         public bool Visible { get => _visible; set { _visible = value; Owner?.Fill(); } }
@@ -179,7 +176,7 @@ namespace DevExpress.XtraPivotGrid
             var type = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
             bool numbers = Type.GetTypeCode(type) >= TypeCode.SByte && Type.GetTypeCode(type) <= TypeCode.Decimal;
             var values = items.Select(p.GetValue).Where(v => v != null && !(v is DBNull)).ToList();
-            return field.SummaryType == PivotSummaryType.Sum && numbers ? values.Sum(v => Convert.ToDecimal(v, CultureInfo.InvariantCulture)) : (object)values.Count;
+            return numbers ? values.Sum(v => Convert.ToDecimal(v, CultureInfo.InvariantCulture)) : (object)values.Count;
         }
 
         int CompareKeys(List<PivotGridField> fields, object[] a, object[] b)
