@@ -74,4 +74,36 @@ namespace Dorrinex.Cli.Anl
             GC.KeepAlive(this);
         }
     }
+
+    /// <summary>
+    /// Basis der Verwaltungen eines Wirtschaftsjahrs: hält eine Referenz auf das native Jahr,
+    /// die Dispose freigibt.
+    /// </summary>
+    internal class CliAnlWjObject : CliAnlConnectionObject
+    {
+        protected unsafe TAnlWj* m_pTAnlWj = null;
+
+        public unsafe CliAnlWjObject(AnlConnection connection, TAnlWj* pTAnlWj)
+            : base(connection)
+        {
+            m_pTAnlWj = pTAnlWj;
+            if (pTAnlWj != null)
+                TObject.TFETch_GetINSTANCE((TObject*)pTAnlWj);
+            GC.KeepAlive(this);
+        }
+
+        protected override unsafe void Dispose(bool disposing)
+        {
+            try
+            {
+                if (m_pTAnlWj != null)
+                    TObject.TFETch_ReleaseINSTANCE((TObject*)m_pTAnlWj);
+                m_pTAnlWj = null;
+            }
+            finally
+            {
+                base.Dispose(disposing);
+            }
+        }
+    }
 }

@@ -1,4 +1,3 @@
-using System;
 using ANL;
 using Dorrinex.BusinessModel.Anl.AnlConnect;
 
@@ -7,31 +6,11 @@ namespace Dorrinex.Cli.Anl
     /// <summary>
     /// Die Wirtschaftsgüter eines Wirtschaftsjahrs.
     /// </summary>
-    internal class CliWirtschaftsgutVerwaltung : CliAnlConnectionObject, IWirtschaftsgutVerwaltung
+    internal class CliWirtschaftsgutVerwaltung : CliAnlWjObject, IWirtschaftsgutVerwaltung
     {
-        private unsafe TAnlWj* m_pTAnlWj = null;
-
         public unsafe CliWirtschaftsgutVerwaltung(AnlConnection connection, TAnlWj* pTAnlWj)
-            : base(connection)
+            : base(connection, pTAnlWj)
         {
-            m_pTAnlWj = pTAnlWj;
-            if (pTAnlWj != null)
-                TObject.TFETch_GetINSTANCE((TObject*)pTAnlWj);
-            GC.KeepAlive(this);
-        }
-
-        protected override unsafe void Dispose(bool disposing)
-        {
-            try
-            {
-                if (m_pTAnlWj != null)
-                    TObject.TFETch_ReleaseINSTANCE((TObject*)m_pTAnlWj);
-                m_pTAnlWj = null;
-            }
-            finally
-            {
-                base.Dispose(disposing);
-            }
         }
     }
 }
