@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using ProtoBuf;
 
@@ -39,7 +40,7 @@ namespace Common.Business.Rechnungswesen.AOCBankingTools
                 {
                     daten = Serializer.Deserialize<T>(fs);
                 }
-                catch (EndOfStreamException ex)
+                catch (Exception ex) when (!(ex is ProtoException))
                 {
                     throw new ProtoException(ex.Message, ex);
                 }

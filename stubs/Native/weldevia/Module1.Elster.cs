@@ -23,10 +23,12 @@ internal static unsafe partial class Module1
         return 0;
     }
 
-    /// <summary>Zahlen der Größe nach, sonst Text.</summary>
+    /// <summary>Zahlen der Größe nach vor Text, Text nach dem Text.</summary>
     static readonly IComparer<string> Feldwert = Comparer<string>.Create((a, b) =>
-        double.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out double x) && double.TryParse(b, NumberStyles.Float, CultureInfo.InvariantCulture, out double y)
-            ? x.CompareTo(y) : string.Compare(a, b, StringComparison.CurrentCulture));
+    {
+        bool za = double.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out double x), zb = double.TryParse(b, NumberStyles.Float, CultureInfo.InvariantCulture, out double y);
+        return za && zb ? x.CompareTo(y) : za != zb ? (za ? -1 : 1) : string.Compare(a, b, StringComparison.CurrentCulture);
+    });
 
     /// <summary>Sortiert die Kinder name von c nach dem Attribut attr (ein Feld ohne Namen, z. B. "7" einer unbekannten Sortierung: -1); keines geht verloren.</summary>
     static int Sortiere(void* c, string name, string attr, bool absteigend)

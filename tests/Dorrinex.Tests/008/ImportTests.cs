@@ -92,7 +92,7 @@ namespace Dorrinex.Tests
             Abruf("Orgabrufe", Iban1, 3, "03.02.2024", 5);
             Abruf("Orgabrufe", Iban2, 7, "10.01.2024", 7);
             Abruf("Orgabrufe", Iban2, 8, "10.02.2024", 8);
-            File.WriteAllText(Path.Combine(_root, "Orgabrufe", "kaputt.proto"), "kein Abruf");
+            File.WriteAllBytes(Path.Combine(_root, "Orgabrufe", "kaputt.proto"), new byte[] { 0xFF, 0xFF, 0xFF, 0xFF }.Concat(Encoding.ASCII.GetBytes(" kein Abruf")).ToArray());
             Assert.True(new AOCBankingUmsatzProcessor(_root, _log).Convert(ref fehler));
             Assert.Equal("", fehler);
 

@@ -56,6 +56,19 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
+        public void WirtschaftsauftraegeZahlenVorText()
+        {
+            foreach (string[] anfang in new[] { new[] { "1a", "10", "", "9", "100", "2" }, new[] { "2", "100", "9", "", "10", "1a" } })
+                using (var daten = new OffeneDaten(new XElement("Wirtschaftsauftraege", anfang.Select(h => new XElement("Auftrag", new XAttribute("Hausnummer", h))))))
+                {
+                    Assert.Equal(0, new WirtschaftsauftragContainer().SortBy(WA_AuftragSortBy.Hausnummer, false));
+                    daten.Library.UnLock();
+                    Assert.Equal(new[] { "2", "9", "10", "100", "", "1a" },
+                        XDocument.Load(daten.Datei).Root.Element("Wirtschaftsauftraege").Elements("Auftrag").Select(a => (string)a.Attribute("Hausnummer")));
+                }
+        }
+
+        [Fact]
         public void AuftraegeUndBescheide()
         {
             var auftraege = new XElement("Auftraege",
