@@ -1721,13 +1721,7 @@ namespace Dorrinex.App.Abschluss.Konsolidierung
                     }
                     // Opens the file with the program registered for .xlsx. If the merge failed
                     // the file may not exist, and Start throws into the catch below.
-                    System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo()
-                    {
-                        UseShellExecute = true,
-                        FileName = PathExcel,
-                    };
-                    System.Diagnostics.Process process = new System.Diagnostics.Process() { StartInfo = info, EnableRaisingEvents = true };
-                    process.Start();
+                    Desktop.Open(PathExcel);
                 }
                 catch (Exception ex)
                 {

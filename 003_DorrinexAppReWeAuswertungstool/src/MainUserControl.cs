@@ -700,7 +700,7 @@ namespace Dorrinex.App.ReWe.Auswertungstool
           if (MessageBox.Show(@"Soll die erzeugte CSV-Datei geöffnet werden?", ViewTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
           {
             // Datei öffnen, falls ein Programm dafür zugeordnet ist.
-            Process.Start(new ProcessStartInfo { UseShellExecute = true, FileName = exportResult });
+            Desktop.Open(exportResult);
           }
         }
         catch (Exception ex)

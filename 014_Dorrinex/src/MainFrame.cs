@@ -79,6 +79,7 @@ internal class MainFrame : Form, IApplication
         Wirtschaftsjahr.ValueChanged += (s, e) =>
         {
             Native.Store.Jahr = (int)Wirtschaftsjahr.Value;
+            CloseLink(ControllingSchemen.Root);
             if (DateTimeChanged != null)
                 DateTimeChanged(this, new ChangeEventArgs<DateTime>(string.Empty, TopicFiscalYear, new DateTime((int)Wirtschaftsjahr.Value, 1, 1)));
         };
@@ -91,8 +92,8 @@ internal class MainFrame : Form, IApplication
     }
 
     /// <summary>
-    /// The client number is the leading number of the text ("12 Müller GmbH"); a change raises
-    /// NumberChanged.
+    /// The client number is the leading number of the text ("12 Müller GmbH"); a change closes the
+    /// scheme window, which works for one client, as the screens close, and raises NumberChanged.
     /// </summary>
     private void SetMandant(string text)
     {
@@ -100,6 +101,7 @@ internal class MainFrame : Form, IApplication
         if (!int.TryParse(new string(text.Trim().TakeWhile(char.IsDigit).ToArray()), out nr) || nr == _mandantNr)
             return;
         _mandantNr = nr;
+        CloseLink(ControllingSchemen.Root);
         if (NumberChanged != null)
             NumberChanged(this, new ChangeEventArgs<int>(string.Empty, TopicClient, nr));
     }

@@ -150,20 +150,31 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
-        public void ExcelExportWritesOneSheetPerGridUnderTheDocumentFolder()
+        public void ExcelExportWritesOneSheetPerGridUnderTheDocumentFolderAndHandsItToTheDesktop()
         {
             string dokumente = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
             ImportTests.Einstellung("DocumentFolder", dokumente);
+            // ein xdg-open, das nur festhält, welche Datei es öffnen soll
+            string pfad = Environment.GetEnvironmentVariable("PATH"), viewer = Path.Combine(dokumente, "xdg-open");
+            File.WriteAllText(viewer, "#!/bin/sh\necho \"$1\" > \"$0.tmp\" && mv \"$0.tmp\" \"$0.datei\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", dokumente + ":" + pfad);
             try
             {
                 using (Konzern())
                 using (var frame = new MainFrame())
                 {
                     KonsolidierungControl c = Oeffne(frame, 10001);
-                    Dialoge.Meldung();
+                    Func<string> meldung = Dialoge.Meldung();
                     Feld<BarButtonItem>(c, "barButtonItem3").PerformClick();
+                    if (meldung() == null)
+                        MessageBox.Show("keine");
+                    Assert.Equal("keine", meldung());
                 }
                 string ordner = Path.Combine(dokumente, "bilanz", "10001", "1-2025");
+                for (int i = 0; i < 100 && !File.Exists(viewer + ".datei"); i++)
+                    System.Threading.Thread.Sleep(50);
+                Assert.Equal(Path.Combine(ordner, "Konsolidierung.xlsx"), File.ReadAllText(viewer + ".datei").Trim());
                 using (var wb = new XLWorkbook(Path.Combine(ordner, "Konsolidierung.xlsx")))
                 {
                     Assert.Equal(new[] { "Bilanz", "GuV" }, wb.Worksheets.Select(w => w.Name));
@@ -175,6 +186,7 @@ namespace Dorrinex.Tests
             finally
             {
                 ImportTests.Einstellung("DocumentFolder", null);
+                Environment.SetEnvironmentVariable("PATH", pfad);
                 Directory.Delete(dokumente, true);
             }
         }

@@ -256,6 +256,21 @@ namespace Dorrinex.Tests
             Assert.Equal(vorher, File.ReadAllText(_daten.Datei));
         }
 
+        [Fact]
+        public void SchemenfensterSchliesstBeimMandantenwechsel()
+        {
+            using (var frame = new MainFrame())
+            {
+                ApplicationFactory.Application = frame;
+                frame.HandleLink("dorrinex://current?mandant=1");
+                frame.HandleLink(ControllingSchemen.Root);
+                Control fenster = frame._screens[ControllingSchemen.Root];
+                frame.HandleLink("dorrinex://current?mandant=2");
+                Assert.True(fenster.IsDisposed);
+                Assert.False(frame._screens.ContainsKey(ControllingSchemen.Root));
+            }
+        }
+
         static long Nr(TreeList t, TreeListNode n) => ((KStNode)t.GetDataRecordByNode(n)).Nummer;
         static string Knoten(TreeList t) => string.Join(" ", t.Nodes.Select(n => Nr(t, n)));
         static string Sichtbar(TreeList t) => string.Join(" ", Enumerable.Range(0, 100).Select(t.GetNodeByVisibleIndex).TakeWhile(n => n != null).Select(n => Nr(t, n)));

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Dorrinex.Configuration;
+using Dorrinex.Framework.Base;
 
 namespace Dorrinex.Framework.Windows.MFCUIBase
 {
@@ -49,10 +49,7 @@ namespace Dorrinex.Framework.Windows.MFCUIBase
                 return false;
             try
             {
-                if (Environment.OSVersion.Platform == PlatformID.Unix)
-                    Process.Start(new ProcessStartInfo { UseShellExecute = false, FileName = "xdg-open", Arguments = "\"" + datei + "\"" });
-                else
-                    Process.Start(new ProcessStartInfo { UseShellExecute = true, FileName = datei });
+                Desktop.Open(datei);
             }
             catch (Win32Exception)
             {
