@@ -499,7 +499,7 @@ namespace Dorrinex.App.Abschluss.Konsolidierung
             var config = new BilanzConfiguration();
             config.Mandantennummer = (long)_mandantNummer;
             config.AnzahlJahre = 1;
-            config.WJBeginn = getWirtschaftsjahrEndeDate();
+            config.WJBeginn = getWirtschaftsjahrBeginnDate();
             config.Periode = repositoryItemComboPeriode.Items.IndexOf(barEditPeriode.EditValue) + 1;
             if ((string)barEditAnsicht.EditValue != "Werteanzeige Konzern")
             {
