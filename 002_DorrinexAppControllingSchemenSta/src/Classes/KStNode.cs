@@ -163,8 +163,8 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Classes
             switch (info.Column.FieldName)
             {
                 case FieldNameKStType: node.KStType = (int)info.NewCellData; break;
-                // NewCellData must be a boxed int here; the value widens into the long Nummer.
-                case FieldNameNummer: node.Nummer = (int)info.NewCellData; break;
+                // NewCellData may be a boxed int or long here; the value converts into the long Nummer.
+                case FieldNameNummer: node.Nummer = Convert.ToInt64(info.NewCellData); break;
                 // A null new value throws on ToString.
                 case FieldNameBezeichnung: node.Bezeichnung = info.NewCellData.ToString(); break;
                 case FieldNameIsDetailed: node.IsDetailed = (bool)info.NewCellData; break;
