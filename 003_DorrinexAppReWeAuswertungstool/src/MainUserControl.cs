@@ -598,7 +598,7 @@ namespace Dorrinex.App.ReWe.Auswertungstool
         // _dc receives the new selection before AnalyzeData runs. A non-zero result shows an error
         // and leaves grid and pivot bound to the previous data.
         _dc.Vorlaufdaten = _vorlaufDaten;                                                // Daten speichern
-        if (_dc.AnalyzeData(_mandant, _wj.Beginn) == 0)
+        if (_dc.AnalyzeData(_mandant, _wj?.Beginn ?? DateTime.MinValue) == 0)
         { 
           // Befüllen der Controls (Grid oder Pivot):
           SetMainDataSet(_dc.Dataset);
@@ -850,7 +850,7 @@ namespace Dorrinex.App.ReWe.Auswertungstool
 
         // This reruns the analysis with the last accepted selection.
         _dc.Vorlaufdaten = _vorlaufDaten;
-        if (_dc.AnalyzeData(_mandant, _wj.Beginn) == 0)
+        if (_dc.AnalyzeData(_mandant, _wj?.Beginn ?? DateTime.MinValue) == 0)
         {
           // Updaten der Controls (Grid oder Pivot):
           SetMainDataSet(_dc.Dataset);

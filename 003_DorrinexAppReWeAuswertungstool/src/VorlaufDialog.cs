@@ -643,9 +643,11 @@ namespace Dorrinex.App.ReWe.Auswertungstool
 			this.Vorlaufdaten.KZ_Ansicht = this.comboKZ_Ansicht.SelectedItem.ToString();
 
 			// Zeitraum
-			this.Vorlaufdaten.KZ_Periode_Von = this._periodeMap[this.comboKZ_Von.SelectedItem.ToString()];
+			if (this.comboKZ_Von.SelectedItem != null)
+				this.Vorlaufdaten.KZ_Periode_Von = this._periodeMap[this.comboKZ_Von.SelectedItem.ToString()];
 			// Both period fields store map numbers, not the keys shown in the combos.
-			this.Vorlaufdaten.KZ_Periode_Bis = this._periodeMap[this.comboKZ_Bis.SelectedItem.ToString()];
+			if (this.comboKZ_Bis.SelectedItem != null)
+				this.Vorlaufdaten.KZ_Periode_Bis = this._periodeMap[this.comboKZ_Bis.SelectedItem.ToString()];
 
 			#endregion
 
@@ -749,8 +751,9 @@ namespace Dorrinex.App.ReWe.Auswertungstool
 
 		/// <summary>
 		/// Checks only the active tab, and nothing in "Alle" mode. Each branch stops at the first
-		/// failing rule and shows one message. KZ, OP and KS accept a number in the Sach range or a
-		/// personal range, SK only the Sach range, and PK only a debtor or creditor range.
+		/// failing rule and shows one message. KZ, OP (by account number) and KS accept a number in
+		/// the Sach range or a personal range, SK only the Sach range, and PK only a debtor or
+		/// creditor range.
 		/// </summary>
 		private bool IsDataCorrect()
 		{
@@ -861,12 +864,12 @@ namespace Dorrinex.App.ReWe.Auswertungstool
 							MessageBox.Show("Kontonummer \"Von\" ist größer als Kontonummer \"Bis\".", VorlaufDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 							bResult = false;
 						}
-						else if (!IsValidSachKontonummer(von) && !IsValidPersKontonummer(von))
+						else if (this.radioOP_Auswahl.SelectedIndex == 0 && !IsValidSachKontonummer(von) && !IsValidPersKontonummer(von))
 						{
 							MessageBox.Show("Kontonummer \"Von\" liegt außerhalb des zulässigen Kontenbereichs.", VorlaufDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 							bResult = false;
 						}
-						else if (!IsValidSachKontonummer(bis) && !IsValidPersKontonummer(bis))
+						else if (this.radioOP_Auswahl.SelectedIndex == 0 && !IsValidSachKontonummer(bis) && !IsValidPersKontonummer(bis))
 						{
 							MessageBox.Show("Kontonummer \"Bis\" liegt außerhalb des zulässigen Kontenbereichs.", VorlaufDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 							bResult = false;

@@ -354,6 +354,11 @@ namespace Dorrinex.Tests
                 meldungen.Add(meldung());
             }, "btnCancel");
             Assert.Null(Grid(m).DataSource);
+            // OK ohne Perioden schließt den Vorlauf; es gibt keine Daten
+            Func<string> keineDaten = null;
+            m = Vorlauf("10002", f => { Tab(f, 0); keineDaten = Dialoge.Meldung(); });
+            Assert.Equal("Fehler bei der Bereitstellung der Daten.", keineDaten());
+            Assert.Null(Grid(m).DataSource);
 
             // ein Bereich ohne Konten gibt eine leere Tabelle, Von nach Bis eine Meldung
             m = Vorlauf("10001", f => { Tab(f, 0); Bereich(f, "KZ", 1, "5000", "5999"); });
