@@ -38,7 +38,9 @@ namespace Dorrinex.App.ReWe.ValbeZa.ConfigEdit {
             splitting.KTr = "00";
             splitting.portion = 0;
             using (SplittingEditor editSplitting = new SplittingEditor(splitting)) {
-                editSplitting.ShowDialog();
+                if (editSplitting.ShowDialog() != DialogResult.OK) {
+                    return;
+                }
                 MarkeSplittingDataItem setSplitting = editSplitting.Splitting;
                 Marke.Splittings.Add(setSplitting);
                 // Clearing DataSource first makes the grid rebuild from the list. This regenerates

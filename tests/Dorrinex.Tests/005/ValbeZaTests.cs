@@ -142,6 +142,9 @@ namespace Dorrinex.Tests
                         }
                         fehler.Add(editor.Error);
                     }
+                    // ein abgebrochener neuer Split kommt nicht in die Liste
+                    Dialoge.Beantworte<SplittingEditor>(f => Dialoge.Klick(f, "cancelButton"));
+                    Dialoge.Klick(editor, "newButton");
                     Dialoge.Klick(editor, "closeButton");
                 });
                 Dialoge.Klick(liste, "editButton");
