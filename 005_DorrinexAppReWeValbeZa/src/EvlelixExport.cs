@@ -92,7 +92,7 @@ namespace Dorrinex.App.ReWe.ValbeZa
     public void Read(string file, bool overwrite)
     {
       _fileName = file;
-      _logFile = Path.GetDirectoryName(file);
+      _logFile = Path.ChangeExtension(file, ".log");
 
       string[] lines = File.ReadAllLines(file);
       // Files with seven lines or fewer are ignored without a log entry, leaving month and year at
