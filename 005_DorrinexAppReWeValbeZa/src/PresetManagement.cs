@@ -119,7 +119,11 @@ namespace Dorrinex.App.ReWe.ValbeZa {
                 // 1970-01-02 00:00 UTC, which is then shown in local time. After this loop the
                 // field holds display text, not seconds.
                 DateTime dCreatedOn = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-                dCreatedOn = dCreatedOn.AddSeconds(Convert.ToDouble(x.CreatedOn));
+                double dSeconds;
+                if (!double.TryParse(x.CreatedOn, out dSeconds)) {
+                    continue;
+                }
+                dCreatedOn = dCreatedOn.AddSeconds(dSeconds);
                 dCreatedOn = dCreatedOn.ToLocalTime();
                 x.CreatedOn = dCreatedOn.ToString();
             }

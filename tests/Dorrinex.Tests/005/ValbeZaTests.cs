@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Dorrinex.App.ReWe.ValbeZa;
 using Dorrinex.App.ReWe.ValbeZa.ConfigEdit;
@@ -89,7 +88,7 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
-        public void EmptyListDisablesTheButtonsAndAPresetWithoutIniStopsTheList()
+        public void EmptyListDisablesTheButtonsAndAPresetWithoutIniIsListedWithoutDate()
         {
             using (var frame = new MainFrame())
             {
@@ -102,8 +101,10 @@ namespace Dorrinex.Tests
 
                 File.WriteAllLines(Path.Combine(_config, "Dorrinex.App.ReWe.ValbeZa.ini"), new[] { "[ValbeZa.Config]", "Mandanten=10001" });
                 Voreinstellung("10001", "P1");
-                var fehler = Assert.Throws<TargetInvocationException>(() => frame.HandleLink(ValbeZaVoreinstellungen.Root));
-                Assert.IsType<FormatException>(fehler.InnerException);
+                frame.HandleLink(ValbeZaVoreinstellungen.Root);
+                form = Application.OpenForms.OfType<ValbeZaVoreinstellungen>().Single();
+                Assert.Equal(new[] { "|10001\\P1|" }, Zeilen(form.Controls.OfType<DataGridView>().Single()));
+                form.Close();
             }
         }
 
