@@ -218,9 +218,11 @@ namespace Dorrinex.App.ReWe.StatusBuchhaltung
                     MessageBox.Show(String.Format("Fibu Verarbeitungsstatus konnte nicht geöffnet werden: {0}", ex), "DORRINEX", MessageBoxButtons.OK);
             }
 
-            // These handlers are added on every run, including the refresh and settings buttons
-            // and BuildUp, and TearDown removes them only once, so each extra run adds another
-            // subscription.
+            // These handlers are removed before they are added again on every run, including the
+            // refresh and settings buttons and BuildUp, so only one subscription exists for
+            // TearDown to remove.
+            ApplicationFactory.Application.NumberChanged -= Application_NumberChanged;
+            ApplicationFactory.Application.DateTimeChanged -= Application_DateTimeChanged;
             ApplicationFactory.Application.NumberChanged += Application_NumberChanged;
             ApplicationFactory.Application.DateTimeChanged += Application_DateTimeChanged;
 
@@ -228,16 +230,20 @@ namespace Dorrinex.App.ReWe.StatusBuchhaltung
         }
         private void SetErgebnis(string guid, bool bNurStatusUndefined = false)
         {
-            string sStatusSummary = Convert.ToString(_Prueffaelle.ExtendedProperties["StatusSum"]);
+            string sStatusSummary = "";
 
-            // When the helper returns no result lines at all, nothing is updated or saved, so
+            // When the helper returns no result list, nothing is updated or saved, so
             // statuses and the time stamp stay as they were in the file.
-            if (_ergebnisListe.Any())
+            if (_ergebnisListe != null)
             {
                 foreach (DataRow row in _Prueffaelle.Rows)
                 {
                     if (bNurStatusUndefined && Convert.ToInt16(row["Status"]) != 0)
+                    {
+                        if (Convert.ToInt16(row["Status"]) == 1)
+                            sStatusSummary = "1";
                         continue;
+                    }
 
                     // A result line with this row's ID means the helper found open work for this
                     // check; no line means the check passed.
@@ -251,8 +257,8 @@ namespace Dorrinex.App.ReWe.StatusBuchhaltung
                             // Infotext; StatusSum becomes "1" as soon as one checked row has open
                             // work.
                             row["Status"] = 1;
-                            // StatusSum is only ever raised to "1" here, never reset, so a "1"
-                            // from an earlier run stays until the file is rebuilt.
+                            // StatusSum starts empty on each run and is raised to "1" here or
+                            // for a skipped row that still holds open work.
                             sStatusSummary = "1";
                         }
                         else
@@ -347,7 +353,8 @@ namespace Dorrinex.App.ReWe.StatusBuchhaltung
             }
             catch (Exception ex)
             {
-                MessageBox.Show(String.Format("Die Auswertungskreise konnten nicht ermittelt werden. ({0})", ex.InnerException), "DORRINEX", MessageBoxButtons.OK);
+                if (String.IsNullOrEmpty(_pfadFibuVerarbeitungsstatusXML))
+                    MessageBox.Show(String.Format("Die Auswertungskreise konnten nicht ermittelt werden. ({0})", ex.InnerException), "DORRINEX", MessageBoxButtons.OK);
             }
         }
         private void GetInfoHelper()
@@ -373,7 +380,8 @@ namespace Dorrinex.App.ReWe.StatusBuchhaltung
                             }
                             else
                             {
-                                MessageBox.Show("Der Kontext konnte nicht angelegt werden.", "DORRINEX", MessageBoxButtons.OK);
+                                if (String.IsNullOrEmpty(_pfadFibuVerarbeitungsstatusXML))
+                                    MessageBox.Show("Der Kontext konnte nicht angelegt werden.", "DORRINEX", MessageBoxButtons.OK);
                             }
                             
                             // The lock is released straight away; later methods take it again with
@@ -383,7 +391,8 @@ namespace Dorrinex.App.ReWe.StatusBuchhaltung
                         }
                         else
                         {
-                            MessageBox.Show("Die Library konnte nicht geöffnet werden.", "DORRINEX", MessageBoxButtons.OK);
+                            if (String.IsNullOrEmpty(_pfadFibuVerarbeitungsstatusXML))
+                                MessageBox.Show("Die Library konnte nicht geöffnet werden.", "DORRINEX", MessageBoxButtons.OK);
                         }
                     }
 
@@ -392,7 +401,8 @@ namespace Dorrinex.App.ReWe.StatusBuchhaltung
             }
             catch (Exception ex)
             {
-                MessageBox.Show(String.Format("Fibu Verarbeitungsstatus konnte nicht geöffnet werden: {0}", ex), "DORRINEX", MessageBoxButtons.OK);
+                if (String.IsNullOrEmpty(_pfadFibuVerarbeitungsstatusXML))
+                    MessageBox.Show(String.Format("Fibu Verarbeitungsstatus konnte nicht geöffnet werden: {0}", ex), "DORRINEX", MessageBoxButtons.OK);
             }
         }
         public string GetProfilePath()
@@ -892,6 +902,8 @@ namespace Dorrinex.App.ReWe.StatusBuchhaltung
             Static.Trace.TraceInformation("BuildUp");
 
             ApplicationFactory.Application.OnRaiseTextChanged(this, new ChangeEventArgs<String>(RootUri, "name://Dorrinex.Framework.Base/controltitle", ViewTitle));
+            ApplicationFactory.Application.NumberChanged -= Application_NumberChanged;
+            ApplicationFactory.Application.DateTimeChanged -= Application_DateTimeChanged;
             ApplicationFactory.Application.NumberChanged += Application_NumberChanged;
             ApplicationFactory.Application.DateTimeChanged += Application_DateTimeChanged;
         }
@@ -954,8 +966,8 @@ namespace Dorrinex.App.ReWe.StatusBuchhaltung
                 string guid = "view";
                 bool bNurStatusUndefined = true;
 
-                PrueffaelleAusfuehren(guid, bNurStatusUndefined);
-                SetErgebnis(guid, bNurStatusUndefined);
+                if (PrueffaelleAusfuehren(guid, bNurStatusUndefined) == 0)
+                    SetErgebnis(guid, bNurStatusUndefined);
 
                 DashboardAktualisieren();
             }
@@ -976,8 +988,8 @@ namespace Dorrinex.App.ReWe.StatusBuchhaltung
             string guid = "view";
             bool bNurStatusUndefined = false;
 
-            PrueffaelleAusfuehren(guid, bNurStatusUndefined);
-            SetErgebnis(guid, bNurStatusUndefined);
+            if (PrueffaelleAusfuehren(guid, bNurStatusUndefined) == 0)
+                SetErgebnis(guid, bNurStatusUndefined);
 
             DashboardAktualisieren();
         }

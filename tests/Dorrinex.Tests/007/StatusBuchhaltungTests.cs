@@ -96,6 +96,11 @@ namespace Dorrinex.Tests
             Klick(ansicht, "barButtonRefresh");
             Assert.Equal("ptBankkontoauszuegeVerarbeitet 3", Kacheln(ansicht)[2]);
 
+            // alles abgestimmt: ohne Ergebniszeilen gilt jeder Prüffall als erledigt
+            Native.Store.Root.Descendants("Ergebnis").Remove();
+            Klick(ansicht, "barButtonRefresh");
+            Assert.All(Kacheln(ansicht), k => Assert.EndsWith(" 3", k));
+
             // Bankkontoauszüge aus, Lohn an: die Bank-Kachel fällt weg, Lohn wird geprüft
             Dialoge.Beantworte<Dorrinex.App.ReWe.StatusBuchhaltung.Einstellungen>(f =>
             {
