@@ -26,14 +26,15 @@ namespace Dorrinex.Business.ReWe.Import
             {
                 if (this._bankDataSet == null)
                 {
-                    this._bankDataSet = new BankAvenueAuszuegeDS();
+                    BankAvenueAuszuegeDS ds = new BankAvenueAuszuegeDS();
                     this._bankDataAdapter = new vAuszuegeTableAdapter();
                     // The view is filled only on the first read. Later reads return the same
                     // DataSet without querying again, so database changes made after that are not
                     // seen here.
                     Static.Trace.TraceInformation("Bank Datenadapter fuellen. Adaptername = _bankDataSet.vAuszuege");
                     Static.Trace.TraceEvent(TraceEventType.Start, 0, "_bankDataAdapter.Fill(_bankDataSet.Avuszuege)");
-                    this._bankDataAdapter.Fill(this._bankDataSet.vAuszuege);
+                    this._bankDataAdapter.Fill(ds.vAuszuege);
+                    this._bankDataSet = ds;
                     Static.Trace.TraceEvent(TraceEventType.Stop, 0, "_bankDataAdapter.Fill(_bankDataSet.vAuszuege)");
                 }
                 return this._bankDataSet;
