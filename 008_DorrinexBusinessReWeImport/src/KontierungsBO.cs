@@ -487,7 +487,7 @@ namespace Dorrinex.Business.ReWe.Import
             blz = lbuf.ToString();
             long.TryParse(kontoNummer, out lbuf);
             kontoNummer = lbuf.ToString();
-            if (iban == IBAN || (blz == BLZ && kontoNummer == KontoNr))
+            if ((String.IsNullOrEmpty(iban) == false && iban == IBAN) || (blz == BLZ && kontoNummer == KontoNr))
             {
                 int.TryParse(monat, out iMonat);
                 int.TryParse(jahr, out iJahr);
