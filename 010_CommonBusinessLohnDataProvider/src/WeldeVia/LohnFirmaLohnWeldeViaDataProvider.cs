@@ -196,8 +196,8 @@ namespace Common.Business.Lohn.Data.Provider.WeldeVia
 
         /// <summary>
         /// Reads salary model templates and their lines from the firm's key/value data. Entry #0 of
-        /// a key holds the count, and entries #1 to #count hold the items. Unlike the other public
-        /// methods, UnLock is not in a finally block, so it is skipped if something throws or
+        /// a key holds the count, and entries #1 to #count hold the items. As in the other public
+        /// methods, UnLock is in a finally block, so it also runs if something throws or
         /// returns early inside the using blocks.
         /// </summary>
         public ImportFile GetGehaltsModelle(uint mandantenNr)
@@ -217,6 +217,8 @@ namespace Common.Business.Lohn.Data.Provider.WeldeVia
                 {
                     this.Connection.Lock();
 
+                    try
+                    {
                     using (IMandant mandant = this.Connection.BOLibrary.GetMandant(mandantenNr, false))
                     {
                         if (mandant == null)
@@ -348,8 +350,11 @@ namespace Common.Business.Lohn.Data.Provider.WeldeVia
                             }
                         }
                     }
-
-                    this.Connection.UnLock();
+                    }
+                    finally
+                    {
+                        this.Connection.UnLock();
+                    }
                 }
                 finally
                 {
@@ -437,8 +442,8 @@ namespace Common.Business.Lohn.Data.Provider.WeldeVia
 
                     ILohnFirma lohnFirma = dataFactLohn.GetLohnFirma(mandantenNr);
 
-                    // lohnFirma is used here without a null check, unlike in GetLohnartenText.
-                    return lohnFirma.GetKonfessionen(datum);
+                    // A missing lohnFirma gives null, as in GetLohnartenText.
+                    return lohnFirma?.GetKonfessionen(datum);
                 }
             }
         }
@@ -536,6 +541,11 @@ namespace Common.Business.Lohn.Data.Provider.WeldeVia
                     }
 
                     ILohnFirma lohnFirma = dataFactLohn.GetLohnFirma(mandantenNr);
+                    if (lohnFirma == null)
+                    {
+                        return null;
+                    }
+
                     Dictionary<int, string> Kostenstellen = lohnFirma.GetKostenstellen();
                     Dictionary<int, string> Kostentraeger = lohnFirma.GetKostentraeger();
 
