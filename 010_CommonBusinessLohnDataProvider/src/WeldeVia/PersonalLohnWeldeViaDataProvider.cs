@@ -108,7 +108,7 @@ namespace Common.Business.Lohn.Data.Provider.WeldeVia
             // is only complete in the document after the using block ends.
             using (var writer = document.CreateWriter())
             {
-                _importSerializer.Serialize(writer, imports);
+                _importSerializer.Serialize(writer, imports.ToList());
             }
 
             // Returns whatever count the backend's UpdatePersonalDaten reports.
