@@ -174,7 +174,7 @@ namespace Dorrinex.App.ReWe.KontoBrowser
 					int rowHandle = gridView1.LocateByValue(0, colKontonummer, double.Parse(e.EventData));
 					// Rows hidden by a column filter cannot be located, so the filters are cleared
 					// and the lookup is repeated.
-					if (rowHandle <= 0)
+					if (rowHandle < 0)
 					{
 						gridView1.ClearColumnsFilter();
 						rowHandle = gridView1.LocateByValue(0, colKontonummer, double.Parse(e.EventData));
