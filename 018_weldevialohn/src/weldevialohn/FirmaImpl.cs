@@ -94,7 +94,7 @@ namespace weldevialohn
 		/// An object of any other type is never equal.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public virtual bool Equals(object obj)
+		public override bool Equals(object obj)
 		{
 			if (obj == null)
 			{
@@ -111,6 +111,13 @@ namespace weldevialohn
 				return false;
 			}
 			return false;
+		}
+
+		public override int GetHashCode()
+		{
+			int result = Module1.ice(m_pFirma).GetHashCode();
+			GC.KeepAlive(this);
+			return result;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
