@@ -1508,9 +1508,9 @@ namespace weldevialohn
 		{
 			if (m_pPersonalVersion != null)
 			{
-				// Writes false into the native "billed" flag. The timestamp marker is handled the
+				// Writes true into the native "billed" flag. The timestamp marker is handled the
 				// same way as in SetVortragImportiert.
-				Module1.setVortrag_bIstAbgerechnet(m_pPersonalVersion, false);
+				Module1.setVortrag_bIstAbgerechnet(m_pPersonalVersion, true);
 				uint value = (uint)m_pPersonalVersion->nTSMerkmal;
 				if (value != 0)
 				{
