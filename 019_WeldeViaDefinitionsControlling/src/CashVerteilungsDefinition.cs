@@ -65,11 +65,11 @@ namespace WeldeVia.Definitions.Controlling
                 {
                     foreach (var item in monatswerte)
                     {
-                        if (item.Item1.Month == this.Start.Month)
+                        if (item.Item1.Year == this.Start.Year && item.Item1.Month == this.Start.Month)
                         {
-                            monatswert = item.Item2 * this.anteil1;
+                            monatswert += item.Item2 * this.anteil1;
                         }
-                        if (item.Item1.Month == this.End.Month)
+                        if (item.Item1.Year == this.End.Year && item.Item1.Month == this.End.Month)
                         {
                             monatswert += item.Item2 * this.anteil2;
                         }
@@ -478,11 +478,13 @@ namespace WeldeVia.Definitions.Controlling
         #region ICloneable Members
 
         /// <summary>
-        /// MemberwiseClone shares the wochenAnteile array between the clone and the original.
+        /// The clone gets its own copy of the wochenAnteile array.
         /// </summary>
         public object Clone()
         {
-            return this.MemberwiseClone();
+            var clone = (WochenVerteilung)this.MemberwiseClone();
+            clone.wochenAnteile = (Int32[])this.wochenAnteile.Clone();
+            return clone;
         }
 
         #endregion
