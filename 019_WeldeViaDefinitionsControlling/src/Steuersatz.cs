@@ -44,8 +44,8 @@ namespace WeldeVia.Definitions.Controlling
                 try
                 {
                     // Text that cannot be parsed, including "Start", is ignored and the previous
-                    // date stays. DateTime.Parse uses the current culture.
-                    DateTime date = DateTime.Parse(value);
+                    // date stays. DateTime.Parse uses the invariant culture, matching the getter.
+                    DateTime date = DateTime.Parse(value, CultureInfo.InvariantCulture);
                     // A parsed date is cut back to the 1st of its month with no time, so the 17th
                     // of any month becomes the 1st of that month.
                     _von = new DateTime(date.Year, date.Month, 1);
