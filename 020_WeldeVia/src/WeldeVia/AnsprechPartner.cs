@@ -82,7 +82,14 @@ namespace weldevia
 		{
 			if (fDisposing)
 			{
-				base.Dispose(true);
+				try
+				{
+					this.Resets();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
 				return;
 			}
 			try
