@@ -133,10 +133,21 @@ namespace weldevia
 			if (this.m_pChangeLogEntry != null)
 			{
 				// XDocument.Parse throws on empty or malformed text rather than returning null.
-				var xml = XDocument.Parse(GetExtendedData());
-				if (xml != null)
+				var data = GetExtendedData();
+				if (!string.IsNullOrEmpty(data))
 				{
-					tmp = xml.Root;
+					try
+					{
+						var xml = XDocument.Parse(data);
+						if (xml != null)
+						{
+							tmp = xml.Root;
+						}
+					}
+					catch (System.Xml.XmlException)
+					{
+						tmp = null;
+					}
 				}
 			}
 
