@@ -58,6 +58,7 @@ namespace weldevia
 			if(this.m_pKanzlei != null)
 			{
                 m_pKanzlei->Release();
+                this.m_pKanzlei = null;
 			}
 			GC.KeepAlive(this);
         }
