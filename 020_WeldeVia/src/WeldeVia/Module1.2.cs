@@ -442,7 +442,7 @@ namespace weldevia {
             break;
         }
         // The native call takes an int project code, not the ProjektSachgebiet value itself.
-        int projekt = projektNeu != ProjektSachgebiet.__iUnset ? 0 : 6;
+        int projekt = projektNeu != ProjektSachgebiet.__iUnset ? (int)projektNeu : 6;
         result = Module1.dhb(t, wa.GetObject(), dbModus, mandantNeu, kontonummerNeu, projekt);
       }
       GC.KeepAlive(this);

@@ -70,6 +70,7 @@ namespace Dorrinex.Tests
                 Assert.Equal("10115 Berlin", auskunft.PLZOrt);
                 Assert.Equal(0, container.UebertrageInteressent(auskunft, WA_Modus.Ueberwachung, 10002, 70001, ProjektSachgebiet.Fibu));
                 Assert.Equal(WA_Modus.Ueberwachung, auskunft.Modus);
+                Assert.Equal(ProjektSachgebiet.Fibu, auskunft.Projekt);
                 Assert.Equal(0, container.DeleteAuskunft(auskunft));
                 Assert.Equal(1u, container.GetCount());
             }
