@@ -225,6 +225,7 @@ namespace weldevia
 			{
 				Module1.buk(pUnmanagedData);
 				Module1.delete(pUnmanagedData, UnmanagedDataSize);
+				m_pUnmanagedData = (umanagedData*)0;
 			}
 
 			TWuerfelAktTool* pAktTool  =  this.m_pAktTool;
