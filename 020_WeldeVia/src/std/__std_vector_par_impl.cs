@@ -31,7 +31,7 @@ namespace std
         [SpecialName]
         public static void dtor(__std_vector_par_impl* @this)
         {
-            uint v = (uint)((*@this).__last);
+            uint v = (uint)((*@this).__first);
             // Zero means nothing is owned, so nothing is freed.
             if (v != 0u)
             {
