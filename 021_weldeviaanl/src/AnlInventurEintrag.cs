@@ -35,11 +35,11 @@ namespace weldeviaanl
 		}
 
 		/// <summary>
-		/// On Dispose(true) this releases nothing, so the native reference is freed only through
-		/// the finalizer path Class_Destructor.
+		/// On Dispose(true) this releases the native reference through Class_Destructor.
 		/// </summary>
 		private void DisposeManaged()
 		{
+			Class_Destructor();
 		}
 
 		private void Class_Destructor()
