@@ -182,8 +182,12 @@ namespace weldeviaanl
 		/// <returns>Statuscode</returns>
 		public unsafe Int32 JahresabschlussEndgueltig()
 		{
-			// false is passed through unchanged; the return value is the native status code.
-			Int32 iRet = m_pTAnlWj->JahresabschlussEndgueltig(false);
+			// false is passed through unchanged; the return value is the native status code, or -1
+			// without a year.
+			TAnlWj* pTAnlWj = m_pTAnlWj;
+			if (pTAnlWj == null)
+				return -1;
+			Int32 iRet = pTAnlWj->JahresabschlussEndgueltig(false);
 			GC.KeepAlive(this);
 			return iRet;
 		}
