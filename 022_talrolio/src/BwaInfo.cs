@@ -128,7 +128,7 @@ internal partial class BwaInfo : DorrinexConnectObject, IBwaInfo
 	/// </summary>
 	public virtual IBwaPosition GetPosition(uint position, Auswertungsart auswertungsart)
 	{
-		if (_Auswertungsart is Auswertungsart aktuelleArt && aktuelleArt.Art != auswertungsart.Art)
+		if (_Auswertungsart == null || _Auswertungsart.Art != auswertungsart.Art)
 		{
 			_Auswertungsart = null;
 			GetBwaPositionen(auswertungsart);
