@@ -35,7 +35,7 @@ namespace Dorrinex.CLI.Base
 		{
 			get
 			{
-				char[] result = m_String.ToCharArray();
+				char[] result = m_String?.ToCharArray();
 				GC.KeepAlive(this);
 				return result;
 			}
