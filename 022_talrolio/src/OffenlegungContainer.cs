@@ -122,9 +122,11 @@ namespace talrolio
 		if (sSize == SIZE_VERYSMALL)
 		{
 			//es kann max. nur einen xsdschemaRef geben, finden und ersetzen
-			foreach (XElement xschemaRef in xXBRL.Elements(XName.Get("schemaRef", "link")))
+			XNamespace xLinkNs = xXBRL.GetNamespaceOfPrefix("link") ?? XNamespace.None;
+			XNamespace xXLinkNs = xXBRL.GetNamespaceOfPrefix("xlink") ?? XNamespace.None;
+			foreach (XElement xschemaRef in xXBRL.Elements(xLinkNs + "schemaRef"))
 			{
-				XAttribute xHRef = xschemaRef.Attribute(XName.Get("href", "xlink"));
+				XAttribute xHRef = xschemaRef.Attribute(xXLinkNs + "href");
 				if (xHRef != null)
 				{
 					const string NULLSCHEMA = "de-gcd";
