@@ -185,6 +185,7 @@ namespace weldeviakanzlei
 			if (m_pKanzlei != null)
 			{
 				NativeMethods.ReleaseReference((TObject*)m_pKanzlei);
+				m_pKanzlei = null;
 			}
 		}
 
