@@ -31,12 +31,12 @@ namespace Dorrinex.Cli.Anl
       // Each pointer is acquired only when non-null, which matches the null checks in
       // ReleaseResources.
       if ((IntPtr) pKostAufteilung != IntPtr.Zero)
-        NativeMethods.akz((TObject*) pKostAufteilung);
+        NativeMethods.TObject_AddRef((TObject*) pKostAufteilung);
       this._herkunftList = (List<AfAVerbuchHerkunftWG>) null;
       this._herkunftIABList = (List<AfAVerbuchHerkunftIAB>) null;
       this.m_pTBuchungWG = pBuchungWG;
       if ((IntPtr) pBuchungWG != IntPtr.Zero)
-        NativeMethods.akz((TObject*) pBuchungWG);
+        NativeMethods.TObject_AddRef((TObject*) pBuchungWG);
       GC.KeepAlive((object) this);
     }
 
@@ -46,8 +46,8 @@ namespace Dorrinex.Cli.Anl
     {
       get
       {
-        ulong num = NativeMethods.amw(this.m_pTKostAufteilung);
-        // Keeps the wrapper reachable until amw has returned, so it is not collected while the
+        ulong num = NativeMethods.AnlFibuKostAufteilungGetNummer(this.m_pTKostAufteilung);
+        // Keeps the wrapper reachable until AnlFibuKostAufteilungGetNummer has returned, so it is not collected while the
         // pointer is in use.
         GC.KeepAlive((object) this);
         return num;
@@ -63,7 +63,7 @@ namespace Dorrinex.Cli.Anl
         string str = (string) null;
         // Any circle other than Kostenstellen or Kostenträger yields null, so callers must handle
         // a missing label.
-        switch (NativeMethods.amu(this.m_pTKostAufteilung))
+        switch (NativeMethods.AnlFibuKostAufteilungGetKostKreis(this.m_pTKostAufteilung))
         {
           case eKostKreis.KostenStellen:
             str = "Kostenstellen";
@@ -81,13 +81,13 @@ namespace Dorrinex.Cli.Anl
     {
       TAnlFibuKostAufteilung* pointer = this.m_pTKostAufteilung;
       if ((IntPtr) pointer != IntPtr.Zero)
-        NativeMethods.akq((TObject*) pointer);
+        NativeMethods.TObject_Release((TObject*) pointer);
       // The split is released before the posting. Both pointers are zeroed, so a repeated call
       // releases nothing.
       this.m_pTKostAufteilung = (TAnlFibuKostAufteilung*) 0;
       TAnlFibuBuchungWG* tanlFibuBuchungWgPtr = this.m_pTBuchungWG;
       if ((IntPtr) tanlFibuBuchungWgPtr != IntPtr.Zero)
-        NativeMethods.akq((TObject*) tanlFibuBuchungWgPtr);
+        NativeMethods.TObject_Release((TObject*) tanlFibuBuchungWgPtr);
       this.m_pTBuchungWG = (TAnlFibuBuchungWG*) 0;
     }
 

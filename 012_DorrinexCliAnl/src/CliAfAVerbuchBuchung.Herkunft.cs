@@ -66,7 +66,7 @@ namespace Dorrinex.Cli.Anl
       this._herkunftIABList = new List<AfAVerbuchHerkunftIAB>();
       this.m_pTAnlFibuBuchung = pAnlFibuBuchung;
       if ((IntPtr) pAnlFibuBuchung != IntPtr.Zero)
-        NativeMethods.akz((TObject*) pAnlFibuBuchung);
+        NativeMethods.TObject_AddRef((TObject*) pAnlFibuBuchung);
     }
 
     public override List<AfAVerbuchHerkunftWG> Herkunft => this._herkunftList;
@@ -86,19 +86,19 @@ namespace Dorrinex.Cli.Anl
       if (!this.m_bBuchungWG || (IntPtr) this.m_pTAnlFibuBuchung == IntPtr.Zero)
         return;
       TAnlFibuBuchungWG* pBuchungWG = (TAnlFibuBuchungWG*) this.m_pTAnlFibuBuchung;
-      TAnlFibuKostAufteilungList* pListe = NativeMethods.anh(pBuchungWG);
-      NativeMethods.akz((TObject*) pListe);
+      TAnlFibuKostAufteilungList* pListe = NativeMethods.AnlFibuBuchungGetKostAufteilungList(pBuchungWG);
+      NativeMethods.TObject_AddRef((TObject*) pListe);
       int[] anzahl = new int[2];
       string[] nummer = new string[2];
       for (int i = 0; i < MyExportedFunctions.AnlFibuKostAufteilungListGetAnzahl(pListe); i++)
       {
         TAnlFibuKostAufteilung* pKostAufteilung = MyExportedFunctions.AnlFibuKostAufteilungListGetAt(pListe, i);
-        int kreis = (int) NativeMethods.amu(pKostAufteilung);
+        int kreis = (int) NativeMethods.AnlFibuKostAufteilungGetKostKreis(pKostAufteilung);
         anzahl[kreis]++;
-        nummer[kreis] = NativeMethods.amw(pKostAufteilung).ToString();
+        nummer[kreis] = NativeMethods.AnlFibuKostAufteilungGetNummer(pKostAufteilung).ToString();
         this._kostAufteilungen.Add((AfAVerbuchAufteilungKost) new CliAfAVerbuchAufteilungKost(pBuchungWG, pKostAufteilung, MyExportedFunctions.AnlFibuKostAufteilungGetBetrag(pBuchungWG, pKostAufteilung), this.m_bEnableChildNodes));
       }
-      NativeMethods.akq((TObject*) pListe);
+      NativeMethods.TObject_Release((TObject*) pListe);
       this._sKost1 = anzahl[(int) eKostKreis.KostenStellen] == 1 ? nummer[(int) eKostKreis.KostenStellen] : null;
       this._sKost2 = anzahl[(int) eKostKreis.Kostentraeger] == 1 ? nummer[(int) eKostKreis.Kostentraeger] : null;
       GC.KeepAlive((object) this);

@@ -28,7 +28,7 @@ namespace Dorrinex.Cli.Anl
     {
       get
       {
-        int num = NativeMethods.amq(this.m_pTAnlFibuBuchung);
+        int num = NativeMethods.AnlFibuBuchungGetKreis(this.m_pTAnlFibuBuchung);
         GC.KeepAlive((object) this);
         return num;
       }
@@ -40,7 +40,7 @@ namespace Dorrinex.Cli.Anl
     {
       get
       {
-        double num = NativeMethods.aml(this.m_pTAnlFibuBuchung);
+        double num = NativeMethods.AnlFibuBuchungGetBetrag(this.m_pTAnlFibuBuchung);
         GC.KeepAlive((object) this);
         return num;
       }
@@ -83,7 +83,7 @@ namespace Dorrinex.Cli.Anl
       // releases the references it holds itself.
       TAnlFibuBuchungBase* anlFibuBuchungBasePtr = this.m_pTAnlFibuBuchung;
       if ((IntPtr) anlFibuBuchungBasePtr != IntPtr.Zero)
-        NativeMethods.akq((TObject*) anlFibuBuchungBasePtr);
+        NativeMethods.TObject_Release((TObject*) anlFibuBuchungBasePtr);
       this.m_pTAnlFibuBuchung = (TAnlFibuBuchungBase*) 0;
       List<AfAVerbuchAufteilungKost> kostAufteilungen = this._kostAufteilungen;
       if (kostAufteilungen != null)

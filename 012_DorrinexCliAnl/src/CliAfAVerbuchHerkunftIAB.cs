@@ -29,7 +29,7 @@ namespace Dorrinex.Cli.Anl
       // A null posting is accepted; nothing is acquired, and ReleaseResources then has nothing to
       // release.
       if ((IntPtr) pAnlFibuBuchung != IntPtr.Zero)
-        NativeMethods.akz((TObject*) pAnlFibuBuchung);
+        NativeMethods.TObject_AddRef((TObject*) pAnlFibuBuchung);
       GC.KeepAlive((object) this);
     }
 
@@ -41,8 +41,8 @@ namespace Dorrinex.Cli.Anl
     {
       TAnlFibuBuchungIAB* tanlFibuBuchungIabPtr = this.m_pTAnlFibuBuchung;
       if ((IntPtr) tanlFibuBuchungIabPtr != IntPtr.Zero)
-        NativeMethods.akq((TObject*) tanlFibuBuchungIabPtr);
-      // Zeroed so that a second Dispose does not call akq twice.
+        NativeMethods.TObject_Release((TObject*) tanlFibuBuchungIabPtr);
+      // Zeroed so that a second Dispose does not call TObject_Release twice.
       this.m_pTAnlFibuBuchung = (TAnlFibuBuchungIAB*) 0;
     }
 

@@ -28,13 +28,13 @@ namespace Dorrinex.Cli.Anl
       this.m_bEnableChildNodes = bEnableChildNodes;
       this.m_pDBBeleg = pDBBeleg;
       this._aufteilungKost = (List<AfAVerbuchAufteilungKost>) null;
-      this.m_pKostAufteilungen = NativeMethods.anh(pAnlFibuBuchung);
+      this.m_pKostAufteilungen = NativeMethods.AnlFibuBuchungGetKostAufteilungList(pAnlFibuBuchung);
       this.m_dBetrag = dBetrag;
       this.m_pTAnlFibuBuchung = pAnlFibuBuchung;
-      // akz runs only for a non-null posting, and ReleaseResources makes the same null check
-      // before akq, so the two calls stay paired.
+      // TObject_AddRef runs only for a non-null posting, and ReleaseResources makes the same null check
+      // before TObject_Release, so the two calls stay paired.
       if ((IntPtr) pAnlFibuBuchung != IntPtr.Zero)
-        NativeMethods.akz((TObject*) pAnlFibuBuchung);
+        NativeMethods.TObject_AddRef((TObject*) pAnlFibuBuchung);
       GC.KeepAlive((object) this);
     }
 
@@ -58,8 +58,8 @@ namespace Dorrinex.Cli.Anl
       }
       TAnlFibuBuchungWG* tanlFibuBuchungWgPtr = this.m_pTAnlFibuBuchung;
       if ((IntPtr) tanlFibuBuchungWgPtr != IntPtr.Zero)
-        NativeMethods.akq((TObject*) tanlFibuBuchungWgPtr);
-      // Zeroing the pointer makes a repeated release skip akq.
+        NativeMethods.TObject_Release((TObject*) tanlFibuBuchungWgPtr);
+      // Zeroing the pointer makes a repeated release skip TObject_Release.
       this.m_pTAnlFibuBuchung = (TAnlFibuBuchungWG*) 0;
     }
 

@@ -21,7 +21,7 @@ namespace Dorrinex.Cli.Anl
         return;
       TAnlFibuKontenZuordnung* kontenZuordnungPtr = this._zuordnung;
       if ((IntPtr) kontenZuordnungPtr != IntPtr.Zero)
-        NativeMethods.akq((TObject*) kontenZuordnungPtr);
+        NativeMethods.TObject_Release((TObject*) kontenZuordnungPtr);
       this._zuordnung = (TAnlFibuKontenZuordnung*) 0;
       this.m_bDisposed = true;
     }
@@ -33,7 +33,7 @@ namespace Dorrinex.Cli.Anl
         double num = 0.0;
         // With no assignment, the reference reads 0.0 instead of calling into native code.
         if (this.GetZuordnung() != null)
-          num = (double) NativeMethods.apd(this.GetZuordnung());
+          num = (double) NativeMethods.AnlFibuKontenZuordnungGetReferenz(this.GetZuordnung());
         GC.KeepAlive((object) this);
         return num;
       }
@@ -45,7 +45,7 @@ namespace Dorrinex.Cli.Anl
       {
         int num = 0;
         if (this.GetZuordnung() != null)
-          num = (int) NativeMethods.apb(this.GetZuordnung());
+          num = (int) NativeMethods.AnlFibuKontenZuordnungGetBewegung(this.GetZuordnung());
         GC.KeepAlive((object) this);
         // With no assignment, this yields the Bewegung member with value 0. ZuordnungsStatus
         // behaves the same way.
@@ -59,7 +59,7 @@ namespace Dorrinex.Cli.Anl
       {
         double num = 0.0;
         if (this.GetZuordnung() != null)
-          num = (double) NativeMethods.aox(this.GetZuordnung());
+          num = (double) NativeMethods.AnlFibuKontenZuordnungGetKonto(this.GetZuordnung());
         GC.KeepAlive((object) this);
         return num;
       }
@@ -71,7 +71,7 @@ namespace Dorrinex.Cli.Anl
       {
         double num = 0.0;
         if (this.GetZuordnung() != null)
-          num = (double) NativeMethods.aos(this.GetZuordnung());
+          num = (double) NativeMethods.AnlFibuKontenZuordnungGetGegenKonto(this.GetZuordnung());
         GC.KeepAlive((object) this);
         return num;
       }
@@ -83,7 +83,7 @@ namespace Dorrinex.Cli.Anl
       {
         int num = 0;
         if (this.GetZuordnung() != null)
-          num = (int) NativeMethods.aoo(this.GetZuordnung());
+          num = (int) NativeMethods.AnlFibuKontenZuordnungGetStatus(this.GetZuordnung());
         GC.KeepAlive((object) this);
         return (AnlEnums.ZuordnungsStatus) num;
       }
@@ -93,13 +93,13 @@ namespace Dorrinex.Cli.Anl
     {
       [return: MarshalAs(UnmanagedType.U1)] get
       {
-        int num = NativeMethods.aok(this.GetZuordnung()) ? 1 : 0;
+        int num = NativeMethods.AnlFibuKontenZuordnungGetStandard(this.GetZuordnung()) ? 1 : 0;
         GC.KeepAlive((object) this);
         return num != 0;
       }
       [param: MarshalAs(UnmanagedType.U1)] set
       {
-        NativeMethods.aoj(this.GetZuordnung(), value);
+        NativeMethods.AnlFibuKontenZuordnungSetStandard(this.GetZuordnung(), value);
         GC.KeepAlive((object) this);
       }
     }
@@ -110,7 +110,7 @@ namespace Dorrinex.Cli.Anl
     {
       // True only when the native check succeeds and the object is locked. IsLocked is not read if
       // the native check fails.
-      [return: MarshalAs(UnmanagedType.U1)] get => NativeMethods.aom((TAnlObject*) this.GetZuordnung()) && this.IsLocked;
+      [return: MarshalAs(UnmanagedType.U1)] get => NativeMethods.AnlObjektIsInUpdate((TAnlObject*) this.GetZuordnung()) && this.IsLocked;
     }
 
     protected virtual void Dispose(bool disposing)

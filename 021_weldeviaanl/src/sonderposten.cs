@@ -85,8 +85,8 @@ namespace weldeviaanl
         {
             get
             {
-              // The native kind value is mapped through Utils.RA before it is returned.
-              SonderPostenArt _result = Utils.RA(this.m_pTSoPo->GetArt());
+              // The native kind value is mapped through Utils.ExpandSonderPostenArt before it is returned.
+              SonderPostenArt _result = Utils.ExpandSonderPostenArt(this.m_pTSoPo->GetArt());
               GC.KeepAlive(this);
               return _result;
             }

@@ -175,7 +175,7 @@ internal static class Utils
 
     internal static BewegungStatus ExpandStatusBewegung(int status) => (BewegungStatus)status;
 
-    internal static SonderPostenArt RA(int art) => (SonderPostenArt)art;
+    internal static SonderPostenArt ExpandSonderPostenArt(int art) => (SonderPostenArt)art;
 }
 
 internal static class anlAnlapi
