@@ -58,9 +58,9 @@ namespace weldeviaanl
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        virtual protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        virtual protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
                 this.Dispose(true, false);
             else
                 this.Dispose(false, true);
