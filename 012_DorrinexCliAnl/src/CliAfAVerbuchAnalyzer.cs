@@ -86,7 +86,7 @@ namespace Dorrinex.Cli.Anl
         }
         this._listBuchungenFailed.Clear();
       }
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -103,8 +103,8 @@ namespace Dorrinex.Cli.Anl
       // The finalizer is suppressed only after the release, so the finalization path does not
       // repeat it.
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }
 }

@@ -30,14 +30,14 @@ namespace Dorrinex.Cli.Anl
       this.m_pTKostAufteilung = pKostAufteilung;
       // Each pointer is acquired only when non-null, which matches the null checks in
       // ReleaseResources.
-      if ((IntPtr) pKostAufteilung != IntPtr.Zero)
+      if (pKostAufteilung != null)
         NativeMethods.TObject_AddRef((TObject*) pKostAufteilung);
-      this._herkunftList = (List<AfAVerbuchHerkunftWG>) null;
-      this._herkunftIABList = (List<AfAVerbuchHerkunftIAB>) null;
+      this._herkunftList = null;
+      this._herkunftIABList = null;
       this.m_pTBuchungWG = pBuchungWG;
-      if ((IntPtr) pBuchungWG != IntPtr.Zero)
+      if (pBuchungWG != null)
         NativeMethods.TObject_AddRef((TObject*) pBuchungWG);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DisposeManaged() => this.ReleaseResources();
@@ -49,7 +49,7 @@ namespace Dorrinex.Cli.Anl
         ulong num = NativeMethods.AnlFibuKostAufteilungGetNummer(this.m_pTKostAufteilung);
         // Keeps the wrapper reachable until AnlFibuKostAufteilungGetNummer has returned, so it is not collected while the
         // pointer is in use.
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return num;
       }
     }
@@ -60,7 +60,7 @@ namespace Dorrinex.Cli.Anl
     {
       get
       {
-        string str = (string) null;
+        string str = null;
         // Any circle other than Kostenstellen or Kostenträger yields null, so callers must handle
         // a missing label.
         switch (NativeMethods.AnlFibuKostAufteilungGetKostKreis(this.m_pTKostAufteilung))
@@ -72,23 +72,21 @@ namespace Dorrinex.Cli.Anl
             str = "Kostenträger";
             break;
         }
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return str;
       }
     }
 
     private unsafe void ReleaseResources()
     {
-      TAnlFibuKostAufteilung* pointer = this.m_pTKostAufteilung;
-      if ((IntPtr) pointer != IntPtr.Zero)
-        NativeMethods.TObject_Release((TObject*) pointer);
+      if (this.m_pTKostAufteilung != null)
+        NativeMethods.TObject_Release((TObject*) this.m_pTKostAufteilung);
       // The split is released before the posting. Both pointers are zeroed, so a repeated call
       // releases nothing.
-      this.m_pTKostAufteilung = (TAnlFibuKostAufteilung*) 0;
-      TAnlFibuBuchungWG* tanlFibuBuchungWgPtr = this.m_pTBuchungWG;
-      if ((IntPtr) tanlFibuBuchungWgPtr != IntPtr.Zero)
-        NativeMethods.TObject_Release((TObject*) tanlFibuBuchungWgPtr);
-      this.m_pTBuchungWG = (TAnlFibuBuchungWG*) 0;
+      this.m_pTKostAufteilung = null;
+      if (this.m_pTBuchungWG != null)
+        NativeMethods.TObject_Release((TObject*) this.m_pTBuchungWG);
+      this.m_pTBuchungWG = null;
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -103,8 +101,8 @@ namespace Dorrinex.Cli.Anl
     public sealed override void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }
 }

@@ -29,7 +29,7 @@ namespace Dorrinex.Cli.Anl
           this._herkunftList.Add((AfAVerbuchHerkunftWG) new CliAfAVerbuchHerkunftWG(pAnlFibuBuchung, pDBBeleg, MyExportedFunctions.AnlFibuBelegGetBetrag(pDBBeleg), bEnableChildNodes));
         }
       }
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -50,7 +50,7 @@ namespace Dorrinex.Cli.Anl
           this._herkunftIABList.Add((AfAVerbuchHerkunftIAB) new CliAfAVerbuchHerkunftIAB(pAnlFibuBuchung, pDBBeleg, MyExportedFunctions.AnlFibuBelegGetBetrag(pDBBeleg), bEnableChildNodes));
         }
       }
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private unsafe CliAfAVerbuchBuchung(
@@ -65,7 +65,7 @@ namespace Dorrinex.Cli.Anl
       this._herkunftList = new List<AfAVerbuchHerkunftWG>();
       this._herkunftIABList = new List<AfAVerbuchHerkunftIAB>();
       this.m_pTAnlFibuBuchung = pAnlFibuBuchung;
-      if ((IntPtr) pAnlFibuBuchung != IntPtr.Zero)
+      if (pAnlFibuBuchung != null)
         NativeMethods.TObject_AddRef((TObject*) pAnlFibuBuchung);
     }
 
@@ -83,7 +83,7 @@ namespace Dorrinex.Cli.Anl
         return;
       this.m_bKostAnalyzed = true;
       this._kostAufteilungen = new List<AfAVerbuchAufteilungKost>();
-      if (!this.m_bBuchungWG || (IntPtr) this.m_pTAnlFibuBuchung == IntPtr.Zero)
+      if (!this.m_bBuchungWG || this.m_pTAnlFibuBuchung == null)
         return;
       TAnlFibuBuchungWG* pBuchungWG = (TAnlFibuBuchungWG*) this.m_pTAnlFibuBuchung;
       TAnlFibuKostAufteilungList* pListe = NativeMethods.AnlFibuBuchungGetKostAufteilungList(pBuchungWG);
@@ -101,7 +101,7 @@ namespace Dorrinex.Cli.Anl
       NativeMethods.TObject_Release((TObject*) pListe);
       this._sKost1 = anzahl[(int) eKostKreis.KostenStellen] == 1 ? nummer[(int) eKostKreis.KostenStellen] : null;
       this._sKost2 = anzahl[(int) eKostKreis.Kostentraeger] == 1 ? nummer[(int) eKostKreis.Kostentraeger] : null;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
   }
 }

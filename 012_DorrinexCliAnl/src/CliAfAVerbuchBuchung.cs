@@ -29,7 +29,7 @@ namespace Dorrinex.Cli.Anl
       get
       {
         int num = NativeMethods.AnlFibuBuchungGetKreis(this.m_pTAnlFibuBuchung);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return num;
       }
     }
@@ -41,7 +41,7 @@ namespace Dorrinex.Cli.Anl
       get
       {
         double num = NativeMethods.AnlFibuBuchungGetBetrag(this.m_pTAnlFibuBuchung);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return num;
       }
     }
@@ -81,10 +81,9 @@ namespace Dorrinex.Cli.Anl
     {
       // The posting's own reference is released first. Each child wrapper in the three lists then
       // releases the references it holds itself.
-      TAnlFibuBuchungBase* anlFibuBuchungBasePtr = this.m_pTAnlFibuBuchung;
-      if ((IntPtr) anlFibuBuchungBasePtr != IntPtr.Zero)
-        NativeMethods.TObject_Release((TObject*) anlFibuBuchungBasePtr);
-      this.m_pTAnlFibuBuchung = (TAnlFibuBuchungBase*) 0;
+      if (this.m_pTAnlFibuBuchung != null)
+        NativeMethods.TObject_Release((TObject*) this.m_pTAnlFibuBuchung);
+      this.m_pTAnlFibuBuchung = null;
       List<AfAVerbuchAufteilungKost> kostAufteilungen = this._kostAufteilungen;
       if (kostAufteilungen != null)
       {
@@ -121,7 +120,7 @@ namespace Dorrinex.Cli.Anl
         }
         this._herkunftIABList.Clear();
       }
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -136,8 +135,8 @@ namespace Dorrinex.Cli.Anl
     public sealed override void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }
 }

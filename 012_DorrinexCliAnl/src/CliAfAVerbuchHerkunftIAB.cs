@@ -28,9 +28,9 @@ namespace Dorrinex.Cli.Anl
       this.m_pTAnlFibuBuchung = pAnlFibuBuchung;
       // A null posting is accepted; nothing is acquired, and ReleaseResources then has nothing to
       // release.
-      if ((IntPtr) pAnlFibuBuchung != IntPtr.Zero)
+      if (pAnlFibuBuchung != null)
         NativeMethods.TObject_AddRef((TObject*) pAnlFibuBuchung);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DisposeManaged() => this.ReleaseResources();
@@ -39,11 +39,10 @@ namespace Dorrinex.Cli.Anl
 
     private unsafe void ReleaseResources()
     {
-      TAnlFibuBuchungIAB* tanlFibuBuchungIabPtr = this.m_pTAnlFibuBuchung;
-      if ((IntPtr) tanlFibuBuchungIabPtr != IntPtr.Zero)
-        NativeMethods.TObject_Release((TObject*) tanlFibuBuchungIabPtr);
+      if (this.m_pTAnlFibuBuchung != null)
+        NativeMethods.TObject_Release((TObject*) this.m_pTAnlFibuBuchung);
       // Zeroed so that a second Dispose does not call TObject_Release twice.
-      this.m_pTAnlFibuBuchung = (TAnlFibuBuchungIAB*) 0;
+      this.m_pTAnlFibuBuchung = null;
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -58,8 +57,8 @@ namespace Dorrinex.Cli.Anl
     public sealed override void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }
 }

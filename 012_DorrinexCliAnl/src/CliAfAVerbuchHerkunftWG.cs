@@ -27,15 +27,15 @@ namespace Dorrinex.Cli.Anl
     {
       this.m_bEnableChildNodes = bEnableChildNodes;
       this.m_pDBBeleg = pDBBeleg;
-      this._aufteilungKost = (List<AfAVerbuchAufteilungKost>) null;
+      this._aufteilungKost = null;
       this.m_pKostAufteilungen = NativeMethods.AnlFibuBuchungGetKostAufteilungList(pAnlFibuBuchung);
       this.m_dBetrag = dBetrag;
       this.m_pTAnlFibuBuchung = pAnlFibuBuchung;
       // TObject_AddRef runs only for a non-null posting, and ReleaseResources makes the same null check
       // before TObject_Release, so the two calls stay paired.
-      if ((IntPtr) pAnlFibuBuchung != IntPtr.Zero)
+      if (pAnlFibuBuchung != null)
         NativeMethods.TObject_AddRef((TObject*) pAnlFibuBuchung);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DisposeManaged() => this.ReleaseResources();
@@ -56,11 +56,10 @@ namespace Dorrinex.Cli.Anl
         }
         this._aufteilungKost.Clear();
       }
-      TAnlFibuBuchungWG* tanlFibuBuchungWgPtr = this.m_pTAnlFibuBuchung;
-      if ((IntPtr) tanlFibuBuchungWgPtr != IntPtr.Zero)
-        NativeMethods.TObject_Release((TObject*) tanlFibuBuchungWgPtr);
+      if (this.m_pTAnlFibuBuchung != null)
+        NativeMethods.TObject_Release((TObject*) this.m_pTAnlFibuBuchung);
       // Zeroing the pointer makes a repeated release skip TObject_Release.
-      this.m_pTAnlFibuBuchung = (TAnlFibuBuchungWG*) 0;
+      this.m_pTAnlFibuBuchung = null;
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -75,8 +74,8 @@ namespace Dorrinex.Cli.Anl
     public sealed override void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }
 }

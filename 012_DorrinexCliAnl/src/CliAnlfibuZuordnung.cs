@@ -19,10 +19,9 @@ namespace Dorrinex.Cli.Anl
       // The flag makes the release run at most once, even if Dispose is called again.
       if (this.m_bDisposed)
         return;
-      TAnlFibuKontenZuordnung* kontenZuordnungPtr = this._zuordnung;
-      if ((IntPtr) kontenZuordnungPtr != IntPtr.Zero)
-        NativeMethods.TObject_Release((TObject*) kontenZuordnungPtr);
-      this._zuordnung = (TAnlFibuKontenZuordnung*) 0;
+      if (this._zuordnung != null)
+        NativeMethods.TObject_Release((TObject*) this._zuordnung);
+      this._zuordnung = null;
       this.m_bDisposed = true;
     }
 
@@ -34,7 +33,7 @@ namespace Dorrinex.Cli.Anl
         // With no assignment, the reference reads 0.0 instead of calling into native code.
         if (this.GetZuordnung() != null)
           num = (double) NativeMethods.AnlFibuKontenZuordnungGetReferenz(this.GetZuordnung());
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return num;
       }
     }
@@ -46,7 +45,7 @@ namespace Dorrinex.Cli.Anl
         int num = 0;
         if (this.GetZuordnung() != null)
           num = (int) NativeMethods.AnlFibuKontenZuordnungGetBewegung(this.GetZuordnung());
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         // With no assignment, this yields the Bewegung member with value 0. ZuordnungsStatus
         // behaves the same way.
         return (AnlEnums.Bewegung) num;
@@ -60,7 +59,7 @@ namespace Dorrinex.Cli.Anl
         double num = 0.0;
         if (this.GetZuordnung() != null)
           num = (double) NativeMethods.AnlFibuKontenZuordnungGetKonto(this.GetZuordnung());
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return num;
       }
     }
@@ -72,7 +71,7 @@ namespace Dorrinex.Cli.Anl
         double num = 0.0;
         if (this.GetZuordnung() != null)
           num = (double) NativeMethods.AnlFibuKontenZuordnungGetGegenKonto(this.GetZuordnung());
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return num;
       }
     }
@@ -84,7 +83,7 @@ namespace Dorrinex.Cli.Anl
         int num = 0;
         if (this.GetZuordnung() != null)
           num = (int) NativeMethods.AnlFibuKontenZuordnungGetStatus(this.GetZuordnung());
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return (AnlEnums.ZuordnungsStatus) num;
       }
     }
@@ -94,13 +93,13 @@ namespace Dorrinex.Cli.Anl
       [return: MarshalAs(UnmanagedType.U1)] get
       {
         int num = NativeMethods.AnlFibuKontenZuordnungGetStandard(this.GetZuordnung()) ? 1 : 0;
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return num != 0;
       }
       [param: MarshalAs(UnmanagedType.U1)] set
       {
         NativeMethods.AnlFibuKontenZuordnungSetStandard(this.GetZuordnung(), value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -123,8 +122,8 @@ namespace Dorrinex.Cli.Anl
     public sealed override void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }
 }
