@@ -649,7 +649,7 @@ internal unsafe partial class Module1 {
 	internal static unsafe void ReleaseForgetHelper(ForgetHelper* self) {
 		uint target;
 		if ((target=((uint)(*(int *)self))) != 0) {
-			bgn(target);
+			TObject_Release(target);
 		}
 	}
 

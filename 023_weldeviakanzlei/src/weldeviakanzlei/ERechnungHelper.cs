@@ -35,7 +35,7 @@ namespace weldeviakanzlei
         {
             if (null != m_pHelper)
             {
-                ((TOfficeManagerReference*)m_pHelper)->Mu();
+                ((TOfficeManagerReference*)m_pHelper)->Freigeben();
                 ((TOfficeManagerReference*)m_pHelper)->Destroy();
                 m_pHelper = null;
             }

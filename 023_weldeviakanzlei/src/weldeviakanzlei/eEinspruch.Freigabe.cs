@@ -5,14 +5,14 @@ namespace weldeviakanzlei
         /// <summary>
         /// Gibt die nativen Objekte frei, solange ein BOManager da ist (danach gehören sie niemandem mehr).
         /// </summary>
-        unsafe void bpk()
+        unsafe void ReleaseNativeObjects()
         {
             if (Module1.GetCurrentBOManager() != null)
             {
                 if (m_pTAuftrag != null)
-                    Module1.bgn((TObject*)m_pTAuftrag);
+                    Module1.TObject_Release((TObject*)m_pTAuftrag);
                 if (m_pTeEinspruch != null)
-                    Module1.bgn((TObject*)m_pTeEinspruch);
+                    Module1.TObject_Release((TObject*)m_pTeEinspruch);
             }
             m_pTAuftrag = null;
             m_pTeEinspruch = null;

@@ -15,7 +15,7 @@ namespace weldeviakanzlei
     public partial class eEinspruch : IeEinspruch, IDisposable
     {
         /// <summary>
-        /// Takes its own reference on pTEinspruch through bik, so the caller keeps and releases its
+        /// Takes its own reference on pTEinspruch through TObject_AddRef, so the caller keeps and releases its
         /// own reference separately. A null pointer leaves the wrapper with no native object.
         /// </summary>
         public unsafe eEinspruch(TeEinspruch* pTEinspruch)
@@ -32,12 +32,12 @@ namespace weldeviakanzlei
             if (pOldTeEinspruch != pTEinspruch) 
             {
                 if (pOldTeEinspruch != null)
-                        Module1.bgn((TObject*)pOldTeEinspruch);                                  // release unmanaged object
+                        Module1.TObject_Release((TObject*)pOldTeEinspruch);                                  // release unmanaged object
  
                 m_pTeEinspruch = pTEinspruch;
  
                 if (pTEinspruch != null)
-                        Module1.bik((TObject*)pTEinspruch);                                      // lock (AddRef) unmanaged object
+                        Module1.TObject_AddRef((TObject*)pTEinspruch);                                      // lock (AddRef) unmanaged object
          }
 
         }
@@ -60,7 +60,7 @@ namespace weldeviakanzlei
 
                 if (pPtBase1 != null)
                 { 
-                    // Raw storage is allocated first and then initialised by bmg against the
+                    // Raw storage is allocated first and then initialised by ConstructTeEinspruch against the
                     // current PtBase.
                     pNew = (TeEinspruch*)Module1.@new((uint)sizeof(TeEinspruch));
                     {
@@ -68,10 +68,10 @@ namespace weldeviakanzlei
                         { 
                             try
                             {
-                                // If bmg throws, the raw block is freed with the same size it was
+                                // If ConstructTeEinspruch throws, the raw block is freed with the same size it was
                                 // allocated with, and the exception is rethrown. Otherwise the
                                 // block would leak.
-                                m_pTeEinspruch = (TeEinspruch*)Module1.bmg(pNew, pPtBase1);
+                                m_pTeEinspruch = (TeEinspruch*)Module1.ConstructTeEinspruch(pNew, pPtBase1);
                             }
                             catch
                             {
@@ -90,7 +90,7 @@ namespace weldeviakanzlei
         }
 
         /// <summary>
-        /// Both paths end in bpk, so native cleanup runs whether or not managed disposal was
+        /// Both paths end in ReleaseNativeObjects, so native cleanup runs whether or not managed disposal was
         /// requested.
         /// </summary>
         protected virtual void Dispose(bool bDisposing)
@@ -98,12 +98,12 @@ namespace weldeviakanzlei
             if (bDisposing)
                 pbCleanUp();
             else
-                bpk();
+                ReleaseNativeObjects();
         }
 
         void pbCleanUp()
         {
-            bpk();
+            ReleaseNativeObjects();
         }
 
         public void Dispose()
@@ -162,7 +162,7 @@ namespace weldeviakanzlei
                 {
                     // These native accessors take a TeElsterNachricht pointer, so the objection
                     // pointer is passed as that type.
-                    return (int)Module1.bmc((TeElsterNachricht*)m_pTeEinspruch);
+                    return (int)Module1.GetEinspruchsNr((TeElsterNachricht*)m_pTeEinspruch);
                 }
             }
       
@@ -172,7 +172,7 @@ namespace weldeviakanzlei
                 {
                     // Negative values wrap through uint, e.g. -1 is stored as 4294967295. The
                     // getter's int cast turns it back into -1.
-                    Module1.bmb((TeElsterNachricht*)m_pTeEinspruch, (uint)value);
+                    Module1.SetEinspruchsNr((TeElsterNachricht*)m_pTeEinspruch, (uint)value);
                 }
             }
         }
@@ -198,7 +198,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    return (int)Module1.blv((TeElsterNachricht*)m_pTeEinspruch);
+                    return (int)Module1.GetKanzleiNr((TeElsterNachricht*)m_pTeEinspruch);
                 }
             }
       
@@ -206,7 +206,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    Module1.blu((TeElsterNachricht*)m_pTeEinspruch, (uint)value);
+                    Module1.SetKanzleiNr((TeElsterNachricht*)m_pTeEinspruch, (uint)value);
                 }
             }
         }
@@ -221,10 +221,10 @@ namespace weldeviakanzlei
                 unsafe
                 {
                     KanzleiStandort* pKanzleiStandort;
-                    pKanzleiStandort = Module1.blt((TeElsterNachricht*)m_pTeEinspruch);
+                    pKanzleiStandort = Module1.GetKanzleiStandort((TeElsterNachricht*)m_pTeEinspruch);
 
                     if (pKanzleiStandort != null)
-                       return (int)pKanzleiStandort->A_0;
+                       return (int)pKanzleiStandort->Nr;
                 }
         
                 return 0;
@@ -238,7 +238,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    return (int)Module1.bln((TeElsterNachricht*)m_pTeEinspruch);
+                    return (int)Module1.GetMandantNr((TeElsterNachricht*)m_pTeEinspruch);
                 }
             }
       
@@ -246,7 +246,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    Module1.blm((TeElsterNachricht*)m_pTeEinspruch, (uint)value);
+                    Module1.SetMandantNr((TeElsterNachricht*)m_pTeEinspruch, (uint)value);
                 }
             }
         }
@@ -276,7 +276,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    Module1.blh(m_pTeEinspruch, value);
+                    Module1.SetEmpfangsbevollmaechtigter(m_pTeEinspruch, value);
                 }
             }
         }
@@ -287,7 +287,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    int t = (int)Module1.blg(m_pTeEinspruch);
+                    int t = (int)Module1.GetEmpfangsbevollmaechtigterAdressTyp(m_pTeEinspruch);
 
                     // The uint cast folds negative values into the same test, so only 0..2 pass.
                     // For example, -1 and 3 both come back as 0.
@@ -302,7 +302,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    Module1.blf(m_pTeEinspruch, value);
+                    Module1.SetEmpfangsbevollmaechtigterAdressTyp(m_pTeEinspruch, value);
                 }
             }
         }
@@ -313,7 +313,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    Module1.bld(m_pTeEinspruch, value);
+                    Module1.SetEinspruchsfuehrer(m_pTeEinspruch, value);
                 }
             }
         }
@@ -324,7 +324,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    int t = (int)Module1.blc(m_pTeEinspruch);
+                    int t = (int)Module1.GetEinspruchsfuehrerAdressTyp(m_pTeEinspruch);
 
                     if ((uint)t > 2)
                         t = 0;
@@ -337,7 +337,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    Module1.blb(m_pTeEinspruch, value);
+                    Module1.SetEinspruchsfuehrerAdressTyp(m_pTeEinspruch, value);
                 }
             }
         }
@@ -353,7 +353,7 @@ namespace weldeviakanzlei
                 unsafe 
                 {
                     if (value != null)
-                        Module1.bkz((TeElsterNachricht*)m_pTeEinspruch, value.MitarbeiterNr, (uint)value.KanzleiNr);
+                        Module1.SetMitarbeiter((TeElsterNachricht*)m_pTeEinspruch, value.MitarbeiterNr, (uint)value.KanzleiNr);
                     else
                         throw new ArgumentNullException("Mitarbeiter ist nicht definiert");
             
@@ -373,7 +373,7 @@ namespace weldeviakanzlei
                 {
 
                     if (value != null)
-                        Module1.bkx((TeElsterNachricht*)m_pTeEinspruch, value.MitarbeiterNr, (uint)value.KanzleiNr);
+                        Module1.SetHauptansprechpartner((TeElsterNachricht*)m_pTeEinspruch, value.MitarbeiterNr, (uint)value.KanzleiNr);
                     else
                         throw new ArgumentNullException("Hauptansprechpartner ist nicht definiert");
 
@@ -393,7 +393,7 @@ namespace weldeviakanzlei
                 unsafe 
                 {
                     if (value != null)
-                        Module1.bkv((TeElsterNachricht*)m_pTeEinspruch, value.MitarbeiterNr, (uint)value.KanzleiNr);
+                        Module1.SetPartner((TeElsterNachricht*)m_pTeEinspruch, value.MitarbeiterNr, (uint)value.KanzleiNr);
                     else
                         throw new ArgumentNullException("Partner ist nicht definiert");
                     
@@ -407,7 +407,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    return (int)Module1.bks(m_pTeEinspruch);
+                    return (int)Module1.GetFristenkontrollbuchNr(m_pTeEinspruch);
                 }
             }
       
@@ -415,7 +415,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    Module1.bkr(m_pTeEinspruch, (uint)value);
+                    Module1.SetFristenkontrollbuchNr(m_pTeEinspruch, (uint)value);
                 }
             }
         }
@@ -427,7 +427,7 @@ namespace weldeviakanzlei
                 unsafe 
                 {
                     // Passed through as int with no range check in either direction.
-                    return Module1.bkl(m_pTeEinspruch);
+                    return Module1.GetVeranlagungsjahr(m_pTeEinspruch);
                 }
             }
       
@@ -435,7 +435,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    Module1.bkk(m_pTeEinspruch, value);
+                    Module1.SetVeranlagungsjahr(m_pTeEinspruch, value);
                 }
             }
         }
@@ -446,7 +446,7 @@ namespace weldeviakanzlei
             { 
                 // The implicit conversion to string is evaluated before the using block disposes
                 // the converter, so the returned string outlives it.
-                using (StringConvert tmpSteuernummer = new StringConvert(Module1.bke((TeElsterNachricht*)m_pTeEinspruch)))
+                using (StringConvert tmpSteuernummer = new StringConvert(Module1.GetSteuernummer((TeElsterNachricht*)m_pTeEinspruch)))
                 {
                     return tmpSteuernummer;
                 }
@@ -457,7 +457,7 @@ namespace weldeviakanzlei
         {
             get
             {
-                using (StringConvert tmpFinanzamt = new StringConvert(Module1.bjx((TeElsterNachricht*)m_pTeEinspruch)))
+                using (StringConvert tmpFinanzamt = new StringConvert(Module1.GetFinanzamt((TeElsterNachricht*)m_pTeEinspruch)))
                 {
                     return tmpFinanzamt;
                 }
@@ -475,7 +475,7 @@ namespace weldeviakanzlei
             {     
                 unsafe 
                 {
-                    int eAktenzeichenTyp = (int)Module1.bjv(m_pTeEinspruch);
+                    int eAktenzeichenTyp = (int)Module1.GetAktenzeichentyp(m_pTeEinspruch);
 
                     if ((uint)eAktenzeichenTyp > 2)
                         eAktenzeichenTyp = 0;
@@ -488,7 +488,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    Module1.bju(m_pTeEinspruch, (int)value);
+                    Module1.SetAktenzeichentyp(m_pTeEinspruch, (int)value);
                 }
             }
         }
@@ -502,7 +502,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    int eZahlungsaufschub= (int)Module1.bjt(m_pTeEinspruch);
+                    int eZahlungsaufschub= (int)Module1.GetAussetzungVollziehung(m_pTeEinspruch);
                     
                     if ((uint)eZahlungsaufschub > 2)
                         eZahlungsaufschub = 0;
@@ -515,7 +515,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    Module1.bjs(m_pTeEinspruch, (int)value);
+                    Module1.SetAussetzungVollziehung(m_pTeEinspruch, (int)value);
                 }
             }
         }
@@ -532,7 +532,7 @@ namespace weldeviakanzlei
                 
                 unsafe 
                 {
-                    int status = (int)Module1.bjn((TeElsterNachricht*)m_pTeEinspruch);
+                    int status = (int)Module1.GetNachrichtenStatus((TeElsterNachricht*)m_pTeEinspruch);
                     return status.ToString();
                 }
             }
@@ -549,7 +549,7 @@ namespace weldeviakanzlei
                     if (0 > iValue || 4 < iValue)
                         iValue = 0;
                     
-                    Module1.bjm((TeElsterNachricht*)m_pTeEinspruch, (TeElsterNachricht.NachrichtenStatus)iValue);
+                    Module1.SetNachrichtenStatus((TeElsterNachricht*)m_pTeEinspruch, (TeElsterNachricht.NachrichtenStatus)iValue);
                 }
 
             }
@@ -564,7 +564,7 @@ namespace weldeviakanzlei
                 {
                     // Only the processing state Gesendet maps to Gelesen. Every other state is
                     // reported as Ungelesen.
-                    if (Module1.bjl((TeElsterNachricht*)m_pTeEinspruch) == TeElsterNachricht.Bearbeitungsstaende.Gesendet)	
+                    if (Module1.GetBearbeitungsstand((TeElsterNachricht*)m_pTeEinspruch) == TeElsterNachricht.Bearbeitungsstaende.Gesendet)	
                         return eEinspruchMerker.Gelesen;
                     else
                         return eEinspruchMerker.Ungelesen;
@@ -578,7 +578,7 @@ namespace weldeviakanzlei
                 {
                     // The setter hands the flag straight to the native layer. It does not mirror
                     // the getter's mapping.
-                    Module1.bjk((TeElsterNachricht*)m_pTeEinspruch, value);
+                    Module1.SetEinspruchMerker((TeElsterNachricht*)m_pTeEinspruch, value);
                 }
             }
         }
@@ -610,7 +610,7 @@ namespace weldeviakanzlei
             {
                 // Copies from this objection into the new one. Auftrag and the TAuftrag pointer
                 // are not copied and stay null on the clone.
-                Module1.bjh(newStubObject.m_pTeEinspruch, m_pTeEinspruch);
+                Module1.CopyEinspruch(newStubObject.m_pTeEinspruch, m_pTeEinspruch);
             }
                  
             return newStubObject;
@@ -622,7 +622,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    return Module1.bjj(m_pTeEinspruch);
+                    return Module1.GetBescheidtyp(m_pTeEinspruch);
                 }
             }
       
@@ -630,7 +630,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    Module1.bji(m_pTeEinspruch, value);
+                    Module1.SetBescheidtyp(m_pTeEinspruch, value);
                 }
             }
         }
@@ -654,12 +654,12 @@ namespace weldeviakanzlei
             if (pOldTAuftrag != pTAuftrag) 
             {
                 if (pOldTAuftrag != null)
-                    Module1.bgn((TObject*)pOldTAuftrag);      // release unmanaged object
+                    Module1.TObject_Release((TObject*)pOldTAuftrag);      // release unmanaged object
  
                 m_pTAuftrag = pTAuftrag;
  
                 if (pTAuftrag != null)
-                    Module1.bik((TObject*)pTAuftrag);         // lock (AddRef) unmanaged object
+                    Module1.TObject_AddRef((TObject*)pTAuftrag);         // lock (AddRef) unmanaged object
             }
         }
 

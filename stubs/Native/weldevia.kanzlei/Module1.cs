@@ -10,10 +10,10 @@ using WeldeVia.Definitions.Enums;
 internal static unsafe partial class Module1
 {
     /// <summary>AddRef auf TObject.</summary>
-    internal static void bik(TObject* p) => Store.AddRef(p);
+    internal static void TObject_AddRef(TObject* p) => Store.AddRef(p);
 
     /// <summary>Release auf TObject.</summary>
-    internal static void bgn(TObject* p) => Store.Release(p);
+    internal static void TObject_Release(TObject* p) => Store.Release(p);
 
     internal static void* @new(uint size) => Store.Alloc((int)size);
 
@@ -27,14 +27,14 @@ internal static unsafe partial class Module1
 
     // ---- TeEinspruch ----
     /// <summary>Legt den Einspruch in der Datenbank der PtBase an; er bekommt die nächste freie Nummer.</summary>
-    internal static TeEinspruch* bmg(TeEinspruch* p, PtBase* pBase)
+    internal static TeEinspruch* ConstructTeEinspruch(TeEinspruch* p, PtBase* pBase)
     {
         int nr = Store.Children(null, "Einspruch").Select(e => (int?)e.Attribute("Nr") ?? 0).DefaultIfEmpty(0).Max() + 1;
         return (TeEinspruch*)Store.Attach(p, Store.Add(null, "Einspruch", "Nr", nr));
     }
 
     /// <summary>Kopiert die Daten von quelle nach ziel (ohne Nummer und Aufträge).</summary>
-    internal static void bjh(TeEinspruch* ziel, TeEinspruch* quelle)
+    internal static void CopyEinspruch(TeEinspruch* ziel, TeEinspruch* quelle)
     {
         XElement z = Store.Element(ziel), q = Store.Element(quelle);
         if (z == null || q == null)
@@ -43,30 +43,30 @@ internal static unsafe partial class Module1
             z.SetAttributeValue(a.Name, a.Value);
     }
 
-    internal static uint bmc(TeElsterNachricht* p) => Store.GetUInt(p, "Nr");
-    internal static void bmb(TeElsterNachricht* p, uint nr) => Store.Set(p, "Nr", nr);
-    internal static uint blv(TeElsterNachricht* p) => Store.GetUInt(p, "Kanzlei");
-    internal static void blu(TeElsterNachricht* p, uint nr) => Store.Set(p, "Kanzlei", nr);
+    internal static uint GetEinspruchsNr(TeElsterNachricht* p) => Store.GetUInt(p, "Nr");
+    internal static void SetEinspruchsNr(TeElsterNachricht* p, uint nr) => Store.Set(p, "Nr", nr);
+    internal static uint GetKanzleiNr(TeElsterNachricht* p) => Store.GetUInt(p, "Kanzlei");
+    internal static void SetKanzleiNr(TeElsterNachricht* p, uint nr) => Store.Set(p, "Kanzlei", nr);
 
     /// <summary>Der Standort (Attribut Standort) der Kanzlei des Einspruchs; null, wenn die Kanzlei ihn nicht hat.</summary>
-    internal static KanzleiStandort* blt(TeElsterNachricht* p)
+    internal static KanzleiStandort* GetKanzleiStandort(TeElsterNachricht* p)
     {
-        XElement e = Store.Find(null, "Kanzlei", "Nr", blv(p))?.Elements("Standort").FirstOrDefault(s => (string)s.Attribute("Nr") == (Store.Get(p, "Standort") ?? "0"));
+        XElement e = Store.Find(null, "Kanzlei", "Nr", GetKanzleiNr(p))?.Elements("Standort").FirstOrDefault(s => (string)s.Attribute("Nr") == (Store.Get(p, "Standort") ?? "0"));
         if (e == null)
             return null;
         KanzleiStandort* s = Store.New<KanzleiStandort>(e);
-        s->A_0 = (uint?)e.Attribute("Nr") ?? 0;
+        s->Nr = (uint?)e.Attribute("Nr") ?? 0;
         return s;
     }
 
-    internal static uint bln(TeElsterNachricht* p) => Store.GetUInt(p, "Mandant");
-    internal static void blm(TeElsterNachricht* p, uint nr) => Store.Set(p, "Mandant", nr);
-    internal static void blh(TeEinspruch* p, eEinspruchsBeteiligte wert) => Store.Set(p, "Empfangsbevollmaechtigter", wert);
-    internal static eEinspruchsAdressTyp blg(TeEinspruch* p) => (eEinspruchsAdressTyp)Store.GetInt(p, "EmpfangsbevollmaechtigterAdressTyp");
-    internal static void blf(TeEinspruch* p, eEinspruchsAdressTyp wert) => Store.Set(p, "EmpfangsbevollmaechtigterAdressTyp", wert);
-    internal static void bld(TeEinspruch* p, eEinspruchsBeteiligte wert) => Store.Set(p, "Einspruchsfuehrer", wert);
-    internal static eEinspruchsAdressTyp blc(TeEinspruch* p) => (eEinspruchsAdressTyp)Store.GetInt(p, "EinspruchsfuehrerAdressTyp");
-    internal static void blb(TeEinspruch* p, eEinspruchsAdressTyp wert) => Store.Set(p, "EinspruchsfuehrerAdressTyp", wert);
+    internal static uint GetMandantNr(TeElsterNachricht* p) => Store.GetUInt(p, "Mandant");
+    internal static void SetMandantNr(TeElsterNachricht* p, uint nr) => Store.Set(p, "Mandant", nr);
+    internal static void SetEmpfangsbevollmaechtigter(TeEinspruch* p, eEinspruchsBeteiligte wert) => Store.Set(p, "Empfangsbevollmaechtigter", wert);
+    internal static eEinspruchsAdressTyp GetEmpfangsbevollmaechtigterAdressTyp(TeEinspruch* p) => (eEinspruchsAdressTyp)Store.GetInt(p, "EmpfangsbevollmaechtigterAdressTyp");
+    internal static void SetEmpfangsbevollmaechtigterAdressTyp(TeEinspruch* p, eEinspruchsAdressTyp wert) => Store.Set(p, "EmpfangsbevollmaechtigterAdressTyp", wert);
+    internal static void SetEinspruchsfuehrer(TeEinspruch* p, eEinspruchsBeteiligte wert) => Store.Set(p, "Einspruchsfuehrer", wert);
+    internal static eEinspruchsAdressTyp GetEinspruchsfuehrerAdressTyp(TeEinspruch* p) => (eEinspruchsAdressTyp)Store.GetInt(p, "EinspruchsfuehrerAdressTyp");
+    internal static void SetEinspruchsfuehrerAdressTyp(TeEinspruch* p, eEinspruchsAdressTyp wert) => Store.Set(p, "EinspruchsfuehrerAdressTyp", wert);
 
     /// <summary>Zuständige: Attribut rolle (Mitarbeiternummer) und rolle + "Kanzlei".</summary>
     static void Zustaendig(TeElsterNachricht* p, string rolle, int mitarbeiterNr, uint kanzleiNr)
@@ -75,27 +75,27 @@ internal static unsafe partial class Module1
         Store.Set(p, rolle + "Kanzlei", kanzleiNr);
     }
 
-    internal static void bkz(TeElsterNachricht* p, int mitarbeiterNr, uint kanzleiNr) => Zustaendig(p, "Mitarbeiter", mitarbeiterNr, kanzleiNr);
-    internal static void bkx(TeElsterNachricht* p, int mitarbeiterNr, uint kanzleiNr) => Zustaendig(p, "Hauptansprechpartner", mitarbeiterNr, kanzleiNr);
-    internal static void bkv(TeElsterNachricht* p, int mitarbeiterNr, uint kanzleiNr) => Zustaendig(p, "Partner", mitarbeiterNr, kanzleiNr);
-    internal static uint bks(TeEinspruch* p) => Store.GetUInt(p, "Fristenkontrollbuch");
-    internal static void bkr(TeEinspruch* p, uint nr) => Store.Set(p, "Fristenkontrollbuch", nr);
-    internal static int bkl(TeEinspruch* p) => Store.GetInt(p, "Veranlagungsjahr");
-    internal static void bkk(TeEinspruch* p, int jahr) => Store.Set(p, "Veranlagungsjahr", jahr);
-    internal static PtString* bke(TeElsterNachricht* p) => Store.PtStr(Store.Get(p, "Steuernummer"));
-    internal static PtString* bjx(TeElsterNachricht* p) => Store.PtStr(Store.Get(p, "Finanzamt"));
-    internal static int bjv(TeEinspruch* p) => Store.GetInt(p, "Aktenzeichentyp");
-    internal static void bju(TeEinspruch* p, int typ) => Store.Set(p, "Aktenzeichentyp", typ);
-    internal static int bjt(TeEinspruch* p) => Store.GetInt(p, "AdV");
-    internal static void bjs(TeEinspruch* p, int typ) => Store.Set(p, "AdV", typ);
-    internal static TeElsterNachricht.NachrichtenStatus bjn(TeElsterNachricht* p) => (TeElsterNachricht.NachrichtenStatus)Store.GetInt(p, "Status");
-    internal static void bjm(TeElsterNachricht* p, TeElsterNachricht.NachrichtenStatus status) => Store.Set(p, "Status", status);
-    internal static TeElsterNachricht.Bearbeitungsstaende bjl(TeElsterNachricht* p) => (TeElsterNachricht.Bearbeitungsstaende)Store.GetInt(p, "Bearbeitungsstand");
+    internal static void SetMitarbeiter(TeElsterNachricht* p, int mitarbeiterNr, uint kanzleiNr) => Zustaendig(p, "Mitarbeiter", mitarbeiterNr, kanzleiNr);
+    internal static void SetHauptansprechpartner(TeElsterNachricht* p, int mitarbeiterNr, uint kanzleiNr) => Zustaendig(p, "Hauptansprechpartner", mitarbeiterNr, kanzleiNr);
+    internal static void SetPartner(TeElsterNachricht* p, int mitarbeiterNr, uint kanzleiNr) => Zustaendig(p, "Partner", mitarbeiterNr, kanzleiNr);
+    internal static uint GetFristenkontrollbuchNr(TeEinspruch* p) => Store.GetUInt(p, "Fristenkontrollbuch");
+    internal static void SetFristenkontrollbuchNr(TeEinspruch* p, uint nr) => Store.Set(p, "Fristenkontrollbuch", nr);
+    internal static int GetVeranlagungsjahr(TeEinspruch* p) => Store.GetInt(p, "Veranlagungsjahr");
+    internal static void SetVeranlagungsjahr(TeEinspruch* p, int jahr) => Store.Set(p, "Veranlagungsjahr", jahr);
+    internal static PtString* GetSteuernummer(TeElsterNachricht* p) => Store.PtStr(Store.Get(p, "Steuernummer"));
+    internal static PtString* GetFinanzamt(TeElsterNachricht* p) => Store.PtStr(Store.Get(p, "Finanzamt"));
+    internal static int GetAktenzeichentyp(TeEinspruch* p) => Store.GetInt(p, "Aktenzeichentyp");
+    internal static void SetAktenzeichentyp(TeEinspruch* p, int typ) => Store.Set(p, "Aktenzeichentyp", typ);
+    internal static int GetAussetzungVollziehung(TeEinspruch* p) => Store.GetInt(p, "AdV");
+    internal static void SetAussetzungVollziehung(TeEinspruch* p, int typ) => Store.Set(p, "AdV", typ);
+    internal static TeElsterNachricht.NachrichtenStatus GetNachrichtenStatus(TeElsterNachricht* p) => (TeElsterNachricht.NachrichtenStatus)Store.GetInt(p, "Status");
+    internal static void SetNachrichtenStatus(TeElsterNachricht* p, TeElsterNachricht.NachrichtenStatus status) => Store.Set(p, "Status", status);
+    internal static TeElsterNachricht.Bearbeitungsstaende GetBearbeitungsstand(TeElsterNachricht* p) => (TeElsterNachricht.Bearbeitungsstaende)Store.GetInt(p, "Bearbeitungsstand");
 
     /// <summary>Gelesen setzt den Bearbeitungsstand Gesendet, Ungelesen Offen.</summary>
-    internal static void bjk(TeElsterNachricht* p, eEinspruchMerker merker) =>
+    internal static void SetEinspruchMerker(TeElsterNachricht* p, eEinspruchMerker merker) =>
         Store.Set(p, "Bearbeitungsstand", merker == eEinspruchMerker.Gelesen ? TeElsterNachricht.Bearbeitungsstaende.Gesendet : TeElsterNachricht.Bearbeitungsstaende.Offen);
 
-    internal static int bjj(TeEinspruch* p) => Store.GetInt(p, "Bescheidtyp");
-    internal static void bji(TeEinspruch* p, int typ) => Store.Set(p, "Bescheidtyp", typ);
+    internal static int GetBescheidtyp(TeEinspruch* p) => Store.GetInt(p, "Bescheidtyp");
+    internal static void SetBescheidtyp(TeEinspruch* p, int typ) => Store.Set(p, "Bescheidtyp", typ);
 }

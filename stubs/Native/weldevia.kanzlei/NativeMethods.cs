@@ -6,7 +6,7 @@ using Native;
 internal static unsafe partial class NativeMethods
 {
     /// <summary>Die Quelldatei, deren Zeilen DdlFaktura.SetError meldet (__FILE__).</summary>
-    internal static readonly char[] SourceFileName = "weldeviakanzlei/DdlFaktura.2.cs".ToCharArray();
+    internal static readonly char[] SourceFileName = "weldeviakanzlei/DdlFaktura.Abrechnung.cs".ToCharArray();
 
     internal static void AddReference(TObject* p) => Store.AddRef(p);
 

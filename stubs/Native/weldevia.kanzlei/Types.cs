@@ -6,8 +6,8 @@ using Native;
 /// <summary>Einspruch: &lt;Einspruch&gt; der Daten.</summary>
 public struct TeEinspruch { public TeElsterNachricht Basis; }
 
-/// <summary>Standort einer Kanzlei; A_0 ist seine Nummer.</summary>
-public struct KanzleiStandort { public TObject Obj; public uint A_0; }
+/// <summary>Standort einer Kanzlei; Nr ist seine Nummer.</summary>
+public struct KanzleiStandort { public TObject Obj; public uint Nr; }
 
 /// <summary>Kanzleiverwaltung (Honorarabrechnung) einer Kanzlei.</summary>
 public struct TKanzleiVerwaltung { public TObject Obj; }
@@ -28,7 +28,7 @@ internal static unsafe class TObjectDestroy
     }
 
     /// <summary>Gibt die Dokumentenablage (Office Manager) eines Mandanten frei.</summary>
-    public static void Mu(ref this TOfficeManagerReference ablage) { }
+    public static void Freigeben(ref this TOfficeManagerReference ablage) { }
 
     public static void Destroy(ref this TOfficeManagerReference ablage) => ablage.Obj.Destroy();
 }
