@@ -176,7 +176,7 @@ namespace weldeviakanzlei
 			m_lstMandanten = null;
 			m_sErrorMessages = "";
 			// The protocol is written into memory.
-			m_strmProtocol = new StreamWriter((Stream)new MemoryStream());
+			m_strmProtocol = new StreamWriter(new MemoryStream());
 			m_bHasRepairableError = false;
 		}
 

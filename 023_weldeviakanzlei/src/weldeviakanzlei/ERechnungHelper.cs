@@ -35,8 +35,8 @@ namespace weldeviakanzlei
         {
             if (null != m_pHelper)
             {
-                ((TOfficeManagerReference*)m_pHelper)->Freigeben();
-                ((TOfficeManagerReference*)m_pHelper)->Destroy();
+                m_pHelper->Freigeben();
+                m_pHelper->Destroy();
                 m_pHelper = null;
             }
 

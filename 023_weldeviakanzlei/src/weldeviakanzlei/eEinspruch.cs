@@ -71,11 +71,11 @@ namespace weldeviakanzlei
                                 // If ConstructTeEinspruch throws, the raw block is freed with the same size it was
                                 // allocated with, and the exception is rethrown. Otherwise the
                                 // block would leak.
-                                m_pTeEinspruch = (TeEinspruch*)Module1.ConstructTeEinspruch(pNew, pPtBase1);
+                                m_pTeEinspruch = Module1.ConstructTeEinspruch(pNew, pPtBase1);
                             }
                             catch
                             {
-                                Module1.delete((void*)pNew, (uint)sizeof(TeEinspruch));
+                                Module1.delete(pNew, (uint)sizeof(TeEinspruch));
                                 throw;
                             }
                         }
@@ -475,7 +475,7 @@ namespace weldeviakanzlei
             {     
                 unsafe 
                 {
-                    int eAktenzeichenTyp = (int)Module1.GetAktenzeichentyp(m_pTeEinspruch);
+                    int eAktenzeichenTyp = Module1.GetAktenzeichentyp(m_pTeEinspruch);
 
                     if ((uint)eAktenzeichenTyp > 2)
                         eAktenzeichenTyp = 0;
@@ -502,7 +502,7 @@ namespace weldeviakanzlei
             { 
                 unsafe 
                 {
-                    int eZahlungsaufschub= (int)Module1.GetAussetzungVollziehung(m_pTeEinspruch);
+                    int eZahlungsaufschub= Module1.GetAussetzungVollziehung(m_pTeEinspruch);
                     
                     if ((uint)eZahlungsaufschub > 2)
                         eZahlungsaufschub = 0;

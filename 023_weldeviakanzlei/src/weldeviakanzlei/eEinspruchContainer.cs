@@ -91,8 +91,7 @@ namespace weldeviakanzlei
 			{
 				num = 3;
 			}
-			int value = num;
-			return value.ToString();
+			return num.ToString();
 		}
 
 		[HandleProcessCorruptedStateExceptions]

@@ -52,8 +52,7 @@ namespace weldeviakanzlei.OneClickShoppingData
 
 		public virtual string GetErrorMessages()
 		{
-			string text = null;
-			text = ShoppingHelperCli.GetLastError();
+			string text = ShoppingHelperCli.GetLastError();
 			// This lock error code from the native side marks the run as repairable, so it can be
 			// retried.
 			if (text.IndexOf("Locking AbrPos: -2041") != -1)
@@ -87,7 +86,7 @@ namespace weldeviakanzlei.OneClickShoppingData
 			{
 				if (stringConvert != null)
 				{
-					((IDisposable)stringConvert).Dispose();
+					stringConvert.Dispose();
 				}
 			}
 			StringConvert stringConvert2 = new StringConvert("app");
@@ -99,7 +98,7 @@ namespace weldeviakanzlei.OneClickShoppingData
 			{
 				if (stringConvert2 != null)
 				{
-					((IDisposable)stringConvert2).Dispose();
+					stringConvert2.Dispose();
 				}
 			}
 			StringConvert stringConvert3 = new StringConvert("name");
@@ -111,7 +110,7 @@ namespace weldeviakanzlei.OneClickShoppingData
 			{
 				if (stringConvert3 != null)
 				{
-					((IDisposable)stringConvert3).Dispose();
+					stringConvert3.Dispose();
 				}
 			}
 			StringConvert stringConvert4 = new StringConvert("preis");
@@ -123,7 +122,7 @@ namespace weldeviakanzlei.OneClickShoppingData
 			{
 				if (stringConvert4 != null)
 				{
-					((IDisposable)stringConvert4).Dispose();
+					stringConvert4.Dispose();
 				}
 			}
 			StringConvert stringConvert5 = new StringConvert("datum");
@@ -135,7 +134,7 @@ namespace weldeviakanzlei.OneClickShoppingData
 			{
 				if (stringConvert5 != null)
 				{
-					((IDisposable)stringConvert5).Dispose();
+					stringConvert5.Dispose();
 				}
 			}
 			StringConvert stringConvert6 = new StringConvert("ads");
@@ -147,7 +146,7 @@ namespace weldeviakanzlei.OneClickShoppingData
 			{
 				if (stringConvert6 != null)
 				{
-					((IDisposable)stringConvert6).Dispose();
+					stringConvert6.Dispose();
 				}
 			}
 		}
@@ -162,13 +161,13 @@ namespace weldeviakanzlei.OneClickShoppingData
 			XAttribute xAttribute;
 			if ((nOptions & 8) != 0)
 			{
-				xAttribute = new XAttribute((XName)m_gsXmlAdsContext, "true");
+				xAttribute = new XAttribute(m_gsXmlAdsContext, "true");
 			}
 			else
 			{
-				xAttribute = new XAttribute((XName)m_gsXmlAdsContext, "false");
+				xAttribute = new XAttribute(m_gsXmlAdsContext, "false");
 			}
-			XElement xElement = new XElement((XName)m_gsXmlDetails, xAttribute);
+			XElement xElement = new XElement(m_gsXmlDetails, xAttribute);
 			foreach (AppFakturaItem current in fakturaInfo.EinzelPosten)
 			{
 				if (current.HideEntry == AppFakturaItem.HideOptions.ShowEntry || current.HideEntry == AppFakturaItem.HideOptions.ShowEntryWithoutBillingAddress)
@@ -181,11 +180,11 @@ namespace weldeviakanzlei.OneClickShoppingData
 						string text = current.OfficialAppName + " " + current.Hinweis;
 						// Convert.ToString formats the price with the current culture, so the
 						// decimal separator depends on the machine locale.
-						xElement2 = new XElement((XName)m_gsXmlTagname, new XAttribute((XName)m_gsXmlName, text), new XAttribute((XName)m_gsXmlPreis, Convert.ToString(current.Preis)), new XAttribute((XName)m_gsXmlDatum, current.AbrechnungsDatum.ToString("dd.MM.yyyy")), new XAttribute((XName)m_gsXmlAdsContext, "true"));
+						xElement2 = new XElement(m_gsXmlTagname, new XAttribute(m_gsXmlName, text), new XAttribute(m_gsXmlPreis, Convert.ToString(current.Preis)), new XAttribute(m_gsXmlDatum, current.AbrechnungsDatum.ToString("dd.MM.yyyy")), new XAttribute(m_gsXmlAdsContext, "true"));
 					}
 					else
 					{
-						xElement2 = new XElement((XName)m_gsXmlTagname, new XAttribute((XName)m_gsXmlName, current.OfficialAppName), new XAttribute((XName)m_gsXmlPreis, Convert.ToString(current.Preis)), new XAttribute((XName)m_gsXmlDatum, current.AbrechnungsDatum.ToString("dd.MM.yyyy")));
+						xElement2 = new XElement(m_gsXmlTagname, new XAttribute(m_gsXmlName, current.OfficialAppName), new XAttribute(m_gsXmlPreis, Convert.ToString(current.Preis)), new XAttribute(m_gsXmlDatum, current.AbrechnungsDatum.ToString("dd.MM.yyyy")));
 					}
 					xElement.Add(xElement2);
 					relevantEntries++;
