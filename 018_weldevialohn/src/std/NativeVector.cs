@@ -17,12 +17,12 @@ internal struct NativeVector
         // A null target is ignored; the source is passed on unchecked.
         if (target != null)
         {
-            Module1.gxz(target, source);
+            Module1.NativeVector_CopyConstruct(target, source);
         }
     }
 
     public static unsafe void Destroy(NativeVector* value)
     {
-        Module1.gya(value);
+        Module1.NativeVector_Destroy(value);
     }
 }

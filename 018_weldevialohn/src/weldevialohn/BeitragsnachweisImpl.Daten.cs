@@ -30,12 +30,12 @@ namespace weldevialohn
             m_pNW = pNW;
             if (pNW != null)
             {
-                Module1.heu((TObject*)pNW);
+                Module1.TObject_IncRefCount((TObject*)pNW);
             }
             _betrieb = betrieb;
             if (betrieb != null)
             {
-                Module1.heu((TObject*)betrieb);
+                Module1.TObject_IncRefCount((TObject*)betrieb);
             }
             m_Schaetzung = Module1.Wert<bool>(pNW, "Schaetzung");
         }

@@ -27,14 +27,14 @@ public partial class BeitragsnachweisImpl : DorrinexConnectObject, IBeitragsnach
             Beitragsnachweis* ptr = this.m_pNW;
             if (ptr != null)
             {
-                Module1.hex((TObject*)ptr);
+                Module1.TObject_Release((TObject*)ptr);
             }
             // Each pointer is set to null after release, so a second call does not release it
             // again.
             this.m_pNW = null;
             if (this._betrieb != null)
             {
-                Module1.hex((TObject*)this._betrieb);
+                Module1.TObject_Release((TObject*)this._betrieb);
             }
             this._betrieb = null;
         }
@@ -49,7 +49,7 @@ public partial class BeitragsnachweisImpl : DorrinexConnectObject, IBeitragsnach
         int result;
         if (ptr != null)
         {
-            result = (int)Module1.ilb(ptr);
+            result = (int)Module1.GetBeitragsnachweisStatus(ptr);
             GC.KeepAlive(this);
         }
         else
@@ -68,9 +68,9 @@ get => this.m_Schaetzung;
 
     public virtual unsafe string GetId()
     {
-        // Reads a string field at byte offset 252 of the object returned by dhb; the offset must
+        // Reads a string field at byte offset 252 of the object returned by GetBeitragsnachweisDaten; the offset must
         // match the native layout. m_pNW is not null-checked here.
-        StringConvert stringConvert = new StringConvert((PtString*)((void*)((IntPtr)((void*)Module1.dhb((TBaseObject*)this.m_pNW)) + 252)));
+        StringConvert stringConvert = new StringConvert((PtString*)((void*)((IntPtr)((void*)Module1.GetBeitragsnachweisDaten((TBaseObject*)this.m_pNW)) + 252)));
         bool resourceWasCreated = false;
         string result;
         try
@@ -95,7 +95,7 @@ get => this.m_Schaetzung;
 public virtual unsafe bool IsStornierung()
     {
         // m_pNW is passed on without a null check.
-        bool result = Module1.iks(this.m_pNW);
+        bool result = Module1.IsBeitragsnachweisStorniert(this.m_pNW);
         GC.KeepAlive(this);
         return result;
     }

@@ -239,7 +239,7 @@ namespace weldevialohn
             m_pFirma = pFirma;
             if (pFirma != null)
             {
-                Module1.heu((TObject*)pFirma);
+                Module1.TObject_IncRefCount((TObject*)pFirma);
             }
             m_TeilnahmeInsolvenzgeldumlage = Module1.Wert<bool>(pFirma, "TeilnahmeInsolvenzgeldumlage");
             GC.KeepAlive(this);

@@ -35,17 +35,17 @@ namespace weldevialohn
 				ptr = firmaImpl.m_pFirma;
                 if (ptr!=null)
 				{
-					Module1.hex((TObject*)ptr);
+					Module1.TObject_Release((TObject*)ptr);
 				}
                 firmaImpl.m_pFirma = (LohnFirma*)0;
 				pDaten = firmaImpl.m_pDaten;
                 if (pDaten!=null)
 				{
-					Module1.hex((TObject*)pDaten);
+					Module1.TObject_Release((TObject*)pDaten);
 				}
 				firmaImpl.m_pDaten = (LohnFirmaDaten*)0;
 				ptr2 = firmaImpl.m_pContext;
-				// The context is passed to Module1.hpa before it is released with hex, and this
+				// The context is passed to Module1.hpa before it is released with TObject_Release, and this
 				// order is kept. The field is read again afterwards instead of reusing ptr2.
 				if (ptr2!=null)
 				{
@@ -53,7 +53,7 @@ namespace weldevialohn
 					ptr2 = firmaImpl.m_pContext;
 					if (ptr2!=null)
 					{
-						Module1.hex((TObject*)ptr2);
+						Module1.TObject_Release((TObject*)ptr2);
 					}
 					firmaImpl.m_pContext = (TBaseContext*)0;
 				}
@@ -74,7 +74,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr!=null)
 			{
-				uint num = Module1.heh(ptr);
+				uint num = Module1.GetFirmNr(ptr);
 				GC.KeepAlive(this);
 				return (int)num;
 			}
@@ -90,7 +90,7 @@ namespace weldevialohn
 		}
 
 		/// <summary>
-		/// Two instances are equal when Module1.ice gives the same value for both native companies.
+		/// Two instances are equal when Module1.GetFirmaNr gives the same value for both native companies.
 		/// An object of any other type is never equal.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -103,7 +103,7 @@ namespace weldevialohn
             FirmaImpl firmaImpl = obj as FirmaImpl;
 			if ((object)firmaImpl != null)
 			{
-				if (Module1.ice(firmaImpl.m_pFirma) == Module1.ice(m_pFirma))
+				if (Module1.GetFirmaNr(firmaImpl.m_pFirma) == Module1.GetFirmaNr(m_pFirma))
 				{
 					GC.KeepAlive(this);
 					return true;
@@ -115,7 +115,7 @@ namespace weldevialohn
 
 		public override int GetHashCode()
 		{
-			int result = Module1.ice(m_pFirma).GetHashCode();
+			int result = Module1.GetFirmaNr(m_pFirma).GetHashCode();
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -126,7 +126,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				bool result = Module1.ibq(ptr);
+				bool result = Module1.IsHybridActivated(ptr);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -140,7 +140,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				bool result = Module1.ibp(ptr);
+				bool result = Module1.HasHybridLohn(ptr);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -187,7 +187,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				bool result = Module1.ibk(ptr);
+				bool result = Module1.HaseAUDirekt(ptr);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -201,7 +201,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				bool result = Module1.ibj(ptr);
+				bool result = Module1.HaseDokumente(ptr);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -215,7 +215,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				bool result = Module1.ibi(ptr);
+				bool result = Module1.DoSendADSMessages(ptr);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -232,7 +232,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				Module1.ibh(ptr, (LohnFirma.ArtTestmandant)testArt);
+				Module1.SetTestmandant(ptr, (LohnFirma.ArtTestmandant)testArt);
 			}
 			GC.KeepAlive(this);
 		}
@@ -242,7 +242,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				LohnFirma.ArtTestmandant artTestmandant = Module1.ibg(ptr);
+				LohnFirma.ArtTestmandant artTestmandant = Module1.GetTestmandant(ptr);
 				GC.KeepAlive(this);
 				return (int)artTestmandant;
 			}
@@ -279,7 +279,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				int result = Module1.hvp(ptr);
+				int result = Module1.GetA1Schriftwechsel(ptr);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -293,7 +293,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				bool result = Module1.hvw(ptr);
+				bool result = Module1.IstHybridA1StammdatenUploadDurchgefuert(ptr);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -304,13 +304,13 @@ namespace weldevialohn
 		public virtual void SetHybridA1StammdatenUploadDurchgefuert([MarshalAs(UnmanagedType.U1)] bool durchgefuert)
 		{
 			LohnFirma* ptr = m_pFirma;
-            // After the flag changes, Module1.heb is called with the int stored at byte offset 68
+            // After the flag changes, Module1.SetDbProdChanged is called with the int stored at byte offset 68
             // of the company. SetMeldungenSofortSenden and GetPersonalSperrlisteManager read the
             // same offset.
             if (ptr!=null)
 			{
-				Module1.hvv(ptr, durchgefuert);
-				Module1.heb(*(int*)((byte*)m_pFirma + 68), false);
+				Module1.SetHybridA1StammdatenUploadDurchgefuert(ptr, durchgefuert);
+				Module1.SetDbProdChanged(*(int*)((byte*)m_pFirma + 68), false);
 			}
 			GC.KeepAlive(this);
 		}
@@ -329,7 +329,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				int result = Module1.hwc(ptr);
+				int result = Module1.GetGroessenklasseZahlstelle(ptr);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -345,7 +345,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				int result = Module1.hif(ptr);
+				int result = Module1.GetFirmaTagBescheinigungLfz(ptr);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -358,7 +358,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				int result = Module1.hvs(ptr);
+				int result = Module1.GetA1Rechtsform(ptr);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -371,7 +371,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				int result = Module1.hvt(ptr);
+				int result = Module1.GetA1Wirtschaftssektor(ptr);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -385,7 +385,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				bool result = Module1.hvr(ptr);
+				bool result = Module1.GetA1Umsatz(ptr);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -399,7 +399,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				bool result = Module1.hvq(ptr);
+				bool result = Module1.GetA1Arbeitnehmer(ptr);
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -415,7 +415,7 @@ namespace weldevialohn
 			LohnFirma* ptr = m_pFirma;
 			if (ptr != null)
 			{
-				ushort num = Module1.hki(ptr);
+				ushort num = Module1.GetBaugewerbe(ptr);
 				GC.KeepAlive(this);
 				return num;
 			}
@@ -424,8 +424,8 @@ namespace weldevialohn
 		}
 
 		/// <summary>
-		/// Each HauptMeldearten value maps to a fixed numeric code passed to Module1.hug; for
-		/// example, STERSTA maps to 1100. An enum value with no case here changes nothing, but heb
+		/// Each HauptMeldearten value maps to a fixed numeric code passed to Module1.SetMeldungSofortSenden; for
+		/// example, STERSTA maps to 1100. An enum value with no case here changes nothing, but SetDbProdChanged
 		/// is still called afterwards.
 		/// </summary>
 		public virtual void SetMeldungenSofortSenden(HauptMeldearten art, [MarshalAs(UnmanagedType.U1)] bool senden)
@@ -436,63 +436,63 @@ namespace weldevialohn
 				switch (art)
 				{
 				case HauptMeldearten.STERSTA:
-					Module1.hug(ptr, 1100, senden);
+					Module1.SetMeldungSofortSenden(ptr, 1100, senden);
 					break;
 				case HauptMeldearten.BGBEZA:
-					Module1.hug(ptr, 1200, senden);
+					Module1.SetMeldungSofortSenden(ptr, 1200, senden);
 					break;
 				case HauptMeldearten.STERAA:
-					Module1.hug(ptr, 1300, senden);
+					Module1.SetMeldungSofortSenden(ptr, 1300, senden);
 					break;
 				case HauptMeldearten.ZVSTAMM:
-					Module1.hug(ptr, 1500, senden);
+					Module1.SetMeldungSofortSenden(ptr, 1500, senden);
 					break;
 				case HauptMeldearten.SVSTMM:
-					Module1.hug(ptr, 1700, senden);
+					Module1.SetMeldungSofortSenden(ptr, 1700, senden);
 					break;
 				case HauptMeldearten.SVBEIT:
-					Module1.hug(ptr, 1900, senden);
+					Module1.SetMeldungSofortSenden(ptr, 1900, senden);
 					break;
 				case HauptMeldearten.SVABGM:
-					Module1.hug(ptr, 1910, senden);
+					Module1.SetMeldungSofortSenden(ptr, 1910, senden);
 					break;
 				case HauptMeldearten.EDSTAMM:
-					Module1.hug(ptr, 2024, senden);
+					Module1.SetMeldungSofortSenden(ptr, 2024, senden);
 					break;
 				case HauptMeldearten.EDLOHN:
-					Module1.hug(ptr, 2023, senden);
+					Module1.SetMeldungSofortSenden(ptr, 2023, senden);
 					break;
 				case HauptMeldearten.EDAAB:
-					Module1.hug(ptr, 2020, senden);
+					Module1.SetMeldungSofortSenden(ptr, 2020, senden);
 					break;
 				case HauptMeldearten.EDABGM:
-					Module1.hug(ptr, 2070, senden);
+					Module1.SetMeldungSofortSenden(ptr, 2070, senden);
 					break;
 				case HauptMeldearten.EDABT:
-					Module1.hug(ptr, 2080, senden);
+					Module1.SetMeldungSofortSenden(ptr, 2080, senden);
 					break;
 				case HauptMeldearten.MSTERSTA:
-					Module1.hug(ptr, 1400, senden);
+					Module1.SetMeldungSofortSenden(ptr, 1400, senden);
 					break;
 				case HauptMeldearten.MSTERAA:
-					Module1.hug(ptr, 1401, senden);
+					Module1.SetMeldungSofortSenden(ptr, 1401, senden);
 					break;
 				case HauptMeldearten.DSTAMM:
-					Module1.hug(ptr, 1800, senden);
+					Module1.SetMeldungSofortSenden(ptr, 1800, senden);
 					break;
 				case HauptMeldearten.FINKZ:
-					Module1.hug(ptr, 1924, senden);
+					Module1.SetMeldungSofortSenden(ptr, 1924, senden);
 					break;
 				case HauptMeldearten.KZBLOHN:
-					Module1.hug(ptr, 2001, senden);
+					Module1.SetMeldungSofortSenden(ptr, 2001, senden);
 					break;
 				case HauptMeldearten.KZGLOHN:
-					Module1.hug(ptr, 2000, senden);
+					Module1.SetMeldungSofortSenden(ptr, 2000, senden);
 					break;
 				}
 				// This runs once for every value of art, including values that have no case in the
 				// switch.
-				Module1.heb(*(int*)((byte*)m_pFirma + 68), false);
+				Module1.SetDbProdChanged(*(int*)((byte*)m_pFirma + 68), false);
 			}
 			GC.KeepAlive(this);
 		}
@@ -507,7 +507,7 @@ namespace weldevialohn
 			bool result = false;
             if (ptr!=null)
 			{
-				result = Module1.huc(ptr);
+				result = Module1.GetEnergiepreispauschale2022(ptr);
 			}
 			GC.KeepAlive(this);
 			return result;

@@ -20,7 +20,7 @@ namespace weldevialohn
         public FirmaSperrlisteManager(LohnFirma* pFirma, string benutzerName)
         {
             m_pFirma = pFirma;
-            Module1.heu((TObject*)pFirma);
+            Module1.TObject_IncRefCount((TObject*)pFirma);
             m_BenutzerName = benutzerName ?? "";
             m_Personal = new SortedSet<ulong>();
             Parse(Module1.Wert<string>(Module1.Eintrag(pFirma, "Sperrliste", "Benutzer", m_BenutzerName), "Personal"));
@@ -32,7 +32,7 @@ namespace weldevialohn
             {
                 if (Module1.GetCurrentBOManager() != null && m_pFirma != null)
                 {
-                    Module1.hex((TObject*)m_pFirma);
+                    Module1.TObject_Release((TObject*)m_pFirma);
                 }
                 m_pFirma = null;
             }
@@ -50,7 +50,7 @@ namespace weldevialohn
         public virtual void Store()
         {
             Module1.SperrlisteSetzen(m_pFirma, m_BenutzerName, Serialize());
-            Module1.heb(*(int*)((byte*)m_pFirma + 68), false);
+            Module1.SetDbProdChanged(*(int*)((byte*)m_pFirma + 68), false);
         }
 
         /// <summary>Gültig ist eine leere Liste oder Personal-Ids, durch Komma getrennt.</summary>

@@ -17,7 +17,7 @@ namespace weldevialohn
             m_pKasse = pKasse;
             if (pKasse != null)
             {
-                Module1.heu(pKasse);
+                Module1.TObject_IncRefCount(pKasse);
             }
         }
 
@@ -27,7 +27,7 @@ namespace weldevialohn
             {
                 if (Module1.GetCurrentBOManager() != null && m_pKasse != null)
                 {
-                    Module1.hex(m_pKasse);
+                    Module1.TObject_Release(m_pKasse);
                 }
                 m_pKasse = null;
             }

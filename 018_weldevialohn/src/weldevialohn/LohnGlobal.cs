@@ -162,9 +162,9 @@ get => false;
         // The read and the write are separate native calls, so two callers between them can be
         // handed the same number.
         Module1.hve(false);
-        int num = (int)((int)Module1.igi() + 1);
+        int num = (int)((int)Module1.GetADSDateiNr() + 1);
         Module1.hve(false);
-        Module1.igh((uint)num);
+        Module1.SetADSDateiNr((uint)num);
         return num;
     }
 
@@ -193,7 +193,7 @@ public virtual unsafe bool HasPortalDb()
     {
         // The value 60000 is passed unchanged to the native check; the result code is returned as
         // is.
-        int result = Module1.ifu(60000);
+        int result = Module1.CheckLocalTime(60000);
         GC.KeepAlive(this);
         return result;
     }
@@ -211,7 +211,7 @@ public virtual unsafe bool HasBBSRight(uint firmNr)
     {
         // When no base object is found for this firm number, the fallback from hop is used so the
         // rights query still gets a base object.
-        PtBase* ptr = Module1.ihv(Module1.GetDbBaseStDbTools(), firmNr);
+        PtBase* ptr = Module1.GetDbBaseFirma(Module1.GetDbBaseStDbTools(), firmNr);
         if (ptr == null)
         {
             ptr = Module1.hop(Module1.GetDbBaseStDbTools());
@@ -232,7 +232,7 @@ public virtual unsafe bool IsDebugMode(int level)
 
     public virtual unsafe void InitLohnFelder()
     {
-        Module1.hea();
+        Module1.InitLohnFelder();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

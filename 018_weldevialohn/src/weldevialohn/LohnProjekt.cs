@@ -31,7 +31,7 @@ namespace weldevialohn
             {
                 return false;
             }
-            Module1.heu((TObject*)m_pFirma);
+            Module1.TObject_IncRefCount((TObject*)m_pFirma);
             return true;
         }
 
@@ -41,7 +41,7 @@ namespace weldevialohn
             {
                 if (Module1.GetCurrentBOManager() != null && m_pFirma != null)
                 {
-                    Module1.hex((TObject*)m_pFirma);
+                    Module1.TObject_Release((TObject*)m_pFirma);
                 }
                 m_pFirma = null;
             }

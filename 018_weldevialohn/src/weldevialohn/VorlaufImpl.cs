@@ -12,9 +12,9 @@ namespace weldevialohn
 		protected LohnVorlauf* m_pVorlauf;
 
 		/// <summary>
-		/// Module1.heu is called on a non-null pointer when the object is wrapped, and
-		/// ReleaseUnmanaged later calls hex on it. Each wrapper therefore pairs one heu with one
-		/// hex.
+		/// Module1.TObject_IncRefCount is called on a non-null pointer when the object is wrapped, and
+		/// ReleaseUnmanaged later calls TObject_Release on it. Each wrapper therefore pairs one
+		/// TObject_IncRefCount with one TObject_Release.
 		/// </summary>
 		public VorlaufImpl(LohnVorlauf* pVorlauf)
 		{
@@ -25,7 +25,7 @@ namespace weldevialohn
 				LohnVorlauf* ptr = pVorlauf;
 				if (ptr!=null)
 				{
-					Module1.heu((TObject*)ptr);
+					Module1.TObject_IncRefCount((TObject*)ptr);
 				}
 				GC.KeepAlive(this);
 				flag = true;
@@ -52,7 +52,7 @@ namespace weldevialohn
 				LohnVorlauf* ptr = m_pVorlauf;
                 if (ptr!=null)
 				{
-					Module1.hex((TObject*)ptr);
+					Module1.TObject_Release((TObject*)ptr);
 				}
 				m_pVorlauf = null;
 			}
@@ -73,7 +73,7 @@ namespace weldevialohn
 			LohnVorlauf* ptr = m_pVorlauf;
 			if (ptr != null)
 			{
-				bool result = Module1.ict(ptr, VorlaufSelect.VSELABT, nr);
+				bool result = Module1.IsVorlaufSelected(ptr, VorlaufSelect.VSELABT, nr);
 				GC.KeepAlive(this);
 				return result;
 			}

@@ -41,14 +41,14 @@ internal static unsafe partial class Module1
     /// <summary>Sperrt den Zähler der ADS-Dateien (die Daten gehören dem einen Prozess).</summary>
     internal static void hve(bool b) { }
     /// <summary>Zähler der ADS-Dateien.</summary>
-    internal static uint igi() => Zahl(Lohn(), "ADSDateiNr");
-    internal static void igh(uint nr) => Lohn(true).SetAttributeValue("ADSDateiNr", nr);
+    internal static uint GetADSDateiNr() => Zahl(Lohn(), "ADSDateiNr");
+    internal static void SetADSDateiNr(uint nr) => Lohn(true).SetAttributeValue("ADSDateiNr", nr);
     /// <summary>Abweichung der Ortszeit von der Zeit des Servers; ohne Server keine.</summary>
-    internal static int ifu(int toleranz) => 0;
-    internal static void hea() { }
+    internal static int CheckLocalTime(int toleranz) => 0;
+    internal static void InitLohnFelder() { }
     internal static PtBase* GetDbBaseStDbTools() => Store.Manager == null ? null : Store.Manager->FpBase;
     /// <summary>Datenbank der Firma; es gibt nur die eine.</summary>
-    internal static PtBase* ihv(PtBase* p, uint firmNr) => p;
+    internal static PtBase* GetDbBaseFirma(PtBase* p, uint firmNr) => p;
     internal static PtBase* hop(PtBase* p) => p;
     /// <summary>Recht des angemeldeten Benutzers an der Firma: Attribut BbsRecht der LohnFirma.</summary>
     internal static int BbsGetMandantRight(TBaseObject* p, uint firmNr, int a, int b) => (int)Zahl(Store.Find(null, "LohnFirma", "Nr", firmNr), "BbsRecht");
@@ -76,32 +76,32 @@ internal static unsafe partial class Module1
 
     // ---- LohnFirma ----
     internal static LohnFirma* GetLohnFirma(uint nr) => Neu<LohnFirma>(Store.Find(null, "LohnFirma", "Nr", nr));
-    internal static uint heh(LohnFirma* p) => Store.GetUInt(p, "Nr");
-    internal static uint ice(LohnFirma* p) => Store.GetUInt(p, "Nr");
-    internal static bool ibq(LohnFirma* p) => Store.GetBool(p, "HybridAktiviert");
-    internal static bool ibp(LohnFirma* p) => Store.GetBool(p, "HybridLohn");
+    internal static uint GetFirmNr(LohnFirma* p) => Store.GetUInt(p, "Nr");
+    internal static uint GetFirmaNr(LohnFirma* p) => Store.GetUInt(p, "Nr");
+    internal static bool IsHybridActivated(LohnFirma* p) => Store.GetBool(p, "HybridAktiviert");
+    internal static bool HasHybridLohn(LohnFirma* p) => Store.GetBool(p, "HybridLohn");
     internal static bool ibn(LohnFirma* p) => Store.GetBool(p, "HiddenPZ");
     internal static bool ibm(LohnFirma* p) => Store.GetBool(p, "PZAusgeblendet");
     internal static int ibl(LohnFirma* p) => Store.GetInt(p, "PZStufe");
-    internal static bool ibk(LohnFirma* p) => Store.GetBool(p, "eAUDirekt");
-    internal static bool ibj(LohnFirma* p) => Store.GetBool(p, "eDokumente");
-    internal static bool ibi(LohnFirma* p) => Store.GetBool(p, "ADSMeldungen");
-    internal static LohnFirma.ArtTestmandant ibg(LohnFirma* p) => (LohnFirma.ArtTestmandant)Store.GetInt(p, "Testmandant");
-    internal static void ibh(LohnFirma* p, LohnFirma.ArtTestmandant art) => Store.Set(p, "Testmandant", art);
-    internal static int hvp(LohnFirma* p) => Store.GetInt(p, "A1Schriftwechsel");
-    internal static bool hvq(LohnFirma* p) => Store.GetBool(p, "A1Arbeitnehmer");
-    internal static bool hvr(LohnFirma* p) => Store.GetBool(p, "A1Umsatz");
-    internal static int hvs(LohnFirma* p) => Store.GetInt(p, "A1Rechtsform");
-    internal static int hvt(LohnFirma* p) => Store.GetInt(p, "A1Wirtschaftssektor");
-    internal static void hvv(LohnFirma* p, bool b) => Store.Set(p, "HybridA1Upload", b);
-    internal static bool hvw(LohnFirma* p) => Store.GetBool(p, "HybridA1Upload");
-    internal static int hwc(LohnFirma* p) => Store.GetInt(p, "GroessenklasseZahlstelle");
+    internal static bool HaseAUDirekt(LohnFirma* p) => Store.GetBool(p, "eAUDirekt");
+    internal static bool HaseDokumente(LohnFirma* p) => Store.GetBool(p, "eDokumente");
+    internal static bool DoSendADSMessages(LohnFirma* p) => Store.GetBool(p, "ADSMeldungen");
+    internal static LohnFirma.ArtTestmandant GetTestmandant(LohnFirma* p) => (LohnFirma.ArtTestmandant)Store.GetInt(p, "Testmandant");
+    internal static void SetTestmandant(LohnFirma* p, LohnFirma.ArtTestmandant art) => Store.Set(p, "Testmandant", art);
+    internal static int GetA1Schriftwechsel(LohnFirma* p) => Store.GetInt(p, "A1Schriftwechsel");
+    internal static bool GetA1Arbeitnehmer(LohnFirma* p) => Store.GetBool(p, "A1Arbeitnehmer");
+    internal static bool GetA1Umsatz(LohnFirma* p) => Store.GetBool(p, "A1Umsatz");
+    internal static int GetA1Rechtsform(LohnFirma* p) => Store.GetInt(p, "A1Rechtsform");
+    internal static int GetA1Wirtschaftssektor(LohnFirma* p) => Store.GetInt(p, "A1Wirtschaftssektor");
+    internal static void SetHybridA1StammdatenUploadDurchgefuert(LohnFirma* p, bool b) => Store.Set(p, "HybridA1Upload", b);
+    internal static bool IstHybridA1StammdatenUploadDurchgefuert(LohnFirma* p) => Store.GetBool(p, "HybridA1Upload");
+    internal static int GetGroessenklasseZahlstelle(LohnFirma* p) => Store.GetInt(p, "GroessenklasseZahlstelle");
     /// <summary>Tag der Bescheinigung der Lohnfortzahlung; ohne Angabe 3.</summary>
-    internal static int hif(LohnFirma* p) => Store.Get(p, "TagBescheinigungLfz") == null ? 3 : Store.GetInt(p, "TagBescheinigungLfz");
-    internal static ushort hki(LohnFirma* p) => (ushort)Store.GetInt(p, "Baugewerbe");
-    internal static bool huc(LohnFirma* p) => Store.GetBool(p, "Energiepreispauschale2022");
+    internal static int GetFirmaTagBescheinigungLfz(LohnFirma* p) => Store.Get(p, "TagBescheinigungLfz") == null ? 3 : Store.GetInt(p, "TagBescheinigungLfz");
+    internal static ushort GetBaugewerbe(LohnFirma* p) => (ushort)Store.GetInt(p, "Baugewerbe");
+    internal static bool GetEnergiepreispauschale2022(LohnFirma* p) => Store.GetBool(p, "Energiepreispauschale2022");
     /// <summary>Meldeart (Verfahrensnummer) sofort senden: Liste SofortSenden der Nummern.</summary>
-    internal static void hug(LohnFirma* p, int code, bool senden)
+    internal static void SetMeldungSofortSenden(LohnFirma* p, int code, bool senden)
     {
         var codes = (Store.Get(p, "SofortSenden") ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Where(c => c != code.ToString()).ToList();
         if (senden)
@@ -113,17 +113,17 @@ internal static unsafe partial class Module1
     // ---- Vorlauf ----
     internal static LohnVorlauf* GetVorlauf() => Neu<LohnVorlauf>(Store.Child(null, "Vorlauf"));
     /// <summary>Auswahl des Abrechnungslaufs: Attribut Mandanten bzw. Abteilungen (Nummern durch Komma; leer = alle).</summary>
-    internal static bool ict(LohnVorlauf* p, VorlaufSelect art, uint nr)
+    internal static bool IsVorlaufSelected(LohnVorlauf* p, VorlaufSelect art, uint nr)
     {
         string liste = Store.Get(p, art == VorlaufSelect.VSELABT ? "Abteilungen" : "Mandanten");
         return string.IsNullOrEmpty(liste) || liste.Split(',').Select(s => s.Trim()).Contains(nr.ToString());
     }
 
     // ---- Beitragsnachweis ----
-    internal static uint ilb(Beitragsnachweis* p) => Store.GetUInt(p, "Status");
-    internal static bool iks(Beitragsnachweis* p) => Store.GetBool(p, "Stornierung");
+    internal static uint GetBeitragsnachweisStatus(Beitragsnachweis* p) => Store.GetUInt(p, "Status");
+    internal static bool IsBeitragsnachweisStorniert(Beitragsnachweis* p) => Store.GetBool(p, "Stornierung");
     /// <summary>Der Satz des Nachweises (Id bei +252).</summary>
-    internal static DbBase* dhb(TBaseObject* p) => Satz<BeitragsnachweisDaten>(p);
+    internal static DbBase* GetBeitragsnachweisDaten(TBaseObject* p) => Satz<BeitragsnachweisDaten>(p);
 }
 
 internal static unsafe partial class Module1

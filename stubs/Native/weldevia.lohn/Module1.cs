@@ -27,8 +27,8 @@ internal static unsafe partial class Module1
     internal static T* Kind<T>(void* p, string name, int index) where T : unmanaged => Neu<T>(Store.Children(p, name).ElementAtOrDefault(index));
 
     internal static BOManager* GetCurrentBOManager() => Store.Manager;
-    internal static void heu(TObject* p) => Store.AddRef(p);
-    internal static void hex(TObject* p) => Store.Release(p);
+    internal static void TObject_IncRefCount(TObject* p) => Store.AddRef(p);
+    internal static void TObject_Release(TObject* p) => Store.Release(p);
     internal static void hpa(TBaseContext* p) { }
 
     internal static void free(void* p)
@@ -38,7 +38,7 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>Änderungen gehen sofort in die Daten; Melden ist nichts weiter.</summary>
-    internal static void heb(int prodNr, bool b) { }
+    internal static void SetDbProdChanged(int prodNr, bool b) { }
     internal static void SetDbTSMerkmalChanged(uint merkmal, bool b) { }
 
     // ---- Datensätze (DbBase) ----
@@ -196,9 +196,9 @@ internal static unsafe partial class Module1
     internal static XElement Element(void* p) => Store.Element(p);
 
     // ---- Reste der Laufzeit (nichts ruft sie auf, die Layouts nennen sie) ----
-    internal static void gxz(std.NativeVector* ziel, std.NativeVector* quelle) => *ziel = *quelle;
-    internal static void gya(std.NativeVector* p) { }
-    internal static void igl(Dorrinex.Service.MessageGateway.LegacyClient.DorrinexMessageDescription* p) { }
+    internal static void NativeVector_CopyConstruct(std.NativeVector* ziel, std.NativeVector* quelle) => *ziel = *quelle;
+    internal static void NativeVector_Destroy(std.NativeVector* p) { }
+    internal static void DorrinexMessageDescription_Destroy(Dorrinex.Service.MessageGateway.LegacyClient.DorrinexMessageDescription* p) { }
 }
 
 internal static unsafe partial class Module1

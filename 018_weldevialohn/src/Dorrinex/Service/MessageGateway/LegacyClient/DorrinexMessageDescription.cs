@@ -13,6 +13,6 @@ internal struct DorrinexMessageDescription
 {
     public static unsafe void Destroy(DorrinexMessageDescription* value)
     {
-        Module1.igl(value);
+        Module1.DorrinexMessageDescription_Destroy(value);
     }
 }
