@@ -26,7 +26,7 @@ namespace weldevialohn
             Parse(Module1.Wert<string>(Module1.Eintrag(pFirma, "Sperrliste", "Benutzer", m_BenutzerName), "Personal"));
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             try
             {
@@ -38,7 +38,7 @@ namespace weldevialohn
             }
             finally
             {
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
         }
 

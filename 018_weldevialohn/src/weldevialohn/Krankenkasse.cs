@@ -21,7 +21,7 @@ namespace weldevialohn
             }
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             try
             {
@@ -33,7 +33,7 @@ namespace weldevialohn
             }
             finally
             {
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
         }
 

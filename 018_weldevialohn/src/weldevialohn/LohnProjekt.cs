@@ -35,7 +35,7 @@ namespace weldevialohn
             return true;
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             try
             {
@@ -47,7 +47,7 @@ namespace weldevialohn
             }
             finally
             {
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
         }
 
