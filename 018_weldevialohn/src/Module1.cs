@@ -423,7 +423,7 @@ internal partial class Module1 {
         *(int*)((nint)i + 20) = 15;
         *(sbyte*)i = 0;
     }
-    internal static unsafe void delete(void* A_0, void* A_1, PlacementSecond.__clr_placement_new_t A_2) {
+    internal static unsafe void delete(void* ptr, void* place, PlacementSecond.__clr_placement_new_t tag) {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsDateInMonatJahr(PtDate* dt, TMonatJahr* mj) {
@@ -761,7 +761,7 @@ internal partial class Module1 {
         ConstructGtsDaten(*(TBGItem.GTSDaten**)((nint)i + 4), n);
         *(int*)((nint)i + 4) = *(int*)((nint)i + 4) + 32;
     }
-    internal static unsafe void delete(void* A_0, void* A_1, PlacementFirst.__clr_placement_new_t A_2) {
+    internal static unsafe void delete(void* ptr, void* place, PlacementFirst.__clr_placement_new_t tag) {
     }
     /// <summary>
     /// The virtual base begins at offset 104, and it is torn down after the derived stream part.
