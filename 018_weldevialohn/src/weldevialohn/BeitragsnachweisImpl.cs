@@ -70,13 +70,12 @@ get => this.m_Schaetzung;
     {
         // Reads a string field at byte offset 252 of the object returned by GetBeitragsnachweisDaten; the offset must
         // match the native layout. m_pNW is not null-checked here.
-        StringConvert stringConvert = new StringConvert((PtString*)((void*)((IntPtr)((void*)Module1.GetBeitragsnachweisDaten((TBaseObject*)this.m_pNW)) + 252)));
+        StringConvert stringConvert = new StringConvert((PtString*)((byte*)Module1.GetBeitragsnachweisDaten((TBaseObject*)this.m_pNW) + 252));
         bool resourceWasCreated = false;
         string result;
         try
         {
-            StringConvert stringConvert2;
-            result = ((stringConvert2 = stringConvert).op_Implicit());
+            result = stringConvert.op_Implicit();
             resourceWasCreated = true;
         }
         finally

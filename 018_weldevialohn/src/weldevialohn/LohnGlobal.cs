@@ -162,7 +162,7 @@ get => false;
         // The read and the write are separate native calls, so two callers between them can be
         // handed the same number.
         Module1.hve(false);
-        int num = (int)((int)Module1.GetADSDateiNr() + 1);
+        int num = (int)Module1.GetADSDateiNr() + 1;
         Module1.hve(false);
         Module1.SetADSDateiNr((uint)num);
         return num;

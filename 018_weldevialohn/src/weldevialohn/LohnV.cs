@@ -1155,8 +1155,7 @@ namespace weldevialohn
             {
                 // The native name is converted into a managed string before StringConvert is
                 // disposed, so the returned string does not depend on the converter.
-                StringConvert stringConvert2 = new StringConvert(m_pLohnartEnum->GetName());
-                stringConvert = stringConvert2;
+                stringConvert = new StringConvert(m_pLohnartEnum->GetName());
                 result = stringConvert;
                 GC.KeepAlive(this);
             }
