@@ -13,7 +13,7 @@ namespace talrolio
     private unsafe void PrepareInterface()
     {
       m_pReweAbstimmInterface = Module1.BOXML_ReweAbstimmInterface_Neu();
-      Module1.bkm((TObject*)m_pReweAbstimmInterface);
+      Module1.TObject_IncRef((TObject*)m_pReweAbstimmInterface);
       m_pBOXMLItem = Module1.BOXML_ReweAbstimmInterface_GetItem(m_pReweAbstimmInterface);
     }
 
@@ -51,10 +51,10 @@ namespace talrolio
       m_Ergebnisliste.Clear();
       if (m_pTRAReport != null)
       {
-        Module1.bkx((TObject*)m_pTRAReport);
+        Module1.TObject_DecRef((TObject*)m_pTRAReport);
       }
       m_pTRAReport = Module1.TReweAbstimmReport_Starten(m_pReweAbstimmInterface);
-      Module1.bkm((TObject*)m_pTRAReport);
+      Module1.TObject_IncRef((TObject*)m_pTRAReport);
       int anzahl = Module1.TReweAbstimmReport_GetAnzahl(m_pTRAReport);
       for (int i = 0; i < anzahl; i++)
       {

@@ -285,7 +285,7 @@ namespace talrolio
     }
 
     /// <summary>
-    /// Clears the result collections, then passes each native pointer to Module1.bkx and zeroes it.
+    /// Clears the result collections, then passes each native pointer to Module1.TObject_DecRef and zeroes it.
     /// A second call therefore releases nothing again.
     /// </summary>
     private unsafe void MemberOnDispose()
@@ -303,20 +303,20 @@ namespace talrolio
 
       if (m_pAuswKreis != null)
       {
-        Module1.bkx((TObject*)m_pAuswKreis);
+        Module1.TObject_DecRef((TObject*)m_pAuswKreis);
       }
       m_pAuswKreis = (BuKreisAuswertungskreis*)0;
 
       if (m_pReweAbstimmInterface != null)
       {
-        Module1.bkx((TObject*)m_pReweAbstimmInterface);
+        Module1.TObject_DecRef((TObject*)m_pReweAbstimmInterface);
       }
       m_pReweAbstimmInterface = (BOXML_ReweAbstimmInterface*)0;
 
   
       if (m_pTRAReport != null)
       {
-        Module1.bkx((TObject*)m_pTRAReport);
+        Module1.TObject_DecRef((TObject*)m_pTRAReport);
       }
       m_pTRAReport = (TReweAbstimmReport*)0;
     }

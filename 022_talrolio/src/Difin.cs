@@ -25,7 +25,7 @@ namespace talrolio
     {
       if (m_pDefinitionFile != null)
       {
-        Module1.bkx((TObject*)m_pDefinitionFile);
+        Module1.TObject_DecRef((TObject*)m_pDefinitionFile);
       }
       // Zeroed outside the check, so the field is always zero once disposal has run.
       m_pDefinitionFile = (BOXMLTree*)0;

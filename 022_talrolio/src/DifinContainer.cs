@@ -42,9 +42,9 @@ namespace talrolio
     {
       if (m_pPortalExtension != null)
       {
-        // The pointer is zeroed after Module1.bkx, so a repeated disposal does not pass the same
+        // The pointer is zeroed after Module1.TObject_DecRef, so a repeated disposal does not pass the same
         // pointer a second time.
-        Module1.bkx((TObject*)m_pPortalExtension);
+        Module1.TObject_DecRef((TObject*)m_pPortalExtension);
         m_pPortalExtension = (TPortalExtension*)0;
       }
     }

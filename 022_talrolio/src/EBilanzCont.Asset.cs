@@ -32,7 +32,7 @@ namespace talrolio
     {
       if (m_pDefinitionFile != null)
       {
-        Module1.bkx((TObject*)m_pDefinitionFile);
+        Module1.TObject_DecRef((TObject*)m_pDefinitionFile);
       }
       // Zeroed outside the check, so the field is always zero after disposal and a second call
       // releases nothing.

@@ -31,7 +31,7 @@ namespace talrolio
     {
       if (m_pContainer != null)
       {
-        Module1.bkx((TObject*)m_pContainer);
+        Module1.TObject_DecRef((TObject*)m_pContainer);
       }
       m_pContainer = (TKreditorSteuerFreistellungContainer*)0;
     }

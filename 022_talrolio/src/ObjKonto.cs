@@ -113,9 +113,9 @@ namespace talrolio
             m_pTFibuWJ = pWJ;
             if (pWJ != null)
             {
-              // Module1.bkm here is paired with Module1.bkx in MemberOnDispose, so the two calls
+              // Module1.TObject_IncRef here is paired with Module1.TObject_DecRef in MemberOnDispose, so the two calls
               // must change together.
-              Module1.bkm((TObject*)pWJ);
+              Module1.TObject_IncRef((TObject*)pWJ);
             }
           }
         }
@@ -135,7 +135,7 @@ namespace talrolio
     {
       if (m_pTFibuWJ != null)
       {
-        Module1.bkx((TObject*)m_pTFibuWJ);
+        Module1.TObject_DecRef((TObject*)m_pTFibuWJ);
       }
 
       m_pTFibuWJ = (TFibuWJ*)0;

@@ -17,7 +17,7 @@ namespace talrolio
 		{
 		  _definitionFile = definitionFile;
 		  m_pDefinitionFile = Module1.BOXMLBerichtsFile_Open(definitionFile);
-		  Module1.bkm((TObject*)m_pDefinitionFile);
+		  Module1.TObject_IncRef((TObject*)m_pDefinitionFile);
 		  GC.KeepAlive(this);
 		}
 		catch
@@ -32,7 +32,7 @@ namespace talrolio
 		BOXMLBerichtsFile* pDefinitionFile = m_pDefinitionFile;
 		if (pDefinitionFile != null)
 		{
-		  Module1.bkx((TObject*)pDefinitionFile);
+		  Module1.TObject_DecRef((TObject*)pDefinitionFile);
 		}
 		m_pDefinitionFile = null;
 	  }

@@ -14,8 +14,8 @@ internal static unsafe partial class Module1
 {
     internal static void TObject_AddRef(TObject* p) => Store.AddRef(p);
     internal static void TObject_Release(TObject* p) => Store.Release(p);
-    internal static void bkm(TObject* p) => Store.AddRef(p);
-    internal static void bkx(TObject* p) => Store.Release(p);
+    internal static void TObject_IncRef(TObject* p) => Store.AddRef(p);
+    internal static void TObject_DecRef(TObject* p) => Store.Release(p);
     internal static void cae(KredSteuFreistellungInfo* p) { }
     internal static void* @new(uint size) => Store.Alloc((int)size);
 
