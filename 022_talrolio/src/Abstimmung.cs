@@ -351,9 +351,9 @@ namespace talrolio
     /// finalizer path goes straight to the base.
     /// </summary>
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         try
         {
@@ -395,7 +395,7 @@ unsafe public struct TReweAbstimmReport
   unsafe public struct Params
   {
 
-    public static void TEST(TReweAbstimmReport.Params* A_0)
+    public static void TEST(TReweAbstimmReport.Params* pParams)
     {
     }
 

@@ -56,11 +56,11 @@ namespace talrolio
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override void  Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected override void  Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // True means explicit disposal. The base is disposed in finally so that it still runs if
       // releasing the members throws.
-      if (A_0)
+      if (disposing)
       {
         try
         {
@@ -93,20 +93,20 @@ namespace talrolio
     #endregion
 
     #region Customer
-    public virtual IAuftrag AddNewAuftrag(ProjektSachgebiet A_0, int A_1, int A_2, int A_3)
+    public virtual IAuftrag AddNewAuftrag(ProjektSachgebiet sachgebiet, int A_1, int A_2, int A_3)
     {
       throw new NotImplementedException("DifinContainer::AddNewAuftrag");
     }
-    public virtual int SaveAuftrag(IAuftrag A_0)
+    public virtual int SaveAuftrag(IAuftrag auftrag)
     {
 
       throw new NotImplementedException("DifinContainer::SaveAuftrag");
     }
-    public virtual int RepairAuftrag(IAuftrag A_0, int A_1)
+    public virtual int RepairAuftrag(IAuftrag auftrag, int A_1)
     {
       throw new NotImplementedException("DifinContainer::RepairAuftrag");
     }
-    public virtual int GetAuftragsBeschreibung(IAuftrag A_0, ref string A_1)
+    public virtual int GetAuftragsBeschreibung(IAuftrag auftrag, ref string beschreibung)
     {
       throw new NotImplementedException("DifinContainer::GetAuftragsBeschreibung");
     }

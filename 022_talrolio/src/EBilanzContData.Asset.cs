@@ -36,9 +36,9 @@ namespace talrolio
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         try
         {
@@ -69,7 +69,7 @@ namespace talrolio
     #endregion
 
     #region Customization
-    public virtual IAuftrag AddNewAuftrag(ProjektSachgebiet A_0, int A_1, int A_2, int A_3)
+    public virtual IAuftrag AddNewAuftrag(ProjektSachgebiet sachgebiet, int A_1, int A_2, int A_3)
     {
       throw new NotImplementedException();
     }
@@ -78,16 +78,16 @@ namespace talrolio
       throw new NotImplementedException();
     }
 
-    public virtual int SaveAuftrag(IAuftrag A_0)
+    public virtual int SaveAuftrag(IAuftrag auftrag)
     {
       throw new NotImplementedException();
     }
 
-    public virtual int RepairAuftrag(IAuftrag A_0, int A_1)
+    public virtual int RepairAuftrag(IAuftrag auftrag, int A_1)
     {
       throw new NotImplementedException();
     }
-    public virtual int GetAuftragsBeschreibung(IAuftrag A_0, ref D_Text A_1)
+    public virtual int GetAuftragsBeschreibung(IAuftrag auftrag, ref D_Text beschreibung)
     {
       throw new NotImplementedException();
     }

@@ -12,9 +12,9 @@ using TFormBase = System.IntPtr;
 [NativeCppClass]
 unsafe struct KredSteuFreistellungInfo
 {
-  public static void TEST(KredSteuFreistellungInfo* A_0)
+  public static void TEST(KredSteuFreistellungInfo* pInfo)
   {
-    Module1.cae(A_0);
+    Module1.cae(pInfo);
   }
 }
 
@@ -51,9 +51,9 @@ namespace talrolio
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         try
         {

@@ -35,22 +35,22 @@ namespace talrolio
 		}
 
 	  #region IOffenlegungContainer
-	  public virtual IAuftrag AddNewAuftrag(ProjektSachgebiet A_0, int A_1, int A_2, int A_3)
+	  public virtual IAuftrag AddNewAuftrag(ProjektSachgebiet sachgebiet, int A_1, int A_2, int A_3)
 	  {
 		throw new NotImplementedException("OffenlegungContainer::AddNewAuftrag");
 	  }
 
-	  public virtual int SaveAuftrag(IAuftrag A_0)
+	  public virtual int SaveAuftrag(IAuftrag auftrag)
 	  {  
 		throw new NotImplementedException("OffenlegungContainer::SaveAuftrag");
 	  }
 
-	  public virtual int RepairAuftrag(IAuftrag A_0, int A_1)
+	  public virtual int RepairAuftrag(IAuftrag auftrag, int A_1)
 	  {	
 		throw new NotImplementedException("OffenlegungContainer::RepairAuftrag");
 	  }
 
-	  public virtual int GetAuftragsBeschreibung(IAuftrag A_0, ref string A_1)
+	  public virtual int GetAuftragsBeschreibung(IAuftrag auftrag, ref string beschreibung)
 	  {	
 		throw new NotImplementedException("OffenlegungContainer::GetAuftragsBeschreibung");
 	  }
