@@ -17,7 +17,7 @@ namespace weldevia
 	public unsafe partial class ChangeLogEntry : DorrinexConnectObject, IChangeLogEntry
 	{
 		/// <summary>
-		/// Native entry whose reference this object holds after clw; released with clx.
+		/// Native entry whose reference this object holds after TObject_AddRef; released with TObject_Release.
 		/// </summary>
 		private TChangeLogEntry* m_pChangeLogEntry;
 		private Dictionary<ChangeLogEntryParam, string> _params;
@@ -34,7 +34,7 @@ namespace weldevia
 				{
 					// Releases the reference taken in the constructor; the pointer is nulled
 					// afterwards so a second release cannot happen.
-					Module1.clx((TObject*)this.m_pChangeLogEntry);
+					Module1.TObject_Release((TObject*)this.m_pChangeLogEntry);
 				}
 				m_pChangeLogEntry = null;
 			}
@@ -67,14 +67,14 @@ namespace weldevia
 				{
 					if (this.m_pChangeLogEntry != null)
 					{
-						Module1.clx((TObject*)this.m_pChangeLogEntry);
+						Module1.TObject_Release((TObject*)this.m_pChangeLogEntry);
 					}
 					this.m_pChangeLogEntry = pTChangeLogEntry;
 					if (pTChangeLogEntry != null)
 					{
-						// Takes a reference to the native entry, balanced by clx in
+						// Takes a reference to the native entry, balanced by TObject_Release in
 						// ReleaseResources.
-						Module1.clw((TObject*)pTChangeLogEntry);
+						Module1.TObject_AddRef((TObject*)pTChangeLogEntry);
 					}
 				}
 

@@ -28,13 +28,13 @@ namespace weldevia
 			TChangeLogEntryManager* objDagger = m_pEntryManager;
 			if (objDagger != null)
 			{
-				Module1.clx((TObject*)objDagger);
+				Module1.TObject_Release((TObject*)objDagger);
 			}
 			m_pEntryManager = null;
 			TChangeLogEntryContainer* objDagger1 = m_pEntryContainer;
 			if (objDagger1 != null)
 			{
-				Module1.clx((TObject*)objDagger1);
+				Module1.TObject_Release((TObject*)objDagger1);
 			}
 			m_pEntryContainer = null;
 		}
@@ -59,22 +59,22 @@ namespace weldevia
 			try
 			{
 				TChangeLogEntryManager* objDagger;
-				// cli is called once for this comparison and again below for the stored value; the
+				// TChangeLogEntryManager_Open is called once for this comparison and again below for the stored value; the
 				// first result is not released here.
-				TChangeLogEntryManager* pOpened = Module1.cli();
+				TChangeLogEntryManager* pOpened = Module1.TChangeLogEntryManager_Open();
 				if (this.m_pEntryManager != pOpened)
 				{
 					if (m_pEntryManager != null)
 					{
-						Module1.clx((TObject*)m_pEntryManager);
+						Module1.TObject_Release((TObject*)m_pEntryManager);
 					}
-					objDagger = Module1.cli();
+					objDagger = Module1.TChangeLogEntryManager_Open();
 					this.m_pEntryManager = objDagger;
 					if (objDagger != null)
 					{
-                        // Takes a reference on the stored manager, balanced by clx in
+                        // Takes a reference on the stored manager, balanced by TObject_Release in
                         // ReleaseResources.
-                        Module1.clw((TObject*)objDagger);
+                        Module1.TObject_AddRef((TObject*)objDagger);
 					}
 				}
 					
@@ -109,7 +109,7 @@ namespace weldevia
 				{
 					// The constructor never sets m_pEntryContainer, so this call is reached only
 					// once something else has set it.
-					Module1.dof(this.m_pEntryContainer);
+					Module1.TChangeLogEntryContainer_CancelAction(this.m_pEntryContainer);
 				}
 
 			}

@@ -12,18 +12,18 @@ namespace weldevia
 		private unsafe TDataInterface* m_pTInterface;
 		
 		/// <summary>
-		/// Each non-null native object gets clw on construction; Cube_Dispose_Impl balances each
-		/// one with clx, so every stored pointer must have passed through here.
+		/// Each non-null native object gets TObject_AddRef on construction; Cube_Dispose_Impl balances each
+		/// one with TObject_Release, so every stored pointer must have passed through here.
 		/// </summary>
 		public unsafe Cube(TWuerfel* pTWuerfel, TDataInterface* pTInterface)
 		{
 			try {
 				m_pTWuerfel = pTWuerfel;
 				if (pTWuerfel != null)
-					Module1.clw((TObject*)pTWuerfel);
+					Module1.TObject_AddRef((TObject*)pTWuerfel);
 				m_pTInterface = pTInterface;
 				if (pTInterface != null)
-					Module1.clw((TObject*)pTInterface);
+					Module1.TObject_AddRef((TObject*)pTInterface);
 
 				// Keeps this wrapper reachable until the native pointers are stored, so a
 				// finalizer cannot release them during construction.
@@ -39,18 +39,18 @@ namespace weldevia
 		
 		private unsafe void Cube_Dispose_Impl(global::System.Boolean bForce)
 		{
-			// Both pointers are zeroed after release so a second dispose skips clx instead of
+			// Both pointers are zeroed after release so a second dispose skips TObject_Release instead of
 			// releasing twice.
 			TDataInterface* pTInterface = this.m_pTInterface;
 			if (pTInterface != null)
 			{
-				Module1.clx((TObject*)pTInterface);
+				Module1.TObject_Release((TObject*)pTInterface);
 			}
 			this.m_pTInterface = (TDataInterface*)0;
 			TWuerfel* pTWuerfel = this.m_pTWuerfel;
 			if (pTWuerfel != null)
 			{
-				Module1.clx((TObject*)pTWuerfel);
+				Module1.TObject_Release((TObject*)pTWuerfel);
 			}
 			this.m_pTWuerfel = (TWuerfel*)0;
 		}

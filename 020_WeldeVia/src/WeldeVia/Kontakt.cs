@@ -35,7 +35,7 @@ namespace weldevia
 				m_pTFiliale = null;
 				
 				if (p != null)
-					Module1.clw((TObject*)p);
+					Module1.TObject_AddRef((TObject*)p);
 
 				System.GC.KeepAlive(this);
 			}
@@ -59,7 +59,7 @@ namespace weldevia
 				m_kontaktFallback = null;
 				
 				if (pTFiliale != null)
-					Module1.clw((TObject*)pTFiliale);
+					Module1.TObject_AddRef((TObject*)pTFiliale);
 
 				System.GC.KeepAlive(this);
 			}
@@ -80,7 +80,7 @@ namespace weldevia
 				m_pTFiliale = null;
 				
 				if (p != null)
-					Module1.clw((TObject*)p);
+					Module1.TObject_AddRef((TObject*)p);
 
 				System.GC.KeepAlive(this);
 			}
@@ -93,7 +93,7 @@ namespace weldevia
 		}
 		
 		/// <summary>
-		/// Releases partner and address with clx, then disposes the fallback wrapper, which does
+		/// Releases partner and address with TObject_Release, then disposes the fallback wrapper, which does
 		/// its own release.
 		/// </summary>
 		private unsafe void Kontakt_Dispose_Impl(global::System.Boolean bForce)
@@ -101,14 +101,14 @@ namespace weldevia
 			TGeschaeftspartner* pGeschaeftspartner  =  m_pGeschaeftspartner;
 			if (pGeschaeftspartner != null)
 			{
-				Module1.clx((TObject*)pGeschaeftspartner);
+				Module1.TObject_Release((TObject*)pGeschaeftspartner);
 			}
 			m_pGeschaeftspartner = (TGeschaeftspartner*)0;
 			
 			TFiliale* pTFiliale  =  m_pTFiliale;
 			if (pTFiliale != null)
 			{
-				Module1.clx((TObject*)pTFiliale);
+				Module1.TObject_Release((TObject*)pTFiliale);
 			}
 			m_pTFiliale = (TFiliale*)0;
 
@@ -128,7 +128,7 @@ namespace weldevia
 		}
 		
 		/// <summary>
-		/// Returns the raw pointer without a clw; the caller must not release it and must keep this
+		/// Returns the raw pointer without a TObject_AddRef; the caller must not release it and must keep this
 		/// object alive while using it.
 		/// </summary>
 		public unsafe TGeschaeftspartner* GetGeschaeftspartner()
@@ -142,12 +142,12 @@ namespace weldevia
 		}
 
 		/// <summary>
-		/// Converts the native GUID through bne and keeps a managed copy; the native value is not
+		/// Converts the native GUID through AdGUID_ToGuid and keeps a managed copy; the native value is not
 		/// held.
 		/// </summary>
 		public unsafe void SetParentID(AdGUID* parentID)
 		{
-			var parentGuid = Module1.bne(parentID);
+			var parentGuid = Module1.AdGUID_ToGuid(parentID);
 			m_ParentId = parentGuid;
 			System.GC.KeepAlive(this);
 		}
@@ -254,7 +254,7 @@ namespace weldevia
 		}
 		
 		/// <summary>
-		/// False without a partner; otherwise the result of the native cqu check.
+		/// False without a partner; otherwise the result of the native TGeschaeftspartner_IsFirma check.
 		/// </summary>
 		public virtual unsafe global::System.Boolean IsFirma
 		{
@@ -264,7 +264,7 @@ namespace weldevia
 					TGeschaeftspartner* pGeschaeftspartner  =  this.GetGeschaeftspartner();
 					if (pGeschaeftspartner != null)
 					{
-						bool returnValue= Module1.cqu(pGeschaeftspartner)!=0;
+						bool returnValue= Module1.TGeschaeftspartner_IsFirma(pGeschaeftspartner)!=0;
 						System.GC.KeepAlive(this);
 						return returnValue;
 					}
@@ -275,7 +275,7 @@ namespace weldevia
 		}
 		
 		/// <summary>
-		/// False without a partner; otherwise the result of the native cqt check.
+		/// False without a partner; otherwise the result of the native TGeschaeftspartner_IsPerson check.
 		/// </summary>
 		public virtual unsafe global::System.Boolean IsPerson
 		{
@@ -285,7 +285,7 @@ namespace weldevia
 					TGeschaeftspartner* pGeschaeftspartner  =  this.GetGeschaeftspartner();
 					if (pGeschaeftspartner != null)
 					{
-						bool returnValue= Module1.cqt(pGeschaeftspartner)!=0;
+						bool returnValue= Module1.TGeschaeftspartner_IsPerson(pGeschaeftspartner)!=0;
 						System.GC.KeepAlive(this);
 						return returnValue;
 					}
@@ -429,7 +429,7 @@ namespace weldevia
 				m_pGeschaeftspartner = p;
 				
 				if (p != null)
-					Module1.clw((TObject*)p);
+					Module1.TObject_AddRef((TObject*)p);
 
 				System.GC.KeepAlive(this);
 			}
@@ -450,7 +450,7 @@ namespace weldevia
 			TGeschaeftspartner* pGeschaeftspartner  =  m_pGeschaeftspartner;
 			if (pGeschaeftspartner != null)
 			{
-				Module1.clx((TObject*)pGeschaeftspartner);
+				Module1.TObject_Release((TObject*)pGeschaeftspartner);
 			}
 			m_pGeschaeftspartner = (TGeschaeftspartner*)0;
 		}
@@ -548,7 +548,7 @@ namespace weldevia
 				m_pGeschaeftspartner = p;
 				
 				if (p != null)
-					Module1.clw((TObject*)p);
+					Module1.TObject_AddRef((TObject*)p);
 
 				System.GC.KeepAlive(this);
 			}
@@ -568,7 +568,7 @@ namespace weldevia
 			TGeschaeftspartner* pGeschaeftspartner  =  m_pGeschaeftspartner;
 			if (pGeschaeftspartner != null)
 			{
-				Module1.clx((TObject*)pGeschaeftspartner);
+				Module1.TObject_Release((TObject*)pGeschaeftspartner);
 			}
 			m_pGeschaeftspartner = (TGeschaeftspartner*)0;
 		}
@@ -745,7 +745,7 @@ namespace weldevia
 		protected unsafe TGeschaeftspartner* m_pGPFallback;
 
 		/// <summary>
-		/// Only the child gets clw; the fallback partner is stored without one, so this object
+		/// Only the child gets TObject_AddRef; the fallback partner is stored without one, so this object
 		/// never releases it and its owner must keep it alive.
 		/// </summary>
 		public unsafe Kind(TKind* p, TGeschaeftspartner* pGPFallback)
@@ -756,7 +756,7 @@ namespace weldevia
 				m_pKind = p;
 				m_pGPFallback = pGPFallback;
 				if (p != null)
-					Module1.clw((TObject*)p);
+					Module1.TObject_AddRef((TObject*)p);
 
 				System.GC.KeepAlive(this);
 			}
@@ -777,7 +777,7 @@ namespace weldevia
 				m_pGPFallback = null;
 
 				if (p != null)
-					Module1.clw((TObject*)p);
+					Module1.TObject_AddRef((TObject*)p);
 
 				System.GC.KeepAlive(this);
 			}
@@ -798,7 +798,7 @@ namespace weldevia
 			TKind* pKind  =  m_pKind;
 			if (pKind != null)
 			{
-				Module1.clx((TObject*)pKind);
+				Module1.TObject_Release((TObject*)pKind);
 			}
 			m_pKind = (TKind*)0;
 		}

@@ -56,14 +56,14 @@ namespace weldevia
 			m_pTMandant = *pTMandant;
 			if (m_pTMandant == null)
 				return -1;
-			Module1.clw((TObject*)m_pTMandant);
+			Module1.TObject_AddRef((TObject*)m_pTMandant);
 			return 0;
 		}
 		
 		public virtual unsafe int  DoPostVerarbeitung()
 		{
 			if (m_pTMandant != null)
-				Module1.clx((TObject*)m_pTMandant);
+				Module1.TObject_Release((TObject*)m_pTMandant);
 			m_pTMandant = null;
 			return 0;
 		}
@@ -149,7 +149,7 @@ namespace weldevia
 		private PortaldatenMetadaten m_Metadaten;
 		/// <summary>
 		/// Source and destination clients start null; any pointer later stored here is released
-		/// with clx on dispose.
+		/// with TObject_Release on dispose.
 		/// </summary>
 		private unsafe TMandant* m_pTSrcMandant;
 		private unsafe TMandant* m_pTDestMandant;
@@ -175,14 +175,14 @@ namespace weldevia
 			TMandant* pTSrcMandant  =  m_pTSrcMandant;
 			if (pTSrcMandant != null)
 			{
-				Module1.clx((TObject*)pTSrcMandant);
+				Module1.TObject_Release((TObject*)pTSrcMandant);
 			}
 			m_pTSrcMandant = (TMandant*)0;
 			
 			TMandant* pTDestMandant  =  m_pTDestMandant;
 			if (pTDestMandant != null)
 			{
-				Module1.clx((TObject*)pTDestMandant);
+				Module1.TObject_Release((TObject*)pTDestMandant);
 			}
 			m_pTDestMandant = (TMandant*)0;
 		}

@@ -79,7 +79,7 @@ namespace weldevia {
 
 
     /// <summary>
-    /// The constructor takes the handle and pairs Module1.clw with the Module1.clx in FreeAuskunft.
+    /// The constructor takes the handle and pairs Module1.TObject_AddRef with the Module1.TObject_Release in FreeAuskunft.
     /// The field is cleared first so the comparison below sees no earlier handle. A null pointer is
     /// accepted, and every getter then returns its unset value.
     /// </summary>
@@ -89,11 +89,11 @@ namespace weldevia {
       try {
         if (m_pAuskunft != pAuskunft) {
           if (m_pAuskunft != null) {
-            Module1.clx((TObject*)m_pAuskunft);
+            Module1.TObject_Release((TObject*)m_pAuskunft);
           }
           m_pAuskunft = pAuskunft;
           if (pAuskunft != null) {
-            Module1.clw((TObject*)pAuskunft);
+            Module1.TObject_AddRef((TObject*)pAuskunft);
           }
         }
         // This keeps the wrapper reachable until the native handle is stored, so finalization
@@ -116,7 +116,7 @@ namespace weldevia {
     unsafe private void FreeAuskunft() {
       WA_Auskunft* t = m_pAuskunft;
       if (t != null) {
-        Module1.clx((TObject*)t);
+        Module1.TObject_Release((TObject*)t);
       }
       m_pAuskunft = null;
     }
@@ -129,7 +129,7 @@ namespace weldevia {
       get {
         WA_Auskunft* t = m_pAuskunft;
         if (t != null) {
-          WA_DbAuskunftData.WA_Modus result = Module1.dhz(t);
+          WA_DbAuskunftData.WA_Modus result = Module1.WA_Auskunft_GetModus(t);
           // KeepAlive runs after the native read so the finalizer cannot free the handle while the
           // read is in progress.
           GC.KeepAlive(this);
@@ -146,7 +146,7 @@ namespace weldevia {
       get {
         WA_Auskunft* t = m_pAuskunft;
         if (t != null) {
-          uint result = Module1.dhy(t);
+          uint result = Module1.WA_Auskunft_GetMandant(t);
           GC.KeepAlive(this);
           return result;
         }
@@ -159,7 +159,7 @@ namespace weldevia {
       get {
         WA_Auskunft* t = m_pAuskunft;
         if (t != null) {
-          int result = Module1.dhx(t);
+          int result = Module1.WA_Auskunft_GetProjekt(t);
           GC.KeepAlive(this);
           return (ProjektSachgebiet)result;
         }
@@ -172,7 +172,7 @@ namespace weldevia {
       get {
         WA_Auskunft* t = m_pAuskunft;
         if (t != null) {
-          double result = Module1.dba(Module1.dhw(t));
+          double result = Module1.dba(Module1.WA_Auskunft_GetKontoNummer(t));
           GC.KeepAlive(this);
           return result;
         }
@@ -190,7 +190,7 @@ namespace weldevia {
           if (t != null) {
             // The converter wraps the native string. The implicit conversion copies it into a
             // managed string before the converter is disposed.
-            StringConvert converter = new StringConvert(Module1.dhv(t));
+            StringConvert converter = new StringConvert(Module1.WA_Auskunft_GetIdentNummer(t));
             try {
               _identNummer = converter;
             } finally {
@@ -210,7 +210,7 @@ namespace weldevia {
         if (_name == null) {
           WA_Auskunft* t = m_pAuskunft;
           if (t != null) {
-            StringConvert converter = new StringConvert(Module1.dhu(t));
+            StringConvert converter = new StringConvert(Module1.WA_Auskunft_GetName(t));
             try {
               _name = converter;
             } finally {
@@ -230,7 +230,7 @@ namespace weldevia {
         if (_strasse == null) {
           WA_Auskunft* t = m_pAuskunft;
           if (t != null) {
-            StringConvert converter = new StringConvert(Module1.dht(t));
+            StringConvert converter = new StringConvert(Module1.WA_Auskunft_GetStrasse(t));
             try {
               _strasse = converter;
             } finally {
@@ -250,7 +250,7 @@ namespace weldevia {
         if (_plzOrt == null) {
           WA_Auskunft* t = m_pAuskunft;
           if (t != null) {
-            StringConvert converter = new StringConvert(Module1.dhs(t));
+            StringConvert converter = new StringConvert(Module1.WA_Auskunft_GetPLZOrt(t));
             try {
               _plzOrt = converter;
             } finally {
@@ -269,7 +269,7 @@ namespace weldevia {
       get {
         WA_Auskunft* t = m_pAuskunft;
         if (t != null) {
-          short result = Module1.dhr(t);
+          short result = Module1.WA_Auskunft_GetAuskunftVersion(t);
           GC.KeepAlive(this);
           return result;
         }
@@ -284,7 +284,7 @@ namespace weldevia {
         if (_referencenumber == null) {
           WA_Auskunft* t = m_pAuskunft;
           if (t != null) {
-            StringConvert converter = new StringConvert(Module1.dhq(t));
+            StringConvert converter = new StringConvert(Module1.WA_Auskunft_GetReferencenumber(t));
             try {
               _referencenumber = converter;
             } finally {
@@ -304,7 +304,7 @@ namespace weldevia {
         if (_pdfPfad == null) {
           WA_Auskunft* t = m_pAuskunft;
           if (t != null) {
-            StringConvert converter = new StringConvert(Module1.dho(t));
+            StringConvert converter = new StringConvert(Module1.WA_Auskunft_GetPDFPfad(t));
             try {
               _pdfPfad = converter;
             } finally {
@@ -354,7 +354,7 @@ namespace weldevia {
     unsafe private void FreeAuskuenfte() {
       WA_AuskuenfteContainer* t = m_pAuskuenfte;
       if (t != null) {
-        Module1.clx((TObject*)t);
+        Module1.TObject_Release((TObject*)t);
       }
       m_pAuskuenfte = null;
     }
@@ -375,7 +375,7 @@ namespace weldevia {
       t = m_pAuskuenfte;
       if (t != null && wa != null) {
         // The native result is passed through unchanged.
-        int result = Module1.dhh(t, wa.GetObject(), 0);
+        int result = Module1.WA_AuskuenfteContainer_DeleteAuskunft(t, wa.GetObject(), 0);
         GC.KeepAlive(this);
         return result;
       }
@@ -389,7 +389,7 @@ namespace weldevia {
       if (t != null) {
         // The native count is signed and is cast to uint on return, so -1 would come back as
         // 4294967295.
-        count = Module1.dhe(t);
+        count = Module1.WA_AuskuenfteContainer_GetCount(t);
       }
       GC.KeepAlive(this);
       return (uint)count;
@@ -402,7 +402,7 @@ namespace weldevia {
       int result = -1;
       WA_AuskuenfteContainer* t = m_pAuskuenfte;
       if (t != null) {
-        result = Module1.dhc(t, sortBy, descending);
+        result = Module1.WA_AuskuenfteContainer_SortBy(t, sortBy, descending);
       }
       GC.KeepAlive(this);
       return result;
@@ -443,7 +443,7 @@ namespace weldevia {
         }
         // The native call takes an int project code, not the ProjektSachgebiet value itself.
         int projekt = projektNeu != ProjektSachgebiet.__iUnset ? (int)projektNeu : 6;
-        result = Module1.dhb(t, wa.GetObject(), dbModus, mandantNeu, kontonummerNeu, projekt);
+        result = Module1.WA_AuskuenfteContainer_UebertrageInteressent(t, wa.GetObject(), dbModus, mandantNeu, kontonummerNeu, projekt);
       }
       GC.KeepAlive(this);
       return result;
@@ -480,7 +480,7 @@ namespace weldevia {
     unsafe private void FreeZugangsdaten() {
       WA_DbZugangsdaten* t = m_pZugangsdaten;
       if (t != null) {
-        Module1.clx((TObject*)t);
+        Module1.TObject_Release((TObject*)t);
       }
       m_pZugangsdaten = null;
       // The wrapper stays reachable until the handle has been released and the field cleared.

@@ -10,7 +10,7 @@ namespace weldevia
         {
             this.m_pAuftraege = Module1.WA_AuftraegeContainer_Open();
             if (this.m_pAuftraege != null)
-                Module1.clw((TObject*)this.m_pAuftraege);
+                Module1.TObject_AddRef((TObject*)this.m_pAuftraege);
             GC.KeepAlive(this);
         }
     }
@@ -28,7 +28,7 @@ namespace weldevia
                 this.m_pAuftrag = pAuftrag;
                 if (pAuftrag != null)
                 {
-                    Module1.clw((TObject*)pAuftrag);
+                    Module1.TObject_AddRef((TObject*)pAuftrag);
                     this._mandantNr = Module1.TAuftrag_GetMandantNr(pAuftrag);
                     this._bescheidAuftraege = new List<IBescheid>();
                     TAuftrag* pBescheid;
@@ -52,7 +52,7 @@ namespace weldevia
         {
             this.m_pAuftraege = Module1.TAuftraege_Open();
             if (this.m_pAuftraege != null)
-                Module1.clw((TObject*)this.m_pAuftraege);
+                Module1.TObject_AddRef((TObject*)this.m_pAuftraege);
             GC.KeepAlive(this);
         }
 
@@ -80,13 +80,13 @@ namespace weldevia
         protected unsafe void DestroyBase()
         {
             if (this.m_pCertInfo != null)
-                Module1.clx((TObject*)this.m_pCertInfo);
+                Module1.TObject_Release((TObject*)this.m_pCertInfo);
             this.m_pCertInfo = null;
             if (this.m_pElster != null)
-                Module1.clx((TObject*)this.m_pElster);
+                Module1.TObject_Release((TObject*)this.m_pElster);
             this.m_pElster = null;
             if (this.m_pDatego != null)
-                Module1.clx((TObject*)this.m_pDatego);
+                Module1.TObject_Release((TObject*)this.m_pDatego);
             this.m_pDatego = null;
         }
     }

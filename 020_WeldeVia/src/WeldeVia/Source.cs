@@ -25,16 +25,16 @@ namespace weldevia
             try
             {
                 WA_Auftrag* current = this.m_pAuftrag;
-                // Swap rule: release the old pointer with clx, store the new one, then acquire it
-                // with clw. Each clw must be matched by exactly one clx, which ReleaseNative
+                // Swap rule: release the old pointer with TObject_Release, store the new one, then acquire it
+                // with TObject_AddRef. Each TObject_AddRef must be matched by exactly one TObject_Release, which ReleaseNative
                 // performs.
                 if (current != pAuftrag)
                 {
                     if (current != null)
-                        Module1.clx((TObject*)current);
+                        Module1.TObject_Release((TObject*)current);
                     this.m_pAuftrag = pAuftrag;
                     if (pAuftrag != null)
-                        Module1.clw((TObject*)pAuftrag);
+                        Module1.TObject_AddRef((TObject*)pAuftrag);
                 }
                 // Keeps this wrapper reachable until the native pointer is stored, so a finalizer
                 // cannot release it halfway through construction.
@@ -58,7 +58,7 @@ namespace weldevia
         {
             WA_Auftrag* pAuftrag = this.m_pAuftrag;
             if (pAuftrag != null)
-                Module1.clx((TObject*)pAuftrag);
+                Module1.TObject_Release((TObject*)pAuftrag);
             this.m_pAuftrag = null;
         }
 
@@ -76,7 +76,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    int num = Module1.djh(pAuftrag);
+                    int num = Module1.WA_Auftrag_GetModus(pAuftrag);
                     // Holds the wrapper alive until the native call has returned. Otherwise a
                     // finalizer could release the pointer while it is still in use.
                     GC.KeepAlive((object)this);
@@ -95,7 +95,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    uint num = Module1.djg(pAuftrag);
+                    uint num = Module1.WA_Auftrag_GetMandant(pAuftrag);
                     GC.KeepAlive((object)this);
                     return num;
                 }
@@ -112,7 +112,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    int num = Module1.djf(pAuftrag);
+                    int num = Module1.WA_Auftrag_GetProjekt(pAuftrag);
                     GC.KeepAlive((object)this);
                     return (ProjektSachgebiet)num;
                 }
@@ -130,9 +130,9 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    // The raw value from dje is passed through dba before it is returned as a
+                    // The raw value from WA_Auftrag_GetKontonummer is passed through dba before it is returned as a
                     // double.
-                    double num = Module1.dba(Module1.dje(pAuftrag));
+                    double num = Module1.dba(Module1.WA_Auftrag_GetKontonummer(pAuftrag));
                     GC.KeepAlive((object)this);
                     return num;
                 }
@@ -151,7 +151,7 @@ namespace weldevia
                 {
                     // StringConvert is disposed as the using block ends. The managed string is
                     // taken from it before disposal, so the returned string stays valid.
-                    using (StringConvert stringConvert = new StringConvert(Module1.djd(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetReferencenumber(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -176,7 +176,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 // Only a native byte of exactly 1 means true. Any other value, or a null pointer,
                 // gives false.
-                if (pAuftrag != null && Module1.djc(pAuftrag) == (byte)1)
+                if (pAuftrag != null && Module1.WA_Auftrag_GetFirma(pAuftrag) == (byte)1)
                 {
                     GC.KeepAlive((object)this);
                     return true;
@@ -193,7 +193,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.djb(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetLand(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -215,7 +215,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.dja(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetName(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -237,7 +237,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.diz(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetStrasse(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -259,7 +259,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.diy(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetHausnummer(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -281,7 +281,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.dix(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetZusatz(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -303,7 +303,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.diw(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetPLZ(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -325,7 +325,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.div(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetOrt(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -347,7 +347,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.diu(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetRechtsform(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -369,7 +369,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.dit(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetBerechtigtesInteresse(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -391,7 +391,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.dis(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetAuskunftssprache(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -413,7 +413,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.dir(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetGeschaeftszeichen(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -435,7 +435,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.diq(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetProdukttyp(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -457,7 +457,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.dip(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetWaehrung(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -479,7 +479,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.dio(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetKreditabfrage(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -501,7 +501,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.din(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetErledigung(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -523,7 +523,7 @@ namespace weldevia
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    using (StringConvert stringConvert = new StringConvert(Module1.dim(pAuftrag)))
+                    using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetSonstiges(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
                         GC.KeepAlive((object)this);
@@ -545,7 +545,7 @@ namespace weldevia
             {
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 // Only a native byte of exactly 1 counts as an active monitoring order.
-                if (pAuftrag != null && Module1.dil(pAuftrag) == (byte)1)
+                if (pAuftrag != null && Module1.WA_Auftrag_GetMonitoringAuftrag(pAuftrag) == (byte)1)
                 {
                     GC.KeepAlive((object)this);
                     return true;
@@ -562,7 +562,7 @@ namespace weldevia
             {
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 // Only a native byte of exactly 1 means true. A null pointer gives false.
-                if (pAuftrag != null && Module1.dik(pAuftrag) == (byte)1)
+                if (pAuftrag != null && Module1.WA_Auftrag_GetMonitoringZeitraum(pAuftrag) == (byte)1)
                 {
                     GC.KeepAlive((object)this);
                     return true;
@@ -579,7 +579,7 @@ namespace weldevia
             {
                 WA_Auftrag* pAuftrag = this.m_pAuftrag;
                 // Only a native byte of exactly 1 means true. A null pointer gives false.
-                if (pAuftrag != null && Module1.dii(pAuftrag) == (byte)1)
+                if (pAuftrag != null && Module1.WA_Auftrag_GetMonitoringPlus(pAuftrag) == (byte)1)
                 {
                     GC.KeepAlive((object)this);
                     return true;
@@ -634,7 +634,7 @@ namespace weldevia
     }
 
     /// <summary>
-    /// Wraps a native container of credit-report orders. The pointer is released through clx on
+    /// Wraps a native container of credit-report orders. The pointer is released through TObject_Release on
     /// dispose, like the single order.
     /// </summary>
     public partial class WirtschaftsauftragContainer : DorrinexConnectObject, IWirtschaftsauftragContainer
@@ -645,7 +645,7 @@ namespace weldevia
         {
             WA_AuftraegeContainer* pauftraegeContainer = this.m_pAuftraege;
             if (pauftraegeContainer != null)
-                Module1.clx((TObject*)pauftraegeContainer);
+                Module1.TObject_Release((TObject*)pauftraegeContainer);
             this.m_pAuftraege = null;
         }
 
@@ -669,9 +669,9 @@ namespace weldevia
             {
                 WA_AuftraegeContainer* auftraege = pauftraegeContainer;
                 WA_Auftrag* pAuftrag = wirtschaftsauftrag.GetObject();
-                // The trailing 0 is passed to dif unchanged, and the native result is returned as
+                // The trailing 0 is passed to WA_AuftraegeContainer_DeleteAuftrag unchanged, and the native result is returned as
                 // is.
-                int num = Module1.dif(auftraege, pAuftrag, 0);
+                int num = Module1.WA_AuftraegeContainer_DeleteAuftrag(auftraege, pAuftrag, 0);
                 GC.KeepAlive((object)this);
                 return num;
             }
@@ -689,7 +689,7 @@ namespace weldevia
             int num = 0;
             WA_AuftraegeContainer* pauftraegeContainer = this.m_pAuftraege;
             if (pauftraegeContainer != null)
-                num = Module1.dic(pauftraegeContainer);
+                num = Module1.WA_AuftraegeContainer_GetCount(pauftraegeContainer);
             GC.KeepAlive((object)this);
             // The native int is reinterpreted as uint. A negative native result would come back as
             // a very large count, for example -1 as 4294967295.
@@ -703,7 +703,7 @@ namespace weldevia
             int num = -1;
             WA_AuftraegeContainer* pauftraegeContainer = this.m_pAuftraege;
             if (pauftraegeContainer != null)
-                num = Module1.dia(pauftraegeContainer, sortBy, (byte)(descending ? 1 : 0));
+                num = Module1.WA_AuftraegeContainer_SortBy(pauftraegeContainer, sortBy, (byte)(descending ? 1 : 0));
             GC.KeepAlive((object)this);
             return num;
         }
@@ -758,7 +758,7 @@ namespace weldevia
         {
             TAuftrag* pAuftrag = this.m_pAuftrag;
             if (pAuftrag != null)
-                Module1.clx((TObject*)pAuftrag);
+                Module1.TObject_Release((TObject*)pAuftrag);
             this.m_pAuftrag = null;
         }
 
@@ -795,7 +795,7 @@ namespace weldevia
                 {
                     // The native form number is a ushort widened to uint, so values stay between 0
                     // and 65535. A null order gives 0.
-                    ushort num = Module1.dkn(pAuftrag);
+                    ushort num = Module1.TAuftrag_GetAuftragForm(pAuftrag);
                     GC.KeepAlive((object)this);
                     return (uint)num;
                 }
@@ -813,7 +813,7 @@ namespace weldevia
                 {
                     // The native status is cast straight to AuftragStatus. The two enums must keep
                     // the same numeric values.
-                    EnumAuftStatus enumAuftStatus = Module1.def(pAuftrag);
+                    EnumAuftStatus enumAuftStatus = Module1.TAuftrag_GetStatus(pAuftrag);
                     GC.KeepAlive((object)this);
                     return (AuftragStatus)enumAuftStatus;
                 }
@@ -827,7 +827,7 @@ namespace weldevia
                 // Setting the status has no effect when no native order is attached. No error is
                 // raised.
                 if (pAuftrag != null)
-                    Module1.daf(pAuftrag, (EnumAuftStatus)value);
+                    Module1.TAuftrag_SetStatus(pAuftrag, (EnumAuftStatus)value);
                 GC.KeepAlive((object)this);
             }
         }
@@ -839,7 +839,7 @@ namespace weldevia
                 TAuftrag* pAuftrag = this.m_pAuftrag;
                 if (pAuftrag != null)
                 {
-                    ushort num = Module1.ddu(pAuftrag);
+                    ushort num = Module1.TAuftrag_GetPrjId(pAuftrag);
                     GC.KeepAlive((object)this);
                     return (ProjektSachgebiet)num;
                 }
@@ -933,7 +933,7 @@ namespace weldevia
         {
             TAuftraege* pAuftraege = this.m_pAuftraege;
             if (pAuftraege != null)
-                Module1.clx((TObject*)pAuftraege);
+                Module1.TObject_Release((TObject*)pAuftraege);
             this.m_pAuftraege = null;
         }
 
@@ -985,7 +985,7 @@ namespace weldevia
             get
             {
                 TAuftrag* tauftrag = this.GetTAuftrag();
-                if (tauftrag != null && Module1.def(tauftrag) == EnumAuftStatus.Uebernommen)
+                if (tauftrag != null && Module1.TAuftrag_GetStatus(tauftrag) == EnumAuftStatus.Uebernommen)
                 {
                     GC.KeepAlive((object)this);
                     return "übernommen";

@@ -51,13 +51,13 @@ namespace weldevia
         {
             byte[] byteArray;
 
-            // A size of 0 from Bdlagen.dbs throws OverflowException here. A size of 1 gives an
+            // A size of 0 from Bdlagen.GetBlobSize throws OverflowException here. A size of 1 gives an
             // empty array, which is rejected below.
-            byteArray = new byte[Bdlagen.dbs(pBlob) - 1];
+            byteArray = new byte[Bdlagen.GetBlobSize(pBlob) - 1];
             if (byteArray != null)
             {
-                int count = Bdlagen.dbs(pBlob) - 1;
-                Marshal.Copy((IntPtr)(void*)Allgem.dbt(pBlob, 0, 1), byteArray, 0, count);
+                int count = Bdlagen.GetBlobSize(pBlob) - 1;
+                Marshal.Copy((IntPtr)(void*)Allgem.GetBlobData(pBlob, 0, 1), byteArray, 0, count);
             }
 
             el = null;

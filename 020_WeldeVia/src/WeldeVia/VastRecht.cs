@@ -43,16 +43,16 @@ public partial class VastRecht : DorrinexConnectObject, IVastRecht
     try
     {
       _status = (AntragsStatus) (-1);
-      // The field was just set to null, so a null argument leaves it null and clx is never reached
-      // here. Every pointer taken with clw is later passed to clx by ReleaseNativeObject.
+      // The field was just set to null, so a null argument leaves it null and TObject_Release is never reached
+      // here. Every pointer taken with TObject_AddRef is later passed to TObject_Release by ReleaseNativeObject.
       TVastRecht* pVastRecht = m_pVastRecht;
       if (pVastRecht != vastRecht)
       {
         if (pVastRecht != null)
-          Module1.clx((TObject*) pVastRecht);
+          Module1.TObject_Release((TObject*) pVastRecht);
         m_pVastRecht = vastRecht;
         if (vastRecht != null)
-          Module1.clw((TObject*) vastRecht);
+          Module1.TObject_AddRef((TObject*) vastRecht);
       }
       GC.KeepAlive(this);
       flag = true;
@@ -68,7 +68,7 @@ public partial class VastRecht : DorrinexConnectObject, IVastRecht
   {
     TVastRecht* p = m_pVastRecht;
     if (p != null)
-      Module1.clx((TObject*) p);
+      Module1.TObject_Release((TObject*) p);
     m_pVastRecht = null;
   }
 
@@ -109,7 +109,7 @@ public partial class VastRecht : DorrinexConnectObject, IVastRecht
     int num = -1;
     TVastRecht* p = m_pVastRecht;
     if (p != null)
-      num = Module1.doe(p);
+      num = Module1.TVastRecht_Delete(p);
     // Keeps this object reachable until the native call ends, so the finalizer cannot release the
     // pointer mid-call.
     GC.KeepAlive(this);
@@ -132,7 +132,7 @@ public partial class VastRecht : DorrinexConnectObject, IVastRecht
       {
         TVastRecht* p = m_pVastRecht;
         if (p != null)
-          _aenderungstyp = Module1.dnm(p);
+          _aenderungstyp = Module1.TVastRecht_GetAenderungstyp(p);
       }
       GC.KeepAlive(this);
       return _aenderungstyp;
@@ -184,7 +184,7 @@ public partial class VastRecht : DorrinexConnectObject, IVastRecht
       {
         TVastRecht* p = m_pVastRecht;
         if (p != null)
-          _mandantNr = Module1.dnb(p);
+          _mandantNr = Module1.TVastRecht_GetMandantNr(p);
       }
       GC.KeepAlive(this);
       return _mandantNr;
@@ -197,7 +197,7 @@ public partial class VastRecht : DorrinexConnectObject, IVastRecht
       {
         TVastRecht* p = m_pVastRecht;
         if (p != null)
-          Module1.dnn(p, value);
+          Module1.TVastRecht_SetMandantNr(p, value);
       }
       _mandantNr = value;
     }
@@ -227,7 +227,7 @@ public partial class VastRecht : DorrinexConnectObject, IVastRecht
         TVastRecht* p = m_pVastRecht;
         if (p != null)
         {
-          int num = Module1.dmy(p);
+          int num = Module1.TVastRecht_GetStatus(p);
           _status = (AntragsStatus) num;
           // Native value 4 is stored as status 7; other values are cast unchanged.
           if (num == 4)

@@ -13,7 +13,7 @@ namespace weldevia
     public unsafe partial class VdbVvwRecht : VastRecht, IVdbVvwRecht
     {
         /// <summary>
-        /// Held with its own clw reference in addition to whatever the VastRecht base keeps for the
+        /// Held with its own TObject_AddRef reference in addition to whatever the VastRecht base keeps for the
         /// same native record.
         /// </summary>
         private TVdbVvwRecht* m_pVdbVvwRecht;
@@ -74,13 +74,13 @@ namespace weldevia
                 {
                     if (this.m_pVdbVvwRecht != null)
                     {
-                        Module1.clx((TObject*)this.m_pVdbVvwRecht);
+                        Module1.TObject_Release((TObject*)this.m_pVdbVvwRecht);
                     }
                     this.m_pVdbVvwRecht = pTVdbVvwRecht;
                     if (pTVdbVvwRecht != null)
                     {
-                        // Takes a reference, balanced by clx in ReleaseResources.
-                        Module1.clw((TObject*)pTVdbVvwRecht);
+                        // Takes a reference, balanced by TObject_Release in ReleaseResources.
+                        Module1.TObject_AddRef((TObject*)pTVdbVvwRecht);
                     }
                 }
 
@@ -104,7 +104,7 @@ namespace weldevia
             TVdbVvwRecht* objDagger = m_pVdbVvwRecht;
             if (objDagger != null)
             {
-                Module1.clx((TObject*)objDagger);
+                Module1.TObject_Release((TObject*)objDagger);
             }
             m_pVdbVvwRecht = null;
         }
@@ -120,7 +120,7 @@ namespace weldevia
             var result = -1;
             if ((this.m_pVdbVvwRecht != null))
             {
-                result = Module1.dwa(this.m_pVdbVvwRecht);
+                result = Module1.TVdbVvwRecht_Delete(this.m_pVdbVvwRecht);
             }
             
             GC.KeepAlive(this);
@@ -154,7 +154,7 @@ namespace weldevia
                 {
                     if (this.m_pVdbVvwRecht != null)
                     {
-                        this._organisationId = Module1.dxf(this.m_pVdbVvwRecht);
+                        this._organisationId = Module1.TVdbVvwRecht_GetOrganisationId(this.m_pVdbVvwRecht);
                     }
                 }
 
@@ -182,7 +182,7 @@ namespace weldevia
                 {
                     if (this.m_pVdbVvwRecht != null)
                     {
-                        this._authorisationId = Module1.dxe(this.m_pVdbVvwRecht);
+                        this._authorisationId = Module1.TVdbVvwRecht_GetAuthorisationId(this.m_pVdbVvwRecht);
                     }
                 }
 
@@ -249,7 +249,7 @@ namespace weldevia
                     if (this.m_pVdbVvwRecht != null)
                     {
                         // Read once from native data, then served from the cache.
-                        this._authorisationAnnouncementId = Module1.dwz(this.m_pVdbVvwRecht);
+                        this._authorisationAnnouncementId = Module1.TVdbVvwRecht_GetAnnouncementId(this.m_pVdbVvwRecht);
                     }
                 }
 
@@ -299,7 +299,7 @@ namespace weldevia
                 {
                     if (this.m_pVdbVvwRecht != null)
                     {
-                        this._authorisationIsSubauthorisation = Module1.dwv(this.m_pVdbVvwRecht);
+                        this._authorisationIsSubauthorisation = Module1.TVdbVvwRecht_IsSubauthorisation(this.m_pVdbVvwRecht);
                     }
                 }
 
@@ -328,7 +328,7 @@ namespace weldevia
                 {
                     if (this.m_pVdbVvwRecht != null)
                     {
-                        this._authorisationIsEnforcement = Module1.dwu(this.m_pVdbVvwRecht);
+                        this._authorisationIsEnforcement = Module1.TVdbVvwRecht_IsEnforcement(this.m_pVdbVvwRecht);
                     }
                 }
 
@@ -357,7 +357,7 @@ namespace weldevia
                 {
                     if (this.m_pVdbVvwRecht != null)
                     {
-                        this._authorisationIsTaxAssessment = Module1.dwt(this.m_pVdbVvwRecht);
+                        this._authorisationIsTaxAssessment = Module1.TVdbVvwRecht_IsTaxAssessment(this.m_pVdbVvwRecht);
                     }
                 }
 
@@ -386,7 +386,7 @@ namespace weldevia
                 {
                     if (this.m_pVdbVvwRecht != null)
                     {
-                        this._authorisationIsDigitalNotification = Module1.dws(this.m_pVdbVvwRecht);
+                        this._authorisationIsDigitalNotification = Module1.TVdbVvwRecht_IsDigitalNotification(this.m_pVdbVvwRecht);
                     }
                 }
 
@@ -415,7 +415,7 @@ namespace weldevia
                 {
                     if (this.m_pVdbVvwRecht != null)
                     {
-                        this._authorisationIsDeletePreviousAuthorisation = Module1.dwr(this.m_pVdbVvwRecht);
+                        this._authorisationIsDeletePreviousAuthorisation = Module1.TVdbVvwRecht_IsDeletePreviousAuthorisation(this.m_pVdbVvwRecht);
                     }
                 }
 
@@ -446,7 +446,7 @@ namespace weldevia
                     {
                         // Unlike the other getters, this native result is not cached, so every
                         // read goes to native data while no value has been set.
-                        var result = Module1.dwq(this.m_pVdbVvwRecht);
+                        var result = Module1.TVdbVvwRecht_IsUnlimitedDataRetrieval(this.m_pVdbVvwRecht);
                         GC.KeepAlive(this);
                         return result;
                     }
@@ -516,7 +516,7 @@ namespace weldevia
                     if (this.m_pVdbVvwRecht != null)
                     {
                         // The native integer is cast to VDBVersion without a range check.
-                        this._vdbVersion = (VDBVersion)Module1.dwj(this.m_pVdbVvwRecht);
+                        this._vdbVersion = (VDBVersion)Module1.TVdbVvwRecht_GetVdbVersion(this.m_pVdbVvwRecht);
                     }
                 }
 
@@ -538,7 +538,7 @@ namespace weldevia
                 {
                     if (this.m_pVdbVvwRecht != null)
                     {
-                        this._transferStatusToVdb = Module1.dwi(this.m_pVdbVvwRecht);
+                        this._transferStatusToVdb = Module1.TVdbVvwRecht_GetTransferStatusToVdb(this.m_pVdbVvwRecht);
                     }
                 }
 
@@ -563,7 +563,7 @@ namespace weldevia
                 {
                     if (this.m_pVdbVvwRecht != null)
                     {
-                        this._refMandantNr1 = Module1.dwg(this.m_pVdbVvwRecht);
+                        this._refMandantNr1 = Module1.TVdbVvwRecht_GetRefMandantNr1(this.m_pVdbVvwRecht);
                     }
                 }
 
@@ -586,7 +586,7 @@ namespace weldevia
                 {
                     if (this.m_pVdbVvwRecht != null)
                     {
-                        this._refMandantNr2 = Module1.dwf(this.m_pVdbVvwRecht);
+                        this._refMandantNr2 = Module1.TVdbVvwRecht_GetRefMandantNr2(this.m_pVdbVvwRecht);
                     }
                 }
 

@@ -6,7 +6,7 @@ namespace weldevia {
     unsafe public WirtschaftsauskunftContainer() {
       m_pAuskuenfte = Module1.WA_AuskuenfteContainer_Open();
       if (m_pAuskuenfte != null) {
-        Module1.clw((TObject*)m_pAuskuenfte);
+        Module1.TObject_AddRef((TObject*)m_pAuskuenfte);
       }
       GC.KeepAlive(this);
     }

@@ -12,10 +12,10 @@ namespace weldevia
 				this.m_pTMandant = pTMandant;
 				if (pTMandant != null)
 				{
-					Module1.clw((TObject*)pTMandant);
+					Module1.TObject_AddRef((TObject*)pTMandant);
 					this.m_pTWuerfel = Module1.TWuerfel_Open(pTMandant);
 					if (this.m_pTWuerfel != null)
-						Module1.clw((TObject*)this.m_pTWuerfel);
+						Module1.TObject_AddRef((TObject*)this.m_pTWuerfel);
 				}
 				System.GC.KeepAlive(this);
 			}
@@ -54,7 +54,7 @@ namespace weldevia
 				{
 					this.m_pAktTool = Module1.TWuerfelAktTool_Open(pMandant);
 					if (this.m_pAktTool != null)
-						Module1.clw((TObject*)this.m_pAktTool);
+						Module1.TObject_AddRef((TObject*)this.m_pAktTool);
 				}
 				if (pMandant != this.m_pMandant)
 					CLI.CppDelete_t(pMandant);

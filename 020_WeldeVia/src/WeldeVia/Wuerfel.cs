@@ -19,13 +19,13 @@ namespace weldevia
 			TMandant* pTMandant = this.m_pTMandant;
 			if (pTMandant != null)
 			{
-				Module1.clx((TObject*)pTMandant);
+				Module1.TObject_Release((TObject*)pTMandant);
 			}
 			this.m_pTMandant = (TMandant*)0;
 			TWuerfel* pTWuerfel = this.m_pTWuerfel;
 			if (pTWuerfel != null)
 			{
-				Module1.clx((TObject*)pTWuerfel);
+				Module1.TObject_Release((TObject*)pTWuerfel);
 			}
 			this.m_pTWuerfel = (TWuerfel*)0;
 		}
@@ -45,7 +45,7 @@ namespace weldevia
 		}
 		
 		/// <summary>
-		/// The view gets the raw client pointer and takes its own clw on it, so it may outlive this
+		/// The view gets the raw client pointer and takes its own TObject_AddRef on it, so it may outlive this
 		/// object.
 		/// </summary>
 		public virtual unsafe WeldeVia.Definitions.IWuerfelAnsicht GetWuerfelAnsicht()

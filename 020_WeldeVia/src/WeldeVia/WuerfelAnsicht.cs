@@ -36,7 +36,7 @@ namespace weldevia
 			TWuerfelAktTool* pAktTool  =  this.m_pAktTool;
 			if (pAktTool != null)
 			{
-				Module1.clx((TObject*)pAktTool);
+				Module1.TObject_Release((TObject*)pAktTool);
 			}
 			this.m_pAktTool = (TWuerfelAktTool*)0;
 		}
@@ -65,7 +65,7 @@ namespace weldevia
 				TWuerfelAktTool* pAktTool  =  this.GetTool();
 				if (pAktTool != null)
 				{
-					int returnValue = Module1.dar(pAktTool);
+					int returnValue = Module1.TWuerfelAktTool_GetSpalten(pAktTool);
 					System.GC.KeepAlive(this);
 					return returnValue;
 				}
@@ -80,7 +80,7 @@ namespace weldevia
 				TWuerfelAktTool* pAktTool  =  this.GetTool();
 				if (pAktTool != null)
 				{
-					int returnValue = Module1.daq(pAktTool);
+					int returnValue = Module1.TWuerfelAktTool_GetZeilen(pAktTool);
 					System.GC.KeepAlive(this);
 					return returnValue;
 				}
@@ -151,14 +151,14 @@ namespace weldevia
 			TMandant* tMandant  =  m_pMandant;
 			if (tMandant != null)
 			{
-				Module1.clx((TObject*)tMandant);
+				Module1.TObject_Release((TObject*)tMandant);
 			}
 			m_pMandant = (TMandant*)0;
 			
 			TWuerfelAktTool* pAktTool  =  this.m_pAktTool;
 			if (pAktTool != null)
 			{
-				Module1.clx((TObject*)pAktTool);
+				Module1.TObject_Release((TObject*)pAktTool);
 			}
 			this.m_pAktTool = (TWuerfelAktTool*)0;
 		}
@@ -186,15 +186,15 @@ namespace weldevia
 				m_pMandant = pMandant;
 				
 				if (pMandant != null)
-					Module1.clw((TObject*)pMandant);
+					Module1.TObject_AddRef((TObject*)pMandant);
 				
-				// The raw block is freed here only when buj throws; after that, dispose owns it
+				// The raw block is freed here only when ConstructUmanagedData throws; after that, dispose owns it
 				// through m_pUnmanagedData.
 				umanagedData* unmanagedData
 					= (umanagedData*)Module1.@new(UnmanagedDataSize);
 				try
 				{
-					m_pUnmanagedData = (unmanagedData != null) ? Module1.buj(unmanagedData) : (umanagedData*)0;
+					m_pUnmanagedData = (unmanagedData != null) ? Module1.ConstructUmanagedData(unmanagedData) : (umanagedData*)0;
 				}
 				catch
 				{
@@ -216,14 +216,14 @@ namespace weldevia
 		}
 		
 		/// <summary>
-		/// buk must run on the block before delete gives back its UnmanagedDataSize bytes.
+		/// DestructUmanagedData must run on the block before delete gives back its UnmanagedDataSize bytes.
 		/// </summary>
 		private unsafe void WuerfelAnsicht_Dispose_Impl(global::System.Boolean bForce)
 		{
 			umanagedData* pUnmanagedData  =  m_pUnmanagedData;
 			if (pUnmanagedData != null)
 			{
-				Module1.buk(pUnmanagedData);
+				Module1.DestructUmanagedData(pUnmanagedData);
 				Module1.delete(pUnmanagedData, UnmanagedDataSize);
 				m_pUnmanagedData = (umanagedData*)0;
 			}
@@ -231,14 +231,14 @@ namespace weldevia
 			TWuerfelAktTool* pAktTool  =  this.m_pAktTool;
 			if (pAktTool != null)
 			{
-				Module1.clx((TObject*)pAktTool);
+				Module1.TObject_Release((TObject*)pAktTool);
 			}
 			this.m_pAktTool = (TWuerfelAktTool*)0;
 			
 			TMandant* pMandant  =  m_pMandant;
 			if (pMandant != null)
 			{
-				Module1.clx((TObject*)pMandant);
+				Module1.TObject_Release((TObject*)pMandant);
 			}
 			m_pMandant = null;
 		}
@@ -363,7 +363,7 @@ namespace weldevia
 			TWuerfelAktTool* pAktTool  =  m_pAktTool;
 			if (pAktTool != null)
 			{
-				Module1.clx((TObject*)pAktTool);
+				Module1.TObject_Release((TObject*)pAktTool);
 			}
 			m_pAktTool = (TWuerfelAktTool*)0;
 		}

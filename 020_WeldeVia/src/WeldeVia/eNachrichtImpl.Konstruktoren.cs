@@ -11,13 +11,13 @@ namespace weldevia
         {
             m_pTeNachricht = pTNachricht;
             if (pTNachricht != null)
-                Module1.clw((TObject*)pTNachricht);
+                Module1.TObject_AddRef((TObject*)pTNachricht);
         }
 
         unsafe private void ReleaseUnmanaged()
         {
             if (m_pTeNachricht != null)
-                Module1.clx((TObject*)m_pTeNachricht);
+                Module1.TObject_Release((TObject*)m_pTeNachricht);
             m_pTeNachricht = null;
         }
     }
@@ -30,14 +30,14 @@ namespace weldevia
         {
             m_pTeNachricht = (TeElsterNachricht*)pTNachricht;
             if (pTNachricht != null)
-                Module1.clw((TObject*)pTNachricht);
+                Module1.TObject_AddRef((TObject*)pTNachricht);
             m_lstSteuerarten = new System.Collections.Generic.List<eMessageBase.ElsterSteuerart>();
         }
 
         unsafe private void ReleaseUnmanaged()
         {
             if (m_pTeNachricht != null)
-                Module1.clx((TObject*)m_pTeNachricht);
+                Module1.TObject_Release((TObject*)m_pTeNachricht);
             m_pTeNachricht = null;
         }
     }
@@ -50,14 +50,14 @@ namespace weldevia
         {
             m_pTeNachricht = (TeElsterNachricht*)pTNachricht;
             if (pTNachricht != null)
-                Module1.clw((TObject*)pTNachricht);
+                Module1.TObject_AddRef((TObject*)pTNachricht);
             m_lstAntraege = new System.Collections.Generic.List<eAnpassungVorauszahlung.AntragSteuerart>();
         }
 
         unsafe private void ReleaseUnmanaged()
         {
             if (m_pTeNachricht != null)
-                Module1.clx((TObject*)m_pTeNachricht);
+                Module1.TObject_Release((TObject*)m_pTeNachricht);
             m_pTeNachricht = null;
         }
     }

@@ -11,13 +11,13 @@ internal struct BOString
 	[SpecialName]
 	public unsafe static void CopyConstruct(BOString* target, BOString* source)
 	{
-		Module1.gze(target, source);
+		Module1.BOString_CopyConstruct(target, source);
 	}
 
 	[SpecialName]
 	public unsafe static void Destruct(BOString* target)
 	{
-		Module1.gzf(target);
+		Module1.BOString_Destruct(target);
 	}
 }
 namespace weldevia
@@ -172,7 +172,7 @@ namespace weldevia
 					{
 						// The id is passed as unsigned, so a negative id wraps; -1 becomes
 						// 4294967295.
-						Module1.gtp(nachricht, (uint)kanzleiTopfId);
+						Module1.TeElsterNachricht_SetTopf(nachricht, (uint)kanzleiTopfId);
 					}
 				}
 			}

@@ -46,53 +46,53 @@ internal static unsafe partial class Module1
 
     // ---- Wirtschaftsauftrag (WA_Auftrag), Container <Wirtschaftsauftraege> ----
     internal static WA_AuftraegeContainer* WA_AuftraegeContainer_Open() => Store.New<WA_AuftraegeContainer>(null, "Wirtschaftsauftraege");
-    internal static int djh(WA_Auftrag* p) => Store.GetInt(p, "Modus");
-    internal static uint djg(WA_Auftrag* p) => Store.GetUInt(p, "Mandant");
-    internal static int djf(WA_Auftrag* p) => Store.GetInt(p, "Projekt");
-    internal static double dje(WA_Auftrag* p) => Store.GetDouble(p, "Kontonummer");
-    internal static sbyte* djd(WA_Auftrag* p) => S(p, "Referencenumber");
-    internal static byte djc(WA_Auftrag* p) => B(p, "Firma");
-    internal static sbyte* djb(WA_Auftrag* p) => S(p, "Land");
-    internal static sbyte* dja(WA_Auftrag* p) => S(p, "Name");
-    internal static sbyte* diz(WA_Auftrag* p) => S(p, "Strasse");
-    internal static sbyte* diy(WA_Auftrag* p) => S(p, "Hausnummer");
-    internal static sbyte* dix(WA_Auftrag* p) => S(p, "Zusatz");
-    internal static sbyte* diw(WA_Auftrag* p) => S(p, "PLZ");
-    internal static sbyte* div(WA_Auftrag* p) => S(p, "Ort");
-    internal static sbyte* diu(WA_Auftrag* p) => S(p, "Rechtsform");
-    internal static sbyte* dit(WA_Auftrag* p) => S(p, "BerechtigtesInteresse");
-    internal static sbyte* dis(WA_Auftrag* p) => S(p, "Auskunftssprache");
-    internal static sbyte* dir(WA_Auftrag* p) => S(p, "Geschaeftszeichen");
-    internal static sbyte* diq(WA_Auftrag* p) => S(p, "Produkttyp");
-    internal static sbyte* dip(WA_Auftrag* p) => S(p, "Waehrung");
-    internal static sbyte* dio(WA_Auftrag* p) => S(p, "Kreditabfrage");
-    internal static sbyte* din(WA_Auftrag* p) => S(p, "Erledigung");
-    internal static sbyte* dim(WA_Auftrag* p) => S(p, "Sonstiges");
-    internal static byte dil(WA_Auftrag* p) => B(p, "MonitoringAuftrag");
-    internal static byte dik(WA_Auftrag* p) => B(p, "MonitoringZeitraum");
-    internal static byte dii(WA_Auftrag* p) => B(p, "MonitoringPlus");
-    internal static int dif(WA_AuftraegeContainer* c, WA_Auftrag* p, int art) => Loesche(c, p);
-    internal static int dic(WA_AuftraegeContainer* c) => Store.Children(c, "Auftrag").Count();
-    internal static int dia(WA_AuftraegeContainer* c, WeldeVia.Definitions.WA_AuftragSortBy sortBy, byte absteigend) => Sortiere(c, "Auftrag", sortBy.ToString(), absteigend == 1);
+    internal static int WA_Auftrag_GetModus(WA_Auftrag* p) => Store.GetInt(p, "Modus");
+    internal static uint WA_Auftrag_GetMandant(WA_Auftrag* p) => Store.GetUInt(p, "Mandant");
+    internal static int WA_Auftrag_GetProjekt(WA_Auftrag* p) => Store.GetInt(p, "Projekt");
+    internal static double WA_Auftrag_GetKontonummer(WA_Auftrag* p) => Store.GetDouble(p, "Kontonummer");
+    internal static sbyte* WA_Auftrag_GetReferencenumber(WA_Auftrag* p) => S(p, "Referencenumber");
+    internal static byte WA_Auftrag_GetFirma(WA_Auftrag* p) => B(p, "Firma");
+    internal static sbyte* WA_Auftrag_GetLand(WA_Auftrag* p) => S(p, "Land");
+    internal static sbyte* WA_Auftrag_GetName(WA_Auftrag* p) => S(p, "Name");
+    internal static sbyte* WA_Auftrag_GetStrasse(WA_Auftrag* p) => S(p, "Strasse");
+    internal static sbyte* WA_Auftrag_GetHausnummer(WA_Auftrag* p) => S(p, "Hausnummer");
+    internal static sbyte* WA_Auftrag_GetZusatz(WA_Auftrag* p) => S(p, "Zusatz");
+    internal static sbyte* WA_Auftrag_GetPLZ(WA_Auftrag* p) => S(p, "PLZ");
+    internal static sbyte* WA_Auftrag_GetOrt(WA_Auftrag* p) => S(p, "Ort");
+    internal static sbyte* WA_Auftrag_GetRechtsform(WA_Auftrag* p) => S(p, "Rechtsform");
+    internal static sbyte* WA_Auftrag_GetBerechtigtesInteresse(WA_Auftrag* p) => S(p, "BerechtigtesInteresse");
+    internal static sbyte* WA_Auftrag_GetAuskunftssprache(WA_Auftrag* p) => S(p, "Auskunftssprache");
+    internal static sbyte* WA_Auftrag_GetGeschaeftszeichen(WA_Auftrag* p) => S(p, "Geschaeftszeichen");
+    internal static sbyte* WA_Auftrag_GetProdukttyp(WA_Auftrag* p) => S(p, "Produkttyp");
+    internal static sbyte* WA_Auftrag_GetWaehrung(WA_Auftrag* p) => S(p, "Waehrung");
+    internal static sbyte* WA_Auftrag_GetKreditabfrage(WA_Auftrag* p) => S(p, "Kreditabfrage");
+    internal static sbyte* WA_Auftrag_GetErledigung(WA_Auftrag* p) => S(p, "Erledigung");
+    internal static sbyte* WA_Auftrag_GetSonstiges(WA_Auftrag* p) => S(p, "Sonstiges");
+    internal static byte WA_Auftrag_GetMonitoringAuftrag(WA_Auftrag* p) => B(p, "MonitoringAuftrag");
+    internal static byte WA_Auftrag_GetMonitoringZeitraum(WA_Auftrag* p) => B(p, "MonitoringZeitraum");
+    internal static byte WA_Auftrag_GetMonitoringPlus(WA_Auftrag* p) => B(p, "MonitoringPlus");
+    internal static int WA_AuftraegeContainer_DeleteAuftrag(WA_AuftraegeContainer* c, WA_Auftrag* p, int art) => Loesche(c, p);
+    internal static int WA_AuftraegeContainer_GetCount(WA_AuftraegeContainer* c) => Store.Children(c, "Auftrag").Count();
+    internal static int WA_AuftraegeContainer_SortBy(WA_AuftraegeContainer* c, WeldeVia.Definitions.WA_AuftragSortBy sortBy, byte absteigend) => Sortiere(c, "Auftrag", sortBy.ToString(), absteigend == 1);
 
     // ---- Wirtschaftsauskunft (WA_Auskunft), Container <Wirtschaftsauskuenfte> ----
     internal static WA_AuskuenfteContainer* WA_AuskuenfteContainer_Open() => Store.New<WA_AuskuenfteContainer>(null, "Wirtschaftsauskuenfte");
-    internal static WA_DbAuskunftData.WA_Modus dhz(WA_Auskunft* p) => (WA_DbAuskunftData.WA_Modus)Store.GetInt(p, "Modus");
-    internal static uint dhy(WA_Auskunft* p) => Store.GetUInt(p, "Mandant");
-    internal static int dhx(WA_Auskunft* p) => Store.GetInt(p, "Projekt");
-    internal static double dhw(WA_Auskunft* p) => Store.GetDouble(p, "KontoNummer");
-    internal static sbyte* dhv(WA_Auskunft* p) => S(p, "IdentNummer");
-    internal static sbyte* dhu(WA_Auskunft* p) => S(p, "Name");
-    internal static sbyte* dht(WA_Auskunft* p) => S(p, "Strasse");
-    internal static sbyte* dhs(WA_Auskunft* p) => S(p, "PLZOrt");
-    internal static short dhr(WA_Auskunft* p) => (short)Store.GetInt(p, "AuskunftVersion");
-    internal static sbyte* dhq(WA_Auskunft* p) => S(p, "Referencenumber");
-    internal static sbyte* dho(WA_Auskunft* p) => S(p, "PDFPfad");
-    internal static int dhh(WA_AuskuenfteContainer* c, WA_Auskunft* p, int art) => Loesche(c, p);
-    internal static int dhe(WA_AuskuenfteContainer* c) => Store.Children(c, "Auskunft").Count();
-    internal static int dhc(WA_AuskuenfteContainer* c, WeldeVia.Definitions.WA_SortBy sortBy, bool absteigend) => Sortiere(c, "Auskunft", sortBy.ToString(), absteigend);
+    internal static WA_DbAuskunftData.WA_Modus WA_Auskunft_GetModus(WA_Auskunft* p) => (WA_DbAuskunftData.WA_Modus)Store.GetInt(p, "Modus");
+    internal static uint WA_Auskunft_GetMandant(WA_Auskunft* p) => Store.GetUInt(p, "Mandant");
+    internal static int WA_Auskunft_GetProjekt(WA_Auskunft* p) => Store.GetInt(p, "Projekt");
+    internal static double WA_Auskunft_GetKontoNummer(WA_Auskunft* p) => Store.GetDouble(p, "KontoNummer");
+    internal static sbyte* WA_Auskunft_GetIdentNummer(WA_Auskunft* p) => S(p, "IdentNummer");
+    internal static sbyte* WA_Auskunft_GetName(WA_Auskunft* p) => S(p, "Name");
+    internal static sbyte* WA_Auskunft_GetStrasse(WA_Auskunft* p) => S(p, "Strasse");
+    internal static sbyte* WA_Auskunft_GetPLZOrt(WA_Auskunft* p) => S(p, "PLZOrt");
+    internal static short WA_Auskunft_GetAuskunftVersion(WA_Auskunft* p) => (short)Store.GetInt(p, "AuskunftVersion");
+    internal static sbyte* WA_Auskunft_GetReferencenumber(WA_Auskunft* p) => S(p, "Referencenumber");
+    internal static sbyte* WA_Auskunft_GetPDFPfad(WA_Auskunft* p) => S(p, "PDFPfad");
+    internal static int WA_AuskuenfteContainer_DeleteAuskunft(WA_AuskuenfteContainer* c, WA_Auskunft* p, int art) => Loesche(c, p);
+    internal static int WA_AuskuenfteContainer_GetCount(WA_AuskuenfteContainer* c) => Store.Children(c, "Auskunft").Count();
+    internal static int WA_AuskuenfteContainer_SortBy(WA_AuskuenfteContainer* c, WeldeVia.Definitions.WA_SortBy sortBy, bool absteigend) => Sortiere(c, "Auskunft", sortBy.ToString(), absteigend);
 
-    internal static int dhb(WA_AuskuenfteContainer* c, WA_Auskunft* p, WA_DbAuskunftData.WA_Modus modus, uint mandant, double konto, int projekt)
+    internal static int WA_AuskuenfteContainer_UebertrageInteressent(WA_AuskuenfteContainer* c, WA_Auskunft* p, WA_DbAuskunftData.WA_Modus modus, uint mandant, double konto, int projekt)
     {
         if (Store.Element(p)?.Parent != Store.Element(c)) return -1;
         Store.Set(p, "Modus", modus);
@@ -104,10 +104,10 @@ internal static unsafe partial class Module1
 
     // ---- Auftrag (TAuftrag), Container <Auftraege>, Bescheide als Kinder <Bescheid> ----
     internal static TAuftraege* TAuftraege_Open() => Store.New<TAuftraege>(null, "Auftraege");
-    internal static ushort dkn(TAuftrag* p) => (ushort)Store.GetInt(p, "auftragForm");
-    internal static EnumAuftStatus def(TAuftrag* p) => (EnumAuftStatus)Store.GetInt(p, "Status");
-    internal static void daf(TAuftrag* p, EnumAuftStatus status) => Store.Set(p, "Status", status);
-    internal static ushort ddu(TAuftrag* p) => (ushort)Store.GetInt(p, "prjid");
+    internal static ushort TAuftrag_GetAuftragForm(TAuftrag* p) => (ushort)Store.GetInt(p, "auftragForm");
+    internal static EnumAuftStatus TAuftrag_GetStatus(TAuftrag* p) => (EnumAuftStatus)Store.GetInt(p, "Status");
+    internal static void TAuftrag_SetStatus(TAuftrag* p, EnumAuftStatus status) => Store.Set(p, "Status", status);
+    internal static ushort TAuftrag_GetPrjId(TAuftrag* p) => (ushort)Store.GetInt(p, "prjid");
     internal static uint TAuftrag_GetMandantNr(TAuftrag* p) => Store.GetUInt(p, "Mandant");
 
     /// <summary>Das index-te Kind name (Auftrag, Bescheid) von p, dessen Attribute alle Werte des Filters haben ("0" = beliebig).</summary>
@@ -133,7 +133,7 @@ internal static unsafe partial class Module1
     internal static TeAnpassungVorauszahlung* gtq(TeAnpassungVorauszahlung* p, PtBase* pBase) => ConstructTeAnpassungVorauszahlung(p, pBase);
 
     /// <summary>Ordnet die neue Nachricht dem Topf zu und legt sie in den Daten ab.</summary>
-    internal static void gtp(TeElsterNachricht* p, uint topfId)
+    internal static void TeElsterNachricht_SetTopf(TeElsterNachricht* p, uint topfId)
     {
         XElement e = Store.Element(p);
         e.SetAttributeValue("TopfId", topfId);
@@ -202,8 +202,8 @@ public struct BODatego { public TObject Obj; }
 
 internal static unsafe partial class Module1
 {
-    internal static void gze(BOString* ziel, BOString* quelle) => *ziel = *quelle;
-    internal static void gzf(BOString* ziel) => *ziel = default;
+    internal static void BOString_CopyConstruct(BOString* ziel, BOString* quelle) => *ziel = *quelle;
+    internal static void BOString_Destruct(BOString* ziel) => *ziel = default;
     internal static void __ExceptionPtrCopy(void* ziel, void* quelle) => *(System.IntPtr*)ziel = *(System.IntPtr*)quelle;
     internal static void __ExceptionPtrDestroy(void* ziel) => *(System.IntPtr*)ziel = System.IntPtr.Zero;
 }

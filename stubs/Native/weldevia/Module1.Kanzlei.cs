@@ -81,13 +81,13 @@ internal static unsafe partial class Module1
 
     // ---- Geschaeftspartner ----
     /// <summary>AdGUID in Guid.</summary>
-    internal static Guid bne(AdGUID* p) => p == null ? Guid.Empty : p->Wert;
+    internal static Guid AdGUID_ToGuid(AdGUID* p) => p == null ? Guid.Empty : p->Wert;
 
     /// <summary>Ist Person.</summary>
-    internal static int cqt(TGeschaeftspartner* p) => Store.Get(p, "Art") == "Person" ? 1 : 0;
+    internal static int TGeschaeftspartner_IsPerson(TGeschaeftspartner* p) => Store.Get(p, "Art") == "Person" ? 1 : 0;
 
     /// <summary>Ist Firma.</summary>
-    internal static int cqu(TGeschaeftspartner* p) => Store.Get(p, "Art") == "Firma" ? 1 : 0;
+    internal static int TGeschaeftspartner_IsFirma(TGeschaeftspartner* p) => Store.Get(p, "Art") == "Firma" ? 1 : 0;
 
     // ---- Benutzer und Mitarbeiter ----
     internal static BbsUser* GetBbsUser(string anmeldename)

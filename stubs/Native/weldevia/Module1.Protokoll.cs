@@ -8,10 +8,10 @@ using Native;
 internal static unsafe partial class Module1
 {
     // ---- ChangeLog ----
-    internal static TChangeLogEntryManager* cli() => Store.New<TChangeLogEntryManager>(Store.Child(null, "ChangeLog", true));
+    internal static TChangeLogEntryManager* TChangeLogEntryManager_Open() => Store.New<TChangeLogEntryManager>(Store.Child(null, "ChangeLog", true));
 
     /// <summary>Verwirft die noch nicht gespeicherten Einträge des Containers.</summary>
-    internal static void dof(TChangeLogEntryContainer* p) => Store.Element(p)?.RemoveNodes();
+    internal static void TChangeLogEntryContainer_CancelAction(TChangeLogEntryContainer* p) => Store.Element(p)?.RemoveNodes();
 
     internal static int TChangeLogEntry_GetPrjId(TChangeLogEntry* p) => Store.GetInt(p, "PrjId");
 

@@ -19,17 +19,17 @@ internal static unsafe partial class Module1
     internal static TWuerfelAktTool* TWuerfelAktTool_Open(TMandant* p) => Store.New<TWuerfelAktTool>(p, "Wuerfel");
 
     /// <summary>Spalten: die meisten Werte einer Zeile.</summary>
-    internal static int dar(TWuerfelAktTool* p) => Store.Children(p, "Zeile").Select(z => z.Elements("Wert").Count()).DefaultIfEmpty(0).Max();
+    internal static int TWuerfelAktTool_GetSpalten(TWuerfelAktTool* p) => Store.Children(p, "Zeile").Select(z => z.Elements("Wert").Count()).DefaultIfEmpty(0).Max();
 
-    internal static int daq(TWuerfelAktTool* p) => Store.Children(p, "Zeile").Count();
+    internal static int TWuerfelAktTool_GetZeilen(TWuerfelAktTool* p) => Store.Children(p, "Zeile").Count();
 
-    internal static umanagedData* buj(umanagedData* p)
+    internal static umanagedData* ConstructUmanagedData(umanagedData* p)
     {
         for (int i = 0; i < sizeof(umanagedData); i++) ((byte*)p)[i] = 0;
         return p;
     }
 
-    internal static void buk(umanagedData* p) { }
+    internal static void DestructUmanagedData(umanagedData* p) { }
 
     // ---- DataForNet ----
     internal static TDataForNetContent* TDataForNetContent_Open(int typ)

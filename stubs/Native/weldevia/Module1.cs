@@ -6,10 +6,10 @@ using Native;
 internal static unsafe partial class Module1
 {
     /// <summary>AddRef auf TObject.</summary>
-    internal static void clw(TObject* p) => Store.AddRef(p);
+    internal static void TObject_AddRef(TObject* p) => Store.AddRef(p);
 
     /// <summary>Release auf TObject.</summary>
-    internal static void clx(TObject* p) => Store.Release(p);
+    internal static void TObject_Release(TObject* p) => Store.Release(p);
 
     internal static void* @new(uint size) => Store.Alloc((int)size);
 
