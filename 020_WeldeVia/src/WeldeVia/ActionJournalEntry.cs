@@ -40,7 +40,7 @@ namespace weldevia
 			return result;
 		}
 
-		protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			try
 			{
@@ -52,7 +52,7 @@ namespace weldevia
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 		}
 	}

@@ -55,9 +55,9 @@ namespace weldevia
 			this.m_pTWuerfel = (TWuerfel*)0;
 		}
 		
-		private void Cube_Dispose_Override(global::System.Boolean A_0)
+		private void Cube_Dispose_Override(global::System.Boolean disposing)
 		{
-			Cube_Dispose_Impl(A_0);
+			Cube_Dispose_Impl(disposing);
 		}
 	
 		/// <summary>
@@ -113,9 +113,9 @@ namespace weldevia
 		/// Cube cleanup runs before base cleanup, and the finally still runs the base when native
 		/// release throws.
 		/// </summary>
-		protected override void Dispose (global::System.Boolean A_0)
+		protected override void Dispose (global::System.Boolean disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -121,10 +121,10 @@ namespace weldevia
 			}
 		}
 		
-		private void Kontakt_Dispose_Override(global::System.Boolean A_0)
+		private void Kontakt_Dispose_Override(global::System.Boolean disposing)
 		{
 			
-			Kontakt_Dispose_Impl(A_0);
+			Kontakt_Dispose_Impl(disposing);
 		}
 		
 		/// <summary>
@@ -377,9 +377,9 @@ namespace weldevia
 		/// Contact cleanup runs before base cleanup; the finally runs the base even if release
 		/// throws.
 		/// </summary>
-		protected override void Dispose (global::System.Boolean A_0)
+		protected override void Dispose (global::System.Boolean disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -455,10 +455,10 @@ namespace weldevia
 			m_pGeschaeftspartner = (TGeschaeftspartner*)0;
 		}
 		
-		private void KontaktFirma_Dispose_Override(global::System.Boolean A_0)
+		private void KontaktFirma_Dispose_Override(global::System.Boolean disposing)
 		{
 			
-			KontaktFirma_Dispose_Impl(A_0);
+			KontaktFirma_Dispose_Impl(disposing);
 		}
 		
 		// Property: IsAbstract
@@ -497,9 +497,9 @@ namespace weldevia
 			}
 		}
 
-		protected override void Dispose (global::System.Boolean A_0)
+		protected override void Dispose (global::System.Boolean disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -573,10 +573,10 @@ namespace weldevia
 			m_pGeschaeftspartner = (TGeschaeftspartner*)0;
 		}
 		
-		private void KontaktPerson_Dispose_Override(global::System.Boolean A_0)
+		private void KontaktPerson_Dispose_Override(global::System.Boolean disposing)
 		{
 			
-			KontaktPerson_Dispose_Impl(A_0);
+			KontaktPerson_Dispose_Impl(disposing);
 		}
 		
 		// Property: IsAbstract
@@ -709,9 +709,9 @@ namespace weldevia
 			}
 		}
 
-		protected override void Dispose (global::System.Boolean A_0)
+		protected override void Dispose (global::System.Boolean disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -803,9 +803,9 @@ namespace weldevia
 			m_pKind = (TKind*)0;
 		}
 		
-		private void Kind_Dispose_Override(global::System.Boolean A_0)
+		private void Kind_Dispose_Override(global::System.Boolean disposing)
 		{
-			Kind_Dispose_Impl(A_0);
+			Kind_Dispose_Impl(disposing);
 		}
 
 		public virtual global::System.Boolean IsAbstract
@@ -830,9 +830,9 @@ namespace weldevia
 			}
 		}
 
-		protected override void Dispose (global::System.Boolean A_0)
+		protected override void Dispose (global::System.Boolean disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -43,10 +43,10 @@ namespace weldevia
 		{
 		}
 		
-		private void Messa_Dispose_Override(global::System.Boolean A_0)
+		private void Messa_Dispose_Override(global::System.Boolean disposing)
 		{
 			
-			Messa_Dispose_Impl(A_0);
+			Messa_Dispose_Impl(disposing);
 		}
 		
 		protected unsafe TMandant* m_pTMandant;
@@ -71,9 +71,9 @@ namespace weldevia
 		/// <summary>
 		/// On finalization only the base runs; the empty own cleanup is skipped.
 		/// </summary>
-		protected override void Dispose (global::System.Boolean A_0)
+		protected override void Dispose (global::System.Boolean disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -106,10 +106,10 @@ namespace weldevia
 		{
 		}
 		
-		private void MessageProcessingBribeRix_Dispose_Override(global::System.Boolean A_0)
+		private void MessageProcessingBribeRix_Dispose_Override(global::System.Boolean disposing)
 		{
 			
-			MessageProcessingBribeRix_Dispose_Impl(A_0);
+			MessageProcessingBribeRix_Dispose_Impl(disposing);
 		}
 		
 		/// <summary>
@@ -120,9 +120,9 @@ namespace weldevia
 			return 0;
 		}
 
-		protected override void Dispose (global::System.Boolean A_0)
+		protected override void Dispose (global::System.Boolean disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -187,19 +187,19 @@ namespace weldevia
 			m_pTDestMandant = (TMandant*)0;
 		}
 		
-		private void MessageProcessingMU_Dispose_Override(global::System.Boolean A_0)
+		private void MessageProcessingMU_Dispose_Override(global::System.Boolean disposing)
 		{
 			
-			MessageProcessingMU_Dispose_Impl(A_0);
+			MessageProcessingMU_Dispose_Impl(disposing);
 		}
 
 		/// <summary>
 		/// Native clients are released only on explicit dispose; the finalizer path calls only the
 		/// base.
 		/// </summary>
-		protected override void Dispose (global::System.Boolean A_0)
+		protected override void Dispose (global::System.Boolean disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -232,10 +232,10 @@ namespace weldevia
 		{
 		}
 		
-		private void MessageProcessingInventur_Dispose_Override(global::System.Boolean A_0)
+		private void MessageProcessingInventur_Dispose_Override(global::System.Boolean disposing)
 		{
 			
-			MessageProcessingInventur_Dispose_Impl(A_0);
+			MessageProcessingInventur_Dispose_Impl(disposing);
 		}
 		
 		/// <summary>
@@ -246,9 +246,9 @@ namespace weldevia
 			return 0;
 		}
 
-		protected override void Dispose (global::System.Boolean A_0)
+		protected override void Dispose (global::System.Boolean disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

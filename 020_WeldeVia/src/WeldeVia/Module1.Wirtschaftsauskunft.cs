@@ -328,8 +328,8 @@ namespace weldevia {
     /// disposed even if releasing throws.
     /// </summary>
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    unsafe protected override void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0) {
-      if (A_0) {
+    unsafe protected override void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing) {
+      if (disposing) {
         try {
           DisposeAuskunft();
         } finally {
@@ -454,8 +454,8 @@ namespace weldevia {
     /// class.
     /// </summary>
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    unsafe protected override void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0) {
-      if (A_0) {
+    unsafe protected override void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing) {
+      if (disposing) {
         try {
           DisposeAuskuenfte();
         } finally {
@@ -492,8 +492,8 @@ namespace weldevia {
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    unsafe protected override void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0) {
-      if (A_0) {
+    unsafe protected override void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing) {
+      if (disposing) {
         try {
           DisposeZugangsdaten();
         } finally {

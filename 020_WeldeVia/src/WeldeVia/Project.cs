@@ -38,9 +38,9 @@ namespace weldevia
 		/// Dispose forwards here before the base class; this class holds no native references, so
 		/// the chain does nothing of its own.
 		/// </summary>
-		private void Project_Dispose_Override(global::System.Boolean A_0)
+		private void Project_Dispose_Override(global::System.Boolean disposing)
 		{
-			Project_Dispose_Impl(A_0);
+			Project_Dispose_Impl(disposing);
 		}
 		
 		public virtual global::System.Boolean IsAbstract
@@ -103,9 +103,9 @@ namespace weldevia
 		/// Project cleanup runs first, and the finally block makes sure base cleanup still runs if
 		/// it throws.
 		/// </summary>
-		protected override void Dispose (global::System.Boolean A_0)
+		protected override void Dispose (global::System.Boolean disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -603,11 +603,11 @@ namespace weldevia
         /// still disposes the base.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // True means explicit Dispose, which goes through Destroy. False means the finalizer
             // path, which releases the native pointer directly. Both paths always release.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -709,9 +709,9 @@ namespace weldevia
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -893,9 +893,9 @@ namespace weldevia
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -945,11 +945,11 @@ namespace weldevia
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Only explicit disposal releases the native pointer. On the finalizer path the
             // pointer is not released here.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -971,8 +971,8 @@ namespace weldevia
     /// </summary>
     public class Bescheid : Auftrag, IBescheid
     {
-        public unsafe Bescheid(TAuftrag* A_0)
-          : base(A_0)
+        public unsafe Bescheid(TAuftrag* pAuftrag)
+          : base(pAuftrag)
         {
         }
 
@@ -1019,11 +1019,11 @@ namespace weldevia
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Only explicit disposal runs DestroyBase. The finalizer path goes straight to the
             // base.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -1054,7 +1054,7 @@ namespace weldevia
         /// orders from a new container. The count is discarded, and -1 is returned whatever the
         /// arguments are.
         /// </summary>
-        public virtual int Uebertragung(IList<IAuftrag> A_0, ref IList<string> A_1, int A_2)
+        public virtual int Uebertragung(IList<IAuftrag> auftraege, ref IList<string> meldungen, int modus)
         {
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             dictionary.Add("auftragForm", "1101");
@@ -1067,11 +1067,11 @@ namespace weldevia
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // DestroyElster runs before base disposal, so subclass state is released before the
             // base pointers.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

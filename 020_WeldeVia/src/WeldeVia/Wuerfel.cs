@@ -30,10 +30,10 @@ namespace weldevia
 			this.m_pTWuerfel = (TWuerfel*)0;
 		}
 		
-		private void Wuerfel_Dispose_Override(global::System.Boolean A_0)
+		private void Wuerfel_Dispose_Override(global::System.Boolean disposing)
 		{
 			
-			Wuerfel_Dispose_Impl(A_0);
+			Wuerfel_Dispose_Impl(disposing);
 		}
 		
 		/// <summary>
@@ -56,9 +56,9 @@ namespace weldevia
 		/// <summary>
 		/// Native release comes first; base cleanup runs in finally even if it fails.
 		/// </summary>
-		protected override void Dispose (global::System.Boolean A_0)
+		protected override void Dispose (global::System.Boolean disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

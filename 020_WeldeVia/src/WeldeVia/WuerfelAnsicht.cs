@@ -243,10 +243,10 @@ namespace weldevia
 			m_pMandant = null;
 		}
 		
-		private void WuerfelAnsicht_Dispose_Override(global::System.Boolean A_0)
+		private void WuerfelAnsicht_Dispose_Override(global::System.Boolean disposing)
 		{
 			
-			WuerfelAnsicht_Dispose_Impl(A_0);
+			WuerfelAnsicht_Dispose_Impl(disposing);
 		}
 		
 		// Property: Periode
@@ -368,9 +368,9 @@ namespace weldevia
 			m_pAktTool = (TWuerfelAktTool*)0;
 		}
 
-		protected override void Dispose (global::System.Boolean A_0)
+		protected override void Dispose (global::System.Boolean disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
