@@ -25,16 +25,16 @@ namespace weldevia
 		{
 			// Releases the manager first, then the container; each pointer is nulled so repeated
 			// calls do nothing.
-			TChangeLogEntryManager* objDagger = m_pEntryManager;
-			if (objDagger != null)
+			TChangeLogEntryManager* pManager = m_pEntryManager;
+			if (pManager != null)
 			{
-				Module1.TObject_Release((TObject*)objDagger);
+				Module1.TObject_Release((TObject*)pManager);
 			}
 			m_pEntryManager = null;
-			TChangeLogEntryContainer* objDagger1 = m_pEntryContainer;
-			if (objDagger1 != null)
+			TChangeLogEntryContainer* pContainer = m_pEntryContainer;
+			if (pContainer != null)
 			{
-				Module1.TObject_Release((TObject*)objDagger1);
+				Module1.TObject_Release((TObject*)pContainer);
 			}
 			m_pEntryContainer = null;
 		}
@@ -58,7 +58,7 @@ namespace weldevia
 			System.Boolean success = false;
 			try
 			{
-				TChangeLogEntryManager* objDagger;
+				TChangeLogEntryManager* pManager;
 				// TChangeLogEntryManager_Open is called once for this comparison and again below for the stored value; the
 				// first result is not released here.
 				TChangeLogEntryManager* pOpened = Module1.TChangeLogEntryManager_Open();
@@ -68,13 +68,13 @@ namespace weldevia
 					{
 						Module1.TObject_Release((TObject*)m_pEntryManager);
 					}
-					objDagger = Module1.TChangeLogEntryManager_Open();
-					this.m_pEntryManager = objDagger;
-					if (objDagger != null)
+					pManager = Module1.TChangeLogEntryManager_Open();
+					this.m_pEntryManager = pManager;
+					if (pManager != null)
 					{
                         // Takes a reference on the stored manager, balanced by TObject_Release in
                         // ReleaseResources.
-                        Module1.TObject_AddRef((TObject*)objDagger);
+                        Module1.TObject_AddRef((TObject*)pManager);
 					}
 				}
 					

@@ -38,7 +38,7 @@ namespace weldevia
                 }
                 // Keeps this wrapper reachable until the native pointer is stored, so a finalizer
                 // cannot release it halfway through construction.
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 constructed = true;
             }
             finally
@@ -79,10 +79,10 @@ namespace weldevia
                     int num = Module1.WA_Auftrag_GetModus(pAuftrag);
                     // Holds the wrapper alive until the native call has returned. Otherwise a
                     // finalizer could release the pointer while it is still in use.
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return (WA_Modus)num;
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 // A null native order reports the INVALID mode.
                 return WA_Modus.WA_Modus_INVALID;
             }
@@ -96,10 +96,10 @@ namespace weldevia
                 if (pAuftrag != null)
                 {
                     uint num = Module1.WA_Auftrag_GetMandant(pAuftrag);
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return num;
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 // Zero is returned when no native order is attached.
                 return 0U;
             }
@@ -113,10 +113,10 @@ namespace weldevia
                 if (pAuftrag != null)
                 {
                     int num = Module1.WA_Auftrag_GetProjekt(pAuftrag);
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return (ProjektSachgebiet)num;
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 // Without a native order this reports Kfz, not an "unknown" value. Callers cannot
                 // tell a missing order from a real Kfz order.
                 return ProjektSachgebiet.Kfz;
@@ -133,10 +133,10 @@ namespace weldevia
                     // The raw value from WA_Auftrag_GetKontonummer is passed through dba before it is returned as a
                     // double.
                     double num = Module1.dba(Module1.WA_Auftrag_GetKontonummer(pAuftrag));
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return num;
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 // Returns 0.0 when no native order is attached.
                 return 0.0;
             }
@@ -154,13 +154,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetReferencenumber(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     // Returns an empty string, never null, when no native order is attached. All
                     // the other string getters follow the same rule.
                     return "";
@@ -178,7 +178,7 @@ namespace weldevia
                 // gives false.
                 if (pAuftrag != null && Module1.WA_Auftrag_GetFirma(pAuftrag) == (byte)1)
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return true;
                 }
                 else
@@ -196,13 +196,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetLand(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -218,13 +218,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetName(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -240,13 +240,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetStrasse(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -262,13 +262,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetHausnummer(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -284,13 +284,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetZusatz(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -306,13 +306,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetPLZ(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -328,13 +328,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetOrt(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -350,13 +350,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetRechtsform(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -372,13 +372,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetBerechtigtesInteresse(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -394,13 +394,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetAuskunftssprache(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -416,13 +416,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetGeschaeftszeichen(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -438,13 +438,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetProdukttyp(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -460,13 +460,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetWaehrung(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -482,13 +482,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetKreditabfrage(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -504,13 +504,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetErledigung(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -526,13 +526,13 @@ namespace weldevia
                     using (StringConvert stringConvert = new StringConvert(Module1.WA_Auftrag_GetSonstiges(pAuftrag)))
                     {
                         string str = stringConvert.op_Implicit();
-                        GC.KeepAlive((object)this);
+                        GC.KeepAlive(this);
                         return str;
                     }
                 }
                 else
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "";
                 }
             }
@@ -547,7 +547,7 @@ namespace weldevia
                 // Only a native byte of exactly 1 counts as an active monitoring order.
                 if (pAuftrag != null && Module1.WA_Auftrag_GetMonitoringAuftrag(pAuftrag) == (byte)1)
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return true;
                 }
                 else
@@ -564,7 +564,7 @@ namespace weldevia
                 // Only a native byte of exactly 1 means true. A null pointer gives false.
                 if (pAuftrag != null && Module1.WA_Auftrag_GetMonitoringZeitraum(pAuftrag) == (byte)1)
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return true;
                 }
                 else
@@ -581,7 +581,7 @@ namespace weldevia
                 // Only a native byte of exactly 1 means true. A null pointer gives false.
                 if (pAuftrag != null && Module1.WA_Auftrag_GetMonitoringPlus(pAuftrag) == (byte)1)
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return true;
                 }
                 else
@@ -672,12 +672,12 @@ namespace weldevia
                 // The trailing 0 is passed to WA_AuftraegeContainer_DeleteAuftrag unchanged, and the native result is returned as
                 // is.
                 int num = Module1.WA_AuftraegeContainer_DeleteAuftrag(auftraege, pAuftrag, 0);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return num;
             }
             else
             {
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return -1;
             }
         }
@@ -690,7 +690,7 @@ namespace weldevia
             WA_AuftraegeContainer* pauftraegeContainer = this.m_pAuftraege;
             if (pauftraegeContainer != null)
                 num = Module1.WA_AuftraegeContainer_GetCount(pauftraegeContainer);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             // The native int is reinterpreted as uint. A negative native result would come back as
             // a very large count, for example -1 as 4294967295.
             return (uint)num;
@@ -704,7 +704,7 @@ namespace weldevia
             WA_AuftraegeContainer* pauftraegeContainer = this.m_pAuftraege;
             if (pauftraegeContainer != null)
                 num = Module1.WA_AuftraegeContainer_SortBy(pauftraegeContainer, sortBy, (byte)(descending ? 1 : 0));
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return num;
         }
 
@@ -796,10 +796,10 @@ namespace weldevia
                     // The native form number is a ushort widened to uint, so values stay between 0
                     // and 65535. A null order gives 0.
                     ushort num = Module1.TAuftrag_GetAuftragForm(pAuftrag);
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return (uint)num;
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return 0U;
             }
         }
@@ -814,10 +814,10 @@ namespace weldevia
                     // The native status is cast straight to AuftragStatus. The two enums must keep
                     // the same numeric values.
                     EnumAuftStatus enumAuftStatus = Module1.TAuftrag_GetStatus(pAuftrag);
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return (AuftragStatus)enumAuftStatus;
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 // Without a native order the status reads as Created.
                 return AuftragStatus.Created;
             }
@@ -828,7 +828,7 @@ namespace weldevia
                 // raised.
                 if (pAuftrag != null)
                     Module1.TAuftrag_SetStatus(pAuftrag, (EnumAuftStatus)value);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
             }
         }
 
@@ -840,10 +840,10 @@ namespace weldevia
                 if (pAuftrag != null)
                 {
                     ushort num = Module1.TAuftrag_GetPrjId(pAuftrag);
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return (ProjektSachgebiet)num;
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 // The fallback here is Unbekannt, which differs from the Kfz fallback in
                 // Wirtschaftsauftrag.
                 return ProjektSachgebiet.__iUnset;
@@ -987,7 +987,7 @@ namespace weldevia
                 TAuftrag* tauftrag = this.GetTAuftrag();
                 if (tauftrag != null && Module1.TAuftrag_GetStatus(tauftrag) == EnumAuftStatus.Uebernommen)
                 {
-                    GC.KeepAlive((object)this);
+                    GC.KeepAlive(this);
                     return "übernommen";
                 }
                 else
@@ -1060,9 +1060,9 @@ namespace weldevia
             dictionary.Add("auftragForm", "1101");
             dictionary.Add("vj", "0");
             dictionary.Add("prjid", "0");
-            IDictionary<string, string> filter = (IDictionary<string, string>)dictionary;
+            IDictionary<string, string> filter = dictionary;
             _ = new AuftragContainer().GetAuftraege(filter).Count;
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return -1;
         }
 

@@ -57,7 +57,7 @@ namespace weldevia
             if (byteArray != null)
             {
                 int count = Bdlagen.GetBlobSize(pBlob) - 1;
-                Marshal.Copy((IntPtr)(void*)Allgem.GetBlobData(pBlob, 0, 1), byteArray, 0, count);
+                Marshal.Copy((IntPtr)Allgem.GetBlobData(pBlob, 0, 1), byteArray, 0, count);
             }
 
             el = null;

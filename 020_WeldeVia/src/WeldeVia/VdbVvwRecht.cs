@@ -101,10 +101,10 @@ namespace weldevia
         private void ReleaseResources()
         {
             // The pointer is nulled after release so a later Dispose does not release it twice.
-            TVdbVvwRecht* objDagger = m_pVdbVvwRecht;
-            if (objDagger != null)
+            TVdbVvwRecht* pRecht = m_pVdbVvwRecht;
+            if (pRecht != null)
             {
-                Module1.TObject_Release((TObject*)objDagger);
+                Module1.TObject_Release((TObject*)pRecht);
             }
             m_pVdbVvwRecht = null;
         }
