@@ -13,10 +13,10 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ReleaseHook()
     {
-        if (aby != null)
+        if (g_hKeyboardHook != null)
         {
-            UnhookWindowsHookEx(aby);
-            aby = null;
+            UnhookWindowsHookEx(g_hKeyboardHook);
+            g_hKeyboardHook = null;
         }
 
         if (abk != null)
@@ -91,7 +91,7 @@ internal partial class Module1
     }
     internal unsafe static void cvd(std.jw* self)
     {
-        cvw(self);
+        TabItemVectorTidy(self);
     }
     /// <summary>
     /// Appends one 56-byte record; when the end pointer (offset 4) equals the capacity pointer
@@ -113,17 +113,17 @@ internal partial class Module1
         {
             // Constructs the new element in the free slot at the end, then advances the end
             // pointer by one element size.
-            cuj(last, item);
+            TsenitDocumentInfoCopyConstruct(last, item);
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 56;
         }
         else
         {
-            cyi(self, last, item);
+            TsenitDocumentInfoVectorEmplaceReallocate(self, last, item);
         }
     }
     internal unsafe static void cvh(std.jr* self)
     {
-        cvz(self);
+        TsenitDocumentInfoVectorTidy(self);
     }
     /// <summary>
     /// Same append logic as cvg, but for 52-byte SQLParameter elements.
@@ -142,17 +142,17 @@ internal partial class Module1
         }
         if ((byte)hasCapacity != 0)
         {
-            cul(last, item);
+            SQLParameterCopyConstruct(last, item);
             *(int*)((nint)self + 4) = *(int*)((nint)self + 4) + 52;
         }
         else
         {
-            cyk(self, last, item);
+            SQLParameterVectorEmplaceReallocate(self, last, item);
         }
     }
     internal unsafe static void cvm(std.ju* self)
     {
-        cwd(self);
+        SQLParameterVectorTidy(self);
     }
     /// <summary>
     /// Three-way compare of two strings; a string whose capacity (offset 20) is 16 or more keeps
@@ -190,13 +190,13 @@ internal partial class Module1
         {
             leftChars = (sbyte*)(*(int*)self);
         }
-        return cyn(leftChars, (uint)(*(int*)((nint)self + 16)), rightChars, (uint)(*(int*)((nint)_Right + 16)));
+        return CompareStringData(leftChars, (uint)(*(int*)((nint)self + 16)), rightChars, (uint)(*(int*)((nint)_Right + 16)));
     }
     /// <summary>
     /// Assigns from the characters and length of _Right, read from either the inline or the heap
     /// buffer.
     /// </summary>
-    internal unsafe static cv* coh(cv* self, cv* _Right)
+    internal unsafe static cv* StringAssign(cv* self, cv* _Right)
     {
         sbyte* chars = (sbyte*)_Right;
         int onHeap;
@@ -212,7 +212,7 @@ internal partial class Module1
         {
             chars = (sbyte*)(*(int*)_Right);
         }
-        return coh(self, chars, (uint)(*(int*)((nint)_Right + 16)));
+        return StringAssign(self, chars, (uint)(*(int*)((nint)_Right + 16)));
     }
     /// <summary>
     /// Skips self-assignment, because the source buffer could be freed or overwritten while it is
@@ -263,9 +263,9 @@ internal partial class Module1
     {
         if ((nint)self != (nint)_Right)
         {
-            cwy(self);
+            StringMapClear(self);
             dx._Copy_tag copyTag;
-            cys(self, _Right, copyTag);
+            StringMapCopy(self, _Right, copyTag);
         }
         return self;
     }
@@ -296,7 +296,7 @@ internal partial class Module1
         return self;
     }
     /// <summary>
-    /// Runs egx on each 56-byte element in [_First, _Last); an empty range does nothing.
+    /// Runs TsenitDocumentInfoDestructor on each 56-byte element in [_First, _Last); an empty range does nothing.
     /// </summary>
     internal unsafe static void cwq(jr* self, TsenitDocumentInfo* _First, TsenitDocumentInfo* _Last)
     {
@@ -305,7 +305,7 @@ internal partial class Module1
         {
             do
             {
-                egx(current);
+                TsenitDocumentInfoDestructor(current);
                 current = (TsenitDocumentInfo*)((nint)current + 56);
             } while ((nint)current != (nint)_Last);
         }
@@ -319,7 +319,7 @@ internal partial class Module1
     }
     internal unsafe static void cwv(ju* self, SQLParameter* _First, SQLParameter* _Last)
     {
-        cyv(_First, _Last, (kk*)self);
+        DestroySQLParameters(_First, _Last, (kk*)self);
     }
     internal unsafe static void cwx(kv* self, kf* _First, kf* _Last)
     {
@@ -371,13 +371,13 @@ internal partial class Module1
         if (67108863u < _Count)
         {
             size = uint.MaxValue;
-            memory = cpu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size >= 4096u)
         {
-            // Blocks of 4096 bytes or more go through cpu, and smaller ones through new. For
-            // example, 64 nodes give exactly 4096 bytes, so they take the cpu path.
-            memory = cpu(size);
+            // Blocks of 4096 bytes or more go through AllocateLargeBlock, and smaller ones through new. For
+            // example, 64 nodes give exactly 4096 bytes, so they take the AllocateLargeBlock path.
+            memory = AllocateLargeBlock(size);
         }
         else if (size != 0)
         {
@@ -400,11 +400,11 @@ internal partial class Module1
         if (89478485u < _Count)
         {
             size = uint.MaxValue;
-            memory = cpu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size >= 4096u)
         {
-            memory = cpu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size != 0)
         {
@@ -426,11 +426,11 @@ internal partial class Module1
         if (178956970u < _Count)
         {
             size = uint.MaxValue;
-            memory = cpu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size >= 4096u)
         {
-            memory = cpu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size != 0)
         {
@@ -582,11 +582,11 @@ internal partial class Module1
         if (1073741823u < _Count)
         {
             size = uint.MaxValue;
-            memory = cpu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size >= 4096u)
         {
-            memory = cpu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size != 0)
         {
@@ -629,11 +629,11 @@ internal partial class Module1
         if (76695844u < _Count)
         {
             size = uint.MaxValue;
-            memory = cpu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size >= 4096u)
         {
-            memory = cpu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size != 0)
         {
@@ -676,11 +676,11 @@ internal partial class Module1
         if (536870911u < _Count)
         {
             size = uint.MaxValue;
-            memory = cpu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size >= 4096u)
         {
-            memory = cpu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size != 0)
         {
@@ -723,11 +723,11 @@ internal partial class Module1
         if (82595524u < _Count)
         {
             size = uint.MaxValue;
-            memory = cpu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size >= 4096u)
         {
-            memory = cpu(size);
+            memory = AllocateLargeBlock(size);
         }
         else if (size != 0)
         {
@@ -788,7 +788,7 @@ internal partial class Module1
     }
     internal unsafe static void das(ll* self)
     {
-        cyv(*(int*)self, *(int*)((nint)self + 4), *(int*)((nint)self + 8));
+        DestroySQLParameters(*(int*)self, *(int*)((nint)self + 4), *(int*)((nint)self + 8));
     }
     internal unsafe static void dat(lk* self)
     {
@@ -802,7 +802,7 @@ internal partial class Module1
         {
             do
             {
-                egx(current);
+                TsenitDocumentInfoDestructor(current);
                 current = (TsenitDocumentInfo*)((nint)current + 56);
             }
             while ((nint)current != (nint)last);
@@ -1013,18 +1013,18 @@ internal partial class Module1
         return self;
     }
     /// <summary>
-    /// Message 16 is WM_CLOSE; the frame is asked to close unless dzt reports true.
+    /// Message 16 is WM_CLOSE; the frame is asked to close unless IsShutdownStarted reports true.
     /// </summary>
     internal unsafe static void dec(TMainFrame* self)
     {
-        if (!dzt())
+        if (!IsShutdownStarted())
         {
             SendMessageA(*(int*)((nint)self + 32), 16u, 0u, 0);
         }
     }
     internal unsafe static void def(mx* self)
     {
-        dyy((PtString*)((nint)self + 4));
+        PtStringDestructor((PtString*)((nint)self + 4));
     }
     internal unsafe static void deu(TMainFrame* self)
     {
@@ -1084,20 +1084,20 @@ internal partial class Module1
         if (pane != null)
         {
             ero(pane, 0);
-            erj(pane, dzb(vorgangsStatus));
+            erj(pane, PtString_GetChars(vorgangsStatus));
             eqm((CXTPStatusBar*)statusBar, eqq((CXTPStatusBar*)statusBar, 1501u), -1);
         }
     }
     internal unsafe static void dhe(TMainFrame* self)
     {
-        if (!dzt())
+        if (!IsShutdownStarted())
         {
             dqn(pTApp);
         }
     }
     internal unsafe static void dhf(TMainFrame* self)
     {
-        if (!dzt())
+        if (!IsShutdownStarted())
         {
             dqm(pTApp);
         }
@@ -1177,7 +1177,7 @@ internal partial class Module1
 
             CXTPDockingPane* paneBase = (CXTPDockingPane*)((nint)dockingPane + 32);
             enh((CXTPDockingPaneManager*)((nint)self + 952), (CXTPDockingPaneBase*)paneBase, dockDirection, (CXTPDockingPaneBase*)neighbourBase);
-            dhn(self);
+            TMainFrame_RecalcLayout(self);
             return 0;
         }
 
@@ -1230,7 +1230,7 @@ internal partial class Module1
             CXTPDockingPane* neighbourBase = (CXTPDockingPane*)((nint)neighbourPane + 32);
             paneBase = (CXTPDockingPane*)((nint)dockingPane + 32);
             eni((CXTPDockingPaneManager*)((nint)self + 952), (CXTPDockingPaneBase*)paneBase, (CXTPDockingPaneBase*)neighbourBase);
-            dhn(self);
+            TMainFrame_RecalcLayout(self);
             return 0;
         }
 
@@ -1287,7 +1287,7 @@ internal partial class Module1
     }
     /// <summary>
     /// Passes the selected client to both views that exist. The first view refreshes only when the
-    /// left pane exists, eow reports true for it, and a client is given.
+    /// left pane exists, DockingPane_IsVisible reports true for it, and a client is given.
     /// </summary>
     internal unsafe static void dhl(TMainFrame* self, TMandant* pTMandant)
     {
@@ -1295,18 +1295,18 @@ internal partial class Module1
         int mandantView = *(int*)((nint)self + 1336);
         if (mandantView != 0)
         {
-            elu(mandantView, pTMandant);
+            MandantenAnsicht_SetMandant(mandantView, pTMandant);
             leftPane = (uint)(*(int*)((nint)self + 1308));
-            if (leftPane != 0 && eow(leftPane) != 0 && pTMandant != null)
+            if (leftPane != 0 && DockingPane_IsVisible(leftPane) != 0 && pTMandant != null)
             {
-                elw(*(int*)((nint)self + 1336));
+                MandantenAnsicht_Refresh(*(int*)((nint)self + 1336));
             }
         }
 
         secondView = (uint)(*(int*)((nint)self + 1340));
         if (secondView != 0)
         {
-            eru(secondView, pTMandant);
+            ProjektAnsicht_SetMandant(secondView, pTMandant);
         }
     }
     internal unsafe static void dho(TMainFrame* self)
@@ -1334,12 +1334,12 @@ internal partial class Module1
 
         if (activeChild != null)
         {
-            if (ehf((CObject*)activeChild, eny()) != 0)
+            if (ehf((CObject*)activeChild, CTMDIChildWnd_GetThisClass()) != 0)
             {
-                module = enz((CTMDIChildWnd*)activeChild);
+                module = CTMDIChildWnd_GetModulDll((CTMDIChildWnd*)activeChild);
                 if (module != null)
                 {
-                    elz(module);
+                    TModulDll_Refresh(module);
                 }
             }
             else

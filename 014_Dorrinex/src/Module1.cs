@@ -59,7 +59,7 @@ internal partial class Module1
 
 	internal static unsafe sbyte* PtStringToCharPointer(PtString* e)
 	{
-		return dzb(e);
+		return PtString_GetChars(e);
 	}
 
 	internal static unsafe void PtDateDestructor(PtDate* e)
@@ -76,7 +76,7 @@ internal partial class Module1
 
 	internal static unsafe ushort PtDateTimeLessThan(PtDateTime* e, PtDateTime* A_0)
 	{
-		ushort num = (ushort)((eac((PtBaseTime*)e, (PtBaseTime*)A_0) < 0) ? 1 : 0);
+		ushort num = (ushort)((PtBaseTime_Compare((PtBaseTime*)e, (PtBaseTime*)A_0) < 0) ? 1 : 0);
 		return num;
 	}
 
@@ -94,8 +94,8 @@ internal partial class Module1
 		{
 			ApplicationFactory.Application.DebugConsoleVisible = false;
 		}
-		// dzt guards the model-system teardown here and the process kill in KillDORRINEX alike.
-		if (!dzt())
+		// IsShutdownStarted guards the model-system teardown here and the process kill in KillDORRINEX alike.
+		if (!IsShutdownStarted())
 		{
 			ModelSystemInitializer.UninitializeModelSystem();
 		}
@@ -103,7 +103,7 @@ internal partial class Module1
 
 	internal static void KillDORRINEX()
 	{
-		if (!dzt())
+		if (!IsShutdownStarted())
 		{
 			// Ends the process at once; no finalizers or shutdown code run.
 			global::System.Diagnostics.Process.GetCurrentProcess().Kill();
@@ -142,19 +142,19 @@ internal partial class Module1
 		num2 = ((*(int*)((byte*)e + 8) != (int)num) ? 1 : 0);
 		if ((byte)num2 != 0)
 		{
-			dyw(num, l);
+			PortalConfigCopyConstruct(num, l);
 			int num3 = 216;
 			*(int*)((byte*)e + 4) = *(int*)((byte*)e + 4) + num3;
 		}
 		else
 		{
-			cot(e, num, l);
+			PortalConfigVectorEmplaceReallocate(e, num, l);
 		}
 	}
 
 	internal static unsafe void PortalConfigVectorDestructor(std.cz* e)
 	{
-		cnt(e);
+		PortalConfigVectorTidy(e);
 	}
 
 	internal static unsafe void DqContainerDestructor(std.dq* e)
@@ -197,7 +197,7 @@ internal partial class Module1
 		}
 		else
 		{
-			cou(e, num, l);
+			GcHandleVectorEmplaceReallocate(e, num, l);
 		}
 	}
 
@@ -256,13 +256,13 @@ internal partial class Module1
 		num2 = ((*(int*)((byte*)e + 8) != (int)num) ? 1 : 0);
 		if ((byte)num2 != 0)
 		{
-			fii(num, l);
+			StringCopyConstruct(num, l);
 			int num3 = 24;
 			*(int*)((byte*)e + 4) = *(int*)((byte*)e + 4) + num3;
 		}
 		else
 		{
-			cov(e, num, l);
+			StringVectorEmplaceReallocate(e, num, l);
 		}
 	}
 
@@ -279,13 +279,13 @@ internal partial class Module1
 		}
 		else
 		{
-			cow(e, num, l);
+			StringVectorMoveReallocate(e, num, l);
 		}
 	}
 
 	internal static unsafe void StringVectorDestructor(std.dr* e)
 	{
-		cnx(e);
+		StringVectorTidy(e);
 	}
 
 	internal static unsafe std.dr* StringVectorConstruct(std.dr* e)
@@ -382,7 +382,7 @@ internal partial class Module1
 		{
 			do
 			{
-				dyx(ptr);
+				PortalConfigDestructor(ptr);
 				ptr = (PortalClientConfiguration*)((byte*)ptr + 216);
 			}
 			while ((int)ptr != (int)_Last);
@@ -604,7 +604,7 @@ internal partial class Module1
 		{
 			do
 			{
-				dyx(ptr2);
+				PortalConfigDestructor(ptr2);
 				ptr2 = (PortalClientConfiguration*)((byte*)ptr2 + 216);
 			}
 			while ((int)ptr2 != (int)ptr);
@@ -618,7 +618,7 @@ internal partial class Module1
 
 	internal static unsafe PtBase* GetTransactionResource(PtObject* e)
 	{
-		return eba((PtTransactionResourceHandle*)((byte*)e + 16));
+		return PtTransactionResourceHandle_GetBase((PtTransactionResourceHandle*)((byte*)e + 16));
 	}
 
 	internal static unsafe int ModulDllReleaseExchangeHandler(TModulDll* e, TExchangeHandler** pHandler)
@@ -630,7 +630,7 @@ internal partial class Module1
 		if (num != 0)
 		{
 			ptr = (TExchangeHandler*)num;
-			ebf(ptr);
+			ExchangeHandlerDestructor(ptr);
 			delete(ptr, 200u);
 		}
 		*(int*)pHandler = 0;
@@ -678,7 +678,7 @@ internal partial class Module1
 
 	internal static unsafe int NetModuleGetProject(Dorrinex.NETModuleDll* e, Mandant* pMandant, MandantenProjekt** __unnamed001, MandantenProjektVj** __unnamed002)
 	{
-		return crh(e, pMandant, __unnamed001, __unnamed002);
+		return NETModuleDll_GetProject(e, pMandant, __unnamed001, __unnamed002);
 	}
 
 	internal static unsafe int NetModuleIsMandantChanged(Dorrinex.NETModuleDll* e, Mandant* pOldMandant, int* isChanged)
@@ -689,11 +689,11 @@ internal partial class Module1
 
 	internal static unsafe int NetModuleOnOpenProject(Dorrinex.NETModuleDll* e, Mandant* pMandant, CNMDIFrameWnd* __unnamed001, MandantenProjektIndex* __unnamed002)
 	{
-		// The word at +252 is the same flag that NetModuleIsMandantChanged reports; cri runs only
+		// The word at +252 is the same flag that NetModuleIsMandantChanged reports; NETModuleDll_OpenProject runs only
 		// while it is zero.
 		if (*(int*)((byte*)e + 252) == 0)
 		{
-			cri(e, pMandant, __unnamed002, 0);
+			NETModuleDll_OpenProject(e, pMandant, __unnamed002, 0);
 		}
 		return 0;
 	}
@@ -708,7 +708,7 @@ internal partial class Module1
 			{
 				return 0;
 			}
-			int num = ((crl(e, pMandProjVjToCheck) && !ModelExistsForProjectYear(atoi(dzb((PtString*)((byte*)pMandProjVjToCheck + 116))), eas((PtString*)((byte*)pMandProjVjToCheck + 124)))) ? 1 : 0);
+			int num = ((crl(e, pMandProjVjToCheck) && !ModelExistsForProjectYear(atoi(PtString_GetChars((PtString*)((byte*)pMandProjVjToCheck + 116))), PtString_ToInt((PtString*)((byte*)pMandProjVjToCheck + 124)))) ? 1 : 0);
 			return num;
 		}
 		return 0;
@@ -778,7 +778,7 @@ internal partial class Module1
 				return SteutoolHandleNewTaxMessage(pAppMessage, (uint)num2);
 			}
 		}
-		return eao((TModulDll*)e, pAppMessage);
+		return ModulDllHandleAppMessage((TModulDll*)e, pAppMessage);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -817,29 +817,29 @@ internal partial class Module1
 		num2 = ((*(int*)((byte*)e + 8) != (int)num) ? 1 : 0);
 		if ((byte)num2 != 0)
 		{
-			crw(num, l);
+			ModuleInfoCopyConstruct(num, l);
 			int num3 = 56;
 			*(int*)((byte*)e + 4) = *(int*)((byte*)e + 4) + num3;
 		}
 		else
 		{
-			csn(e, num, l);
+			ModuleInfoVectorEmplaceReallocate(e, num, l);
 		}
 	}
 
 	internal static unsafe void ModuleInfoVectorDestructor(std.jb* e)
 	{
-		csg(e);
+		ModuleInfoVectorTidy(e);
 	}
 
 	internal static unsafe void IntVectorDestructor(std.ja* e)
 	{
-		csh(e);
+		IntVectorTidy(e);
 	}
 
 	internal static unsafe void ModuleInfoRangeDestroy(std.jb* e, TZMISApplication.TModuleInfo* _First, TZMISApplication.TModuleInfo* _Last)
 	{
-		csp((TZMISApplication.TModuleInfo*)_First, (TZMISApplication.TModuleInfo*)_Last, (std.je*)e);
+		DestroyModuleInfos((TZMISApplication.TModuleInfo*)_First, (TZMISApplication.TModuleInfo*)_Last, (std.je*)e);
 	}
 
 	internal static unsafe std.jd* IntIteratorConstruct(std.jd* e, int* _Parg, std._Container_base0* _Pvector)
@@ -920,7 +920,7 @@ internal partial class Module1
 		}
 		if (_Newcapacity > 1073741823)
 		{
-			csu();
+			ThrowVectorTooLong();
 		}
 		int* ptr = AllocateInts((std.jf*)e, _Newcapacity);
 		*(int**)e = ptr;
@@ -945,7 +945,7 @@ internal partial class Module1
 
 	internal static unsafe void ModuleInfoTidyGuardDestructor(std.jg* e)
 	{
-		csp(*(TZMISApplication.TModuleInfo**)e, *(TZMISApplication.TModuleInfo**)((byte*)e + 4), *(std.je**)((byte*)e + 8));
+		DestroyModuleInfos(*(TZMISApplication.TModuleInfo**)e, *(TZMISApplication.TModuleInfo**)((byte*)e + 4), *(std.je**)((byte*)e + 8));
 	}
 
 	internal static unsafe int* IntCopy(int* _First, int* _Last, int* _Dest)
@@ -1014,11 +1014,11 @@ internal partial class Module1
 
 	internal static unsafe void ForgetHelperDestructor(ForgetHelper* e)
 	{
-		// Only a non-null object is passed to dzz when the helper ends.
+		// Only a non-null object is passed to ForgetObject when the helper ends.
 		uint num = (uint)(*(int*)e);
 		if (num != 0)
 		{
-			dzz(num);
+			ForgetObject(num);
 		}
 	}
 
@@ -1045,11 +1045,11 @@ internal partial class Module1
 
 	internal static unsafe void RegisterAppWindowMessage()
 	{
-		acq = RegisterWindowMessageA(abr);
+		AppWindowMessage = RegisterWindowMessageA(AppWindowMessageName);
 	}
 
 	internal static unsafe void RegisterExitHandler()
 	{
-		_atexit_m(&cut);
+		_atexit_m(&DestroyNativeGlobals);
 	}
 }

@@ -69,7 +69,7 @@ internal static unsafe class Program
         if (platz != null && platz.Length == sizeof(tagWINDOWPLACEMENT))
             fixed (byte* p = platz)
                 Module1.SetWindowPlacement(hWnd, (tagWINDOWPLACEMENT*)p);
-        Module1.aby = Module1.SetWindowsHookExA(2, &Module1.KeyboardProc, null, 0);
+        Module1.g_hKeyboardHook = Module1.SetWindowsHookExA(2, &Module1.KeyboardProc, null, 0);
         mainFrame.FormClosed += (s, e) =>
         {
             tagWINDOWPLACEMENT placement;

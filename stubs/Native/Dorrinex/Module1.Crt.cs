@@ -11,7 +11,7 @@ using std;
 internal static unsafe partial class Module1
 {
     internal static void* @new(uint size) => Store.Alloc((int)size);
-    internal static void* cpu(uint size) => Store.Alloc((int)size);
+    internal static void* AllocateLargeBlock(uint size) => Store.Alloc((int)size);
 
     internal static void delete(void* p) => Marshal.FreeHGlobal((IntPtr)p);
 
@@ -29,7 +29,7 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>char_traits::compare und Längenvergleich: &lt;0, 0, &gt;0.</summary>
-    internal static int cyn(sbyte* links, uint linksLaenge, sbyte* rechts, uint rechtsLaenge)
+    internal static int CompareStringData(sbyte* links, uint linksLaenge, sbyte* rechts, uint rechtsLaenge)
     {
         for (uint i = 0; i < Math.Min(linksLaenge, rechtsLaenge); i++)
             if (links[i] != rechts[i])
@@ -38,7 +38,7 @@ internal static unsafe partial class Module1
     }
 
     internal static void _invalid_parameter_noinfo_noreturn() => throw new ArgumentException();
-    internal static void csu() => throw new ArgumentOutOfRangeException("vector<T> too long");
+    internal static void ThrowVectorTooLong() => throw new ArgumentOutOfRangeException("vector<T> too long");
 
     /// <summary>atexit eines verwalteten Moduls: läuft beim Ende des Prozesses.</summary>
     internal static int _atexit_m(delegate*<void> f)
@@ -73,44 +73,44 @@ internal static unsafe partial class Module1
     }
 
     // ---- Container der nativen Hälfte: nur aus dem Containercode erreichbar ----
-    internal static void cnt(cz* e) => throw Nativ();
+    internal static void PortalConfigVectorTidy(cz* e) => throw Nativ();
     internal static void cnu(dq* e) => throw Nativ();
-    internal static void cnx(dr* e) => throw Nativ();
+    internal static void StringVectorTidy(dr* e) => throw Nativ();
     internal static void cnq(uint ziel, cv* s) => throw Nativ();
     internal static void cnq(cv* s) => throw Nativ();
-    internal static void cot(cz* e, uint wo, PortalClientConfiguration* l) => throw Nativ();
-    internal static void cou(ct* e, uint wo, dy* l) => throw Nativ();
-    internal static void cov(dr* e, uint wo, cv* l) => throw Nativ();
-    internal static void cow(dr* e, uint wo, cv* l) => throw Nativ();
-    internal static void fii(uint ziel, cv* l) => throw Nativ();
-    internal static void dyw(uint ziel, PortalClientConfiguration* l) => throw Nativ();
-    internal static void dyx(PortalClientConfiguration* p) => throw Nativ();
+    internal static void PortalConfigVectorEmplaceReallocate(cz* e, uint wo, PortalClientConfiguration* l) => throw Nativ();
+    internal static void GcHandleVectorEmplaceReallocate(ct* e, uint wo, dy* l) => throw Nativ();
+    internal static void StringVectorEmplaceReallocate(dr* e, uint wo, cv* l) => throw Nativ();
+    internal static void StringVectorMoveReallocate(dr* e, uint wo, cv* l) => throw Nativ();
+    internal static void StringCopyConstruct(uint ziel, cv* l) => throw Nativ();
+    internal static void PortalConfigCopyConstruct(uint ziel, PortalClientConfiguration* l) => throw Nativ();
+    internal static void PortalConfigDestructor(PortalClientConfiguration* p) => throw Nativ();
     internal static int cxf(ep* e) => throw Nativ();
-    internal static void crw(uint ziel, TZMISApplication.TModuleInfo* l) => throw Nativ();
-    internal static void csn(jb* e, uint wo, TZMISApplication.TModuleInfo* l) => throw Nativ();
-    internal static void csg(jb* e) => throw Nativ();
-    internal static void csh(ja* e) => throw Nativ();
-    internal static void csp(TZMISApplication.TModuleInfo* first, TZMISApplication.TModuleInfo* last, je* al) => throw Nativ();
-    internal static void cuj(uint ziel, TsenitDocumentInfo* l) => throw Nativ();
-    internal static void cul(uint ziel, SQLParameter* l) => throw Nativ();
-    internal static void cyi(jr* e, uint wo, TsenitDocumentInfo* l) => throw Nativ();
-    internal static void cyk(ju* e, uint wo, SQLParameter* l) => throw Nativ();
+    internal static void ModuleInfoCopyConstruct(uint ziel, TZMISApplication.TModuleInfo* l) => throw Nativ();
+    internal static void ModuleInfoVectorEmplaceReallocate(jb* e, uint wo, TZMISApplication.TModuleInfo* l) => throw Nativ();
+    internal static void ModuleInfoVectorTidy(jb* e) => throw Nativ();
+    internal static void IntVectorTidy(ja* e) => throw Nativ();
+    internal static void DestroyModuleInfos(TZMISApplication.TModuleInfo* first, TZMISApplication.TModuleInfo* last, je* al) => throw Nativ();
+    internal static void TsenitDocumentInfoCopyConstruct(uint ziel, TsenitDocumentInfo* l) => throw Nativ();
+    internal static void SQLParameterCopyConstruct(uint ziel, SQLParameter* l) => throw Nativ();
+    internal static void TsenitDocumentInfoVectorEmplaceReallocate(jr* e, uint wo, TsenitDocumentInfo* l) => throw Nativ();
+    internal static void SQLParameterVectorEmplaceReallocate(ju* e, uint wo, SQLParameter* l) => throw Nativ();
     internal static void cvs(jv* e) => throw Nativ();
-    internal static void cvw(jw* e) => throw Nativ();
-    internal static void cvz(jr* e) => throw Nativ();
-    internal static void cwd(ju* e) => throw Nativ();
-    internal static void cwy(dx* e) => throw Nativ();
-    internal static void cys(dx* e, dx* rechts, dx._Copy_tag tag) => throw Nativ();
+    internal static void TabItemVectorTidy(jw* e) => throw Nativ();
+    internal static void TsenitDocumentInfoVectorTidy(jr* e) => throw Nativ();
+    internal static void SQLParameterVectorTidy(ju* e) => throw Nativ();
+    internal static void StringMapClear(dx* e) => throw Nativ();
+    internal static void StringMapCopy(dx* e, dx* rechts, dx._Copy_tag tag) => throw Nativ();
     internal static void czt(le* e) => throw Nativ();
     internal static void edv(ef* e) => throw Nativ();
     internal static sbyte* edr(ee* e) => throw Nativ();
     internal static void edm(ee* e, int von, int bis, int ende) => throw Nativ();
-    internal static void egx(TsenitDocumentInfo* p) => throw Nativ();
+    internal static void TsenitDocumentInfoDestructor(TsenitDocumentInfo* p) => throw Nativ();
     internal static int cxj(kn* e) => throw Nativ();
     internal static int cxm(ks* e) => throw Nativ();
-    internal static void cyv(SQLParameter* first, SQLParameter* last, kk* al) => throw Nativ();
-    internal static void cyv(int first, int last, int al) => throw Nativ();
-    internal static cv* coh(cv* e, sbyte* text, uint laenge) => throw Nativ();
+    internal static void DestroySQLParameters(SQLParameter* first, SQLParameter* last, kk* al) => throw Nativ();
+    internal static void DestroySQLParameters(int first, int last, int al) => throw Nativ();
+    internal static cv* StringAssign(cv* e, sbyte* text, uint laenge) => throw Nativ();
     internal static cv* cog(cv* e, sbyte* text, uint laenge) => throw Nativ();
     internal static ProjectData* dap(ProjectData* first, ProjectData* last, ProjectData* ziel, ku* al, _General_ptr_iterator_tag tag, _Unused_parameter unused) => throw Nativ();
     internal static void eag(ATL.dk* e) => throw Nativ();

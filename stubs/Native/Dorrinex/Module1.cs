@@ -12,13 +12,11 @@ using Native;
 internal static unsafe partial class Module1
 {
     internal static TZMISApplication* pTApp;
-    internal static HHOOK__* aby, abk, acr;
-    internal static bool g_handleAltGrUp;
-    internal static uint acq, ary;
-    internal static sbyte* abr = Store.Ansi("Dorrinex.abr"), aqf = Store.Ansi("Dorrinex.aqf");
-
     /// <summary>Der Tastatur-Hook ist der erste der drei Hooks, die ReleaseHook entfernt.</summary>
-    internal static HHOOK__* g_hKeyboardHook => aby;
+    internal static HHOOK__* g_hKeyboardHook, abk, acr;
+    internal static bool g_handleAltGrUp;
+    internal static uint AppWindowMessage, ary;
+    internal static sbyte* AppWindowMessageName = Store.Ansi("Dorrinex.abr"), aqf = Store.Ansi("Dorrinex.aqf");
 
     /// <summary>
     /// Legt das native Hauptfenster über dem WinForms-Hauptfenster an: Handle, Statusleiste,
@@ -62,16 +60,16 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>Beim Herunterfahren der Laufzeit unterbleiben Aufräumen, Kill und WM_CLOSE.</summary>
-    internal static bool dzt() => Environment.HasShutdownStarted;
+    internal static bool IsShutdownStarted() => Environment.HasShutdownStarted;
 
-    internal static sbyte* dzb(PtString* s) => s == null ? null : s->Chars;
+    internal static sbyte* PtString_GetChars(PtString* s) => s == null ? null : s->Chars;
 
-    internal static int eas(PtString* s) => atoi(dzb(s));
+    internal static int PtString_ToInt(PtString* s) => atoi(PtString_GetChars(s));
 
-    internal static PtBase* eba(PtTransactionResourceHandle* handle) => Store.Manager == null ? null : Store.Manager->FpBase;
+    internal static PtBase* PtTransactionResourceHandle_GetBase(PtTransactionResourceHandle* handle) => Store.Manager == null ? null : Store.Manager->FpBase;
 
     /// <summary>PtBaseTime::Compare über Datum und Uhrzeit.</summary>
-    internal static int eac(PtBaseTime* a, PtBaseTime* b)
+    internal static int PtBaseTime_Compare(PtBaseTime* a, PtBaseTime* b)
     {
         PtDateTime* x = (PtDateTime*)a, y = (PtDateTime*)b;
         long k(PtDateTime* d) => ((((d->Date.Year * 13L + d->Date.Month) * 32 + d->Date.Day) * 24 + d->Time.Hour) * 60 + d->Time.Minute) * 6000 + d->Time.Second * 100 + d->Time.Hundredth;
@@ -91,26 +89,26 @@ internal static unsafe partial class Module1
 
     // ---- Hauptfenster: Ansichten und Layout ----
     /// <summary>Die Mandantenansicht wählt den Mandanten (Nr der Daten) aus; ohne Mandanten keinen.</summary>
-    internal static void elu(int ansicht, TMandant* mandant)
+    internal static void MandantenAnsicht_SetMandant(int ansicht, TMandant* mandant)
     {
         var auswahl = (ComboBox)Objekt(ansicht);
         string nr = mandant == null ? null : Store.GetInt(mandant, "Nr") + " ";
         auswahl.SelectedIndex = nr == null ? -1 : auswahl.Items.Cast<object>().ToList().FindIndex(i => (i + " ").StartsWith(nr));
     }
 
-    internal static void eru(uint ansicht, TMandant* mandant) => elu((int)ansicht, mandant);
+    internal static void ProjektAnsicht_SetMandant(uint ansicht, TMandant* mandant) => MandantenAnsicht_SetMandant((int)ansicht, mandant);
 
-    internal static void elw(int ansicht) => ((Control)Objekt(ansicht)).Refresh();
+    internal static void MandantenAnsicht_Refresh(int ansicht) => ((Control)Objekt(ansicht)).Refresh();
 
     /// <summary>Das Pane ist angedockt und sichtbar.</summary>
-    internal static int eow(uint pane)
+    internal static int DockingPane_IsVisible(uint pane)
     {
         var panel = (Control)Objekt(pane);
         return panel.Parent != null && panel.Visible ? 1 : 0;
     }
 
     /// <summary>RecalcLayout.</summary>
-    internal static void dhn(TMainFrame* frame) => Fenster(frame->Wnd.Wnd.m_hWnd).PerformLayout();
+    internal static void TMainFrame_RecalcLayout(TMainFrame* frame) => Fenster(frame->Wnd.Wnd.m_hWnd).PerformLayout();
 
     /// <summary>Der .NET-Modul-Host: ein dorrinex-net://-Link wird im Hauptfenster zur gehosteten Ansicht.</summary>
     internal static CObject* GetApplicationGUIObjects(PtString* url, PtString* typ, CWnd* pParent)
@@ -126,15 +124,15 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>Der Exit-Handler, den RegisterExitHandler einträgt: er zerstört native Globale, von denen der Stand-in keine hält.</summary>
-    internal static void cut() { }
+    internal static void DestroyNativeGlobals() { }
 
     // ---- nicht erreicht ----
-    internal static void dzz(uint p) => throw Nativ();
-    internal static void dyy(PtString* s) => throw Nativ();
-    internal static void ebf(TExchangeHandler* p) => throw Nativ();
-    internal static int eao(TModulDll* e, TAppMessage* message) => throw Nativ();
-    internal static int crh(Dorrinex.NETModuleDll* e, Mandant* m, MandantenProjekt** p, MandantenProjektVj** vj) => throw Nativ();
-    internal static void cri(Dorrinex.NETModuleDll* e, Mandant* m, MandantenProjektIndex* index, int flag) => throw Nativ();
+    internal static void ForgetObject(uint p) => throw Nativ();
+    internal static void PtStringDestructor(PtString* s) => throw Nativ();
+    internal static void ExchangeHandlerDestructor(TExchangeHandler* p) => throw Nativ();
+    internal static int ModulDllHandleAppMessage(TModulDll* e, TAppMessage* message) => throw Nativ();
+    internal static int NETModuleDll_GetProject(Dorrinex.NETModuleDll* e, Mandant* m, MandantenProjekt** p, MandantenProjektVj** vj) => throw Nativ();
+    internal static void NETModuleDll_OpenProject(Dorrinex.NETModuleDll* e, Mandant* m, MandantenProjektIndex* index, int flag) => throw Nativ();
     internal static bool crl(Dorrinex.NETModuleDll* e, MandantenProjektVj* vj) => throw Nativ();
     internal static bool IsSteutoolHandledNewTaxMessage(TAppMessage* message) => throw Nativ();
     internal static int SteutoolHandleNewTaxMessage(TAppMessage* message, uint handle) => throw Nativ();
@@ -147,9 +145,9 @@ internal static unsafe partial class Module1
     internal static bool dov(TZMISApplication* app) => throw Nativ();
     internal static void dow(TZMISApplication* app) => throw Nativ();
     internal static void dou(TZMISApplication* app) => throw Nativ();
-    internal static CRuntimeClass* eny() => throw Nativ();
-    internal static TModulDll* enz(CTMDIChildWnd* child) => throw Nativ();
-    internal static void elz(TModulDll* modul) => throw Nativ();
+    internal static CRuntimeClass* CTMDIChildWnd_GetThisClass() => throw Nativ();
+    internal static TModulDll* CTMDIChildWnd_GetModulDll(CTMDIChildWnd* child) => throw Nativ();
+    internal static void TModulDll_Refresh(TModulDll* modul) => throw Nativ();
     internal static void esw(uint leiste) => throw Nativ();
     internal static void euq(int schalter, int an) => throw Nativ();
     internal static void euq(uint schalter, int an) => throw Nativ();

@@ -81,7 +81,7 @@ namespace Dorrinex.Tests
             frame.Bounds = new System.Drawing.Rectangle(120, 80, 700, 500);
             Module1.dec(frame.Frame);
             Assert.True(frame.IsDisposed || !frame.Visible);
-            Assert.True(Module1.aby == null);
+            Assert.True(Module1.g_hKeyboardHook == null);
             Assert.Equal(Marshal.SizeOf(typeof(tagWINDOWPLACEMENT)), ((byte[])Registry.CurrentUser.OpenSubKey(schluessel).GetValue("WindowPlacement")).Length);
             using (var naechster = new Rahmen())
                 Assert.Equal(new System.Drawing.Rectangle(120, 80, 700, 500), naechster.Bounds);
@@ -124,7 +124,7 @@ namespace Dorrinex.Tests
         static bool Taste(int msg, int vk, int lParam = 0)
         {
             Message m = Message.Create(IntPtr.Zero, msg, (IntPtr)vk, (IntPtr)lParam);
-            return ((IMessageFilter)GCHandle.FromIntPtr((IntPtr)Module1.aby).Target).PreFilterMessage(ref m);
+            return ((IMessageFilter)GCHandle.FromIntPtr((IntPtr)Module1.g_hKeyboardHook).Target).PreFilterMessage(ref m);
         }
 
         [Fact]
