@@ -188,7 +188,7 @@ internal partial class Module1
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [System.Runtime.ConstrainedExecution.PrePrepareMethod]
     [System.Security.SecurityCritical]
-    internal static void DomainUnload(object A_0 , System.EventArgs A_1)
+    internal static void DomainUnload(object sender , System.EventArgs e)
     {
         // Nothing happens if initialization never completed. The Exchange makes teardown run at
         // most once, even if the unload event fires more than once.

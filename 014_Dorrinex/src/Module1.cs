@@ -74,9 +74,9 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe ushort PtDateTimeLessThan(PtDateTime* e, PtDateTime* A_0)
+	internal static unsafe ushort PtDateTimeLessThan(PtDateTime* e, PtDateTime* _Right)
 	{
-		ushort num = (ushort)((PtBaseTime_Compare((PtBaseTime*)e, (PtBaseTime*)A_0) < 0) ? 1 : 0);
+		ushort num = (ushort)((PtBaseTime_Compare((PtBaseTime*)e, (PtBaseTime*)_Right) < 0) ? 1 : 0);
 		return num;
 	}
 
