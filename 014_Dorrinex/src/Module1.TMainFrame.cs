@@ -38,7 +38,7 @@ internal partial class Module1
     /// container at offset 48 through its own assignment, so that container gets a copy of its own
     /// and never shares storage with the source.
     /// </summary>
-    internal unsafe static TsenitDocumentInfo* cuv(TsenitDocumentInfo* self, TsenitDocumentInfo* source)
+    internal unsafe static TsenitDocumentInfo* TsenitDocumentInfoAssign(TsenitDocumentInfo* self, TsenitDocumentInfo* source)
     {
         *(int*)self = *(int*)source;
         *(int*)((nint)self + 4) = *(int*)((nint)source + 4);
@@ -54,7 +54,7 @@ internal partial class Module1
         *(byte*)((nint)self + 44) = *(byte*)((nint)source + 44);
         // The member at offset 48 owns heap storage, so a plain bitwise copy would make both
         // records free the same nodes.
-        cwg((std.dx*)((nint)self + 48), (std.dx*)((nint)source + 48));
+        StringMapAssign((std.dx*)((nint)self + 48), (std.dx*)((nint)source + 48));
         return self;
     }
     internal unsafe static void cuy(std.jv* self)
@@ -67,7 +67,7 @@ internal partial class Module1
     /// Converts the message once and raises the progress event with a null sender; the converter is
     /// disposed on both the normal and the exception path.
     /// </summary>
-    internal unsafe static void cvb(ExternalProgressNotification* self, PtString* message, int progress)
+    internal unsafe static void ExternalProgressNotificationRaise(ExternalProgressNotification* self, PtString* message, int progress)
     {
         StringConvert converter = new StringConvert(message);
         bool completed = false;
@@ -89,7 +89,7 @@ internal partial class Module1
         }
         ((System.IDisposable)converter).Dispose();
     }
-    internal unsafe static void cvd(std.jw* self)
+    internal unsafe static void TabItemVectorDestructor(std.jw* self)
     {
         TabItemVectorTidy(self);
     }
@@ -97,7 +97,7 @@ internal partial class Module1
     /// Appends one 56-byte record; when the end pointer (offset 4) equals the capacity pointer
     /// (offset 8) the slow path reallocates before it inserts.
     /// </summary>
-    internal unsafe static void cvg(std.jr* self, TsenitDocumentInfo* item)
+    internal unsafe static void TsenitDocumentInfoVectorPushBack(std.jr* self, TsenitDocumentInfo* item)
     {
         uint last = (uint)(*(int*)((nint)self + 4));
         int hasCapacity;
@@ -121,14 +121,14 @@ internal partial class Module1
             TsenitDocumentInfoVectorEmplaceReallocate(self, last, item);
         }
     }
-    internal unsafe static void cvh(std.jr* self)
+    internal unsafe static void TsenitDocumentInfoVectorDestructor(std.jr* self)
     {
         TsenitDocumentInfoVectorTidy(self);
     }
     /// <summary>
-    /// Same append logic as cvg, but for 52-byte SQLParameter elements.
+    /// Same append logic as TsenitDocumentInfoVectorPushBack, but for 52-byte SQLParameter elements.
     /// </summary>
-    internal unsafe static void cvl(std.ju* self, SQLParameter* item)
+    internal unsafe static void SQLParameterVectorPushBack(std.ju* self, SQLParameter* item)
     {
         uint last = (uint)(*(int*)((nint)self + 4));
         int hasCapacity;
@@ -150,7 +150,7 @@ internal partial class Module1
             SQLParameterVectorEmplaceReallocate(self, last, item);
         }
     }
-    internal unsafe static void cvm(std.ju* self)
+    internal unsafe static void SQLParameterVectorDestructor(std.ju* self)
     {
         SQLParameterVectorTidy(self);
     }
@@ -159,7 +159,7 @@ internal partial class Module1
     /// its characters on the heap, behind the pointer at offset 0, and a shorter one keeps them
     /// inline. The lengths are at offset 16.
     /// </summary>
-    internal unsafe static int cvr(std.cv* self, std.cv* _Right)
+    internal unsafe static int StringCompare(std.cv* self, std.cv* _Right)
     {
         sbyte* leftChars;
         sbyte* rightChars = (sbyte*)_Right;
@@ -218,7 +218,7 @@ internal partial class Module1
     /// Skips self-assignment, because the source buffer could be freed or overwritten while it is
     /// being copied.
     /// </summary>
-    internal unsafe static cv* fik(cv* self, cv* _Right)
+    internal unsafe static cv* StringCopyAssign(cv* self, cv* _Right)
     {
         if ((nint)self != (nint)_Right)
         {
@@ -248,7 +248,7 @@ internal partial class Module1
     {
         cyu((kz*)self, (kq*)(*(int*)self));
     }
-    internal unsafe static void cwc(jp* self, ProjectData* _First, ProjectData* _Last)
+    internal unsafe static void ProjectDataRangeDestroy(jp* self, ProjectData* _First, ProjectData* _Last)
     {
     }
     internal unsafe static void cwe(ep* self)
@@ -259,7 +259,7 @@ internal partial class Module1
     /// Clears self before it copies; the identity check stops a self-assignment from clearing its
     /// own source.
     /// </summary>
-    internal unsafe static dx* cwg(dx* self, dx* _Right)
+    internal unsafe static dx* StringMapAssign(dx* self, dx* _Right)
     {
         if ((nint)self != (nint)_Right)
         {
@@ -281,7 +281,7 @@ internal partial class Module1
             edm((ee*)self, position, position, *(int*)((nint)self + 84));
         }
     }
-    internal unsafe static void cwm(jw* self, CXTPTabManagerItem** _First, CXTPTabManagerItem** _Last)
+    internal unsafe static void TabItemRangeDestroy(jw* self, CXTPTabManagerItem** _First, CXTPTabManagerItem** _Last)
     {
     }
     /// <summary>
@@ -298,7 +298,7 @@ internal partial class Module1
     /// <summary>
     /// Runs TsenitDocumentInfoDestructor on each 56-byte element in [_First, _Last); an empty range does nothing.
     /// </summary>
-    internal unsafe static void cwq(jr* self, TsenitDocumentInfo* _First, TsenitDocumentInfo* _Last)
+    internal unsafe static void TsenitDocumentInfoRangeDestroy(jr* self, TsenitDocumentInfo* _First, TsenitDocumentInfo* _Last)
     {
         TsenitDocumentInfo* current = _First;
         if ((nint)_First != (nint)_Last)
@@ -317,7 +317,7 @@ internal partial class Module1
         *(int*)self = cxm(self);
         return self;
     }
-    internal unsafe static void cwv(ju* self, SQLParameter* _First, SQLParameter* _Last)
+    internal unsafe static void SQLParameterRangeDestroy(ju* self, SQLParameter* _First, SQLParameter* _Last)
     {
         DestroySQLParameters(_First, _Last, (kk*)self);
     }
@@ -456,7 +456,7 @@ internal partial class Module1
         {
             do
             {
-                if ((byte)(cvr((cv*)((nint)node + 16), _Keyval) < 0 ? 1 : 0) != 0)
+                if ((byte)(StringCompare((cv*)((nint)node + 16), _Keyval) < 0 ? 1 : 0) != 0)
                 {
                     node = (kl*)(*(int*)((nint)node + 8));
                 }
@@ -509,7 +509,7 @@ internal partial class Module1
         {
             do
             {
-                if ((byte)(cvr((cv*)((nint)node + 16), _Keyval) < 0 ? 1 : 0) != 0)
+                if ((byte)(StringCompare((cv*)((nint)node + 16), _Keyval) < 0 ? 1 : 0) != 0)
                 {
                     node = (ew*)(*(int*)((nint)node + 8));
                 }
@@ -550,7 +550,7 @@ internal partial class Module1
     /// count of 1073741823 four-byte slots. If the growth would pass that cap, _Newsize is returned
     /// as it is. For example, a capacity of 10 with _Newsize 11 gives 15.
     /// </summary>
-    internal unsafe static uint czc(jw* self, uint _Newsize)
+    internal unsafe static uint TabItemVectorGrowTo(jw* self, uint _Newsize)
     {
         uint capacity = (uint)(*(int*)((nint)self + 8) - *(int*)self >> 2);
         uint grown;
@@ -571,11 +571,11 @@ internal partial class Module1
         }
         return result;
     }
-    internal unsafe static void czd(jw* self, CXTPTabManagerItem** _First, CXTPTabManagerItem** _Last, CXTPTabManagerItem** _Dest)
+    internal unsafe static void TabItemVectorMoveRange(jw* self, CXTPTabManagerItem** _First, CXTPTabManagerItem** _Last, CXTPTabManagerItem** _Dest)
     {
-        daj(_First, _Last, _Dest, (kj*)self);
+        TabItemMoveRange(_First, _Last, _Dest, (kj*)self);
     }
-    internal unsafe static CXTPTabManagerItem** cze(kj* self, uint _Count)
+    internal unsafe static CXTPTabManagerItem** AllocateTabItems(kj* self, uint _Count)
     {
         uint size = _Count << 2;
         void* memory;
@@ -601,7 +601,7 @@ internal partial class Module1
     /// <summary>
     /// Same 1.5x growth for 56-byte elements; 76695844 is uint.MaxValue / 56.
     /// </summary>
-    internal unsafe static uint czh(jr* self, uint _Newsize)
+    internal unsafe static uint TsenitDocumentInfoVectorGrowTo(jr* self, uint _Newsize)
     {
         uint capacity = (uint)((*(int*)((nint)self + 8) - *(int*)self) / 56);
         uint grown;
@@ -622,7 +622,7 @@ internal partial class Module1
         }
         return result;
     }
-    internal unsafe static TsenitDocumentInfo* czi(ko* self, uint _Count)
+    internal unsafe static TsenitDocumentInfo* AllocateTsenitDocumentInfos(ko* self, uint _Count)
     {
         uint size = _Count * 56u;
         void* memory;
@@ -648,7 +648,7 @@ internal partial class Module1
     /// <summary>
     /// Same 1.5x growth for 8-byte elements.
     /// </summary>
-    internal unsafe static uint czl(jp* self, uint _Newsize)
+    internal unsafe static uint ProjectDataVectorGrowTo(jp* self, uint _Newsize)
     {
         uint capacity = (uint)(*(int*)((nint)self + 8) - *(int*)self >> 3);
         uint grown;
@@ -669,7 +669,7 @@ internal partial class Module1
         }
         return result;
     }
-    internal unsafe static ProjectData* czm(ku* self, uint _Count)
+    internal unsafe static ProjectData* AllocateProjectData(ku* self, uint _Count)
     {
         uint size = _Count << 3;
         void* memory;
@@ -695,7 +695,7 @@ internal partial class Module1
     /// <summary>
     /// Same 1.5x growth for 52-byte elements; 82595524 is uint.MaxValue / 52.
     /// </summary>
-    internal unsafe static uint czp(ju* self, uint _Newsize)
+    internal unsafe static uint SQLParameterVectorGrowTo(ju* self, uint _Newsize)
     {
         uint capacity = (uint)((*(int*)((nint)self + 8) - *(int*)self) / 52);
         uint grown;
@@ -716,7 +716,7 @@ internal partial class Module1
         }
         return result;
     }
-    internal unsafe static SQLParameter* czq(kk* self, uint _Count)
+    internal unsafe static SQLParameter* AllocateSQLParameters(kk* self, uint _Count)
     {
         uint size = _Count * 52u;
         void* memory;
@@ -774,7 +774,7 @@ internal partial class Module1
     /// The elements are raw pointers, so one memmove relocates them; this also works when the
     /// ranges overlap. The return value is the end of the destination range.
     /// </summary>
-    internal unsafe static CXTPTabManagerItem** daj(CXTPTabManagerItem** _First, CXTPTabManagerItem** _Last, CXTPTabManagerItem** _Dest, kj* _Al)
+    internal unsafe static CXTPTabManagerItem** TabItemMoveRange(CXTPTabManagerItem** _First, CXTPTabManagerItem** _Last, CXTPTabManagerItem** _Dest, kj* _Al)
     {
         uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
         memmove((void*)_Dest, (void*)_First, byteCount);
@@ -786,14 +786,14 @@ internal partial class Module1
         std._General_ptr_iterator_tag iteratorTag;
         return dap(_First, _Last, _Dest, _Al, iteratorTag, unused);
     }
-    internal unsafe static void das(ll* self)
+    internal unsafe static void SQLParameterTidyGuardDestructor(ll* self)
     {
         DestroySQLParameters(*(int*)self, *(int*)((nint)self + 4), *(int*)((nint)self + 8));
     }
     internal unsafe static void dat(lk* self)
     {
     }
-    internal unsafe static void dau(lj* self)
+    internal unsafe static void TsenitDocumentInfoTidyGuardDestructor(lj* self)
     {
         TsenitDocumentInfo* current;
         TsenitDocumentInfo* last = (TsenitDocumentInfo*)(*(int*)((nint)self + 4));
@@ -808,7 +808,7 @@ internal partial class Module1
             while ((nint)current != (nint)last);
         }
     }
-    internal unsafe static CXTPTabManagerItem** dbd(CXTPTabManagerItem** _First, CXTPTabManagerItem** _Last, CXTPTabManagerItem** _Dest)
+    internal unsafe static CXTPTabManagerItem** TabItemCopy(CXTPTabManagerItem** _First, CXTPTabManagerItem** _Last, CXTPTabManagerItem** _Dest)
     {
         uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
         memmove((void*)_Dest, (void*)_First, byteCount);
@@ -830,7 +830,7 @@ internal partial class Module1
     {
         cyw((ey*)self, _Pnode);
     }
-    internal unsafe static CSize* dby(CSize* self, int initCX, int initCY)
+    internal unsafe static CSize* CSizeConstruct(CSize* self, int initCX, int initCY)
     {
         *(int*)self = initCX;
         *(int*)((nint)self + 4) = initCY;
@@ -846,7 +846,7 @@ internal partial class Module1
     /// <summary>
     /// Returns the window handle stored at offset 32, or null when there is no window object.
     /// </summary>
-    internal unsafe static HWND__* dcc(CWnd* self)
+    internal unsafe static HWND__* CWnd_GetSafeHwnd(CWnd* self)
     {
         int handle;
         if (self == null)
@@ -875,7 +875,7 @@ internal partial class Module1
     internal unsafe static void dcs(GlobaleOptionenParam* self)
     {
     }
-    internal unsafe static AFX_MSGMAP* dcx(TMainFrame* self)
+    internal unsafe static AFX_MSGMAP* TMainFrame_GetMessageMap(TMainFrame* self)
     {
         return dcy();
     }
@@ -994,7 +994,7 @@ internal partial class Module1
     /// <summary>
     /// Returns 1 or 0 according to whether the MDI frame's pre-create call succeeded.
     /// </summary>
-    internal unsafe static int ddp(TMainFrame* self, tagCREATESTRUCTA* cs)
+    internal unsafe static int TMainFrame_PreCreateWindow(TMainFrame* self, tagCREATESTRUCTA* cs)
     {
         int result;
         if (eqe((CMDIFrameWnd*)self, cs) != 0)
@@ -1015,7 +1015,7 @@ internal partial class Module1
     /// <summary>
     /// Message 16 is WM_CLOSE; the frame is asked to close unless IsShutdownStarted reports true.
     /// </summary>
-    internal unsafe static void dec(TMainFrame* self)
+    internal unsafe static void TMainFrame_Close(TMainFrame* self)
     {
         if (!IsShutdownStarted())
         {
@@ -1030,11 +1030,11 @@ internal partial class Module1
     {
         dgt(self, true);
     }
-    internal unsafe static void dex(TMainFrame* self)
+    internal unsafe static void TMainFrame_OnGroupWareAnbindung(TMainFrame* self)
     {
         StarteGroupWareAnbindung((CWnd*)self);
     }
-    internal unsafe static void dfi(TMainFrame* self)
+    internal unsafe static void TMainFrame_OnWebUhdDialog(TMainFrame* self)
     {
         StarteWebUhdDialog(-1);
     }
@@ -1076,7 +1076,7 @@ internal partial class Module1
     /// Writes the text to status bar pane 1501, then recomputes that pane's width from its index. A
     /// missing pane is ignored.
     /// </summary>
-    internal unsafe static void dgz(TMainFrame* self, PtString* vorgangsStatus)
+    internal unsafe static void TMainFrame_SetVorgangsStatus(TMainFrame* self, PtString* vorgangsStatus)
     {
         CXTPStatusBarPane* pane;
         TMainFrame* statusBar = (TMainFrame*)((nint)self + 664);
@@ -1107,7 +1107,7 @@ internal partial class Module1
     /// docking-pane base is found 32 bytes into each pane. Returns 0 after re-laying out the panes,
     /// or -1 when the pane slot is empty.
     /// </summary>
-    internal unsafe static int dhg(TMainFrame* self, TZMISApplication.DockingPane pane, TZMISApplication.DockingPaneDirection direction, TZMISApplication.DockingPane neighbour)
+    internal unsafe static int TMainFrame_DockPane(TMainFrame* self, TZMISApplication.DockingPane pane, TZMISApplication.DockingPaneDirection direction, TZMISApplication.DockingPane neighbour)
     {
         CXTPDockingPane* neighbourPane;
         CXTPDockingPane* dockingPane;
@@ -1187,7 +1187,7 @@ internal partial class Module1
     /// Attaches the pane to its neighbour; both pane slots must be filled, otherwise it returns -1
     /// and nothing changes.
     /// </summary>
-    internal unsafe static int dhh(TMainFrame* self, TZMISApplication.DockingPane pane, TZMISApplication.DockingPane neighbour)
+    internal unsafe static int TMainFrame_AttachPane(TMainFrame* self, TZMISApplication.DockingPane pane, TZMISApplication.DockingPane neighbour)
     {
         CXTPDockingPane* neighbourPane;
         CXTPDockingPane* dockingPane = null;
@@ -1240,7 +1240,7 @@ internal partial class Module1
     /// Reports where the pane is docked. An unknown pane or an empty slot returns -1; a direction
     /// outside the four known ones leaves *direction unchanged but still returns 0.
     /// </summary>
-    internal unsafe static int dhi(TMainFrame* self, TZMISApplication.DockingPane pane, TZMISApplication.DockingPaneDirection* direction)
+    internal unsafe static int TMainFrame_GetPaneDirection(TMainFrame* self, TZMISApplication.DockingPane pane, TZMISApplication.DockingPaneDirection* direction)
     {
         CXTPDockingPane* dockingPane;
         switch (pane)
@@ -1289,7 +1289,7 @@ internal partial class Module1
     /// Passes the selected client to both views that exist. The first view refreshes only when the
     /// left pane exists, DockingPane_IsVisible reports true for it, and a client is given.
     /// </summary>
-    internal unsafe static void dhl(TMainFrame* self, TMandant* pTMandant)
+    internal unsafe static void TMainFrame_SetMandant(TMainFrame* self, TMandant* pTMandant)
     {
         uint secondView, leftPane;
         int mandantView = *(int*)((nint)self + 1336);
@@ -1363,9 +1363,9 @@ internal partial class Module1
     }
     /// <summary>
     /// Locks the pane manager only once its window exists. The flag at offset 1592 prevents a
-    /// repeated lock, and dhz clears it when it unlocks.
+    /// repeated lock, and TMainFrame_UnlockLayout clears it when it unlocks.
     /// </summary>
-    internal unsafe static void dhy(TMainFrame* self)
+    internal unsafe static void TMainFrame_LockLayout(TMainFrame* self)
     {
         CWnd* window;
         TMainFrame* paneManager = (TMainFrame*)((nint)self + 952);
@@ -1376,7 +1376,7 @@ internal partial class Module1
             *(sbyte*)((nint)self + 1592) = 1;
         }
     }
-    internal unsafe static void dhz(TMainFrame* self)
+    internal unsafe static void TMainFrame_UnlockLayout(TMainFrame* self)
     {
         if (*(byte*)((nint)self + 1592) != 0)
         {

@@ -85,30 +85,30 @@ internal static unsafe class Program
         {
             var pane = (TZMISApplication.DockingPane)i;
             var seite = seiten[i];
-            fenster.DropDownItems.Add(panes[i] + " andocken", null, (s, e) => Module1.dhg((TMainFrame*)rahmen, pane, seite, (TZMISApplication.DockingPane)(-1)));
+            fenster.DropDownItems.Add(panes[i] + " andocken", null, (s, e) => Module1.TMainFrame_DockPane((TMainFrame*)rahmen, pane, seite, (TZMISApplication.DockingPane)(-1)));
             if (i > 0)
-                fenster.DropDownItems.Add(panes[i] + " an Links anhängen", null, (s, e) => Module1.dhh((TMainFrame*)rahmen, pane, TZMISApplication.DockingPane.Left));
+                fenster.DropDownItems.Add(panes[i] + " an Links anhängen", null, (s, e) => Module1.TMainFrame_AttachPane((TMainFrame*)rahmen, pane, TZMISApplication.DockingPane.Left));
         }
         var sperren = new ToolStripMenuItem("Layout sperren") { CheckOnClick = true };
         sperren.CheckedChanged += (s, e) =>
         {
             if (sperren.Checked)
-                Module1.dhy((TMainFrame*)rahmen);
+                Module1.TMainFrame_LockLayout((TMainFrame*)rahmen);
             else
-                Module1.dhz((TMainFrame*)rahmen);
+                Module1.TMainFrame_UnlockLayout((TMainFrame*)rahmen);
         };
         fenster.DropDownItems.Add(sperren);
-        fenster.DropDownItems.Add("Beenden", null, (s, e) => Module1.dec((TMainFrame*)rahmen));
+        fenster.DropDownItems.Add("Beenden", null, (s, e) => Module1.TMainFrame_Close((TMainFrame*)rahmen));
         var menu = new MenuStrip();
         menu.Items.Add(fenster);
         mainFrame.Controls.Add(menu);
         mainFrame.MainMenuStrip = menu;
 
-        IntegrationEvents.Progress += (s, e) => Module1.dgz((TMainFrame*)rahmen, Native.Store.PtStr(e.Text));
+        IntegrationEvents.Progress += (s, e) => Module1.TMainFrame_SetVorgangsStatus((TMainFrame*)rahmen, Native.Store.PtStr(e.Text));
         mainFrame.NumberChanged += (s, e) =>
         {
             TMandant* mandant = Native.Store.New<TMandant>(Native.Store.Find(null, "Mandant", "Nr", e.Value));
-            Module1.dhl((TMainFrame*)rahmen, mandant);
+            Module1.TMainFrame_SetMandant((TMainFrame*)rahmen, mandant);
             Native.Store.Free(mandant);
         };
 

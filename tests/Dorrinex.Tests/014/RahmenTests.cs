@@ -79,7 +79,7 @@ namespace Dorrinex.Tests
             Registry.CurrentUser.DeleteSubKeyTree(schluessel, false);
             var frame = new Rahmen();
             frame.Bounds = new System.Drawing.Rectangle(120, 80, 700, 500);
-            Module1.dec(frame.Frame);
+            Module1.TMainFrame_Close(frame.Frame);
             Assert.True(frame.IsDisposed || !frame.Visible);
             Assert.True(Module1.g_hKeyboardHook == null);
             Assert.Equal(Marshal.SizeOf(typeof(tagWINDOWPLACEMENT)), ((byte[])Registry.CurrentUser.OpenSubKey(schluessel).GetValue("WindowPlacement")).Length);
@@ -94,28 +94,28 @@ namespace Dorrinex.Tests
             using (var daten = new OffeneDaten(new XElement("Mandant", new XAttribute("Nr", 7)), new XElement("Mandant", new XAttribute("Nr", 8))))
             using (var frame = new Rahmen())
             {
-                Module1.dgz(frame.Frame, Native.Store.PtStr("Buchungen werden geprüft"));
+                Module1.TMainFrame_SetVorgangsStatus(frame.Frame, Native.Store.PtStr("Buchungen werden geprüft"));
                 Assert.Equal("Buchungen werden geprüft", frame.Feld("1501"));
 
                 var mandanten = new List<int>();
                 frame.Mandant.Items.AddRange(new object[] { "7 Muster GmbH", "8 Beispiel KG" });
                 frame.NumberChanged += (s, e) => mandanten.Add(e.Value);
-                Module1.dhl(frame.Frame, OffeneDaten.Zeiger<TMandant>("Mandant", 1));
+                Module1.TMainFrame_SetMandant(frame.Frame, OffeneDaten.Zeiger<TMandant>("Mandant", 1));
                 Assert.Equal("8 Beispiel KG", frame.Mandant.SelectedItem);
                 Assert.Equal(new[] { 8 }, mandanten);
 
                 var richtung = TZMISApplication.DockingPaneDirection.Top;
-                Assert.Equal(0, Module1.dhg(frame.Frame, TZMISApplication.DockingPane.Left, TZMISApplication.DockingPaneDirection.Right, (TZMISApplication.DockingPane)(-1)));
-                Assert.Equal(0, Module1.dhh(frame.Frame, TZMISApplication.DockingPane.Down, TZMISApplication.DockingPane.Left));
-                Assert.Equal(0, Module1.dhi(frame.Frame, TZMISApplication.DockingPane.Down, &richtung));
+                Assert.Equal(0, Module1.TMainFrame_DockPane(frame.Frame, TZMISApplication.DockingPane.Left, TZMISApplication.DockingPaneDirection.Right, (TZMISApplication.DockingPane)(-1)));
+                Assert.Equal(0, Module1.TMainFrame_AttachPane(frame.Frame, TZMISApplication.DockingPane.Down, TZMISApplication.DockingPane.Left));
+                Assert.Equal(0, Module1.TMainFrame_GetPaneDirection(frame.Frame, TZMISApplication.DockingPane.Down, &richtung));
                 Assert.Equal(TZMISApplication.DockingPaneDirection.Right, richtung);
-                Assert.Equal(-1, Module1.dhi(frame.Frame, (TZMISApplication.DockingPane)9, &richtung));
+                Assert.Equal(-1, Module1.TMainFrame_GetPaneDirection(frame.Frame, (TZMISApplication.DockingPane)9, &richtung));
                 Assert.Equal(2, frame.Controls.OfType<Panel>().Count(p => p.Dock == DockStyle.Right && p.Visible));
 
-                Module1.dhy(frame.Frame);
+                Module1.TMainFrame_LockLayout(frame.Frame);
                 Assert.True(Module1.IsLayoutLocked((int)frame.Handle));
                 Assert.Equal(1, frame.Frame->m_bLayoutGesperrt);
-                Module1.dhz(frame.Frame);
+                Module1.TMainFrame_UnlockLayout(frame.Frame);
                 Assert.False(Module1.IsLayoutLocked((int)frame.Handle));
             }
         }
