@@ -882,7 +882,7 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
                 var kStNode = GetKStNode(_treeListIncluded, _treeListIncluded.FocusedNode);
                 if (kStNode == null)
                     return;
-                var flag = true;
+                var changed = true;
                 switch (e.Button)
                 {
                     // Turning off IsDetailed also turns off the other three options, and the
@@ -908,10 +908,10 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
                         kStNode.IsWithoutRange = bool.Parse(e.Value.ToString());
                         break;
                     default:
-                        flag = false;
+                        changed = false;
                         break;
                 }
-                if (!flag)
+                if (!changed)
                     return;
                 _treeListIncluded.RefreshDataSource();
                 _changed = true;
@@ -1015,11 +1015,11 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
                 return;
             // Row id -100000 is used throughout this form as the auto-filter row. There the chosen
             // filter item is drawn as an image instead of text, placed by half the cell width.
-            if (e.Node.Id == -100000)
+            if (e.Node.Id == TreeList.AutoFilterNodeId)
             {
                 if (!(e.Column.ColumnEdit is RepositoryItemImageComboBox columnEdit))
                     return;
-                var num1 = e.Bounds.Width / 2;
+                var halfWidth = e.Bounds.Width / 2;
                 var itemIndex = GetItemIndex(e.Column.FieldName, e.Column.FilterInfo.FilterCriteria);
                 if (itemIndex < 0)
                     return;
@@ -1031,13 +1031,13 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
                     return;
                 // The expression simplifies to Right - width/2 - cellWidth/2. For a cell 60 wide
                 // ending at x=100 with a 16 px image, the image starts at 100 - 8 - 30 = 62.
-                var num2 = e.Bounds.Right - image.Width - num1 + image.Width / 2;
+                var x = e.Bounds.Right - image.Width - halfWidth + image.Width / 2;
                 var y = e.Bounds.Y + 1;
                 var width = image.Width;
                 // The height is taken from the image width on purpose here; the images in this
                 // form are 16x16.
                 var height = image.Width;
-                e.Graphics.DrawImage(image, new Rectangle(num2, y, width, height));
+                e.Graphics.DrawImage(image, new Rectangle(x, y, width, height));
             }
             else
             {
@@ -1079,14 +1079,14 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
                 case Keys.Escape:
                     // Escape in the filter row returns to the first data row; anywhere else it
                     // closes the dialog through the confirmation path.
-                    if (IsFocused(_treeListExcluded) && IsFocusedNodeId(_treeListExcluded, -100000))
+                    if (IsFocused(_treeListExcluded) && IsFocusedNodeId(_treeListExcluded, TreeList.AutoFilterNodeId))
                     {
                         _treeListExcluded.SetFocusedNode(GetTreeListNode(_treeListExcluded, 0, 0L));
                         e.SuppressKeyPress = true;
                         e.Handled = true;
                         break;
                     }
-                    if (IsFocused(_treeListIncluded) && IsFocusedNodeId(_treeListIncluded, -100000))
+                    if (IsFocused(_treeListIncluded) && IsFocusedNodeId(_treeListIncluded, TreeList.AutoFilterNodeId))
                     {
                         _treeListIncluded.SetFocusedNode(GetTreeListNode(_treeListIncluded, 0, 0L));
                         e.SuppressKeyPress = true;
@@ -1098,13 +1098,13 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
                     Close();
                     break;
                 case Keys.Down:
-                    if (IsFocused(_treeListExcluded) && IsFocusedNodeId(_treeListExcluded, -100000) && _treeListExcluded.AllNodesCount == 0)
+                    if (IsFocused(_treeListExcluded) && IsFocusedNodeId(_treeListExcluded, TreeList.AutoFilterNodeId) && _treeListExcluded.AllNodesCount == 0)
                     {
                         _treeListExcluded.SetFocusedNode(GetTreeListNode(_treeListExcluded, 0, 0L));
                         e.SuppressKeyPress = true;
                         e.Handled = true;
                     }
-                    if (IsFocused(_treeListIncluded) && IsFocusedNodeId(_treeListIncluded, -100000) && _treeListIncluded.AllNodesCount == 0)
+                    if (IsFocused(_treeListIncluded) && IsFocusedNodeId(_treeListIncluded, TreeList.AutoFilterNodeId) && _treeListIncluded.AllNodesCount == 0)
                     {
                         _treeListIncluded.SetFocusedNode(GetTreeListNode(_treeListIncluded, 0, 0L));
                         e.SuppressKeyPress = true;
@@ -1115,12 +1115,12 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
                 case Keys.Delete:
                     // Delete in the filter row clears the filter, unless an editor is open; with
                     // Shift held it clears the filter even then.
-                    if (IsFocused(_treeListExcluded) && IsFocusedNodeId(_treeListExcluded, -100000) && (_treeListExcluded.ActiveEditor == null || e.Shift))
+                    if (IsFocused(_treeListExcluded) && IsFocusedNodeId(_treeListExcluded, TreeList.AutoFilterNodeId) && (_treeListExcluded.ActiveEditor == null || e.Shift))
                     {
                         _treeListExcluded.ActiveFilterCriteria = null;
                         e.Handled = true;
                     }
-                    if (IsFocused(_treeListIncluded) && IsFocusedNodeId(_treeListIncluded, -100000) && (_treeListIncluded.ActiveEditor == null || e.Shift))
+                    if (IsFocused(_treeListIncluded) && IsFocusedNodeId(_treeListIncluded, TreeList.AutoFilterNodeId) && (_treeListIncluded.ActiveEditor == null || e.Shift))
                     {
                         _treeListIncluded.ActiveFilterCriteria = null;
                         e.Handled = true;
@@ -1158,12 +1158,12 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
                         {
                             // The large negative visible index is used as the way to reach the
                             // filter row before its editor is opened.
-                            _treeListExcluded.SetFocusedNode(_treeListExcluded.GetNodeByVisibleIndex(-100000));
+                            _treeListExcluded.SetFocusedNode(_treeListExcluded.GetNodeByVisibleIndex(TreeList.AutoFilterNodeId));
                             _treeListExcluded.ShowEditor();
                         }
                         if (IsFocused(_treeListIncluded))
                         {
-                            _treeListIncluded.SetFocusedNode(_treeListIncluded.GetNodeByVisibleIndex(-100000));
+                            _treeListIncluded.SetFocusedNode(_treeListIncluded.GetNodeByVisibleIndex(TreeList.AutoFilterNodeId));
                             _treeListIncluded.ShowEditor();
                         }
                         e.Handled = true;

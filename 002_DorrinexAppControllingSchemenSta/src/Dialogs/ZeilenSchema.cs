@@ -1329,26 +1329,26 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
             return;
 
          // Only a changed, parsable number in new mode is checked.
-         if (!_newMode || !int.TryParse(textEdit.EditValue.ToString(), out var num) || num == _schemenNr)
+         if (!_newMode || !int.TryParse(textEdit.EditValue.ToString(), out var nummer) || nummer == _schemenNr)
             return;
 
          // 0 is not accepted as a schema number and reverts to the current one.
-         if (num == 0)
+         if (nummer == 0)
          {
             _textEditNummer.Text = _schemenNr.ToString();
             return;
          }
 
          // A result of 0 means a schema with this number already exists.
-         if (ZeilenItemHelper.ZeilenSchemenContainer.GetZeilenSchema(num, out IZeilenSchema zeilenSchema) == 0)
+         if (ZeilenItemHelper.ZeilenSchemenContainer.GetZeilenSchema(nummer, out IZeilenSchema zeilenSchema) == 0)
          {
             _ = MessageBox.Show("Die eingegebene Nummer ist bereits vergeben.", "DORRINEX", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             _textEditNummer.Text = _schemenNr.ToString();
             return;
          }
 
-         _schemenNr = num;
-         _zeilenSchema.Nummer = num;
+         _schemenNr = nummer;
+         _zeilenSchema.Nummer = nummer;
       }
 
       private void _textEditBezeichnung_Validated(object sender, EventArgs e)
@@ -1639,7 +1639,7 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
             if (!(e.Column.ColumnEdit is RepositoryItemImageComboBox repositoryItemImageComboBox))
                return;
 
-            int num = e.Bounds.Width / 2;
+            int halfWidth = e.Bounds.Width / 2;
             int itemIndex = GetItemIndex(e.Column.FieldName, e.Column.FilterInfo.FilterCriteria as FunctionOperator);
             if (itemIndex < 0)
                return;
@@ -1652,10 +1652,10 @@ namespace Dorrinex.App.Controlling.SchemenStamm.Dialogs
             if (image == null)
                return;
 
-            // Centres the icon in the cell. For X 0, width 20 and a 16-pixel icon, num is 10 and x
+            // Centres the icon in the cell. For X 0, width 20 and a 16-pixel icon, halfWidth is 10 and x
             // is 20 − 16 − 10 + 8 = 2. Height uses the width because the collection's images are
             // 16×16.
-            int x = e.Bounds.Right - image.Width - num + image.Width / 2;
+            int x = e.Bounds.Right - image.Width - halfWidth + image.Width / 2;
             int y = e.Bounds.Y;
             int width = image.Width;
             int height = image.Width;
