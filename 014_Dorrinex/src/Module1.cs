@@ -76,8 +76,7 @@ internal partial class Module1
 
 	internal static unsafe ushort PtDateTimeLessThan(PtDateTime* e, PtDateTime* _Right)
 	{
-		ushort num = (ushort)((PtBaseTime_Compare((PtBaseTime*)e, (PtBaseTime*)_Right) < 0) ? 1 : 0);
-		return num;
+		return (ushort)((PtBaseTime_Compare((PtBaseTime*)e, (PtBaseTime*)_Right) < 0) ? 1 : 0);
 	}
 
 	internal static void OnStartPortalInfo()
@@ -138,13 +137,10 @@ internal partial class Module1
 		// capacity the element is built in place and last moves up by one 216-byte element;
 		// otherwise the reallocating path copies the element in.
 		uint num = (uint)(*(int*)((byte*)e + 4));
-		int num2;
-		num2 = ((*(int*)((byte*)e + 8) != (int)num) ? 1 : 0);
-		if ((byte)num2 != 0)
+		if (*(int*)((byte*)e + 8) != (int)num)
 		{
 			PortalConfigCopyConstruct(num, l);
-			int num3 = 216;
-			*(int*)((byte*)e + 4) = *(int*)((byte*)e + 4) + num3;
+			*(int*)((byte*)e + 4) = *(int*)((byte*)e + 4) + 216;
 		}
 		else
 		{
@@ -187,13 +183,10 @@ internal partial class Module1
 	internal static unsafe void GcHandleVectorPushBack(std.ct* e, dy* l)
 	{
 		uint num = (uint)(*(int*)((byte*)e + 4));
-		int num2;
-		num2 = ((*(int*)((byte*)e + 8) != (int)num) ? 1 : 0);
-		if ((byte)num2 != 0)
+		if (*(int*)((byte*)e + 8) != (int)num)
 		{
 			GcHandleCopy((dy*)num, l);
-			int num3 = 4;
-			*(int*)((byte*)e + 4) = *(int*)((byte*)e + 4) + num3;
+			*(int*)((byte*)e + 4) = *(int*)((byte*)e + 4) + 4;
 		}
 		else
 		{
@@ -252,13 +245,10 @@ internal partial class Module1
 	internal static unsafe void StringVectorEmplaceBack(std.dr* e, std.cv* l)
 	{
 		uint num = (uint)(*(int*)((byte*)e + 4));
-		int num2;
-		num2 = ((*(int*)((byte*)e + 8) != (int)num) ? 1 : 0);
-		if ((byte)num2 != 0)
+		if (*(int*)((byte*)e + 8) != (int)num)
 		{
 			StringCopyConstruct(num, l);
-			int num3 = 24;
-			*(int*)((byte*)e + 4) = *(int*)((byte*)e + 4) + num3;
+			*(int*)((byte*)e + 4) = *(int*)((byte*)e + 4) + 24;
 		}
 		else
 		{
@@ -269,13 +259,10 @@ internal partial class Module1
 	internal static unsafe void StringVectorMoveBack(std.dr* e, std.cv* l)
 	{
 		uint num = (uint)(*(int*)((byte*)e + 4));
-		int num2;
-		num2 = ((*(int*)((byte*)e + 8) != (int)num) ? 1 : 0);
-		if ((byte)num2 != 0)
+		if (*(int*)((byte*)e + 8) != (int)num)
 		{
 			cnq(num, l);
-			int num3 = 24;
-			*(int*)((byte*)e + 4) = *(int*)((byte*)e + 4) + num3;
+			*(int*)((byte*)e + 4) = *(int*)((byte*)e + 4) + 24;
 		}
 		else
 		{
@@ -813,13 +800,10 @@ internal partial class Module1
 	internal static unsafe void ModuleInfoVectorPushBack(std.jb* e, TZMISApplication.TModuleInfo* l)
 	{
 		uint num = (uint)(*(int*)((byte*)e + 4));
-		int num2;
-		num2 = ((*(int*)((byte*)e + 8) != (int)num) ? 1 : 0);
-		if ((byte)num2 != 0)
+		if (*(int*)((byte*)e + 8) != (int)num)
 		{
 			ModuleInfoCopyConstruct(num, l);
-			int num3 = 56;
-			*(int*)((byte*)e + 4) = *(int*)((byte*)e + 4) + num3;
+			*(int*)((byte*)e + 4) = *(int*)((byte*)e + 4) + 56;
 		}
 		else
 		{
@@ -839,7 +823,7 @@ internal partial class Module1
 
 	internal static unsafe void ModuleInfoRangeDestroy(std.jb* e, TZMISApplication.TModuleInfo* _First, TZMISApplication.TModuleInfo* _Last)
 	{
-		DestroyModuleInfos((TZMISApplication.TModuleInfo*)_First, (TZMISApplication.TModuleInfo*)_Last, (std.je*)e);
+		DestroyModuleInfos(_First, _Last, (std.je*)e);
 	}
 
 	internal static unsafe std.jd* IntIteratorConstruct(std.jd* e, int* _Parg, std._Container_base0* _Pvector)
@@ -891,7 +875,7 @@ internal partial class Module1
 
 	internal static unsafe void IntVectorMoveRange(std.ja* e, int* _First, int* _Last, int* _Dest)
 	{
-		IntMoveRange(_First, (int*)_Last, _Dest, (std.jf*)e);
+		IntMoveRange(_First, _Last, _Dest, (std.jf*)e);
 	}
 
 	internal static unsafe int* AllocateInts(std.jf* e, uint _Count)
