@@ -1,17 +1,24 @@
-using WeldeVia.Definitions.Controlling;
 using System;
 using System.Collections.Generic;
 
 namespace weldeviacontrolling
 {
-    public class Investition : IInvestition
+    /// <summary>
+    /// A plain managed investment; every value is fixed at construction and only the depreciation
+    /// list can change.
+    /// </summary>
+    public class Investition : WeldeVia.Definitions.Controlling.IInvestition
     {
-        private uint _nummer;
-        private string _bezeichnung;
-        private ulong _konto;
-        private DateTime _start;
-        private decimal _ahk;
-        private List<InvestitionsRate> _abschreibungen;
+        uint _nummer;
+        string _bezeichnung;
+        ulong _konto;
+        DateTime _start;
+        decimal _ahk;
+        /// <summary>
+        /// Starts empty; callers fill it through the Abschreibungen getter, which returns this same
+        /// list.
+        /// </summary>
+        List<WeldeVia.Definitions.Controlling.InvestitionsRate> _abschreibungen;
 
         public Investition(uint nummer, string bezeichnung, ulong konto, DateTime start, decimal ahk)
         {
@@ -20,14 +27,45 @@ namespace weldeviacontrolling
             _konto = konto;
             _start = start;
             _ahk = ahk;
-            _abschreibungen = new List<InvestitionsRate>();
-        }
-        public virtual uint Nummer { get { return _nummer; } }
 
-        public virtual string Bezeichnung { get { return _bezeichnung; } }
-        public virtual ulong Konto { get { return _konto; } }
-        public virtual DateTime Start { get { return _start; } }
-        public virtual decimal Ahk { get { return _ahk; } }
-        public virtual List<InvestitionsRate> Abschreibungen { get { return _abschreibungen; } }
+            _abschreibungen = new List<WeldeVia.Definitions.Controlling.InvestitionsRate>();
+        }
+
+        #region IInvestition Members
+
+        public virtual uint Nummer
+        {
+            get { return _nummer; }
+        }
+
+        public virtual string Bezeichnung
+        {
+            get { return _bezeichnung; }
+        }
+
+        public virtual ulong Konto
+        {
+            get { return _konto; }
+        }
+
+        public virtual DateTime Start
+        {
+            get { return _start; }
+        }
+
+        public virtual decimal Ahk
+        {
+            get { return _ahk; }
+        }
+
+        /// <summary>
+        /// The list itself is returned, so any changes made to it are visible in this investment.
+        /// </summary>
+        public virtual List<WeldeVia.Definitions.Controlling.InvestitionsRate> Abschreibungen
+        {
+            get { return _abschreibungen; }
+        }
+
+        #endregion
     }
 }

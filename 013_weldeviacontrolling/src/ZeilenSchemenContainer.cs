@@ -1,110 +1,104 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using weldevia;
-using WeldeVia.Definitions;
-using WeldeVia.Definitions.Controlling;
-using WeldeVia.Definitions.Controlling.DataContainer;
+using System.Runtime.ExceptionServices;
 
 namespace weldeviacontrolling
 {
     /// <summary>
-    /// Wraps the native row scheme list and keeps one native reference until dispose.
+    /// Wraps native layout schemes for rows; it has the same structure and null handling as the
+    /// cost center scheme container.
     /// </summary>
-    public class ZeilenSchemenContainer : DorrinexConnectObject, IZeilenSchemenContainer 
+    public partial class ZeilenSchemenContainer : weldevia.DorrinexConnectObject, WeldeVia.Definitions.Controlling.IZeilenSchemenContainer
     {
-        unsafe private TKostLayoutSchemen* m_pTKostLayoutSchemen;
+        internal unsafe TKostLayoutSchemen* m_pTKostLayoutSchemen;
 
-        unsafe public ZeilenSchemenContainer(TKostLayoutSchemen* pTKostLayoutSchemen)
+        public unsafe ZeilenSchemenContainer(TKostLayoutSchemen* pTKostLayoutSchemen)
         {
-            // If anything throws after vfInc, this flag is still true and the finally disposes,
-            // returning the reference.
-            bool disposeIt = true;
+            bool ok = false;
             try
             {
+                // A null pointer is kept as is and leads to a -1 result from FirstFreeNr.
                 m_pTKostLayoutSchemen = pTKostLayoutSchemen;
                 if (pTKostLayoutSchemen != null)
-                    ((TObject*)pTKostLayoutSchemen)->vfInc();
-                // Keeps this wrapper reachable until the native call above has finished.
-                GC.KeepAlive(this);
-                disposeIt = false;
+                    VBConversions.TObject_IncUsage_1((TObject*)pTKostLayoutSchemen);
+                ok = true;
             }
-            finally
-            {
-                if (disposeIt) Dispose(true);
-            }
-        }
-        unsafe private void ReleaseHandle()
-        {
-            // Clearing the field afterwards makes repeated dispose calls harmless.
-            TKostLayoutSchemen* m_pTKostLayoutSchemen_ = m_pTKostLayoutSchemen;
-            if (m_pTKostLayoutSchemen_ != null)
-                ((TObject*)m_pTKostLayoutSchemen_)->vfRelease();
-            m_pTKostLayoutSchemen = null;
-        }
-        private void DestroyManaged()
-        {
-            ReleaseHandle();
-        }
-
-        unsafe public virtual int FirstFreeNr
-        {
-            get
-            {
-                TKostLayoutSchemen* m_pTKostLayoutSchemen_ = m_pTKostLayoutSchemen;
-                if (m_pTKostLayoutSchemen_ != null)
-                {
-                    int ret_ = ((TKostLayoutSchemen*)m_pTKostLayoutSchemen_)->TKostLayoutSchemen_get_FirstFreeNr();
-                    GC.KeepAlive(this);
-                    return ret_;
-                }
-                GC.KeepAlive(this);
-                // -1 when the wrapper holds no native object, including after dispose.
-                return -1;
-            }
-        }
-
-        public virtual IEnumerator<IConfigData> GetEnumerator()
-        {
-            return null;
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return null;
+            finally { if (!ok) base.Dispose(true); }
         }
 
         /// <summary>
-        /// true comes from Dispose and false from finalization; both release the native reference
-        /// first, and the finally always reaches base cleanup.
+        /// Decrements only when a pointer is held and then clears it, so a second disposal does
+        /// nothing.
         /// </summary>
-        [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose([MarshalAsAttribute(UnmanagedType.U1)] bool A_0)
+        unsafe private void DestroyObjects()
+        {
+            if (m_pTKostLayoutSchemen != null)
+                VBConversions.TObject_DecUsage((TObject*)m_pTKostLayoutSchemen);
+            m_pTKostLayoutSchemen = null;
+        }
+
+        void Cleanup()
+        {
+            DestroyObjects();      // Clean-Up User Defined Types and Collections
+        }
+
+        #region IZeilenSchemenContainer Members
+
+        /// <summary>
+        /// Gives -1 when no native object is held, including after disposal.
+        /// </summary>
+        public virtual unsafe int FirstFreeNr
+        {
+            get 
+            {
+                if (m_pTKostLayoutSchemen != null)
+                    return VBConversions.TKostLayoutSchemen_FirstFreeNr(m_pTKostLayoutSchemen);
+                else
+                    return -1;
+            }
+        }
+
+        #endregion
+
+        #region IEnumerable<IZeilenSchema> Members
+
+        /// <summary>
+        /// Returns null, so enumerating this container with foreach throws.
+        /// </summary>
+        public virtual IEnumerator<WeldeVia.Definitions.Controlling.IZeilenSchema> GetEnumerator()
+        {
+            return null;
+        }
+
+        #endregion
+
+        #region IEnumerable Members
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return null;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The base is disposed even when cleanup throws.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
         {
             if (A_0)
             {
                 try
                 {
-                    DestroyManaged();
+                    Cleanup();  // Finalize object if it is not yet destroyed
+
                 }
-                finally
-                {
-                    base.Dispose(true);
-                }
+                finally { base.Dispose(true); }   // Call parent
+                return;
             }
-            else
-            {
-                try
-                {
-                    ReleaseHandle();
-                }
-                finally
-                {
-                    base.Dispose(false);
-                }
-            }
+            try { DestroyObjects(); /* Destroy internal references */ }
+            finally { base.Dispose(false); }
         }
     }
 }
