@@ -28,7 +28,7 @@ public partial class ControllingGlobal
 		get
 		{
 			TKostProjectImp* ptr = Module1.Modell();
-			int result = ptr == null ? 0 : Module1.awo(ptr);
+			int result = ptr == null ? 0 : Module1.TKostProjectImp_GetAnzahlKostkreise(ptr);
 			Module1.delete(ptr);
 			return result;
 		}

@@ -20,7 +20,7 @@ internal partial class Module1
     internal static unsafe AufteilungDetail* aeh(AufteilungDetail* c, AufteilungDetail* A_0)
     {
         *(int*)c = *(int*)A_0;
-        adr((PtString*)((nint)c + 4), (PtString*)((nint)A_0 + 4));
+        PtString_CopyConstruct((PtString*)((nint)c + 4), (PtString*)((nint)A_0 + 4));
         return c;
     }
 
@@ -29,7 +29,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void aei(AufteilungDetail* c)
     {
-        axa((PtString*)((nint)c + 4));
+        PtString_Destruct((PtString*)((nint)c + 4));
     }
 
     /// <summary>
@@ -159,7 +159,7 @@ internal partial class Module1
     {
         AufteilungDetail* ptr = (AufteilungDetail*)(*(int*)((nint)c + 4));
         *(int*)ptr = *(int*)d;
-        adr((PtString*)((nint)ptr + 4), (PtString*)((nint)d + 4));
+        PtString_CopyConstruct((PtString*)((nint)ptr + 4), (PtString*)((nint)d + 4));
         *(int*)((nint)c + 4) = *(int*)((nint)c + 4) + 12;
     }
 
@@ -468,7 +468,7 @@ internal partial class Module1
         // offset 4.
         for (uint num2 = num; num2 != (uint)ptr; num2 = (uint)((nint)num2 + 12))
         {
-            axa((PtString*)((nint)num2 + 4));
+            PtString_Destruct((PtString*)((nint)num2 + 4));
         }
         num = (uint)(*(int*)c);
         ade((void*)num, (uint)(((*(int*)((nint)c + 8) - (int)num) / 12) * 12));
@@ -717,7 +717,7 @@ internal partial class Module1
         {
             do
             {
-                axa((PtString*)((nint)ptr + 4));
+                PtString_Destruct((PtString*)((nint)ptr + 4));
                 ptr = (AufteilungDetail*)((nint)ptr + 12);
             }
             while ((uint)ptr != (uint)_Last);
@@ -864,7 +864,7 @@ internal partial class Module1
     internal static unsafe void aja(std.ig* __unnamed000, AufteilungDetail* _Ptr, AufteilungDetail* c)
     {
         *(int*)_Ptr = *(int*)c;
-        adr((PtString*)((nint)_Ptr + 4), (PtString*)((nint)c + 4));
+        PtString_CopyConstruct((PtString*)((nint)_Ptr + 4), (PtString*)((nint)c + 4));
     }
 
     internal static unsafe std.hu* ajc(std.hu* _Val)
@@ -951,7 +951,7 @@ internal partial class Module1
         {
             do
             {
-                axa((PtString*)((nint)ptr + 4));
+                PtString_Destruct((PtString*)((nint)ptr + 4));
                 ptr = (AufteilungDetail*)((nint)ptr + 12);
             }
             while ((uint)ptr != (uint)_Last);
@@ -1011,7 +1011,7 @@ internal partial class Module1
             AufteilungDetail* ptr = (AufteilungDetail*)(*(int*)((nint)c + 4));
             for (uint num2 = num; num2 != (uint)ptr; num2 = (uint)((nint)num2 + 12))
             {
-                axa((PtString*)((nint)num2 + 4));
+                PtString_Destruct((PtString*)((nint)num2 + 4));
             }
             num = (uint)(*(int*)c);
             // Frees the full capacity in bytes, not just the used part. The divide and multiply by

@@ -1317,7 +1317,7 @@ internal partial class Module1
 
 	internal unsafe static sbyte* adj(PtString* c)
 	{
-		return axb(c);
+		return PtString_GetChars(c);
 	}
 
 	internal unsafe static int adk(TPtrList* c)

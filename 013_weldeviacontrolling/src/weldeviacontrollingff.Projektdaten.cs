@@ -27,7 +27,7 @@ public partial class ControllingProject
 		{
 			return false;
 		}
-		Module1.axz((TObject*)ptr);
+		Module1.TObject_AddRef((TObject*)ptr);
 		m_pTProject = ptr;
 		return true;
 	}

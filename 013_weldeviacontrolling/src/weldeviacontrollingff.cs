@@ -45,7 +45,7 @@ public partial class ControllingProject : DorrinexConnectObject, IControllingPro
 		{
 			// Gives back one reference on the native object; the field is then cleared so a second
 			// dispose does nothing.
-			Module1.aws((TObject*)ptr);
+			Module1.TObject_Release((TObject*)ptr);
 		}
 		m_pTProject = null;
 	}
@@ -58,12 +58,12 @@ public partial class ControllingProject : DorrinexConnectObject, IControllingPro
 	/// <summary>Property Method: Implementation of the weldeVia Interface member
 	/// AnzahlKostkreise.</summary>
 	/// <value>AnzahlKostkreise is a read-only property.</value>
-	public unsafe int AnzahlKostkreise => Module1.awo(m_pTProject);
+	public unsafe int AnzahlKostkreise => Module1.TKostProjectImp_GetAnzahlKostkreise(m_pTProject);
 
 	/// <summary>Property Method: Implementation of the weldeVia Interface member
 	/// AnzahlWJ.</summary>
 	/// <value>AnzahlWJ is a read-only property.</value>
-	public unsafe int AnzahlWJ => Module1.awn(m_pTProject);
+	public unsafe int AnzahlWJ => Module1.TKostProjectImp_GetAnzahlWJ(m_pTProject);
 
 	/// <summary>Property Method: Implementation of the weldeVia Interface member
 	/// IsAbstract.</summary>
@@ -157,7 +157,7 @@ public partial class Kostkreis : DorrinexConnectObject, IKostkreis
 			// ReleaseNative.
 			if (pTKK != null)
 			{
-				Module1.axz((TObject*)((IntPtr)pTKK).ToPointer());
+				Module1.TObject_AddRef((TObject*)((IntPtr)pTKK).ToPointer());
 			}
 			m_pTCalc = null;
 			flag = true;
@@ -177,13 +177,13 @@ public partial class Kostkreis : DorrinexConnectObject, IKostkreis
 		// the references.
 		if (m_pTCalc != null)
 		{
-			Module1.aws((TObject*)((IntPtr)m_pTCalc).ToPointer());
+			Module1.TObject_Release((TObject*)((IntPtr)m_pTCalc).ToPointer());
 		}
 		m_pTCalc = null;
 		TBasisKostKreis* ptr = m_pTKK;
 		if (ptr != null)
 		{
-			Module1.aws((TObject*)((IntPtr)ptr).ToPointer());
+			Module1.TObject_Release((TObject*)((IntPtr)ptr).ToPointer());
 		}
 		m_pTKK = null;
 	}
@@ -396,7 +396,7 @@ public partial class ControllingCashManagement : DorrinexConnectObject, ICashMan
 				return;
 			}
 			// Takes a reference so the project outlives the wrapper that created this object.
-			Module1.axz((TObject*)((IntPtr)pTProject).ToPointer());
+			Module1.TObject_AddRef((TObject*)((IntPtr)pTProject).ToPointer());
 			flag = true;
 		}
 		finally
@@ -413,7 +413,7 @@ public partial class ControllingCashManagement : DorrinexConnectObject, ICashMan
 		TKostProjectImp* ptr = m_pTProject;
 		if (ptr != null)
 		{
-			Module1.aws((TObject*)((IntPtr)ptr).ToPointer());
+			Module1.TObject_Release((TObject*)((IntPtr)ptr).ToPointer());
 		}
 		m_pTProject = null;
 	}
@@ -430,7 +430,7 @@ public partial class ControllingCashManagement : DorrinexConnectObject, ICashMan
 		{
 			// The second argument is passed as null; the result is cast to a cost circle for the
 			// account manager.
-			return new KontenVerwaltung((TBasisKostKreis*)Module1.awm(ptr, (TObject*)0));
+			return new KontenVerwaltung((TBasisKostKreis*)Module1.TKostProjectImp_GetKontenVerwaltung(ptr, (TObject*)0));
 		}
 		return null;
 	}

@@ -16,13 +16,13 @@ public struct PtString
 	{
 		// Copying goes through the native copy routine so that owned buffers are duplicated, not
 		// shared.
-		Module1.adr(A_0, A_1);
+		Module1.PtString_CopyConstruct(A_0, A_1);
 	}
 
 	[SpecialName]
 	public static unsafe void MarshalDestroy(PtString* A_0)
 	{
-		Module1.axa(A_0);
+		Module1.PtString_Destruct(A_0);
 	}
 }
 
@@ -33,13 +33,13 @@ internal struct BOString
 	[SpecialName]
 	public static unsafe void MarshalCopy(BOString* A_0, BOString* A_1)
 	{
-		Module1.awt(A_0, A_1);
+		Module1.BOString_CopyConstruct(A_0, A_1);
 	}
 
 	[SpecialName]
 	public static unsafe void MarshalDestroy(BOString* A_0)
 	{
-		Module1.awu(A_0);
+		Module1.BOString_Destruct(A_0);
 	}
 }
 
@@ -50,7 +50,7 @@ internal struct PtDate
 	[SpecialName]
 	public static unsafe void MarshalCopy(PtDate* A_0, PtDate* A_1)
 	{
-		Module1.zb(A_0, A_1);
+		Module1.PtDate_CopyConstruct(A_0, A_1);
 	}
 
 	/// <summary>
@@ -69,12 +69,12 @@ internal struct Key
 	[SpecialName]
 	public static unsafe void MarshalCopy(Key* A_0, Key* A_1)
 	{
-		Module1.bad(A_0, A_1);
+		Module1.Key_CopyConstruct(A_0, A_1);
 	}
 
 	[SpecialName]
 	public static unsafe void MarshalDestroy(Key* A_0)
 	{
-		Module1.bae(A_0);
+		Module1.Key_Destruct(A_0);
 	}
 }

@@ -167,7 +167,7 @@ internal static unsafe class RWrapperControling
             e.SetAttributeValue("OhneBereich", info->bWithoutRange == 0 ? null : "1");
             e.SetAttributeValue("ElternDavor", info->bAddParentBefore == 0 ? null : "1");
             e.SetAttributeValue("TraegerFunktion", info->iSchemaTraegerFunktion == 0 ? null : (object)info->iSchemaTraegerFunktion);
-            e.SetAttributeValue("Name", info->uiNummer == 0 ? Store.Str(Module1.axb(&info->sArt)) : null);
+            e.SetAttributeValue("Name", info->uiNummer == 0 ? Store.Str(Module1.PtString_GetChars(&info->sArt)) : null);
             return e;
         })));
     }
@@ -250,11 +250,11 @@ internal static unsafe class RWrapperControling
                 new XAttribute("Periode", sp->uiPeriode), new XAttribute("PeriodeOp", sp->uiPeriodeOp),
                 new XAttribute("Monat", sp->uiMonat), new XAttribute("MonatOp", sp->uiMonatOp),
                 new XAttribute("MonatOffset", sp->iMonatOffset), new XAttribute("MonatOffsetOp", sp->iMonatOffsetOp),
-                new XAttribute("Formel", Store.Str(Module1.axb(&sp->str_Formula)) ?? ""), new XAttribute("FormelOp", Store.Str(Module1.axb(&sp->str_FormulaOp)) ?? ""),
+                new XAttribute("Formel", Store.Str(Module1.PtString_GetChars(&sp->str_Formula)) ?? ""), new XAttribute("FormelOp", Store.Str(Module1.PtString_GetChars(&sp->str_FormulaOp)) ?? ""),
                 new XAttribute("Konstante", Store.Text(sp->dKonstante)), new XAttribute("KonstanteOp", Store.Text(sp->dKonstanteOp)),
                 new XAttribute("Vorkomma", sp->uiVorKomma), new XAttribute("Nachkomma", sp->uiNachKomma), new XAttribute("Potenz", sp->uiPotenz), new XAttribute("Grafik", sp->uiGrafik),
-                new XAttribute("Titel1", Store.Str(Module1.axb(&sp->sTitel1)) ?? ""), new XAttribute("Titel2", Store.Str(Module1.axb(&sp->sTitel2)) ?? ""),
-                new XAttribute("Titel3", Store.Str(Module1.axb(&sp->sTitel3)) ?? ""), new XAttribute("Titel4", Store.Str(Module1.axb(&sp->sTitel4)) ?? ""),
+                new XAttribute("Titel1", Store.Str(Module1.PtString_GetChars(&sp->sTitel1)) ?? ""), new XAttribute("Titel2", Store.Str(Module1.PtString_GetChars(&sp->sTitel2)) ?? ""),
+                new XAttribute("Titel3", Store.Str(Module1.PtString_GetChars(&sp->sTitel3)) ?? ""), new XAttribute("Titel4", Store.Str(Module1.PtString_GetChars(&sp->sTitel4)) ?? ""),
                 new XAttribute("Hide", sp->bHide != 0 ? "1" : "0"));
         }).ToList());
         p->Spalten = default(TPtrList);

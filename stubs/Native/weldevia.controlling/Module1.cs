@@ -26,19 +26,19 @@ internal static unsafe partial class Module1
     }
 
     // ---- PtString (ein Zeiger auf den 8-Bit-Text), BOString, Key, PtDate ----
-    internal static void adr(PtString* ziel, PtString* quelle) => *(sbyte**)ziel = *(sbyte**)quelle;
-    internal static void axa(PtString* p) { }
-    internal static sbyte* axb(PtString* p) => p == null ? null : *(sbyte**)p;
+    internal static void PtString_CopyConstruct(PtString* ziel, PtString* quelle) => *(sbyte**)ziel = *(sbyte**)quelle;
+    internal static void PtString_Destruct(PtString* p) { }
+    internal static sbyte* PtString_GetChars(PtString* p) => p == null ? null : *(sbyte**)p;
     internal static void Set(PtString* p, string text) => *(sbyte**)p = Store.Ansi(text ?? "");
-    internal static void awt(BOString* ziel, BOString* quelle) => Buffer.MemoryCopy(quelle, ziel, 12, 12);
-    internal static void awu(BOString* p) { }
-    internal static void bad(Key* ziel, Key* quelle) => Buffer.MemoryCopy(quelle, ziel, 16, 16);
-    internal static void bae(Key* p) { }
-    internal static void zb(PtDate* ziel, PtDate* quelle) => Buffer.MemoryCopy(quelle, ziel, 4, 4);
+    internal static void BOString_CopyConstruct(BOString* ziel, BOString* quelle) => Buffer.MemoryCopy(quelle, ziel, 12, 12);
+    internal static void BOString_Destruct(BOString* p) { }
+    internal static void Key_CopyConstruct(Key* ziel, Key* quelle) => Buffer.MemoryCopy(quelle, ziel, 16, 16);
+    internal static void Key_Destruct(Key* p) { }
+    internal static void PtDate_CopyConstruct(PtDate* ziel, PtDate* quelle) => Buffer.MemoryCopy(quelle, ziel, 4, 4);
 
     // ---- TObject ----
-    internal static void axz(TObject* p) => Store.AddRef(p);
-    internal static void aws(TObject* p) => Store.Release(p);
+    internal static void TObject_AddRef(TObject* p) => Store.AddRef(p);
+    internal static void TObject_Release(TObject* p) => Store.Release(p);
     internal static void vfInc(this ref TObject o) { fixed (TObject* p = &o) Store.AddRef(p); }
     internal static void vfRelease(this ref TObject o) { fixed (TObject* p = &o) Store.Release(p); }
 
@@ -46,11 +46,11 @@ internal static unsafe partial class Module1
     /// <summary>Das Controlling des Mandanten nr; null, wenn er keins hat.</summary>
     internal static TKostProjectImp* TKostProjectImp_Load(uint nr) => Store.New<TKostProjectImp>(Store.Find(null, "Mandant", "Nr", nr)?.Element("Controlling"));
     /// <summary>AnzahlKostkreise</summary>
-    internal static int awo(TKostProjectImp* p) => Anzahl(p, "Kostkreis");
+    internal static int TKostProjectImp_GetAnzahlKostkreise(TKostProjectImp* p) => Anzahl(p, "Kostkreis");
     /// <summary>AnzahlWJ</summary>
-    internal static int awn(TKostProjectImp* p) => Anzahl(p, "Wirtschaftsjahr");
+    internal static int TKostProjectImp_GetAnzahlWJ(TKostProjectImp* p) => Anzahl(p, "Wirtschaftsjahr");
     /// <summary>Die Kontenverwaltung des Cash-Managements (die Bankverbindungen des Projekts).</summary>
-    internal static TObject* awm(TKostProjectImp* p, TObject* kreis) => Store.New<TObject>(Store.Element(p));
+    internal static TObject* TKostProjectImp_GetKontenVerwaltung(TKostProjectImp* p, TObject* kreis) => Store.New<TObject>(Store.Element(p));
 
     // ---- Felder und Kinder ----
     internal static sbyte* Feld(void* p, string feld) => Store.Ansi(Store.Get(p, feld));

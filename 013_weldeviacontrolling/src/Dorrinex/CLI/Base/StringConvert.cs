@@ -163,7 +163,7 @@ internal class StringConvert : StringConvertBase
 		{
 			// The native string exposes its characters as a null-terminated 8-bit buffer, decoded
 			// with the default code page.
-			sbyte* ptr = Module1.axb(s);
+			sbyte* ptr = Module1.PtString_GetChars(s);
 			m_String = new string(ptr);
 			flag = true;
 		}
