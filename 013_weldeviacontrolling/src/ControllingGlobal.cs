@@ -22,9 +22,9 @@ public partial class ControllingGlobal : DorrinexConnectObject, IControllingGlob
 	/// base class even if that step throws.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
@@ -33,11 +33,11 @@ public partial class ControllingGlobal : DorrinexConnectObject, IControllingGlob
 			}
 			finally
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 		// The finalizer path skips the managed cleanup, because other managed objects may already
 		// be collected.
-		base.Dispose(A_0: false);
+		base.Dispose(false);
 	}
 }

@@ -85,9 +85,9 @@ namespace weldeviacontrolling
         /// On explicit dispose the base is disposed in the finally block even if cleanup fails.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -84,9 +84,9 @@ namespace weldeviacontrolling
         /// run even if the release throws.
         /// </summary>
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose([MarshalAsAttribute(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAsAttribute(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -70,9 +70,9 @@ namespace weldeviacontrolling
         /// The base is always disposed, whether cleanup succeeds or throws.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -158,9 +158,9 @@ namespace weldeviacontrolling
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose(
             [MarshalAs(UnmanagedType.U1)]
-            bool A_0)
+            bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -169,7 +169,7 @@ namespace weldeviacontrolling
                 }
                 finally
                 {
-                    base.Dispose(A_0);
+                    base.Dispose(disposing);
                 }
             }
             try
@@ -178,7 +178,7 @@ namespace weldeviacontrolling
             }
             finally
             {
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
         }
 

@@ -70,9 +70,9 @@ namespace weldeviacontrolling
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose(
             [MarshalAs(UnmanagedType.U1)]
-            bool A_0)
+            bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -81,7 +81,7 @@ namespace weldeviacontrolling
                 }
                 finally
                 {
-                    base.Dispose(A_0);
+                    base.Dispose(disposing);
                 }
             }
             try
@@ -90,7 +90,7 @@ namespace weldeviacontrolling
             }
             finally
             {
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
         }
 

@@ -142,9 +142,9 @@ namespace weldeviacontrolling
         /// the native release throws.
         /// </summary>
         [ HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if(A_0)
+            if(disposing)
             {
                 try
                 {
@@ -227,9 +227,9 @@ namespace weldeviacontrolling
         // -------------------------------- IDisposable ----------------------------------
 
         [ HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if(A_0)
+            if(disposing)
             {
                 try
                 {
@@ -312,7 +312,7 @@ namespace weldeviacontrolling
         /// Nothing is released here because the entries belong to the owner's list.
         /// </summary>
         [ HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             /*
             kein Dispose da es sich um die Liste handelt, die im Konto-Objeckt enthalten ist
@@ -576,9 +576,9 @@ namespace weldeviacontrolling
         // -------------------------------- IDisposable ----------------------------------
 
         [ HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if(A_0)
+            if(disposing)
             {
                 try
                 {
@@ -872,9 +872,9 @@ namespace weldeviacontrolling
         // -------------------------------- IDisposable ----------------------------------
 
         [ HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if(A_0)
+            if(disposing)
             {
                 try
                 {
@@ -1313,11 +1313,11 @@ namespace weldeviacontrolling
         // -------------------------------- IDisposable ----------------------------------
 
         [ HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both paths release the native object. The finally makes sure base.Dispose always
             // runs.
-            if(A_0)
+            if(disposing)
             {
                 try
                 {

@@ -104,9 +104,9 @@ namespace weldeviacontrolling
         /// The base is always disposed, even if cleanup throws.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -81,9 +81,9 @@ namespace weldeviacontrolling
         /// first, and the finally always reaches base cleanup.
         /// </summary>
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose([MarshalAsAttribute(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAsAttribute(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -33,7 +33,7 @@ public partial class ControllingProject : DorrinexConnectObject, IControllingPro
 		{
 			if (!flag)
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 	}
@@ -114,9 +114,9 @@ public partial class ControllingProject : DorrinexConnectObject, IControllingPro
 	/// finalizer path.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
@@ -125,7 +125,7 @@ public partial class ControllingProject : DorrinexConnectObject, IControllingPro
 			}
 			finally
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 		try
@@ -134,7 +134,7 @@ public partial class ControllingProject : DorrinexConnectObject, IControllingPro
 		}
 		finally
 		{
-			base.Dispose(A_0: false);
+			base.Dispose(false);
 		}
 	}
 }
@@ -166,7 +166,7 @@ public partial class Kostkreis : DorrinexConnectObject, IKostkreis
 		{
 			if (!flag)
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 	}
@@ -220,9 +220,9 @@ public partial class Kostkreis : DorrinexConnectObject, IKostkreis
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
@@ -231,7 +231,7 @@ public partial class Kostkreis : DorrinexConnectObject, IKostkreis
 			}
 			finally
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 		try
@@ -240,7 +240,7 @@ public partial class Kostkreis : DorrinexConnectObject, IKostkreis
 		}
 		finally
 		{
-			base.Dispose(A_0: false);
+			base.Dispose(false);
 		}
 	}
 }
@@ -276,7 +276,7 @@ public class Wirtschaftsjahr : DorrinexConnectObject, IWirtschaftsjahr
 		{
 			if (!flag)
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 	}
@@ -358,9 +358,9 @@ public class Wirtschaftsjahr : DorrinexConnectObject, IWirtschaftsjahr
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
@@ -369,10 +369,10 @@ public class Wirtschaftsjahr : DorrinexConnectObject, IWirtschaftsjahr
 			}
 			finally
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
-		base.Dispose(A_0: false);
+		base.Dispose(false);
 	}
 }
 
@@ -403,7 +403,7 @@ public partial class ControllingCashManagement : DorrinexConnectObject, ICashMan
 		{
 			if (!flag)
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 	}
@@ -436,9 +436,9 @@ public partial class ControllingCashManagement : DorrinexConnectObject, ICashMan
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
@@ -447,7 +447,7 @@ public partial class ControllingCashManagement : DorrinexConnectObject, ICashMan
 			}
 			finally
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 		try
@@ -456,7 +456,7 @@ public partial class ControllingCashManagement : DorrinexConnectObject, ICashMan
 		}
 		finally
 		{
-			base.Dispose(A_0: false);
+			base.Dispose(false);
 		}
 	}
 }
@@ -504,7 +504,7 @@ public class AlternativPlan : DorrinexConnectObject, IAlternativPlan
 		{
 			if (!flag)
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 	}
@@ -644,9 +644,9 @@ public class AlternativPlan : DorrinexConnectObject, IAlternativPlan
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
@@ -655,9 +655,9 @@ public class AlternativPlan : DorrinexConnectObject, IAlternativPlan
 			}
 			finally
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
-		base.Dispose(A_0: false);
+		base.Dispose(false);
 	}
 }

@@ -12,17 +12,17 @@ using System.Runtime.InteropServices;
 public struct PtString
 {
 	[SpecialName]
-	public static unsafe void MarshalCopy(PtString* A_0, PtString* A_1)
+	public static unsafe void MarshalCopy(PtString* ziel, PtString* quelle)
 	{
 		// Copying goes through the native copy routine so that owned buffers are duplicated, not
 		// shared.
-		Module1.PtString_CopyConstruct(A_0, A_1);
+		Module1.PtString_CopyConstruct(ziel, quelle);
 	}
 
 	[SpecialName]
-	public static unsafe void MarshalDestroy(PtString* A_0)
+	public static unsafe void MarshalDestroy(PtString* p)
 	{
-		Module1.PtString_Destruct(A_0);
+		Module1.PtString_Destruct(p);
 	}
 }
 
@@ -31,15 +31,15 @@ public struct PtString
 internal struct BOString
 {
 	[SpecialName]
-	public static unsafe void MarshalCopy(BOString* A_0, BOString* A_1)
+	public static unsafe void MarshalCopy(BOString* ziel, BOString* quelle)
 	{
-		Module1.BOString_CopyConstruct(A_0, A_1);
+		Module1.BOString_CopyConstruct(ziel, quelle);
 	}
 
 	[SpecialName]
-	public static unsafe void MarshalDestroy(BOString* A_0)
+	public static unsafe void MarshalDestroy(BOString* p)
 	{
-		Module1.BOString_Destruct(A_0);
+		Module1.BOString_Destruct(p);
 	}
 }
 
@@ -48,16 +48,16 @@ internal struct BOString
 internal struct PtDate
 {
 	[SpecialName]
-	public static unsafe void MarshalCopy(PtDate* A_0, PtDate* A_1)
+	public static unsafe void MarshalCopy(PtDate* ziel, PtDate* quelle)
 	{
-		Module1.PtDate_CopyConstruct(A_0, A_1);
+		Module1.PtDate_CopyConstruct(ziel, quelle);
 	}
 
 	/// <summary>
 	/// Nothing to destroy: the date holds no owned resources.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void MarshalDestroy(PtDate* A_0)
+	public static unsafe void MarshalDestroy(PtDate* p)
 	{
 	}
 }
@@ -67,14 +67,14 @@ internal struct PtDate
 internal struct Key
 {
 	[SpecialName]
-	public static unsafe void MarshalCopy(Key* A_0, Key* A_1)
+	public static unsafe void MarshalCopy(Key* ziel, Key* quelle)
 	{
-		Module1.Key_CopyConstruct(A_0, A_1);
+		Module1.Key_CopyConstruct(ziel, quelle);
 	}
 
 	[SpecialName]
-	public static unsafe void MarshalDestroy(Key* A_0)
+	public static unsafe void MarshalDestroy(Key* p)
 	{
-		Module1.Key_Destruct(A_0);
+		Module1.Key_Destruct(p);
 	}
 }

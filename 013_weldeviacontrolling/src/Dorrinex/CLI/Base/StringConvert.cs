@@ -72,9 +72,9 @@ internal abstract partial class StringConvertBase : IDisposable
 	/// Both paths run the same cleanup, so disposing and finalizing release the same vectors.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			DisposeManaged();
 			return;
@@ -84,7 +84,7 @@ internal abstract partial class StringConvertBase : IDisposable
 
 	public void Dispose()
 	{
-		Dispose(A_0: true);
+		Dispose(true);
 		// Finalization is suppressed only after the cleanup has run, so the vectors are not
 		// released a second time.
 		GC.SuppressFinalize(this);
@@ -126,7 +126,7 @@ internal class StringConvert : StringConvertBase
 		{
 			if (!flag)
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 	}
@@ -147,7 +147,7 @@ internal class StringConvert : StringConvertBase
 		{
 			if (!flag)
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 	}
@@ -171,7 +171,7 @@ internal class StringConvert : StringConvertBase
 		{
 			if (!flag)
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 	}
@@ -199,7 +199,7 @@ internal class StringConvert : StringConvertBase
 		{
 			if (!flag)
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 	}
@@ -226,7 +226,7 @@ internal class StringConvert : StringConvertBase
 		{
 			if (!flag)
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 	}
@@ -255,7 +255,7 @@ internal class StringConvert : StringConvertBase
 		{
 			if (!flag)
 			{
-				base.Dispose(A_0: true);
+				base.Dispose(true);
 			}
 		}
 	}
