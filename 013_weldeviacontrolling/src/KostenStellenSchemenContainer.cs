@@ -59,7 +59,7 @@ namespace weldeviacontrolling
                 TKostLayoutSchemen* m_pTKostLayoutSchemen_ = m_pTKostLayoutSchemen;
                 if (m_pTKostLayoutSchemen_ != null)
                 {
-                    int ret_ = ((TKostLayoutSchemen*)m_pTKostLayoutSchemen_)->TKostLayoutSchemen_get_FirstFreeNr();
+                    int ret_ = m_pTKostLayoutSchemen_->TKostLayoutSchemen_get_FirstFreeNr();
                     GC.KeepAlive(this);
                     return ret_;
                 }

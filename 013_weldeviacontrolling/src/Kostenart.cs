@@ -152,11 +152,11 @@ namespace weldeviacontrolling
         {
             get
             {
-                int ret_ = (int)0;
+                int ret_ = 0;
                 TKostZeile* m_pTZeile_ = m_pTZeile;
                 // Without a native object the id reads as 0 and writes are ignored.
                 if (m_pTZeile_ != null)
-                    ret_ = (int)((TKostZeile*)m_pTZeile_)->TKostZeile_get_BankId();
+                    ret_ = (int)m_pTZeile_->TKostZeile_get_BankId();
                 GC.KeepAlive(this);
                 return (uint)ret_;
             }
@@ -164,7 +164,7 @@ namespace weldeviacontrolling
             {
                 TKostZeile* m_pTZeile_ = m_pTZeile;
                 if (m_pTZeile_ != null)
-                    ((TKostZeile*)m_pTZeile_)->TKostZeile_put_BankId((uint)value);
+                    m_pTZeile_->TKostZeile_put_BankId(value);
                 GC.KeepAlive(this);
             }
         }

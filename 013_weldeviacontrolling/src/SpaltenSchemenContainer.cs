@@ -66,7 +66,7 @@ namespace weldeviacontrolling
                 TKostSpaltenSchemen* m_pTKostSpaltenSchemen_ = m_pTKostSpaltenSchemen;
                 if (m_pTKostSpaltenSchemen_ != null)
                 {
-                    int ret_ = ((TKostSpaltenSchemen*)m_pTKostSpaltenSchemen_)->TKostSpaltenSchemen_get_FirstFreeNr();
+                    int ret_ = m_pTKostSpaltenSchemen_->TKostSpaltenSchemen_get_FirstFreeNr();
                     GC.KeepAlive(this);
                     return ret_;
                 }

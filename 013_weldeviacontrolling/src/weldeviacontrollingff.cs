@@ -157,7 +157,7 @@ public partial class Kostkreis : DorrinexConnectObject, IKostkreis
 			// ReleaseNative.
 			if (pTKK != null)
 			{
-				Module1.TObject_AddRef((TObject*)((IntPtr)pTKK).ToPointer());
+				Module1.TObject_AddRef((TObject*)pTKK);
 			}
 			m_pTCalc = null;
 			flag = true;
@@ -177,13 +177,13 @@ public partial class Kostkreis : DorrinexConnectObject, IKostkreis
 		// the references.
 		if (m_pTCalc != null)
 		{
-			Module1.TObject_Release((TObject*)((IntPtr)m_pTCalc).ToPointer());
+			Module1.TObject_Release((TObject*)m_pTCalc);
 		}
 		m_pTCalc = null;
 		TBasisKostKreis* ptr = m_pTKK;
 		if (ptr != null)
 		{
-			Module1.TObject_Release((TObject*)((IntPtr)ptr).ToPointer());
+			Module1.TObject_Release((TObject*)ptr);
 		}
 		m_pTKK = null;
 	}
@@ -396,7 +396,7 @@ public partial class ControllingCashManagement : DorrinexConnectObject, ICashMan
 				return;
 			}
 			// Takes a reference so the project outlives the wrapper that created this object.
-			Module1.TObject_AddRef((TObject*)((IntPtr)pTProject).ToPointer());
+			Module1.TObject_AddRef((TObject*)pTProject);
 			flag = true;
 		}
 		finally
@@ -413,7 +413,7 @@ public partial class ControllingCashManagement : DorrinexConnectObject, ICashMan
 		TKostProjectImp* ptr = m_pTProject;
 		if (ptr != null)
 		{
-			Module1.TObject_Release((TObject*)((IntPtr)ptr).ToPointer());
+			Module1.TObject_Release((TObject*)ptr);
 		}
 		m_pTProject = null;
 	}
