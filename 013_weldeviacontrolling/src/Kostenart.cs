@@ -76,27 +76,27 @@ namespace weldeviacontrolling
             {
                 // Native codes outside 0 to 5 come back as Zeilentyp 0; unlike Zeile, codes 16 to
                 // 18 are not mapped here.
-                Zeilentyp ret_ = (Zeilentyp)0;
+                Zeilentyp ret_ = Zeilentyp.Kostenart;
                 // Native 5 becomes Zeilentyp 1, and native 1 to 4 shift up by one.
                 switch (m_pTZeile->TKostZeile_get_Typ())
                 {
                     case 0:
-                        ret_ = (Zeilentyp)0;
+                        ret_ = Zeilentyp.Kostenart;
                         break;
                     case 1:
-                        ret_ = (Zeilentyp)2;
+                        ret_ = Zeilentyp.Ergebniszeile;
                         break;
                     case 2:
-                        ret_ = (Zeilentyp)3;
+                        ret_ = Zeilentyp.Umlagezeile;
                         break;
                     case 3:
-                        ret_ = (Zeilentyp)4;
+                        ret_ = Zeilentyp.Statistikzeile;
                         break;
                     case 4:
-                        ret_ = (Zeilentyp)5;
+                        ret_ = Zeilentyp.Textzeile;
                         break;
                     case 5:
-                        ret_ = (Zeilentyp)1;
+                        ret_ = Zeilentyp.Bilanz;
                         break;
                 }
                 GC.KeepAlive(this);
@@ -126,13 +126,13 @@ namespace weldeviacontrolling
             {
                 // Three outcomes: status false gives 0, status true with key true gives 1, and
                 // status true with key false gives 2.
-                Liquiditaetswirksamkeit ret_ = (Liquiditaetswirksamkeit)0;
+                Liquiditaetswirksamkeit ret_ = Liquiditaetswirksamkeit.Keine;
                 if (((TKostArt*)m_pTZeile)->TKostArt_get_LiquiditaetswirksamStatus())
                 {
-                    ret_ = (Liquiditaetswirksamkeit)2;
+                    ret_ = Liquiditaetswirksamkeit.Kosten;
                     // The key is only consulted once the status flag is set.
                     if (((TKostArt*)m_pTZeile)->TKostArt_get_LiquiditaetswirksamKey())
-                        ret_ = (Liquiditaetswirksamkeit)1;
+                        ret_ = Liquiditaetswirksamkeit.Erloes;
                 }
                 GC.KeepAlive(this);
                 return ret_;
@@ -179,16 +179,16 @@ namespace weldeviacontrolling
             int m_abh_ = 0;
             switch (abhaengigkeit)
             {
-                case (ZeilenAbhaengigkeit)0:
+                case ZeilenAbhaengigkeit.Keine:
                     m_abh_ = 0;
                     break;
-                case (ZeilenAbhaengigkeit)1:
+                case ZeilenAbhaengigkeit.User:
                     m_abh_ = 1;
                     break;
-                case (ZeilenAbhaengigkeit)3:
+                case ZeilenAbhaengigkeit.ProzPlan:
                     m_abh_ = 2;
                     break;
-                case (ZeilenAbhaengigkeit)2:
+                case ZeilenAbhaengigkeit.DetailPlan:
                     m_abh_ = 3;
                     break;
                 default:

@@ -75,37 +75,37 @@ namespace weldeviacontrolling
             get
             {
                 // Native codes not listed below, such as 6, come back as Zeilentyp 0.
-                Zeilentyp ret_ = (Zeilentyp)0;
+                Zeilentyp ret_ = Zeilentyp.Kostenart;
                 // The numbering differs: native 5 becomes Zeilentyp 1, native 1 to 4 shift up by
                 // one, and native 16 and 17 swap to 7 and 6.
                 switch (m_pTZeile->TKostZeile_get_Typ())
                 {
                     case 0:
-                        ret_ = (Zeilentyp)0;
+                        ret_ = Zeilentyp.Kostenart;
                         break;
                     case 1:
-                        ret_ = (Zeilentyp)2;
+                        ret_ = Zeilentyp.Ergebniszeile;
                         break;
                     case 2:
-                        ret_ = (Zeilentyp)3;
+                        ret_ = Zeilentyp.Umlagezeile;
                         break;
                     case 3:
-                        ret_ = (Zeilentyp)4;
+                        ret_ = Zeilentyp.Statistikzeile;
                         break;
                     case 4:
-                        ret_ = (Zeilentyp)5;
+                        ret_ = Zeilentyp.Textzeile;
                         break;
                     case 5:
-                        ret_ = (Zeilentyp)1;
+                        ret_ = Zeilentyp.Bilanz;
                         break;
                     case 16:
-                        ret_ = (Zeilentyp)7;
+                        ret_ = Zeilentyp.LiquidBilanz;
                         break;
                     case 17:
-                        ret_ = (Zeilentyp)6;
+                        ret_ = Zeilentyp.LiquidSonstige;
                         break;
                     case 18:
-                        ret_ = (Zeilentyp)8;
+                        ret_ = Zeilentyp.LiquidStruktur;
                         break;
                 }
                 GC.KeepAlive(this);
