@@ -969,14 +969,14 @@ internal partial class Module1
         }
 
         // When Alt is released after an armed AltGr, the private message 1725 is posted to the
-        // main window. This happens only when that window exists, has a valid handle, and etg
-        // reports true.
+        // main window. This happens only when that window exists, has a valid handle, and
+        // CWnd_IsWindowEnabled reports true.
         if (keyUp != 0 && wParam == 18u && g_handleAltGrUp)
         {
             g_handleAltGrUp = false;
-            if (AfxGetMainWnd() != null && *(int*)((nint)AfxGetMainWnd() + 32) != 0 && IsWindow(*(int*)((nint)AfxGetMainWnd() + 32)) != 0 && etg(AfxGetMainWnd()) != 0)
+            if (AfxGetMainWnd() != null && *(int*)((nint)AfxGetMainWnd() + 32) != 0 && IsWindow(*(int*)((nint)AfxGetMainWnd() + 32)) != 0 && CWnd_IsWindowEnabled(AfxGetMainWnd()) != 0)
             {
-                eil(GetActiveWindow());
+                CWnd_FromHandle(GetActiveWindow());
                 PostMessageA(*(int*)((nint)AfxGetMainWnd() + 32), 1725u, 18u, lParam);
             }
         }
@@ -997,7 +997,7 @@ internal partial class Module1
     internal unsafe static int TMainFrame_PreCreateWindow(TMainFrame* self, tagCREATESTRUCTA* cs)
     {
         int result;
-        if (eqe((CMDIFrameWnd*)self, cs) != 0)
+        if (CMDIFrameWnd_PreCreateWindow((CMDIFrameWnd*)self, cs) != 0)
         {
             result = 1;
         }
@@ -1080,12 +1080,12 @@ internal partial class Module1
     {
         CXTPStatusBarPane* pane;
         TMainFrame* statusBar = (TMainFrame*)((nint)self + 664);
-        pane = eqo((CXTPStatusBar*)statusBar, 1501u);
+        pane = CXTPStatusBar_FindPane((CXTPStatusBar*)statusBar, 1501u);
         if (pane != null)
         {
-            ero(pane, 0);
-            erj(pane, PtString_GetChars(vorgangsStatus));
-            eqm((CXTPStatusBar*)statusBar, eqq((CXTPStatusBar*)statusBar, 1501u), -1);
+            CXTPStatusBarPane_SetWidth(pane, 0);
+            CXTPStatusBarPane_SetText(pane, PtString_GetChars(vorgangsStatus));
+            CXTPStatusBar_SetPaneWidth((CXTPStatusBar*)statusBar, CXTPStatusBar_CommandToIndex((CXTPStatusBar*)statusBar, 1501u), -1);
         }
     }
     internal unsafe static void dhe(TMainFrame* self)
@@ -1176,7 +1176,7 @@ internal partial class Module1
             }
 
             CXTPDockingPane* paneBase = (CXTPDockingPane*)((nint)dockingPane + 32);
-            enh((CXTPDockingPaneManager*)((nint)self + 952), (CXTPDockingPaneBase*)paneBase, dockDirection, (CXTPDockingPaneBase*)neighbourBase);
+            CXTPDockingPaneManager_DockPane((CXTPDockingPaneManager*)((nint)self + 952), (CXTPDockingPaneBase*)paneBase, dockDirection, (CXTPDockingPaneBase*)neighbourBase);
             TMainFrame_RecalcLayout(self);
             return 0;
         }
@@ -1229,7 +1229,7 @@ internal partial class Module1
             CXTPDockingPane* paneBase;
             CXTPDockingPane* neighbourBase = (CXTPDockingPane*)((nint)neighbourPane + 32);
             paneBase = (CXTPDockingPane*)((nint)dockingPane + 32);
-            eni((CXTPDockingPaneManager*)((nint)self + 952), (CXTPDockingPaneBase*)paneBase, (CXTPDockingPaneBase*)neighbourBase);
+            CXTPDockingPaneManager_AttachPane((CXTPDockingPaneManager*)((nint)self + 952), (CXTPDockingPaneBase*)paneBase, (CXTPDockingPaneBase*)neighbourBase);
             TMainFrame_RecalcLayout(self);
             return 0;
         }
@@ -1264,7 +1264,7 @@ internal partial class Module1
         if (dockingPane != null)
         {
             CXTPDockingPane* paneBase = (CXTPDockingPane*)((nint)dockingPane + 32);
-            switch (eno((CXTPDockingPaneManager*)((nint)self + 952), (CXTPDockingPaneBase*)paneBase))
+            switch (CXTPDockingPaneManager_GetPaneDirection((CXTPDockingPaneManager*)((nint)self + 952), (CXTPDockingPaneBase*)paneBase))
             {
                 case XTPDockingPaneDirection.xtpPaneDockLeft:
                     *direction = TZMISApplication.DockingPaneDirection.Left;
@@ -1324,7 +1324,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void dhp(TMainFrame* self)
     {
-        CMDIChildWnd* activeChild = eqd((CMDIFrameWnd*)self, 0);
+        CMDIChildWnd* activeChild = CMDIFrameWnd_MDIGetActive((CMDIFrameWnd*)self, 0);
         TModulDll* module;
         int suspended = dov(pTApp) ? 1 : 0;
         if (suspended != 0)
@@ -1372,7 +1372,7 @@ internal partial class Module1
         window = (CWnd*)paneManager;
         if (window != null && *(int*)((nint)window + 32) != 0 && *(byte*)((nint)self + 1592) == 0)
         {
-            enn((CXTPDockingPaneManager*)paneManager, 1);
+            CXTPDockingPaneManager_LockSplitters((CXTPDockingPaneManager*)paneManager, 1);
             *(sbyte*)((nint)self + 1592) = 1;
         }
     }
@@ -1380,7 +1380,7 @@ internal partial class Module1
     {
         if (*(byte*)((nint)self + 1592) != 0)
         {
-            enn((CXTPDockingPaneManager*)((nint)self + 952), 0);
+            CXTPDockingPaneManager_LockSplitters((CXTPDockingPaneManager*)((nint)self + 952), 0);
             *(sbyte*)((nint)self + 1592) = 0;
         }
     }

@@ -982,7 +982,7 @@ internal partial class Module1
 
 	internal static unsafe CWnd* GetActiveCWnd()
 	{
-		return eil(GetActiveWindow());
+		return CWnd_FromHandle(GetActiveWindow());
 	}
 
 	internal static unsafe void DeleteInstance(void* p)

@@ -33,7 +33,7 @@ internal static unsafe partial class Module1
     static readonly DockStyle[] s_Seiten = { DockStyle.Left, DockStyle.Right, DockStyle.Top, DockStyle.Bottom };
 
     /// <summary>CXTPDockingPaneManager::DockPane: das Pane dockt an der Seite, vor seinem Nachbarn.</summary>
-    internal static void enh(CXTPDockingPaneManager* manager, CXTPDockingPaneBase* pane, XTPDockingPaneDirection direction, CXTPDockingPaneBase* neighbour)
+    internal static void CXTPDockingPaneManager_DockPane(CXTPDockingPaneManager* manager, CXTPDockingPaneBase* pane, XTPDockingPaneDirection direction, CXTPDockingPaneBase* neighbour)
     {
         Control fenster = Fenster(manager->m_hWnd), panel = (Control)Objekt((long)pane), nachbar = (Control)Objekt((long)neighbour);
         panel.Dock = s_Seiten[(int)direction];
@@ -43,7 +43,7 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>CXTPDockingPaneManager::AttachPane: das Pane kommt an die Stelle seines Nachbarn.</summary>
-    internal static void eni(CXTPDockingPaneManager* manager, CXTPDockingPaneBase* pane, CXTPDockingPaneBase* neighbour)
+    internal static void CXTPDockingPaneManager_AttachPane(CXTPDockingPaneManager* manager, CXTPDockingPaneBase* pane, CXTPDockingPaneBase* neighbour)
     {
         Control panel = (Control)Objekt((long)pane), nachbar = (Control)Objekt((long)neighbour);
         if (nachbar.Parent == null)
@@ -55,14 +55,14 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>CXTPDockingPaneManager::GetPaneDirection; ein nicht angedocktes Pane hat keine Seite (-1).</summary>
-    internal static XTPDockingPaneDirection eno(CXTPDockingPaneManager* manager, CXTPDockingPaneBase* pane)
+    internal static XTPDockingPaneDirection CXTPDockingPaneManager_GetPaneDirection(CXTPDockingPaneManager* manager, CXTPDockingPaneBase* pane)
     {
         var panel = (Control)Objekt((long)pane);
         return panel.Parent == null ? (XTPDockingPaneDirection)(-1) : (XTPDockingPaneDirection)System.Array.IndexOf(s_Seiten, panel.Dock);
     }
 
     /// <summary>CXTPDockingPaneManager::LockSplitters: gesperrte Panes lassen sich nicht in der Größe ändern.</summary>
-    internal static void enn(CXTPDockingPaneManager* manager, int sperren)
+    internal static void CXTPDockingPaneManager_LockSplitters(CXTPDockingPaneManager* manager, int sperren)
     {
         lock (s_Gesperrt)
             if (sperren != 0) s_Gesperrt.Add(manager->m_hWnd); else s_Gesperrt.Remove(manager->m_hWnd);
@@ -80,21 +80,21 @@ internal static unsafe partial class Module1
     static ToolStripItem Feld(CXTPStatusBar* bar, uint id) => (Fenster(bar->m_hWnd) as StatusStrip)?.Items[id.ToString()];
 
     /// <summary>CXTPStatusBar::FindPane.</summary>
-    internal static CXTPStatusBarPane* eqo(CXTPStatusBar* bar, uint id)
+    internal static CXTPStatusBarPane* CXTPStatusBar_FindPane(CXTPStatusBar* bar, uint id)
     {
         ToolStripItem item = Feld(bar, id);
         return item == null ? null : (CXTPStatusBarPane*)Id(item);
     }
 
     /// <summary>CXTPStatusBar::CommandToIndex.</summary>
-    internal static int eqq(CXTPStatusBar* bar, uint id)
+    internal static int CXTPStatusBar_CommandToIndex(CXTPStatusBar* bar, uint id)
     {
         ToolStripItem item = Feld(bar, id);
         return item == null ? -1 : item.Owner.Items.IndexOf(item);
     }
 
     /// <summary>CXTPStatusBarPane::SetWidth.</summary>
-    internal static void ero(CXTPStatusBarPane* pane, int breite)
+    internal static void CXTPStatusBarPane_SetWidth(CXTPStatusBarPane* pane, int breite)
     {
         var item = (ToolStripItem)Objekt((long)pane);
         item.AutoSize = false;
@@ -102,13 +102,13 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>CXTPStatusBarPane::SetText.</summary>
-    internal static void erj(CXTPStatusBarPane* pane, sbyte* text)
+    internal static void CXTPStatusBarPane_SetText(CXTPStatusBarPane* pane, sbyte* text)
     {
         ((ToolStripItem)Objekt((long)pane)).Text = Native.Store.Str(text);
     }
 
     /// <summary>CXTPStatusBar::SetPaneWidth: -1 passt die Breite dem Text an.</summary>
-    internal static void eqm(CXTPStatusBar* bar, int index, int breite)
+    internal static void CXTPStatusBar_SetPaneWidth(CXTPStatusBar* bar, int index, int breite)
     {
         var strip = Fenster(bar->m_hWnd) as StatusStrip;
         if (strip == null || index < 0)

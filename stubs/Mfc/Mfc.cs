@@ -89,7 +89,7 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>CWnd::FromHandle: das Hauptfenster oder ein dauerhaftes CWnd je Handle.</summary>
-    internal static CWnd* eil(HWND__* hWnd)
+    internal static CWnd* CWnd_FromHandle(HWND__* hWnd)
     {
         if (hWnd == null)
             return null;
@@ -109,17 +109,17 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>CWnd::IsWindowEnabled.</summary>
-    internal static int etg(CWnd* wnd)
+    internal static int CWnd_IsWindowEnabled(CWnd* wnd)
     {
         Control c = Fenster(wnd->m_hWnd);
         return c != null && c.Enabled ? 1 : 0;
     }
 
     /// <summary>CMDIFrameWnd::PreCreateWindow: das Hauptfenster ist schon angelegt.</summary>
-    internal static int eqe(CMDIFrameWnd* frame, tagCREATESTRUCTA* cs) => 1;
+    internal static int CMDIFrameWnd_PreCreateWindow(CMDIFrameWnd* frame, tagCREATESTRUCTA* cs) => 1;
 
     /// <summary>CMDIFrameWnd::MDIGetActive: im Hauptfenster gibt es keine MDI-Kinder (die Ansichten sind Reiter).</summary>
-    internal static CMDIChildWnd* eqd(CMDIFrameWnd* frame, int maximized) => null;
+    internal static CMDIChildWnd* CMDIFrameWnd_MDIGetActive(CMDIFrameWnd* frame, int maximized) => null;
 
     internal static int ehf(CObject* o, CRuntimeClass* klasse) => throw Nativ();
     internal static CRuntimeClass* erb() => throw Nativ();
