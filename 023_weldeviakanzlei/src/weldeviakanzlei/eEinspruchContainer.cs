@@ -60,6 +60,7 @@ namespace weldeviakanzlei
 			if (m_pTKanzlei != null)
 			{
 				NativeMethods.ReleaseReference((TObject*)m_pTKanzlei);
+				m_pTKanzlei = null;
 			}
 		}
 

@@ -42,6 +42,7 @@ namespace weldeviakanzlei.OneClickShoppingData
 			if (m_pKanzlei != null)
 			{
 				NativeMethods.ReleaseReference((TObject*)m_pKanzlei);
+				m_pKanzlei = null;
 			}
 		}
 
