@@ -578,16 +578,22 @@ namespace Dorrinex.Business.ReWe.Import
                 String source = _kontoauszugRootPath;
                 source += "Orgabrufe V2" + Path.DirectorySeparatorChar;
                 target = target.Replace(source, "");
+                bool kopiert = false;
                 try
                 {
                     // An existing backup with the same name is overwritten.
                     File.Copy(file, target, true);
+                    kopiert = true;
+                }
+                catch (IOException)
+                {
+                    // The error below names the file; the other downloads are still moved.
                 }
                 finally
                 {
-                    // The source is deleted only if the target exists afterwards. An exception
-                    // from Copy still goes up to the caller after this check.
-                    if(File.Exists(target))
+                    // The source is deleted only if it was copied; an older backup of the same
+                    // name does not count.
+                    if(kopiert && File.Exists(target))
                     {
                         File.Delete(file);
                     } 

@@ -737,19 +737,23 @@ namespace Dorrinex.Business.ReWe.Import
                                                 // "C:\K\Orgabrufe\" leaves "C:\K\Sicherung\a.bin".
                                                 targetPath = targetPath.Replace(origRootPath, "");
 
-                                // The copy overwrites an earlier backup of the same name. An
-                                // exception from Copy still propagates after the finally block.
+                                // The copy overwrites an earlier backup of the same name. A
+                                // failed copy is reported below and the next original follows.
+                                bool kopiert = false;
                                 try
                                 {
                                     // Sicherung erstellen
                                     File.Copy(origPath, targetPath, true);
+                                    kopiert = true;
+                                }
+                                catch (IOException)
+                                {
                                 }
                                 finally
                                 { // Prüfen, ob die Zieldatei vorhanden ist
-                                        // The original is deleted only when a file exists at the
-                                        // target, which can also be an older backup of the same
-                                        // name.
-                                        if (File.Exists(targetPath))
+                                        // The original is deleted only when it was copied; an
+                                        // older backup of the same name does not count.
+                                        if (kopiert && File.Exists(targetPath))
                                         { // Verschieben ist erfolgreich, öriginal löschen
                                                 // Only after this delete does the file stop being
                                                 // read as a new Abruf on the next run.

@@ -497,16 +497,21 @@ namespace Dorrinex.Business.ReWe.Import
 
 				replacingPattern += "Orgabrufe PayData" + Path.DirectorySeparatorChar;
 				backupFile = backupFile.Replace(replacingPattern, "");
+				bool kopiert = false;
 				try
 				{
 					// The copy overwrites any backup with the same name.
 					File.Copy(file, backupFile, true);
+					kopiert = true;
+				}
+				catch (IOException)
+				{
 				}
 				finally
 				{
-					// The original is deleted only when the copy exists. If it was not copied, it
+					// The original is deleted only when it was copied. If it was not copied, it
 					// stays in place and an error asks for manual handling before the next run.
-					if (File.Exists(backupFile))
+					if (kopiert && File.Exists(backupFile))
 					{
 						File.Delete(file);
 					}

@@ -147,6 +147,43 @@ namespace Dorrinex.Tests
         }
 
         [Fact]
+        public void ADownloadWhoseBackupCannotBeWrittenStaysInPlace()
+        {
+            // die Sicherung gleichen Namens aus einem früheren Lauf lässt sich nicht überschreiben (Platte voll)
+            void Sicherung(string ordner, string abruf)
+            {
+                Directory.CreateDirectory(Path.Combine(_root, ordner));
+                System.Diagnostics.Process.Start("ln", "-s /dev/full \"" + Path.Combine(_root, ordner, Path.GetFileName(abruf)) + "\"").WaitForExit();
+            }
+            string fehler = null;
+            string v1 = Abruf("Orgabrufe", Iban1, 1, "05.01.2024", 10);
+            Sicherung("Sicherung", v1);
+            Assert.True(new AOCBankingUmsatzProcessor(_root, _log).Convert(ref fehler));
+            Assert.True(File.Exists(v1));
+            Assert.Contains(v1, fehler);
+
+            var bank = new BankTurnovers { bankaccount = new BankAccount { iban = Iban2 }, fetch = new Fetch { fetchNumber = 2, referenceId = "F2", fromDateUtc = Zeit("01.03.2024"), toDateUtc = Zeit("31.03.2024") } };
+            bank.turnover.Add(new Turnover { amount = 5, bookingDateUtc = Zeit("12.03.2024"), valueDateUtc = Zeit("12.03.2024"), name = "Schmidt", referenceId = "T1", currency = "EUR", purpose = "Miete", transactionCode = "166", transactionCodeText = "Gutschrift", otherPartyAccount = Iban1 });
+            string v2 = Path.Combine(_root, "Orgabrufe V2", "abruf.proto");
+            Directory.CreateDirectory(Path.GetDirectoryName(v2));
+            BankingUmsatzSerializer.Serialize(bank, v2);
+            Sicherung("Sicherung V2", v2);
+            new AOCBankingTurnoverProcessor(_root, _log).Convert(ref fehler);
+            Assert.True(File.Exists(v2));
+            Assert.Contains(v2, fehler);
+
+            var paypal = new PayPalTurnovers { bankaccount = new BankAccount { accountNumber = "shop@example.org", iban = "PP-1" }, fetch = new Fetch { fetchNumber = 3, source = "AOC", referenceId = "P3", fromDateUtc = Zeit("01.05.2024") } };
+            paypal.turnover.Add(new PayPalTurnover { amount = 100, bookingDateUtc = Zeit("02.05.2024"), valueDateUtc = Zeit("02.05.2024"), name = "Kunde", referenceId = "T1", currency = "EUR", purpose = "art: transfer Bestellung 1", transactionCode = "T0006", transactionCodeText = "Zahlung", otherPartyAccount = "kunde@example.org" });
+            string payData = Path.Combine(_root, "PayPal", "Orgabrufe PayData", "paypal.proto");
+            Directory.CreateDirectory(Path.GetDirectoryName(payData));
+            PayPalTurnoverSerializer.Serialize(paypal, payData);
+            Sicherung(Path.Combine("PayPal", "Sicherung"), payData);
+            new AOCPayDataTurnoversProcessor(Path.Combine(_root, "PayPal"), _log, "0").Convert(ref fehler);
+            Assert.True(File.Exists(payData));
+            Assert.Contains(payData, fehler);
+        }
+
+        [Fact]
         public void V2WritesTheSenderAccount()
         {
             string fehler = null;
