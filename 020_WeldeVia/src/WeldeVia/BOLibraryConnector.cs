@@ -62,7 +62,11 @@ namespace weldevia
                 if (m_pConnect.Open(user, password, databaseInformation))
                     return m_pConnect;
                 else
+                {
+                    // an unopened library is no connection; the next call opens a new one
+                    CloseLibrary();
                     return null;
+                }
             }
             else
             {
@@ -91,7 +95,11 @@ namespace weldevia
                 if (m_pConnect.Open(user, password))
                     return m_pConnect;
                 else
+                {
+                    // an unopened library is no connection; the next call opens a new one
+                    CloseLibrary();
                     return null;
+                }
             }
             else
             {

@@ -80,6 +80,7 @@ namespace Dorrinex.Tests
         public void OpenRefusesWrongPassword()
         {
             Assert.Null(Oeffnen("berger", "falsch"));
+            Assert.True(Oeffnen().IsOpen());
         }
 
         [Fact]
