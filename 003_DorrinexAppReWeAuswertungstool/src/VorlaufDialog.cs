@@ -768,10 +768,12 @@ namespace Dorrinex.App.ReWe.Auswertungstool
 				case 0:
 					if (this.radioKZ_KB.SelectedIndex == 1)
 					{
-						von = double.Parse(this.editKZ_KB_Von.Text);
-						bis = double.Parse(this.editKZ_KB_Bis.Text);
-
-						if (bis < von)
+						if (!double.TryParse(this.editKZ_KB_Von.Text, out von) || !double.TryParse(this.editKZ_KB_Bis.Text, out bis))
+						{
+							MessageBox.Show("Kontonummer \"Von\" und \"Bis\" müssen angegeben sein.", VorlaufDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+							bResult = false;
+						}
+						else if (bis < von)
 						{
 							MessageBox.Show("Kontonummer \"Von\" ist größer als Kontonummer \"Bis\".", VorlaufDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 							bResult = false;
@@ -856,10 +858,12 @@ namespace Dorrinex.App.ReWe.Auswertungstool
 				case 1:
 					if (this.radioOP_KB.SelectedIndex == 1)
 					{
-						von = double.Parse(this.editOP_KB_Von.Text);
-						bis = double.Parse(this.editOP_KB_Bis.Text);
-
-						if (bis < von)
+						if (!double.TryParse(this.editOP_KB_Von.Text, out von) || !double.TryParse(this.editOP_KB_Bis.Text, out bis))
+						{
+							MessageBox.Show("Kontonummer \"Von\" und \"Bis\" müssen angegeben sein.", VorlaufDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+							bResult = false;
+						}
+						else if (bis < von)
 						{
 							MessageBox.Show("Kontonummer \"Von\" ist größer als Kontonummer \"Bis\".", VorlaufDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 							bResult = false;
@@ -881,10 +885,12 @@ namespace Dorrinex.App.ReWe.Auswertungstool
 				case 2:
 					if (this.radioSK_KB.SelectedIndex == 1)
 					{
-						von = double.Parse(this.editSK_KB_Von.Text);
-						bis = double.Parse(this.editSK_KB_Bis.Text);
-
-						if (bis < von)
+						if (!double.TryParse(this.editSK_KB_Von.Text, out von) || !double.TryParse(this.editSK_KB_Bis.Text, out bis))
+						{
+							MessageBox.Show("Kontonummer \"Von\" und \"Bis\" müssen angegeben sein.", VorlaufDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+							bResult = false;
+						}
+						else if (bis < von)
 						{
 							MessageBox.Show("Kontonummer \"Von\" ist größer als Kontonummer \"Bis\".", VorlaufDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 							bResult = false;
@@ -906,10 +912,12 @@ namespace Dorrinex.App.ReWe.Auswertungstool
 				case 3:
 					if (this.radioPK_KB.SelectedIndex == 1)
 					{
-						var kontoVon = double.Parse(this.editPK_KB_Von.Text);
-						var kontoBis = double.Parse(this.editPK_KB_Bis.Text);
-
-						if (kontoBis < kontoVon)
+						if (!double.TryParse(this.editPK_KB_Von.Text, out var kontoVon) || !double.TryParse(this.editPK_KB_Bis.Text, out var kontoBis))
+						{
+							MessageBox.Show("Kontonummer \"Von\" und \"Bis\" müssen angegeben sein.", VorlaufDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+							bResult = false;
+						}
+						else if (kontoBis < kontoVon)
 						{
 							MessageBox.Show("Kontonummer \"Von\" ist größer als Kontonummer \"Bis\".", VorlaufDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 							bResult = false;
@@ -931,10 +939,12 @@ namespace Dorrinex.App.ReWe.Auswertungstool
 				case 4:
 					if (this.radioKS_KB.SelectedIndex == 1)
 					{
-						von = double.Parse(this.editKS_KB_Von.Text);
-						bis = double.Parse(this.editKS_KB_Bis.Text);
-
-						if (bis < von)
+						if (!double.TryParse(this.editKS_KB_Von.Text, out von) || !double.TryParse(this.editKS_KB_Bis.Text, out bis))
+						{
+							MessageBox.Show("Kontonummer \"Von\" und \"Bis\" müssen angegeben sein.", VorlaufDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+							bResult = false;
+						}
+						else if (bis < von)
 						{
 							MessageBox.Show("Kontonummer \"Von\" ist größer als Kontonummer \"Bis\".", VorlaufDialog.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 							bResult = false;

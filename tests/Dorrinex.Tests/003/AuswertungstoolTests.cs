@@ -360,7 +360,7 @@ namespace Dorrinex.Tests
             Assert.Equal("Fehler bei der Bereitstellung der Daten.", keineDaten());
             Assert.Null(Grid(m).DataSource);
 
-            // ein Bereich ohne Konten gibt eine leere Tabelle, Von nach Bis eine Meldung
+            // ein Bereich ohne Konten gibt eine leere Tabelle, Von nach Bis und ein leeres Von je eine Meldung
             m = Vorlauf("10001", f => { Tab(f, 0); Bereich(f, "KZ", 1, "5000", "5999"); });
             Assert.Empty(Zeilen(m, "Konto"));
             Vorlauf("10001", f =>
@@ -370,8 +370,13 @@ namespace Dorrinex.Tests
                 Func<string> meldung = Dialoge.Meldung();
                 Feld<Button>(f, "btnOK").PerformClick();
                 meldungen.Add(meldung());
+                Feld<TextEdit>(f, "editKZ_KB_Von").Text = "";
+                meldung = Dialoge.Meldung();
+                Feld<Button>(f, "btnOK").PerformClick();
+                meldungen.Add(meldung());
             }, "btnCancel");
-            Assert.Equal(new[] { "Kontonummer \"Von\" liegt außerhalb des zulässigen Kontenbereichs.", "Kontonummer \"Von\" ist größer als Kontonummer \"Bis\"." }, meldungen);
+            Assert.Equal(new[] { "Kontonummer \"Von\" liegt außerhalb des zulässigen Kontenbereichs.", "Kontonummer \"Von\" ist größer als Kontonummer \"Bis\".",
+                "Kontonummer \"Von\" und \"Bis\" müssen angegeben sein." }, meldungen);
 
             // ein Mandant, der keine Zahl ist
             var fehler = Assert.Throws<TargetInvocationException>(() => _frame.HandleLink(Root + "#ShowVorlaufDialog?mandant=Müller"));
