@@ -55,9 +55,7 @@ namespace Dorrinex.Cli.Anl
         public virtual unsafe ulong GetStandort()
         {
             ulong lStandort;
-            // Returns the transfer location, which comes from a different native getter than the
-            // one SetStandort writes through.
-            lStandort = MyExportedFunctions.AnlInventurWgOhneEtTxGetTransferStandort(m_pTWgOhneEtikett);
+            lStandort = MyExportedFunctions.AnlInventurWgOhneEtTxGetStandort(m_pTWgOhneEtikett);
             GC.KeepAlive(this);
             return lStandort;
         }

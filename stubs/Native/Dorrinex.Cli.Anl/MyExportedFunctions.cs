@@ -119,7 +119,7 @@ internal static unsafe class MyExportedFunctions
 
     // ---- Wirtschaftsgüter ohne Etikett ----
     internal static uint AnlInventurWgOhneEtTxGetKey(TAnlInventurWgOhneEtikett* p) => Store.GetUInt(p, "Key");
-    internal static uint AnlInventurWgOhneEtTxGetTransferStandort(TAnlInventurWgOhneEtikett* p) => Store.GetUInt(p, "TransferStandort");
+    internal static uint AnlInventurWgOhneEtTxGetStandort(TAnlInventurWgOhneEtikett* p) => Store.GetUInt(p, "Standort");
     internal static int AnlInventurWgOhneEtTxSetStandort(TAnlInventurWgOhneEtikett* p, uint nr) => Setze(p, "Standort", nr);
     internal static int AnlInventurWgOhneEtTxSetKey(TAnlInventurWgOhneEtikett* p, uint key) => SetzeWgOhneEtikettKey(p, key);
 

@@ -151,7 +151,7 @@ namespace ANL
     /// <summary>Inventureintrag: &lt;Eintrag Key Wg Standort Menge Status Geprueft Fibukonto Anlagennummer Zusatznummer&gt;.</summary>
     public struct TAnlInventurEintrag { public TObject Obj; }
 
-    /// <summary>Wirtschaftsgut ohne Etikett: &lt;WgOhneEtikett Standort TransferStandort Key&gt; in der &lt;Inventur&gt;.</summary>
+    /// <summary>Wirtschaftsgut ohne Etikett: &lt;WgOhneEtikett Standort Key&gt; in der &lt;Inventur&gt;.</summary>
     public struct TAnlInventurWgOhneEtikett { public TObject Obj; }
 
     /// <summary>Die Wirtschaftsgüter (Anlagekonten) eines Jahres (das &lt;Wirtschaftsjahr&gt;).</summary>

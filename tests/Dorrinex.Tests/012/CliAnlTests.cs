@@ -31,7 +31,7 @@ namespace Dorrinex.Tests
       <Inventur Id='7' Standort='1' Status='0'>
         <Eintrag Key='1' Wg='100' Standort='1' Menge='2' Fibukonto='420' Anlagennummer='100' />
         <Eintrag Key='2' Wg='101' Standort='2' Menge='1' Status='1' Geprueft='1' />
-        <WgOhneEtikett Standort='3' TransferStandort='2' />
+        <WgOhneEtikett Standort='3' />
       </Inventur>
       <Inventur Id='8' Standort='3' Status='0' />
       <Wirtschaftsgut Id='100'>
@@ -120,10 +120,9 @@ namespace Dorrinex.Tests
                 Assert.Equal(101, Fehler(() => zweite.DeleteInventur()));
                 Assert.Equal(new ulong[] { 7 }, inventuren.Select(i => i.GetID()));
 
-                // GetStandort liest den Transferstandort, SetStandort schreibt den Standort
                 var ohneEtikett = new AnlInventurWgOhneEtikett(verbindung, OffeneDaten.Zeiger<CliAnl::ANL.TAnlInventurWgOhneEtikett>("WgOhneEtikett"));
                 ohneEtikett.SetStandort(1);
-                Assert.Equal(2UL, ohneEtikett.GetStandort());
+                Assert.Equal(1UL, ohneEtikett.GetStandort());
                 Assert.Equal(108, Fehler(() => ohneEtikett.SetInventurEintragKey(9)));
                 ohneEtikett.SetInventurEintragKey(2);
                 Assert.Equal(2UL, ohneEtikett.GetInventurEintragKey());
