@@ -101,7 +101,7 @@ namespace weldeviacontrolling
             {
                 int pos = 0;
                 if (m_pTZeile != null)
-                    pos = (int)VBConversions.TKostZeile_get_Id(m_pTZeile);
+                    pos = (int)VBConversions.TKostZeile_get_BankId(m_pTZeile);
 
                 return (uint)pos;
             }
@@ -110,7 +110,7 @@ namespace weldeviacontrolling
             {
                 if (m_pTZeile != null)
                 {
-                    VBConversions.TKostZeile_set_Id(m_pTZeile, value);
+                    VBConversions.TKostZeile_put_BankId(m_pTZeile, value);
                 }
             }
         }

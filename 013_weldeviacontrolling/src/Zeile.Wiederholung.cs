@@ -74,7 +74,7 @@ namespace weldeviacontrolling
             {
                 int pos = 0;
                 if(m_pTZeile != null)
-                    pos = (int)VBConversions.TKostZeile_get_Id(m_pTZeile);
+                    pos = (int)VBConversions.TKostZeile_get_BankId(m_pTZeile);
 
                 return (uint)pos;
             }
@@ -84,7 +84,7 @@ namespace weldeviacontrolling
                 // Without a native row the assignment is silently ignored.
                 if (m_pTZeile != null)
                 {
-                    VBConversions.TKostZeile_set_Id(m_pTZeile, value);
+                    VBConversions.TKostZeile_put_BankId(m_pTZeile, value);
                 }
             }
         }
