@@ -110,10 +110,9 @@ public class KKEPosition : IKKEPosition, IDisposable
 	}
 
 	/// <summary>
-	/// Cast with as between list types, so this yields null unless the stored list is actually of
-	/// that type.
+	/// The values as position values (a copy of their amounts).
 	/// </summary>
-	public virtual List<PositionsWert> Bilanzwerte => (object)_KKEWerte as List<PositionsWert>;
+	public virtual List<PositionsWert> Bilanzwerte => _KKEWerte?.ConvertAll(wert => wert == null ? null : new PositionsWert { Betrag = wert.Betrag });
 
 	List<KKEWert> IKKEPosition.Bilanzwerte => _KKEWerte;
 
