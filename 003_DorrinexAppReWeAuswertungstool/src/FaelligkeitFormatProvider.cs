@@ -79,7 +79,9 @@ namespace Dorrinex.App.ReWe.Auswertungstool
                             break;
 
                         case FaelligkeitGruppe.FaelligHeute:
-                        // Due today keeps the raw "group,days" text as its label.
+                            val = "Heute fällig";
+                            break;
+
                         default:
                             break;
                     }
